@@ -1,0 +1,339 @@
+using Algorithm;
+using CodeStage.AntiCheat.Storage;
+using DG.Tweening;
+using ImageAdapt;
+using InterfaceClass;
+using System;
+using System.Xml;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettable, IResultView, INodeSaver, IDataView
+{
+	private InterfaceClass.InputItem[] items;
+	private PopContainerItem[] popItems;
+	private Text resultText;
+	private string nodeId;
+	private string typeName;
+	private string spriteName;
+	private void OnSectionTypeChanged(int index)
+	{
+		LabelPanel panel = (items[27] as LabelPanel);
+		switch (index)
+		{
+		case 0:
+			items[26].bve(false);
+			panel.label1.text = StringDecoder.ces("");
+			panel.titleLb.text = StringDecoder.ces("1w==");
+			panel.label2.text = StringDecoder.ces("9g==");
+			break;
+		case 1:
+			items[26].bve(true);
+			panel.label1.text = StringDecoder.ces("");
+			panel.titleLb.text = StringDecoder.ces("128=");
+			panel.label2.text = StringDecoder.ces("9g==");
+			break;
+		default:
+			items[26].bve(true);
+			panel.label1.text = StringDecoder.ces("");
+			panel.titleLb.text = StringDecoder.ces("+A==");
+			panel.label2.text = StringDecoder.ces("+G0=");
+			break;
+		}
+	}
+	private void OnSizeUnitChanged(int unit)
+	{
+		AppSettings.sizeUnit = (LengthUnit)unit;
+		RefreshUnits();
+		new Toast(StringDecoder.cew(""), false);
+	}
+	public void NavigateToNodeScene()
+	{
+		MainManager.nodeID = nodeId;
+		SceneManager.LoadScene(StringDecoder.cer(""));
+	}
+	private void RefreshUnits()
+	{
+		items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cfe("SA==")].Value), LengthUnit.mm), true);
+		items[4].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cfe("Tg==")].Value), LengthUnit.mm), true);
+		items[5].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cfe("WA==")].Value), LengthUnit.mm), true);
+		items[7].value = UnitFormatter.byf(UnitConverter.cak(double.Parse(attributrs[StringDecoder.cfe("aw==")].Value), LengthUnit.cm), true);
+		items[13].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3g=")].Value), LengthUnit.cm), true);
+		items[14].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3gx")].Value), LengthUnit.cm), true);
+		items[15].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3gw")].Value), LengthUnit.cm), true);
+		items[16].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3kw")].Value), LengthUnit.cm), true);
+		items[17].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("Q3g=")].Value), LengthUnit.cm), true);
+		items[18].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("Q3gw")].Value), LengthUnit.cm), true);
+		items[19].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("Q3kw")].Value), LengthUnit.cm), true);
+		items[20].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cfe("fXg=")].Value), LengthUnit.cm), true);
+		items[21].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cfe("fXgw")].Value), LengthUnit.cm), true);
+		items[22].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cfe("fXkw")].Value), LengthUnit.cm), true);
+		items[23].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("cDA=")].Value), LengthUnit.cm), true);
+		items[10].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cfe("Rw==")].Value), MassUnit.t), true);
+		for (int i = 3; i <= 7; i++)
+		{
+			items[i].bvk(UnitConverter.SectionSizeUnitStr);
+		}
+		items[7].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cfe("6LI="));
+		items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[17].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[18].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[19].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[20].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
+		items[21].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
+		items[22].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
+		items[23].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[10].bvk(UnitConverter.MassUnitStr + StringDecoder.cfe("BW0="));
+	}
+	private int CheckRegistration()
+	{
+		try
+		{
+			if (ObscuredPrefs.HasKey(StringDecoder.cff("")))
+			{
+				string registrationCode = AppSettings.registrationCode;
+				string text = registrationCode.Substring(2, 6);
+				string text2 = string.Concat(SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1), ObscuredPrefs.GetString(StringDecoder.cff(""), "")[3].ToString(), SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1), ObscuredPrefs.GetInt(StringDecoder.cff(""), 0).ToString()
+					.Substring(0, 1), ObscuredPrefs.GetInt(StringDecoder.cff("HW9udGg="), 0).ToString()
+					.Substring(ObscuredPrefs.GetInt(StringDecoder.cff("HW9udGg="), 0).ToString()
+						.Length - 1, 1), SystemInfo.deviceUniqueIdentifier.ToLower()
+					.Substring(0, 1));
+				if (text == text2 && RegistrationValidator.cce(StringDecoder.cff(""), registrationCode, ObscuredPrefs.GetString(StringDecoder.cff(""), "")))
+				{
+					return 66;
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return -10;
+	}
+	private void LoadScriptScene()
+	{
+		AppSettings.extraInfo = "";
+		GameManagerHelper.ScriptName = StringDecoder.cfa("");
+		SceneManager.LoadScene(StringDecoder.cfa(""));
+	}
+	public void RefreshLabelControls()
+	{
+		(items[27].objTransform.GetComponentInChildren(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearInput();
+		(resultText.GetComponent(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearLabel();
+	}
+	private XmlAttributeCollection attributrs
+	{
+		get
+		{
+			return node.Attributes;
+		}
+	}
+	private XmlNode node
+	{
+		get
+		{
+			return GameManagerHelper.node;
+		}
+		set
+		{
+			GameManagerHelper.node = value;
+		}
+	}
+	public string spriteStr
+	{
+		get
+		{
+			return spriteName;
+		}
+		set
+		{
+			spriteName = value;
+		}
+	}
+	private void ShowNode(XmlNode sectionNode)
+	{
+		XmlAttributeCollection attributes = sectionNode.Attributes;
+		items[0].value = StringDecoder.cfd("R4ig") + attributes[StringDecoder.cfd("8XlwZQ==")].Value;
+		items[8].value = attributes[StringDecoder.cfd("9g==")].Value;
+		items[8].bvd();
+		items[10].bvd();
+		items[13].bvd();
+		items[14].bvd();
+		items[15].bvd();
+		items[16].bvd();
+		RefreshUnits();
+	}
+	private void OnDecimalChanged(string input)
+	{
+		int num = 0;
+		if (int.TryParse(input, out num))
+		{
+			if (num >= 0 && num <= 10)
+			{
+				AppSettings.Decimal = num;
+				RefreshUnits();
+				new Toast(StringDecoder.cev("") + AppSettings.Decimal + StringDecoder.cev(""), false);
+			}
+			else
+			{
+				new Toast(StringDecoder.cev(""), true);
+				popItems[1].setElement(AppSettings.Decimal.ToString());
+			}
+		}
+	}
+	public void CalculateResult()
+	{
+		if (CheckRegistration() != 66)
+		{
+			if (AppSettings.isSeniorAccount)
+			{
+				ConfirmDialog dialog = new ConfirmDialog(true);
+				dialog.brk(StringDecoder.cet(""), StringDecoder.cet(""));
+				dialog.brr();
+				dialog.brs(delegate
+				{
+					MainManager.mainManager.OpenContactPage();
+				});
+			}
+			else
+			{
+				GameObject.Find(StringDecoder.cet("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
+			}
+		}
+		else
+		{
+			string empty = string.Empty;
+			double result = 0.0;
+			double.TryParse(items[27].value, out result);
+			switch (items[25].selectedIndex)
+			{
+			case 0:
+				empty = ResultCalculator.cbh(result, double.Parse(attributrs[StringDecoder.cet("pw==")].Value));
+				break;
+			case 1:
+			{
+				int num = items[26].selectedIndex + 1;
+				if (num == 1)
+				{
+					empty = SectionCalculator.bzg(num, result, double.Parse(attributrs[StringDecoder.cet("o3g=")].Value));
+				}
+				else
+				{
+					empty = SectionCalculator.bzg(num, result, double.Parse(attributrs[StringDecoder.cet("o3kw")].Value));
+				}
+				break;
+			}
+			case 2:
+			{
+				int num = items[26].selectedIndex + 1;
+				if (num == 1)
+				{
+					empty = SectionCalculator.bzi(num, double.Parse(attributrs[StringDecoder.cet("g3g=")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
+				}
+				else
+				{
+					empty = SectionCalculator.bzi(num, double.Parse(attributrs[StringDecoder.cet("g3kw")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
+				}
+				break;
+			}
+			}
+			resultText.text = "";
+			resultText.DOText(empty, 1f, true, ScrambleMode.None, null);
+		}
+	}
+	private void OnMassUnitChanged(int unit)
+	{
+		AppSettings.massUnit = (MassUnit)unit;
+		RefreshUnits();
+		new Toast(StringDecoder.cez(""), false);
+	}
+	private void Start()
+	{
+		Umeng.Analytics.bpv(StringDecoder.ceq(""));
+		nodeId = StringDecoder.ceq("wzM=");
+		Transform transform = GameObject.Find(StringDecoder.ceq("")).transform;
+		resultText = (transform.Find(StringDecoder.ceq("")).GetComponent(typeof(Text)) as Text);
+		HandleBtValue(AppSettings.extraInfo);
+		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.ceq("qm1scy8=") + nodeId, this);
+		ShowNode(GameManagerHelper.node);
+		items[25].bvh(OnSectionTypeChanged);
+		items[26].bve(false);
+		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.ceq("qm1scy8=") + nodeId);
+		popItems[0].setElement(AppSettings.isShowUnit);
+		popItems[0].addListiner(OnShowUnitChanged);
+		popItems[1].setElement(AppSettings.Decimal.ToString());
+		popItems[1].addListiner(OnDecimalChanged);
+		popItems[2].setElement((int)AppSettings.sizeUnit);
+		popItems[2].addListiner(OnSizeUnitChanged);
+		popItems[3].setElement((int)AppSettings.areaUnit);
+		popItems[3].addListiner(OnAreaUnitChanged);
+		popItems[4].setElement((int)AppSettings.propertyUnit);
+		popItems[4].addListiner(OnPropertyUnitChanged);
+		popItems[5].setElement((int)AppSettings.massUnit);
+		popItems[5].addListiner(OnMassUnitChanged);
+		popItems[6].addListiner(LoadScriptScene);
+	}
+	public string typeStr
+	{
+		get
+		{
+			return typeName;
+		}
+		set
+		{
+			typeName = value;
+		}
+	}
+	private void OnShowUnitChanged(bool show)
+	{
+		AppSettings.isShowUnit = show;
+		InterfaceClass.InputItem[] array = items;
+		for (int i = 0; i < array.Length; i++)
+		{
+			array[i].bvj(show);
+		}
+		new Toast(StringDecoder.ceu(""), false);
+	}
+	public void HandleBtValue(string value)
+	{
+		if (!(value == ""))
+		{
+			new Toast(StringDecoder.cfc(""), false);
+			AppSettings.extraInfo = "";
+		}
+	}
+	private void OnAreaUnitChanged(int unit)
+	{
+		AppSettings.areaUnit = (LengthUnit)unit;
+		RefreshUnits();
+		new Toast(StringDecoder.cex(""), false);
+	}
+	private void OnPropertyUnitChanged(int unit)
+	{
+		AppSettings.propertyUnit = (LengthUnit)unit;
+		RefreshUnits();
+		new Toast(StringDecoder.cey(""), false);
+	}
+	public void NoOpAction()
+	{
+	}
+	public void ExportNodeFile(string name)
+	{
+		XmlDocument xmlDocument = new XmlDocument();
+		string text = DateTime.Now.ToFileTime().ToString();
+		string text2 = Application.persistentDataPath + StringDecoder.cfb("") + nodeId + StringDecoder.cfb("Ow==") + text + StringDecoder.cfb("");
+		XmlElement xmlElement = xmlDocument.CreateElement(StringDecoder.cfb(""));
+		xmlElement.SetAttribute(StringDecoder.cfb("U2lsZU5hbWU="), items[0].value);
+		xmlElement.SetAttribute(StringDecoder.cfb(""), nodeId);
+		xmlElement.SetAttribute(StringDecoder.cfb(""), typeName);
+		xmlElement.SetAttribute(StringDecoder.cfb("RnByaXRlU3Ry"), spriteName);
+		xmlElement.SetAttribute(StringDecoder.cfb("UWF0ZQ=="), text);
+		xmlElement.SetAttribute(StringDecoder.cfb("W29kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
+		xmlDocument.AppendChild(xmlElement);
+		xmlDocument.Save(text2);
+		new Toast(StringDecoder.cfb(""), false);
+	}
+}

@@ -1,0 +1,364 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using DG.Tweening;
+using System.Xml;
+using InterfaceClass;
+using Algorithm;
+using CodeStage.AntiCheat.Storage;
+
+public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResettable , IResultView , INodeSaver , IDataView {
+
+	// 属性
+	private XmlNode node
+    {
+        get
+        {
+            return GameManagerHelper.node;
+        }
+        set
+        {
+            GameManagerHelper.node = value;
+        }
+    }
+    private XmlAttributeCollection attributrs
+    {
+        get
+        {
+            return node.Attributes;
+        }
+    }
+    public string spriteStr { get; set; }//单元编号
+    public string typeStr { get; set; }//图形类型    
+
+    // 域
+    private InterfaceClass.InputItem[] items;
+    private InterfaceClass.PopContainerItem[] popContainerItems;
+    private Text showText;
+    private string nodeID;
+
+    // 方法
+    #region Main method
+
+    void Start()
+    {
+        Umeng.Analytics.OnEvent(ConstCode.UmengTitle);
+
+        //取得节点
+        nodeID = ConstCode.ConnerStr;
+
+        //取得角点值
+        Transform group = GameObject.Find(ConstCode.showResultStr).transform;
+        showText = group.Find(ConstCode.resultStr).GetComponent<Text>();
+
+        ShowPendingMessage(AppSettings.extraInfo);
+
+        //初始化
+        items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(ConstCode.InitStr + nodeID,this);
+        InitItems(GameManagerHelper.node);
+
+        items[25].SubscribeValueChanged(delegate (int nw) {
+            LabelPanel item = (items[27]) as LabelPanel;
+            switch (nw)
+            {
+                case 0:
+                    items[26].ReloadElement(false);
+                    item.label1.text = ConstCode.Xin;
+                    item.titleLb.text = ConstCode.X;
+                    item.label2.text = ConstCode.O;
+                    break;
+                case 1:
+                    items[26].ReloadElement(true);
+                    item.label1.text = ConstCode.Y;
+                    item.titleLb.text = ConstCode.YStr;
+                    item.label2.text = ConstCode.O;
+                    break;
+                default:
+                    items[26].ReloadElement(true);
+                    item.label1.text = ConstCode.YStr;
+                    item.titleLb.text = ConstCode.BrXStr;
+                    item.label2.text = ConstCode.HorXi;
+                    break;
+            }
+        });
+        items[26].ReloadElement(false);
+
+        popContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(ConstCode.InitStr + nodeID);
+        popContainerItems[0].setElement(AppSettings.isShowUnit);
+        popContainerItems[0].addListiner(delegate (bool isShow) {
+            AppSettings.isShowUnit = isShow;
+            foreach (InputItem item in items)
+            {
+                item.showUnit(isShow);
+            }
+            new Toast(ConstCode.UnitStr, false);
+        });
+
+        popContainerItems[1].setElement(AppSettings.Decimal.ToString());
+        popContainerItems[1].addListiner(delegate (string param) {
+            int decimalValue = 0;
+            if (int.TryParse(param, out decimalValue))
+            {
+                if (decimalValue >= 0 && decimalValue <= 10)
+                {
+                    AppSettings.Decimal = decimalValue;
+                    ChangeType();
+                    new Toast(ConstCode.ChangeDecialStr + AppSettings.Decimal + ConstCode.DecialStr, false);
+                }
+                else
+                {
+                    new Toast(ConstCode.RestrictionStr, true);
+                    popContainerItems[1].setElement(AppSettings.Decimal.ToString());
+                }
+            }
+
+        });
+
+        popContainerItems[2].setElement((int)AppSettings.sizeUnit);
+        popContainerItems[2].addListiner(delegate (int nw) {
+           
+            AppSettings.sizeUnit = (LengthUnit)nw;
+            ChangeType();
+            new Toast(ConstCode.ChangeSizeStr, false);
+        });
+
+        popContainerItems[3].setElement((int)AppSettings.areaUnit);
+        popContainerItems[3].addListiner(delegate (int nw) {
+            
+            AppSettings.areaUnit = (LengthUnit)nw;
+            ChangeType();
+            new Toast(ConstCode.ChangeAreaStr, false);
+        });
+
+        popContainerItems[4].setElement((int)AppSettings.propertyUnit);
+        popContainerItems[4].addListiner(delegate (int nw) {
+          
+            AppSettings.propertyUnit = (LengthUnit)nw;
+            ChangeType();
+            new Toast(ConstCode.ChangeProPertyStr, false);
+        });
+
+        popContainerItems[5].setElement((int)AppSettings.massUnit);
+        popContainerItems[5].addListiner(delegate (int nw) {
+            
+            AppSettings.massUnit = (MassUnit)nw;
+            ChangeType();
+            new Toast(ConstCode.ChangeMassStr, false);
+        });
+
+        popContainerItems[6].addListiner(delegate
+        {
+            AppSettings.extraInfo = "";
+            GameManagerHelper.ScriptName = ConstCode.Prograss36Or37Or36;
+            SceneManager.LoadScene(ConstCode.Prograss36Or37Or36);
+        });
+
+
+
+    }
+
+
+    public void CalculateResult()
+    {
+        if (CheckRegistionSign() != ConstCode.NullSign)
+        {
+            if (AppSettings.isSeniorAccount)
+            {
+                ConfirmDialog warning = new ConfirmDialog(true);
+                warning.ShowWarningWindow(ConstCode.SeniorAccountLimitStr, ConstCode.FunnctionLimitStr);
+                warning.HideCancelButton();
+                warning.LoginSeniorAccount(delegate ()
+                {
+                    MainManager.mainManager.OpenContactPage();
+                });
+            }
+            else
+            {
+                GameObject.Find(ConstCode.MusicObjectName).GetComponent<MusicManager>().ReopenPurchaseContainer();
+            }
+
+            return;
+        }
+
+        string sResult = "";     // 结果值
+        double value = 0;       // 输入值
+
+        double.TryParse(items[27].value, out value); // 获取输入值
+
+        switch (items[25].selectedIndex)  // 获取计算结果
+        {
+            case 0: // 极限强度
+                {
+                    sResult = ResultCalculator.GetExtremeStr(value, double.Parse(attributrs[ConstCode.j2].Value));
+                    break;
+                }
+            case 1: // 单位强度
+                {
+                    int tension1Mode = items[26].selectedIndex + 1;
+                    if (tension1Mode == 1)
+                        sResult = SectionCalculator.GetUnitHalfStr(tension1Mode, value, double.Parse(attributrs[ConstCode.hw].Value));
+                    else
+                        sResult = SectionCalculator.GetUnitHalfStr(tension1Mode, value, double.Parse(attributrs[ConstCode.iH].Value));
+                    break;
+                }
+            case 2:
+                {
+                    int tension2Mode = items[26].selectedIndex + 1;
+                    if (tension2Mode == 1)
+                        sResult = SectionCalculator.GetUnitQuarterStr(tension2Mode, double.Parse(attributrs[ConstCode.kw].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                    else
+                        sResult = SectionCalculator.GetUnitQuarterStr(tension2Mode, double.Parse(attributrs[ConstCode.kH].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                    break;
+                }
+
+        }
+
+        showText.text = "";
+        showText.DOText(sResult.ToString(), 1f);
+
+    }
+
+    private string CheckRegistionSign()
+    {
+        try
+        {
+            if (ObscuredPrefs.HasKey(ConstCode.RegistrationCodeKey))
+            {
+                string code = AppSettings.registrationCode;
+                string deviceId = SystemInfo.deviceUniqueIdentifier;
+                string activateDate = ObscuredPrefs.GetInt(ConstCode.ActivateDateKey, 0).ToString();
+
+                string check = deviceId.ToLower().Substring(8, 1)
+                    + ObscuredPrefs.GetString(ConstCode.UserNameKey, "")[3]
+                    + deviceId.ToUpper().Substring(3, 1)
+                    + activateDate.Substring(0, 1)
+                    + activateDate.Substring(activateDate.Length - 1, 1)
+                    + deviceId.ToLower().Substring(0, 1);
+
+                if (code.Substring(2, 6) == check && ImageAdapt.RegistrationValidator.Verify(ConstCode.RegistrationSalt, code, ObscuredPrefs.GetString(ConstCode.UserNameKey, "")))
+                {
+                    return ConstCode.NullSign;
+                }
+            }
+        }
+        catch (System.Exception)
+        {
+        }
+        return ConstCode.ErrorSign;
+    }
+
+    #endregion
+
+
+
+    private void InitItems(System.Xml.XmlNode selectedNode)
+    {
+        XmlAttributeCollection attributes = selectedNode.Attributes;
+
+        items[0].value = attributes[ConstCode.EditDataStr].Value;
+        items[10].value = attributes[ConstCode.ig].Value;
+        items[10].ReFreshElement();
+        items[12].ReFreshElement();
+        items[15].ReFreshElement();
+        items[16].ReFreshElement();
+
+        items[23].value = attributes[ConstCode.EditeXWith].Value;
+        
+        ChangeType();
+    }
+
+
+
+    private void ChangeType()
+    {
+        items[3].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j0].Value), LengthUnit.MM), true);
+        items[4].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j4].Value), LengthUnit.MM), true);
+        items[5].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j6].Value), LengthUnit.MM), true);
+        items[6].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j7].Value), LengthUnit.MM), true);
+        items[7].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j8].Value), LengthUnit.MM), true);
+        for (int i = 3; i <= 7; i++)
+        {             
+            items[i].showInformation(UnitConverter.SectionSizeUnitStr);        
+        }
+
+        items[9].value = UnitFormatter.AddMoreZero(UnitConverter.AreaUnitCalculate(double.Parse(attributrs[ConstCode.j5].Value), LengthUnit.CM), true);
+        items[9].showInformation(UnitConverter.SectionAreaUnitStr + "²");
+
+        items[15].value = UnitFormatter.AddMoreZero(UnitConverter.PropertyUnitCalculate(double.Parse(attributrs[ConstCode.k2].Value), LengthUnit.CM), true);
+        items[16].value = UnitFormatter.AddMoreZero(UnitConverter.PropertyUnitCalculate(double.Parse(attributrs[ConstCode.k3].Value), LengthUnit.CM), true);
+        items[15].showInformation(UnitConverter.SectionPropertyUnitStr + "⁴");
+        items[16].showInformation(UnitConverter.SectionPropertyUnitStr + "⁴");
+
+        items[17].value = UnitFormatter.AddMoreZero(UnitConverter.RadiusUnitCalculate(double.Parse(attributrs[ConstCode.k4].Value), LengthUnit.CM), true);
+        items[18].value = UnitFormatter.AddMoreZero(UnitConverter.RadiusUnitCalculate(double.Parse(attributrs[ConstCode.k5].Value), LengthUnit.CM), true);
+        items[17].showInformation(UnitConverter.SectionPropertyUnitStr);
+        items[18].showInformation(UnitConverter.SectionPropertyUnitStr);
+
+        items[19].value = UnitFormatter.AddMoreZero(UnitConverter.ModulusUnitCalculate(double.Parse(attributrs[ConstCode.k6].Value), LengthUnit.CM), true);
+        items[20].value = UnitFormatter.AddMoreZero(UnitConverter.ModulusUnitCalculate(double.Parse(attributrs[ConstCode.k7].Value), LengthUnit.CM), true);
+        items[19].showInformation(UnitConverter.SectionPropertyUnitStr + "³");
+        items[20].showInformation(UnitConverter.SectionPropertyUnitStr + "³");
+
+        items[21].value = UnitFormatter.AddMoreZero(UnitConverter.RadiusUnitCalculate(double.Parse(attributrs[ConstCode.k8].Value), LengthUnit.CM), true);
+        items[21].showInformation(UnitConverter.SectionPropertyUnitStr);
+
+        items[12].value = UnitFormatter.AddMoreZero(UnitConverter.MassUnitCalculate(double.Parse(attributrs[ConstCode.iA].Value), MassUnit.KG), true);
+        items[12].showInformation(UnitConverter.MassUnitStr + "/m");
+    }
+
+
+    public void SaveSection(string fileName)
+    {
+        XmlDocument xmlDoc = new XmlDocument();
+
+        string time = System.DateTime.Now.ToFileTime().ToString();
+        string file = Application.persistentDataPath + ConstCode.ProgrameFile + nodeID + ConstCode.Split + time + ConstCode.XmlStr;
+
+        XmlElement grandFatherElemmt = xmlDoc.CreateElement(ConstCode.programeStr);
+
+        grandFatherElemmt.SetAttribute(ConstCode.fileNameStr, items[0].value);
+        grandFatherElemmt.SetAttribute(ConstCode.gm, nodeID);
+        grandFatherElemmt.SetAttribute(ConstCode.typeStr, typeStr);
+        grandFatherElemmt.SetAttribute(ConstCode.spriteStrStr, spriteStr);
+        grandFatherElemmt.SetAttribute(ConstCode.dateSrt, time);
+        grandFatherElemmt.SetAttribute(ConstCode.nodeIndexStr, GameManagerHelper.NodeIndex.ToString());
+
+        // 将头添加到父节点上
+        xmlDoc.AppendChild(grandFatherElemmt);
+
+        xmlDoc.Save(file);
+
+        new Toast(ConstCode.SaveSuccess, false);
+
+    }
+
+
+    public void ShowPendingMessage(string path)
+    {
+        if (path == "")
+        {
+            return;
+        }  
+            
+        new Toast(ConstCode.ReturnprogramStr, false);
+        AppSettings.extraInfo = "";
+    }
+
+    public void RefreshPanelLabels()
+    {
+        ((items[27].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
+        (showText.GetComponent<LabelCtrl>()).FadeAndClearLabel();
+    }
+
+    public void OpenMainScene()
+    {
+        MainManager.nodeID = nodeID;
+        SceneManager.LoadScene(ConstCode.ExpendBySceneName);
+    }
+
+    public void ClearSelection()
+    {
+    }
+
+
+}

@@ -1,0 +1,429 @@
+using UnityEngine;
+using System.Xml;
+using InterfaceClass;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using DG.Tweening;
+using Umeng;
+using CodeStage.AntiCheat.Storage;
+using UnityEngine.SceneManagement;
+using Algorithm;
+
+
+public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,IResultView,INodeSaver,IDataView
+{
+	InputItem[] items;
+	PopContainerItem[] o;
+	private Text hyperTextLb;
+
+	string pageName;
+	string typeText;
+	string spriteName;
+
+	public string typeStr
+	{
+		get { return typeText; }
+		set { typeText = value; }
+	}
+
+	public string spriteStr
+	{
+		get { return spriteName; }
+		set { spriteName = value; }
+	}
+
+	public string GetTypeText()
+	{
+		return typeText;
+	}
+
+	public void SetTypeText(string text)
+	{
+		typeText = text;
+	}
+
+	public string GetSpriteName()
+	{
+		return spriteName;
+	}
+
+	public void SetSpriteName(string name)
+	{
+		spriteName = name;
+	}
+
+	void Start()
+	{
+		Analytics.bpv(StringDecoder.chr("6raF5Y6a6LaF6YeNSOWei+mSog=="));
+		pageName = StringDecoder.chr("Mzg=");
+		Transform canvas = GameObject.Find(StringDecoder.chr("")).transform;
+		hyperTextLb = canvas.Find(StringDecoder.chr("")).GetComponent<Text>();
+		CheckPendingMessage(AppSettings.extraInfo);
+		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.chr("Wm1scy8=") + pageName, this);
+		init(GameManagerHelper.node);
+		items[22].bvh(new UnityAction<int>(OnTypeChanged));
+		items[23].bve(false);
+		o = PopFactory.LoadPopItemsFromAsset(StringDecoder.chr("Wm1scy8=") + pageName);
+		o[0].setElement(AppSettings.isShowUnit);
+		o[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
+		o[1].setElement("" + AppSettings.Decimal);
+		o[1].addListiner(new UnityAction<string>(OnDecimalChanged));
+		o[2].setElement((int)AppSettings.sizeUnit);
+		o[2].addListiner(new UnityAction<int>(OnSizeUnitChanged));
+		o[3].setElement((int)AppSettings.areaUnit);
+		o[3].addListiner(new UnityAction<int>(OnAreaUnitChanged));
+		o[4].setElement((int)AppSettings.propertyUnit);
+		o[4].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
+		o[5].setElement((int)AppSettings.massUnit);
+		o[5].addListiner(new UnityAction<int>(OnMassUnitChanged));
+		o[6].addListiner(new UnityAction(OnReset));
+	}
+	
+	public void CheckPendingMessage(string buttonKeyValue)
+	{
+		if(buttonKeyValue == "")
+		{
+			return;
+		}
+
+		new Toast("数据收藏成功", false);
+		AppSettings.extraInfo = "";
+	}
+
+	public void OnNameEntered(string buttonKeyValue)
+	{
+		if(buttonKeyValue == "")
+		{
+			return;
+		}
+
+		new Toast("数据收藏成功", false);
+		AppSettings.extraInfo = "";
+	}
+	
+	public void SaveSection(string text)
+	{
+		XmlDocument doc = new XmlDocument();
+		
+		string time = System.DateTime.Now.ToFileTime().ToString();
+		
+		string FilePath = Application.persistentDataPath + "/" + pageName + StringDecoder.cid("Ww==")+ time +".xml";
+		XmlElement node_name = doc.CreateElement("Item");
+		node_name.SetAttribute(StringDecoder.cid("M2lsZU5hbWU="),items[0].value);
+		node_name.SetAttribute("SjName",pageName);
+		node_name.SetAttribute("Path",typeText);
+		node_name.SetAttribute(StringDecoder.cid("JnByaXRlU3Ry"),spriteName);
+		node_name.SetAttribute(StringDecoder.cid("MWF0ZQ=="),time);
+		node_name.SetAttribute(StringDecoder.cid("O29kZUluZGV4"),GameManagerHelper.NodeIndex.ToString());
+		doc.AppendChild(node_name);
+		doc.Save(FilePath);
+		
+		new Toast(StringDecoder.cid("na+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
+	}
+
+	private XmlNode node
+	{
+		get{ return GameManagerHelper.node;}
+		set{ GameManagerHelper.node = value;}	
+	}
+
+	private XmlAttributeCollection attributrs
+	{
+		get {return node.Attributes;}
+	}
+
+	void init(XmlNode node)
+	{
+		XmlAttributeCollection attributes = node.Attributes;
+		items [0].value = attributes ["MileName"].Value;
+		items [10].value = attributes [StringDecoder.cif("WQ==")].Value;
+		
+		items[10].bvd ();
+		items[12].bvd ();
+		items[15].bvd ();
+		items[16].bvd ();
+		
+		double.Parse (attributes [StringDecoder.cif("Q3g=")].Value);
+		double.Parse (attributes [StringDecoder.cif("Q3k=")].Value);
+		double.Parse (attributes [StringDecoder.cif("Qg==")].Value);
+		double.Parse (attributes [StringDecoder.cif("SA==")].Value);
+		
+		commonFunc ();
+		
+	}
+
+	int judge()
+	{
+		
+		try{
+			if(ObscuredPrefs.HasKey("u16ca_C338BDDF"))
+			{
+				string _Value = AppSettings.registrationCode;
+				
+				string Value = _Value.Substring(2, 6);
+				
+				string JudgeStr = 
+					
+					SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1)
+					
+					+ ObscuredPrefs.GetString("u16ca_332AFC", "")[3].ToString()
+					
+					+ SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1)
+					
+					+ ObscuredPrefs.GetInt("u16ca_8f9ad0c0", 0).ToString().Substring(0, 1)
+					
+					+ ObscuredPrefs.GetInt(StringDecoder.chu("0W9udGg="), 0).ToString().Substring((""+ObscuredPrefs.GetInt(StringDecoder.chu("0W9udGg="), 0)).Length - 1, 1)
+					
+					+ SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);		
+				
+				if(((Value == JudgeStr)&&(ImageAdapt.RegistrationValidator.cce("u16ca_CF",_Value,ObscuredPrefs.GetString("u16ca_8544",""))))) return  10;
+				
+			}
+		}catch(System.Exception)
+		{
+			
+		}
+		
+		
+		return -10;
+		
+	}
+
+	public void SaveSectionFile(string s)
+	{
+		XmlDocument doc = new XmlDocument();
+		
+		string time = System.DateTime.Now.ToFileTime().ToString();
+		
+		string FilePath = Application.persistentDataPath + "/" + pageName + StringDecoder.cid("Ww==")+ time +".xml";
+		XmlElement node_name = doc.CreateElement("Item");
+		node_name.SetAttribute(StringDecoder.cid("M2lsZU5hbWU="),items[0].value);
+		node_name.SetAttribute("SjName",pageName);
+		node_name.SetAttribute("Path",typeText);
+		node_name.SetAttribute(StringDecoder.cid("JnByaXRlU3Ry"),spriteName);
+		node_name.SetAttribute(StringDecoder.cid("MWF0ZQ=="),time);
+		node_name.SetAttribute(StringDecoder.cid("O29kZUluZGV4"),GameManagerHelper.NodeIndex.ToString());
+		doc.AppendChild(node_name);
+		doc.Save(FilePath);
+		
+		new Toast(StringDecoder.cid("na+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
+	}
+
+	void commonFunc()
+	{
+		items [3].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("XA==")].Value),LengthUnit.Millimeter), true);
+		items [4].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("Vg==")].Value),LengthUnit.Millimeter), true);
+		items [5].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("YDE=")].Value),LengthUnit.Millimeter), true);
+		items [6].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("YDI=")].Value),LengthUnit.Millimeter), true);
+		items [7].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("Zg==")].Value),LengthUnit.Millimeter), true);
+		for(int i =3;i<=7;i++)
+		{
+			items[i].bvk(UnitConverter.SectionSizeUnitStr);
+		}
+		items [9].value = UnitFormatter.byf(UnitConverter.cak (double.Parse (attributrs [StringDecoder.cig("VQ==")].Value),LengthUnit.Centimeter), true);
+		items[9].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cig("1rI="));
+
+		items[15].value = UnitFormatter.byf(UnitConverter.can (double.Parse (attributrs [StringDecoder.cig("XXg=")].Value),LengthUnit.Centimeter), true);	
+		items[16].value = UnitFormatter.byf(UnitConverter.can (double.Parse (attributrs [StringDecoder.cig("XXk=")].Value),LengthUnit.Centimeter), true);
+		
+
+		items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
+		items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
+
+		items[17].value = UnitFormatter.byf(UnitConverter.caj (double.Parse (attributrs [StringDecoder.cig("fXg=")].Value),LengthUnit.Centimeter), true );	
+		items[18].value = UnitFormatter.byf(UnitConverter.caj (double.Parse (attributrs [StringDecoder.cig("fXk=")].Value),LengthUnit.Centimeter), true);
+
+
+		items[17].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[18].bvk(UnitConverter.SectionPropertyUnitStr);
+
+		items[19].value = UnitFormatter.byf(UnitConverter.cam (double.Parse (attributrs [StringDecoder.cig("Q3g=")].Value),LengthUnit.Centimeter), true);	
+		items[20].value = UnitFormatter.byf(UnitConverter.cam (double.Parse (attributrs [StringDecoder.cig("Q3k=")].Value),LengthUnit.Centimeter), true);
+
+		items[19].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
+		items[20].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
+
+		items[12].value = UnitFormatter.byf(UnitConverter.cbd (double.Parse (attributrs [StringDecoder.cig("eQ==")].Value),MassUnit.Kilogram), true);
+		items[12].bvk(UnitConverter.MassUnitStr + StringDecoder.cig("O20="));
+
+	}
+
+	void OnShowUnitChanged(bool show)
+	{
+		AppSettings.isShowUnit = show;
+		foreach (InputItem item in items)
+		{
+			item.bvj(show);
+		}
+		new Toast(StringDecoder.chw(""), false);
+	}
+
+	void OnDecimalChanged(string text)
+	{
+		int digits = 0;
+		if (int.TryParse(text, out digits))
+		{
+			if (digits >= 0 && digits <= 10)
+			{
+				AppSettings.Decimal = digits;
+				commonFunc ();
+				new Toast(StringDecoder.chx("") + AppSettings.Decimal + StringDecoder.chx(""), false);
+				return;
+			}
+			new Toast(StringDecoder.chx(""), true);
+			o[1].setElement("" + AppSettings.Decimal);
+		}
+	}
+
+	void OnSizeUnitChanged(int i)
+	{
+		AppSettings.sizeUnit = (LengthUnit)i;
+		commonFunc ();
+		new Toast(StringDecoder.chy("Uo+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
+	}
+
+	void OnAreaUnitChanged(int index)
+	{
+		AppSettings.areaUnit = (LengthUnit)index;
+		commonFunc ();
+		new Toast (StringDecoder.chz(""), false);
+	}
+
+	void OnPropertyUnitChanged(int index)
+	{
+		AppSettings.propertyUnit = (LengthUnit)index;
+		commonFunc ();
+		new Toast (StringDecoder.cia(""), false);
+	}
+	
+	void OnMassUnitChanged(int index)
+	{
+		AppSettings.massUnit = (MassUnit)index;
+		commonFunc ();
+		new Toast (StringDecoder.cib(""), false);
+	}
+
+	void OnReset()
+	{
+		AppSettings.extraInfo = "";
+		GameManagerHelper.ScriptName = "CaiJi";
+		SceneManager.LoadScene(StringDecoder.cic("5GFtZVNjZW5l"));
+	}
+
+	void OnTypeChanged(int index)
+	{
+		LabelPanel caiji = (object)items [24] as LabelPanel;
+		if (index == 0) {
+			items[23].bve(false);
+			caiji.label1.text = "成孔时间：";
+			caiji.titleLb.text = StringDecoder.cht("Cg==");
+			caiji.label2.text = StringDecoder.cht("Kw==");
+			return;
+		}
+		
+		if (index == 1) {
+			items[23].bve(true);
+			caiji.label1.text = "成孔时间：";
+			caiji.titleLb.text = StringDecoder.cht("Cm8=");
+			caiji.label2.text = StringDecoder.cht("Kw==");
+			return;
+		}
+		
+		items[23].bve(true);
+		caiji.label1.text = "入模时间：";
+		caiji.titleLb.text = StringDecoder.cht("JQ==");
+		caiji.label2.text = StringDecoder.cht("JW0=");
+	}
+
+	public void ReturnToNodeScene()
+	{
+		MainManager.nodeID = pageName;
+		SceneManager.LoadScene(StringDecoder.chs(""));
+	}
+
+	public void ReturnToMainScene()
+	{
+		MainManager.nodeID = pageName;
+		SceneManager.LoadScene(StringDecoder.chs(""));
+	}
+
+	public void DoNothing()
+	{
+	}
+
+	public void OnDisableHook()
+	{
+	}
+	
+	public void RefreshLabels()
+	{
+		items[24].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+		hyperTextLb.GetComponent<LabelCtrl>().FadeAndClearLabel();
+	}
+
+	public void RefreshLabelControls()
+	{
+		items[24].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+		hyperTextLb.GetComponent<LabelCtrl>().FadeAndClearLabel();
+	}
+
+	public void CalculateOutput()
+	{
+		CalculateResult();
+	}
+	
+	public void CalculateResult()
+	{
+		if(judge()!=10)
+		{
+			if(AppSettings.isSeniorAccount)
+			{
+				ConfirmDialog pop = new ConfirmDialog(true);
+				pop.brk(StringDecoder.chv(""),StringDecoder.chv(""));
+				pop.brr();
+				pop.brs(()=>{
+					
+					MainManager.mainManager.OpenContactPage();
+					
+				});
+				return ;
+			}
+			GameObject.Find ("MainManager").GetComponent<MusicManager>().ReopenPurchaseContainer ();
+			return ;
+		}
+		string result = "";
+		double num = 0;
+		double.TryParse(items[24].value,out num);
+		int index = items[22].selectedIndex;
+		switch(index)
+		{
+			case 0:
+				result = ResultCalculator.cbh(num,double.Parse (attributrs [StringDecoder.chv("0Q==")].Value));
+				break;
+			case 1:
+				int ddex = items[23].selectedIndex + 1;
+				if(ddex == 1)
+				{
+					result = SectionCalculator.bzg(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xg=")].Value));
+				}else{
+					result = SectionCalculator.bzg(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xk=")].Value));
+				}
+				break;
+			case 2:
+				int jdex = items[23].selectedIndex + 1;
+				if(jdex == 1)
+				{
+					result = SectionCalculator.bzi(jdex,double.Parse (attributrs [StringDecoder.chv("9Xg=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
+				}else
+				{
+					result = SectionCalculator.bzi(jdex,double.Parse (attributrs [StringDecoder.chv("9Xk=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
+				}
+				break;
+		}
+		
+		hyperTextLb.text = "";
+
+		hyperTextLb.DOText(result.ToString(), 1);
+	}
+	
+}

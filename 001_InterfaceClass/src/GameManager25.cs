@@ -1,0 +1,361 @@
+using Algorithm;
+using CodeStage.AntiCheat.Storage;
+using DG.Tweening;
+using ImageAdapt;
+using InterfaceClass;
+using System;
+using System.Xml;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionView, INodeSaver, IResettable, IDataView
+{
+    private InputItem[] items;
+    private PopContainerItem[] popItems;
+    private Text resultText;
+    private string sectionType;
+    private string _typeStr;
+    private string _spriteStr;
+	private double A;
+	private double Ix;
+	private double Iy;
+	private double ix;
+	private double iy;
+	private double Wx;
+	private double Wy;
+
+    private bool IsRegistered
+    {
+        get
+        {
+            bool result;
+            try
+            {
+                if (ObscuredPrefs.HasKey("xixi"))
+                {
+                    string code = AppSettings.registrationCode;
+                    string c = code.Substring(2, 6);
+                    string d = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("xixi", "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecoder.ckr("emVjb25k"), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecoder.ckr("ZG9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecoder.ckr("ZG9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
+                    if (c == d && RegistrationValidator.cce("xixidd", code, ObscuredPrefs.GetString("xixidd", "")))
+                    {
+                        result = true;
+                        return result;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            result = false;
+            return result;
+        }
+    }
+
+    private System.Xml.XmlAttributeCollection attributrs
+    {
+        get
+        {
+            return this.node.Attributes;
+        }
+    }
+
+    public string typeStr
+    {
+        get
+        {
+            return this._typeStr;
+        }
+        set
+        {
+            this._typeStr = value;
+        }
+    }
+
+    public string spriteStr
+    {
+        get
+        {
+            return this._spriteStr;
+        }
+        set
+        {
+            this._spriteStr = value;
+        }
+    }
+
+	private XmlNode node
+	{
+		get
+		{
+			return GameManagerHelper.node;
+		}
+		set
+		{
+			GameManagerHelper.node = value;
+		}
+	}
+
+	private void LoadSection(XmlNode a)
+	{
+		XmlAttributeCollection xmlAttributeCollection = a.Attributes;
+		double w = double.Parse(xmlAttributeCollection[StringDecoder.clc("uQ==")].Value);
+		A = double.Parse(xmlAttributeCollection[StringDecoder.clc("lQ==")].Value);
+		items[5].bvd();
+		double num = double.Parse(xmlAttributeCollection[StringDecoder.clc("pw==")].Value) / 10;
+		Ix = SectionCalculator.bzz(num);
+		Iy = SectionCalculator.caa(num);
+		ix = SectionCalculator.bze(Ix, A);
+		iy = SectionCalculator.bze(Iy, A);
+		Wx = Ix * 2 / (1.1547 * num);
+		Wy = Iy * 2 / num;
+		items[8].bvd();
+		items[9].bvd();
+		this.RefreshValues();
+	}
+
+	private void RefreshValues()
+	{
+		items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cld("2g==")].Value), LengthUnit.mm), true);
+		items[1].bvk(UnitConverter.SectionSizeUnitStr);
+		items[3].value = UnitFormatter.byf(UnitConverter.cak(this.A, LengthUnit.cm), true);
+		items[3].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cld("a7I="));
+		items[5].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(this.attributrs[StringDecoder.cld("xA==")].Value), MassUnit.kg), true);
+		items[5].bvk(UnitConverter.MassUnitStr + StringDecoder.cld("hm0="));
+		items[8].value = UnitFormatter.byf(UnitConverter.can(Ix, LengthUnit.cm), true);
+		items[9].value = UnitFormatter.byf(UnitConverter.can(Iy, LengthUnit.cm), true);
+		items[8].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("9zQ="));
+		items[9].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("9zQ="));
+		items[10].value = UnitFormatter.byf(UnitConverter.caj(ix, LengthUnit.cm), true);
+		items[11].value = UnitFormatter.byf(UnitConverter.caj(iy, LengthUnit.cm), true);
+		items[10].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[11].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[12].value = UnitFormatter.byf(UnitConverter.cam(Wx, LengthUnit.cm), true);
+		items[13].value = UnitFormatter.byf(UnitConverter.cam(Wy, LengthUnit.cm), true);
+		items[12].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("a7M="));
+		items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("a7M="));
+	}
+
+	private void OnDecimalChanged(string a)
+	{
+		int num = 0;
+		if (int.TryParse(a, out num))
+		{
+			if (num >= 0 && num <= 10)
+			{
+				AppSettings.Decimal = num;
+				this.RefreshValues();
+				new Toast(StringDecoder.cku("9IyR6K6+572u5oiQ5YqfCuWwj+aVsOS9jeaVsOW3suiuvuaIkA==") + AppSettings.Decimal + StringDecoder.cku("PQ=="), false);
+				return;
+			}
+			new Toast(StringDecoder.cku("7pOR55S15Y206ZSZ6K+v77yB77yB"), true);
+			this.popItems[1].setElement(AppSettings.Decimal.ToString());
+		}
+	}
+
+	private void OnShowUnitChanged(bool a)
+	{
+		AppSettings.isShowUnit = a;
+		InputItem[] array = this.items;
+		for (int i = 0; i < array.Length; i++)
+		{
+			InputItem item = array[i];
+			item.bvj(a);
+		}
+		new Toast(StringDecoder.ckt("9IyR5LiN6K6+572u5oiQ5YqfCuWMuuWIhuWPs+W6lemDqOaYvuekuuWNleS9jSE="), false);
+	}
+
+	private void OnSizeUnitChanged(int a)
+	{
+		AppSettings.sizeUnit = (LengthUnit)a;
+		this.RefreshValues();
+		new Toast(StringDecoder.ckv("PI+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
+	}
+
+	private void OnMassUnitChanged(int a)
+	{
+		AppSettings.massUnit = (MassUnit)a;
+		this.RefreshValues();
+		new Toast(StringDecoder.cky("9IyR6K6+572u5oiQ5YqfCuWCqOaAgeWNleS9jeW3suWIh+aNog=="), false);
+	}
+
+	private void OnAreaUnitChanged(int a)
+	{
+		AppSettings.areaUnit = (LengthUnit)a;
+		this.RefreshValues();
+		new Toast(StringDecoder.ckw("9IyR6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
+	}
+
+	private void OnPropertyUnitChanged(int a)
+	{
+		AppSettings.propertyUnit = (LengthUnit)a;
+		this.RefreshValues();
+		new Toast(StringDecoder.ckx("9IyR6K6+572u5oiQ5YqfCuaDr+aAp+maiumDqOWNleS9jeW3suWIh+aNog=="), false);
+	}
+
+	private void OnCalcTypeChanged(int index)
+	{
+		LabelPanel labelPanel = (object)this.items[17] as LabelPanel;
+		switch (index)
+		{
+		case 0:
+			this.items[16].bve(false);
+			labelPanel.label1.text = StringDecoder.ckq(" (m)");
+			labelPanel.titleLb.text = StringDecoder.ckq("xg==");
+			labelPanel.label2.text = StringDecoder.ckq("5w==");
+			break;
+		case 1:
+			this.items[16].bve(true);
+			labelPanel.label1.text = StringDecoder.ckq(" (m)");
+			labelPanel.titleLb.text = StringDecoder.ckq("xm8=");
+			labelPanel.label2.text = StringDecoder.ckq("5w==");
+			break;
+		default:
+			this.items[16].bve(true);
+			labelPanel.label1.text = StringDecoder.ckq("");
+			labelPanel.titleLb.text = StringDecoder.ckq("6Q==");
+			labelPanel.label2.text = StringDecoder.ckq("6W0=");
+			break;
+		}
+	}
+
+	private void BackToInput()
+	{
+		AppSettings.extraInfo = "";
+		GameManagerHelper.ScriptName = StringDecoder.ckz("6L6T5YWl6aG16Z2iTWFpblNjcmlwdA==");
+		SceneManager.LoadScene(StringDecoder.ckz("c2NlbmU="));
+	}
+
+	private void Start()
+	{
+		Umeng.Analytics.bpv(StringDecoder.cko("6K6+572u5oiQ5YqfCuaIkOWKnw=="));
+		this.sectionType = StringDecoder.cko("5DU=");
+		Transform transform = GameObject.Find(StringDecoder.cko("/g==")).transform;
+		this.resultText = transform.Find(StringDecoder.cko("5uycg+eul+e7k+aenDw=")).GetComponent<Text>();
+		this.t(AppSettings.extraInfo);
+		this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cko("jm1scy8=") + this.sectionType, this);
+		this.LoadSection(GameManagerHelper.node);
+		this.items[15].bvh(new UnityAction<int>(this.OnCalcTypeChanged));
+		this.items[16].bve(false);
+		this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cko("jm1scy8=") + this.sectionType);
+		this.popItems[0].setElement(AppSettings.isShowUnit);
+		this.popItems[0].addListiner(new UnityAction<bool>(this.OnShowUnitChanged));
+		this.popItems[1].setElement(AppSettings.Decimal.ToString());
+		this.popItems[1].addListiner(new UnityAction<string>(this.OnDecimalChanged));
+		this.popItems[2].setElement((int)AppSettings.sizeUnit);
+		this.popItems[2].addListiner(new UnityAction<int>(this.OnSizeUnitChanged));
+		this.popItems[3].setElement((int)AppSettings.areaUnit);
+		this.popItems[3].addListiner(new UnityAction<int>(this.OnAreaUnitChanged));
+		this.popItems[4].setElement((int)AppSettings.propertyUnit);
+		this.popItems[4].addListiner(new UnityAction<int>(this.OnPropertyUnitChanged));
+		this.popItems[5].setElement((int)AppSettings.massUnit);
+		this.popItems[5].addListiner(new UnityAction<int>(this.OnMassUnitChanged));
+		this.popItems[6].addListiner(new UnityAction(this.BackToInput));
+	}
+
+	public void h()
+	{
+	}
+
+	public void s(string a)
+	{
+		XmlDocument xmlDocument = new XmlDocument();
+		string text = DateTime.Now.ToFileTime().ToString();
+		string path = Application.persistentDataPath + StringDecoder.cla("HQ==") + this.sectionType + StringDecoder.cla("rA==") + text + StringDecoder.cla("");
+		XmlElement xmlElement = xmlDocument.CreateElement(StringDecoder.cla("0WF2ZUZpbGU="));
+		xmlElement.SetAttribute(StringDecoder.cla(""), string.Concat(new object[]
+		{
+			StringDecoder.cla(""),
+			this.attributrs[StringDecoder.cla("8Q==")].Value
+		}));
+		xmlElement.SetAttribute(StringDecoder.cla("1nlwZQ=="), this.sectionType);
+		xmlElement.SetAttribute(StringDecoder.cla("1nlwZVN0cg=="), this.typeStr);
+		xmlElement.SetAttribute(StringDecoder.cla("0XByaXRlU3Ry"), this.spriteStr);
+		xmlElement.SetAttribute(StringDecoder.cla("xmF0ZQ=="), text);
+		xmlElement.SetAttribute(StringDecoder.cla("zG9kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
+		xmlDocument.AppendChild(xmlElement);
+		xmlDocument.Save(path);
+		new Toast(StringDecoder.cla("aq+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
+	}
+
+	public void j()
+	{
+		if (!this.IsRegistered)
+		{
+			if (AppSettings.isSeniorAccount)
+			{
+				ConfirmDialog dialog = new ConfirmDialog(true);
+				dialog.brk(StringDecoder.cks("s8ls"), StringDecoder.cks("743vvKWM6K6+572u5oiQ5YqfIQ=="));
+				dialog.brr();
+				dialog.brs(() => MainManager.mainManager.OpenContactPage());
+				return;
+			}
+			GameObject.Find(StringDecoder.cks("/g==")).GetComponent<MusicManager>().ReopenPurchaseContainer();
+			return;
+		}
+		else
+		{
+			string text = "";
+			double num = 0;
+			double.TryParse(this.items[17].value, out num);
+			switch (this.items[15].selectedIndex)
+			{
+			case 0:
+				text = ResultCalculator.cbh(num, double.Parse(this.attributrs[StringDecoder.cks("0Q==")].Value));
+				break;
+			case 1:
+			{
+				int num2 = this.items[16].selectedIndex + 1;
+				if (num2 == 1)
+				{
+					text = SectionCalculator.bzg(num2, num, this.ix);
+				}
+				else
+				{
+					text = SectionCalculator.bzg(num2, num, this.iy);
+				}
+				break;
+			}
+			case 2:
+			{
+				int num3 = this.items[16].selectedIndex + 1;
+				if (num3 == 1)
+				{
+					text = SectionCalculator.bzi(num3, this.Ix, this.A, num);
+				}
+				else
+				{
+					text = SectionCalculator.bzi(num3, this.Iy, this.A, num);
+				}
+				break;
+			}
+			}
+			this.resultText.text = "";
+			this.resultText.DOText(text, 1f, true, ScrambleMode.None, null);
+			return;
+		}
+	}
+
+	public void k()
+	{
+		this.items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+		this.resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
+	}
+
+	public void t(string a)
+	{
+		if (a == "")
+		{
+			return;
+		}
+		new Toast(StringDecoder.clb("7Iyl5qGj57yW56CB77yB"), false);
+		AppSettings.extraInfo = "";
+	}
+
+	public void f()
+	{
+		MainManager.nodeID = this.sectionType;
+		SceneManager.LoadScene(StringDecoder.ckp("5Li85p2/5Y6a5bqmMTA="));
+	}
+}

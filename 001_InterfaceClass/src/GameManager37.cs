@@ -1,0 +1,398 @@
+using System.Xml;
+using UnityEngine;
+using System;
+using Algorithm;
+using InterfaceClass;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using DG.Tweening;
+using ImageAdapt;
+using CodeStage.AntiCheat.Storage;
+
+/// <summary>
+/// 冷弯薄壁型钢轴心受压构件稳定截面计算书生成
+/// </summary>
+
+public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettable, IResultView, INodeSaver, IDataView
+{
+    private InputItem[] items;
+    private PopContainerItem[] popContainers;
+    private XmlNode node
+    {
+        get
+        {
+            return GameManagerHelper.node;
+        }
+        set
+        {
+            GameManagerHelper.node = value;
+        }
+    }
+    private double A;//截面面积
+    private double ix0;//绕x0轴的回转半径
+    private double u;
+    private double zo;
+    private double ix;
+    private double iy;
+    private double Ix1;
+    private XmlAttributeCollection attributrs
+    {
+        get
+        {
+            return node.Attributes;
+        }
+    }
+
+    private Text testTxt;
+    //钢材种类
+    string typeValue;
+    //截面类型
+    string spriteValue;
+    string itemStr;
+    // Use this for initialization
+    void Start()
+    {
+        Umeng.Analytics.OnEvent("EnterModuleW");
+        itemStr = StringDecoder.DecodeStartText("Wzc=");
+        Transform root = GameObject.Find("root").transform;
+        testTxt = root.Find("ResultTxt").GetComponent<Text>();
+        CheckPendingNotice(AppSettings.extraInfo);
+        items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("MG1scy8=") + itemStr, this);
+        inputValue(GameManagerHelper.node);
+        items[20].inputEndListener("inputEndFun");
+        items[24].addSelectListener(onCalcTypeChanged);
+        items[25].setVisable(false);
+
+        popContainers = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("MG1scy8=") + itemStr);
+        popContainers[0].setElement(AppSettings.isShowUnit);
+        popContainers[0].addListiner(onShowUnitChanged);
+
+        popContainers[1].setElement(AppSettings.Decimal.ToString());
+        popContainers[1].addListiner(onDecimalChanged);
+
+        popContainers[2].setElement((int)AppSettings.sizeUnit);
+        popContainers[2].addListiner(onSizeUnitChanged);
+
+        popContainers[3].setElement((int)AppSettings.areaUnit);
+        popContainers[3].addListiner(onAreaUnitChanged);
+
+        popContainers[4].setElement((int)AppSettings.propertyUnit);
+        popContainers[4].addListiner(onPropertyUnitChanged);
+
+        popContainers[5].setElement((int)AppSettings.massUnit);
+        popContainers[5].addListiner(onMassUnitChanged);
+
+    }
+
+    public void OpenNodeScene()
+    {
+        MainManager.nodeID = itemStr;
+        SceneManager.LoadScene(StringDecoder.DecodeSceneName(""));
+    }
+
+    public void Ping()
+    {
+    }
+
+    //使用
+    void onShowUnitChanged(bool val)
+    {
+        AppSettings.isShowUnit = val;
+        foreach (InputItem t in items)
+        {
+            t.setTipShow(val);
+        }
+        new Toast(StringDecoder.DecodeShowUnitText(""), false);
+    }
+
+    void onDecimalChanged(string val)
+    {
+        int count = 0;
+        if (int.TryParse(val, out count))
+        {
+            if (count >= 0 && count <= 10)
+            {
+                AppSettings.Decimal = count;
+                refreshValues();
+                new Toast(StringDecoder.DecodeDecimalText("") + AppSettings.Decimal + StringDecoder.DecodeDecimalText(""), false);
+                return;
+            }
+            new Toast(StringDecoder.DecodeDecimalText(""), true);
+            popContainers[1].setElement(AppSettings.Decimal.ToString());
+        }
+    }
+
+    public void CheckPendingNotice(string val)
+    {
+        if (val == "")
+            return;
+        new Toast("设置参数成功！", false);
+        AppSettings.extraInfo = "";
+    }
+
+    void inputValue(XmlNode node)
+    {
+        XmlAttributeCollection attriB = node.Attributes;
+        items[1].value = attriB[StringDecoder.DecodeNodeKey("3Q==")].Value;
+        items[2].value = attriB[StringDecoder.DecodeNodeKey("1w==")].Value;
+        items[3].value = attriB[StringDecoder.DecodeNodeKey("wQ==")].Value;
+        double area = double.Parse(attriB[StringDecoder.DecodeNodeKey("2A==")].Value);
+        A = UnitFormatter.Round(area / 0.785, 3);
+        double width = double.Parse(attriB[StringDecoder.DecodeNodeKey("3Q==")].Value);
+        double G = double.Parse(attriB[StringDecoder.DecodeNodeKey("zDA=")].Value);
+        double JiE = double.Parse(attriB[StringDecoder.DecodeNodeKey("/Hgw")].Value);
+        ix0 = SectionCalculator.RadiusOfGyration(JiE, A);
+        u = JiE / G;
+        zo = JiE / (width / 10.0 - G);
+        double inertiaX = double.Parse(attriB[StringDecoder.DecodeNodeKey("/Hg=")].Value);
+        ix = SectionCalculator.RadiusOfGyration(inertiaX, A);
+        double inertiaY = double.Parse(attriB[StringDecoder.DecodeNodeKey("/Hk=")].Value);
+        iy = SectionCalculator.RadiusOfGyration(inertiaY, A);
+        Ix1 = JiE + A * G * G;
+        items[7].resetVal();
+        items[11].resetVal();
+        items[15].resetVal();
+        items[17].resetVal();
+        items[19].resetVal();
+        items[21].resetVal();
+        items[22].resetVal();
+        items[23].value = attriB[StringDecoder.DecodeNodeKey("3g==")].Value;
+        items[23].resetVal();
+        items[24].resetVal();
+        refreshValues();
+    }
+
+    void onCalcTypeChanged(int index)
+    {
+        LabelPanel ably = items[28] as LabelPanel;
+        if (index == 0)
+        {
+            items[27].setVisable(false);
+            ably.label1.text = "Q98";
+            ably.titleLb.text = StringDecoder.DecodeLabelText("Jg==");
+            ably.label2.text = StringDecoder.DecodeLabelText("Bw==");
+        }
+        else if (index == 1)
+        {
+            items[27].setVisable(true);
+            ably.label1.text = "Z4Tg";
+            ably.titleLb.text = StringDecoder.DecodeLabelText("Jm8=");
+            ably.label2.text = StringDecoder.DecodeLabelText("Bw==");
+        }
+        else
+        {
+            items[27].setVisable(true);
+            ably.label1.text = "ANd0";
+            ably.titleLb.text = StringDecoder.DecodeLabelText("CQ==");
+            ably.label2.text = StringDecoder.DecodeLabelText("CW0=");
+        }
+    }
+
+    int checkRegistration()
+    {
+        try
+        {
+            if (ObscuredPrefs.HasKey(StringDecoder.DecodeRegistrationKey("")))
+            {
+                string code = AppSettings.registrationCode;
+                string part = code.Substring(2, 6);
+                string[] chars = new string[6];
+                chars[0] = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1);
+                chars[1] = ObscuredPrefs.GetString(StringDecoder.DecodeRegistrationKey(""), "")[3].ToString();
+                chars[2] = SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1);
+                chars[3] = ObscuredPrefs.GetInt(StringDecoder.DecodeRegistrationKey(""), 0).ToString().Substring(0, 1);
+                string number = ObscuredPrefs.GetInt(StringDecoder.DecodeRegistrationKey(""), 0).ToString();
+                chars[4] = number.Substring(ObscuredPrefs.GetInt(StringDecoder.DecodeRegistrationKey(""), 0).ToString().Length - 1, 1);
+                chars[5] = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
+                if (part == string.Concat(chars) && RegistrationValidator.Verify(StringDecoder.DecodeRegistrationKey(""), code, ObscuredPrefs.GetString(StringDecoder.DecodeRegistrationKey(""), "")))
+                {
+                    return 10;
+                }
+            }
+        }
+        catch (Exception)
+        {
+        }
+        return -10;
+    }
+
+    public void CalculateAndShow()
+    {
+        if (checkRegistration() != 10)
+        {
+            if (AppSettings.isSeniorAccount)
+            {
+                ConfirmDialog bn = new ConfirmDialog(true);
+                bn.addTotle(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
+                bn.addButton();
+                bn.addEvent(() => { MainManager.mainManager.OpenContactPage(); });
+                return;
+            }
+            GameObject.Find(StringDecoder.DecodeCalcText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
+            return;
+        }
+        string info = "";
+        double A = 0;
+        double.TryParse(items[28].value, out A);
+        int selfIndex = items[26].selectedIndex;
+        switch (selfIndex)
+        {
+            case 0:
+                info = ResultCalculator.stabilityCalcA(A, double.Parse(attributrs[StringDecoder.DecodeCalcText("ew==")].Value));
+                break;
+            case 1:
+                int index1 = items[27].selectedIndex + 1;
+                if (index1 == 1)
+                {
+                    info = SectionCalculator.stabilityCalcB(index1, A, ix);
+                }
+                else
+                {
+                    info = SectionCalculator.stabilityCalcB(index1, A, iy);
+                }
+                break;
+            case 2:
+                int index2 = items[27].selectedIndex + 1;
+                if (index2 == 1)
+                {
+                    info = SectionCalculator.stabilityCalcC(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
+                }
+                else
+                {
+                    info = SectionCalculator.stabilityCalcC(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
+                }
+                break;
+            default:
+                break;
+        }
+        testTxt.text = "";
+        testTxt.DOText(info.ToString(), 1);
+    }
+
+    public void ResetLabels()
+    {
+        items[28].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+        testTxt.GetComponent<LabelCtrl>().FadeAndClearLabel();
+    }
+
+    void onSizeUnitChanged(int val)
+    {
+        AppSettings.sizeUnit = (LengthUnit)val;
+        refreshValues();
+        new Toast(StringDecoder.DecodeSizeUnitText("+o+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
+    }
+
+    void onAreaUnitChanged(int val)
+    {
+        AppSettings.areaUnit = (LengthUnit)val;
+        refreshValues();
+        new Toast(StringDecoder.DecodeAreaUnitText(""), false);
+    }
+
+    void onPropertyUnitChanged(int val)
+    {
+        AppSettings.propertyUnit = (LengthUnit)val;
+        refreshValues();
+        new Toast(StringDecoder.DecodePropertyUnitText(""), false);
+    }
+
+    void onMassUnitChanged(int val)
+    {
+        AppSettings.massUnit = (MassUnit)val;
+        refreshValues();
+        new Toast(StringDecoder.DecodeMassUnitText(""), false);
+    }
+
+    public void SaveNodeRecord(string name)
+    {
+        XmlDocument doc = new XmlDocument();
+        string time = DateTime.Now.ToFileTime().ToString();
+        string path = Application.persistentDataPath + StringDecoder.DecodeSaveText("") + itemStr + StringDecoder.DecodeSaveText("OA==") + time + StringDecoder.DecodeSaveText("");
+        XmlElement element = doc.CreateElement(StringDecoder.DecodeSaveText("RWF2ZUZpbGU="));
+        element.SetAttribute(StringDecoder.DecodeSaveText(""), StringDecoder.DecodeSaveText("") + attributrs[StringDecoder.DecodeSaveText("dA==")].Value + StringDecoder.DecodeSaveText("1Zc=") + attributrs[StringDecoder.DecodeSaveText("dw==")].Value);
+        element.SetAttribute(StringDecoder.DecodeSaveText(""), itemStr);
+        element.SetAttribute(StringDecoder.DecodeSaveText(""), typeValue);
+        element.SetAttribute(StringDecoder.DecodeSaveText("RXByaXRlU3Ry"), spriteValue);
+        element.SetAttribute(StringDecoder.DecodeSaveText("UmF0ZQ=="), time);
+        element.SetAttribute(StringDecoder.DecodeSaveText("WG9kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
+        doc.AppendChild(element);
+        doc.Save(path);
+        new Toast(StringDecoder.DecodeSaveText(""), false);
+    }
+
+    public string spriteStr
+    {
+        get
+        {
+            return spriteValue;
+        }
+
+        set
+        {
+            spriteValue = value;
+        }
+    }
+
+    public string typeStr
+    {
+        get
+        {
+            return typeValue;
+        }
+
+        set
+        {
+            typeValue = value;
+        }
+    }
+
+    #region - 单位转换 --
+    void refreshValues()
+    {
+        items[1].value = UnitFormatter.Format(UnitConverter.ConvertSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("0Q==")].Value), LengthUnit.Millimeter), true);
+        items[2].value = UnitFormatter.Format(UnitConverter.ConvertSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("2w==")].Value), LengthUnit.Millimeter), true);
+        items[3].value = UnitFormatter.Format(UnitConverter.ConvertSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zQ==")].Value), LengthUnit.Millimeter), true);
+        for (int i = 1; i <= 3; i++)
+        {
+            items[i].setLabelUnitStr(UnitConverter.SectionSizeUnitStr);
+        }
+        items[5].value = UnitFormatter.Format(UnitConverter.ConvertArea(A, LengthUnit.Centimeter), true);
+        items[5].setLabelUnitStr(UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("e7I="));
+        items[10].value = UnitFormatter.Format(UnitConverter.ConvertProperty(double.Parse(attributrs[StringDecoder.DecodeUnitKey("wDA=")].Value), LengthUnit.Centimeter), true);
+        items[10].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
+        items[11].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hgw")].Value), LengthUnit.Centimeter), true);
+        items[11].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[12].value = UnitFormatter.Format(UnitConverter.ConvertProperty(ix0, LengthUnit.Centimeter), true);
+        items[12].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
+        items[13].value = UnitFormatter.Format(UnitConverter.ConvertModulus(u, LengthUnit.Centimeter), true);
+        items[13].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
+
+        items[14].value = UnitFormatter.Format(UnitConverter.ConvertModulus(zo, LengthUnit.Centimeter), true);
+        items[14].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
+
+
+        items[15].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hg=")].Value), LengthUnit.Centimeter), true);
+        items[15].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[16].value = UnitFormatter.Format(UnitConverter.ConvertProperty(ix, LengthUnit.Centimeter), true);
+        items[16].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
+        items[17].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hk=")].Value), LengthUnit.Centimeter), true);
+        items[17].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[18].value = UnitFormatter.Format(UnitConverter.ConvertProperty(iy, LengthUnit.Centimeter), true);
+        items[18].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
+        items[19].value = UnitFormatter.Format(UnitConverter.ConvertInertia(Ix1, LengthUnit.Centimeter), true);
+        items[19].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[20].value = UnitFormatter.Format(UnitConverter.ConvertProperty(double.Parse(attributrs[StringDecoder.DecodeUnitKey("3DA=")].Value), LengthUnit.Centimeter), true);
+        items[20].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
+        items[21].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8HQ=")].Value), LengthUnit.Centimeter), true);
+        items[21].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[22].value = UnitFormatter.Format(UnitConverter.ConvertWarping(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hc=")].Value), LengthUnit.Centimeter), true);
+        items[22].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zY="));
+        items[24].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7nc=")].Value), LengthUnit.Centimeter), true);
+        items[24].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[7].value = UnitFormatter.Format(UnitConverter.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("1A==")].Value), MassUnit.Kilogram), true);
+        items[7].setLabelUnitStr(UnitConverter.MassUnitStr + StringDecoder.DecodeUnitKey("lm0="));
+    }
+
+    #endregion
+
+}

@@ -1,0 +1,424 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using InterfaceClass;
+using DG.Tweening;
+using System.Xml;
+using Algorithm;
+using CodeStage.AntiCheat.Storage;
+using UnityEngine.SceneManagement;
+using Umeng;
+
+public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettable, IResultView, INodeSaver, IDataView
+{
+	private InputItem[] items;
+	private PopContainerItem[] popContainerItems;
+	private Text label;
+	private string id;
+	private string typeValue;
+	private string spriteValue;
+	private double A;
+	private double Ix1;
+	private double Iy1;
+	private double ix1;
+	private double iy1;
+	private double Wx1;
+	private double Wy1;
+	public string spriteStr
+	{
+		set
+		{
+			spriteValue = value;
+		}
+		get
+		{
+			return spriteValue;
+		}
+	}
+	public string typeStr
+	{
+		set
+		{
+			typeValue = value;
+		}
+		get
+		{
+			return typeValue;
+		}
+	}
+	private XmlNode node
+	{
+		get
+		{
+			return GameManagerHelper.node;
+		}
+		set
+		{
+			GameManagerHelper.node = value;
+		}
+	}
+	private XmlAttributeCollection attributrs
+	{
+		get
+		{
+			return node.Attributes;
+		}
+	}
+	public string GetTypeName()
+	{
+		return typeValue;
+	}
+	public void SetTypeName(string value)
+	{
+		typeValue = value;
+	}
+	public string GetSpriteValue()
+	{
+		return spriteValue;
+	}
+	public void SetSpriteValue(string value)
+	{
+		spriteValue = value;
+	}
+	public void Calculate()
+	{
+		if (GetRegistrationState() == 10)
+		{
+			string result = "";
+			double inputValue = 0.0;
+			double.TryParse(items[17].value, out inputValue);
+			int checkType = items[15].selectedIndex;
+			switch (checkType)
+			{
+			case 0:
+				result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
+				break;
+			case 1:
+			{
+				int axis = items[16].selectedIndex + 1;
+				if (axis == 1)
+				{
+					result = SectionCalculator.bzg(axis, inputValue, ix1);
+				}
+				else
+				{
+					result = SectionCalculator.bzg(axis, inputValue, iy1);
+				}
+				break;
+			}
+			case 2:
+			{
+				int axis = items[16].selectedIndex + 1;
+				if (axis == 1)
+				{
+					result = SectionCalculator.bzi(axis, Ix1, A, inputValue);
+				}
+				else
+				{
+					result = SectionCalculator.bzi(axis, Iy1, A, inputValue);
+				}
+				break;
+			}
+			}
+			label.text = "";
+			label.DOText(result + "", 1f);
+		}
+		else if (AppSettings.isSeniorAccount)
+		{
+			ConfirmDialog dialog = new ConfirmDialog(true);
+			dialog.brk(StringDecoder.daq(""), StringDecoder.daq(""));
+			dialog.brr();
+			dialog.brs(() => MainManager.mainManager.OpenContactPage());
+		}
+		else
+		{
+			GameObject.Find(StringDecoder.daq("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
+		}
+	}
+	public void OnCalculateClicked()
+	{
+		if (GetRegistrationState() == 10)
+		{
+			string result = "";
+			double inputValue = 0.0;
+			double.TryParse(items[17].value, out inputValue);
+			int checkType = items[15].selectedIndex;
+			switch (checkType)
+			{
+			case 0:
+				result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
+				break;
+			case 1:
+			{
+				int axis = items[16].selectedIndex + 1;
+				if (axis == 1)
+				{
+					result = SectionCalculator.bzg(axis, inputValue, ix1);
+				}
+				else
+				{
+					result = SectionCalculator.bzg(axis, inputValue, iy1);
+				}
+				break;
+			}
+			case 2:
+			{
+				int axis = items[16].selectedIndex + 1;
+				if (axis == 1)
+				{
+					result = SectionCalculator.bzi(axis, Ix1, A, inputValue);
+				}
+				else
+				{
+					result = SectionCalculator.bzi(axis, Iy1, A, inputValue);
+				}
+				break;
+			}
+			}
+			label.text = "";
+			label.DOText(result + "", 1f);
+		}
+		else if (AppSettings.isSeniorAccount)
+		{
+			ConfirmDialog dialog = new ConfirmDialog(true);
+			dialog.brk(StringDecoder.daq(""), StringDecoder.daq(""));
+			dialog.brr();
+			dialog.brs(() => MainManager.mainManager.OpenContactPage());
+		}
+		else
+		{
+			GameObject.Find(StringDecoder.daq("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
+		}
+	}
+	public GameManager71()
+	{
+	}
+	public void ShowAndClearMessage(string message)
+	{
+		if (message != "")
+		{
+			new Toast(StringDecoder.day(""), false);
+			AppSettings.extraInfo = "";
+		}
+	}
+	public void ShowAndClearStatus(string message)
+	{
+		if (message != "")
+		{
+			new Toast(StringDecoder.day(""), false);
+			AppSettings.extraInfo = "";
+		}
+	}
+	private void LoadSection(XmlNode sectionNode)
+	{
+		XmlAttributeCollection sectionAttributes = sectionNode.Attributes;
+		items[5].bvd();
+		double diameter = double.Parse(sectionAttributes[StringDecoder.daz("9w==")].Value) / 10.0;
+		A = Math.PI * diameter * diameter / 4.0;
+		Ix1 = Iy1 = SectionCalculator.bzx(diameter);
+		ix1 = iy1 = SectionCalculator.bze(Ix1, A);
+		Wx1 = Wy1 = Ix1 * 2.0 / diameter;
+		items[8].bvd();
+		items[9].bvd();
+		RefreshValues();
+	}
+	private void RefreshValues()
+	{
+		items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.dba("sg==")].Value), LengthUnit.Millimeter), true);
+		items[1].bvk(UnitConverter.SectionSizeUnitStr);
+		items[3].value = UnitFormatter.byf(UnitConverter.cak(A, LengthUnit.Centimeter), true);
+		items[3].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.dba("NLI="));
+		items[5].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.dba("mw==")].Value), MassUnit.Kilogram), true);
+		items[5].bvk(UnitConverter.MassUnitStr + StringDecoder.dba("2W0="));
+		items[8].value = UnitFormatter.byf(UnitConverter.can(Ix1, LengthUnit.Centimeter), true);
+		items[9].value = UnitFormatter.byf(UnitConverter.can(Iy1, LengthUnit.Centimeter), true);
+		items[8].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("qDQ="));
+		items[9].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("qDQ="));
+		items[10].value = UnitFormatter.byf(UnitConverter.caj(ix1, LengthUnit.Centimeter), true);
+		items[11].value = UnitFormatter.byf(UnitConverter.caj(iy1, LengthUnit.Centimeter), true);
+		items[10].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[11].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[12].value = UnitFormatter.byf(UnitConverter.cam(Wx1, LengthUnit.Centimeter), true);
+		items[13].value = UnitFormatter.byf(UnitConverter.cam(Wy1, LengthUnit.Centimeter), true);
+		items[12].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("NLM="));
+		items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("NLM="));
+	}
+	private int GetRegistrationState()
+	{
+		try
+		{
+			if (ObscuredPrefs.HasKey(StringDecoder.dap("")))
+			{
+				string code = AppSettings.registrationCode;
+				string codePart = code.Substring(2, 6);
+				string expected = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecoder.dap(""), "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecoder.dap(""), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecoder.dap("WW9udGg="), 0).ToString().ToString().Substring(ObscuredPrefs.GetInt(StringDecoder.dap("WW9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
+				if (codePart == expected && ImageAdapt.RegistrationValidator.cce(StringDecoder.dap(""), code, ObscuredPrefs.GetString(StringDecoder.dap(""), "")))
+				{
+					return 10;
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return -10;
+	}
+	private void Start()
+	{
+		Analytics.bpv(StringDecoder.dam("B5Ki562L"));
+		id = StringDecoder.dam("2TE=");
+		Transform root = GameObject.Find(StringDecoder.dam("\uc5d7")).transform;
+		label = root.Find(StringDecoder.dam("\uc647")).GetComponent<Text>();
+		ShowAndClearMessage(AppSettings.extraInfo);
+		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dam("tm1scy8=") + id, this);
+		LoadSection(GameManagerHelper.node);
+		items[15].bvh(new UnityAction<int>(OnCheckTypeChanged));
+		items[16].bve(false);
+		popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dam("tm1scy8=") + id);
+		popContainerItems[0].setElement(AppSettings.isShowUnit);
+		popContainerItems[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
+		popContainerItems[1].setElement(AppSettings.Decimal + "");
+		popContainerItems[1].addListiner(new UnityAction<string>(OnDecimalChanged));
+		popContainerItems[2].setElement((int)AppSettings.sizeUnit);
+		popContainerItems[2].addListiner(new UnityAction<int>(OnSizeUnitChanged));
+		popContainerItems[3].setElement((int)AppSettings.areaUnit);
+		popContainerItems[3].addListiner(new UnityAction<int>(OnAreaUnitChanged));
+		popContainerItems[4].setElement((int)AppSettings.propertyUnit);
+		popContainerItems[4].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
+		popContainerItems[5].setElement((int)AppSettings.massUnit);
+		popContainerItems[5].addListiner(new UnityAction<int>(OnMassUnitChanged));
+	}
+	private void OnCheckTypeChanged(int checkType)
+	{
+		LabelPanel panel = items[17] as LabelPanel;
+		if (checkType == 0)
+		{
+			items[16].bve(false);
+			panel.label1.text = StringDecoder.dao("\u00f1");
+			panel.titleLb.text = StringDecoder.dao("LA==");
+			panel.label2.text = StringDecoder.dao("DQ==");
+		}
+		else if (checkType == 1)
+		{
+			items[16].bve(true);
+			panel.label1.text = StringDecoder.dao("\u00d5");
+			panel.titleLb.text = StringDecoder.dao("LG8=");
+			panel.label2.text = StringDecoder.dao("DQ==");
+		}
+		else
+		{
+			items[16].bve(true);
+			panel.label1.text = StringDecoder.dao("\u00d4");
+			panel.titleLb.text = StringDecoder.dao("Aw==");
+			panel.label2.text = StringDecoder.dao("A20=");
+		}
+	}
+	public void RefreshLabelControls()
+	{
+		items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+		label.GetComponent<LabelCtrl>().FadeAndClearLabel();
+	}
+	public void ReloadLabelControls()
+	{
+		items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+		label.GetComponent<LabelCtrl>().FadeAndClearLabel();
+	}
+	public void LoadNodeScene()
+	{
+		MainManager.nodeID = id;
+		SceneManager.LoadScene(StringDecoder.dan("\u00b8"));
+	}
+	public void OpenNodeScene()
+	{
+		MainManager.nodeID = id;
+		SceneManager.LoadScene(StringDecoder.dan("\u00b8"));
+	}
+	public void SaveToXml(string name)
+	{
+		XmlDocument document = new XmlDocument();
+		string fileTime = System.DateTime.Now.ToFileTime().ToString();
+		string filePath = Application.persistentDataPath + StringDecoder.dax("\u00a8") + id + StringDecoder.dax("1Q==") + fileTime + StringDecoder.dax("\u00a9");
+		XmlElement element = document.CreateElement(StringDecoder.dax("qGF2ZUZpbGU="));
+		element.SetAttribute(StringDecoder.dax("\u00d6"), StringDecoder.dax("EpKi562LZD0=") + attributrs[StringDecoder.dax("vw==")].Value);
+		element.SetAttribute(StringDecoder.dax("r3lwZQ=="), id);
+		element.SetAttribute(StringDecoder.dax("r3lwZVN0cg=="), typeValue);
+		element.SetAttribute(StringDecoder.dax("qHByaXRlU3Ry"), spriteValue);
+		element.SetAttribute(StringDecoder.dax("v2F0ZQ=="), fileTime);
+		element.SetAttribute(StringDecoder.dax("tW9kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
+		document.AppendChild(element);
+		document.Save(filePath);
+		new Toast(StringDecoder.dax("E6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
+	}
+	public void SaveXmlFile(string name)
+	{
+		XmlDocument document = new XmlDocument();
+		string fileTime = System.DateTime.Now.ToFileTime().ToString();
+		string filePath = Application.persistentDataPath + StringDecoder.dax("\u00a8") + id + StringDecoder.dax("1Q==") + fileTime + StringDecoder.dax("\u00a9");
+		XmlElement element = document.CreateElement(StringDecoder.dax("qGF2ZUZpbGU="));
+		element.SetAttribute(StringDecoder.dax("\u00d6"), StringDecoder.dax("EpKi562LZD0=") + attributrs[StringDecoder.dax("vw==")].Value);
+		element.SetAttribute(StringDecoder.dax("r3lwZQ=="), id);
+		element.SetAttribute(StringDecoder.dax("r3lwZVN0cg=="), typeValue);
+		element.SetAttribute(StringDecoder.dax("qHByaXRlU3Ry"), spriteValue);
+		element.SetAttribute(StringDecoder.dax("v2F0ZQ=="), fileTime);
+		element.SetAttribute(StringDecoder.dax("tW9kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
+		document.AppendChild(element);
+		document.Save(filePath);
+		new Toast(StringDecoder.dax("E6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
+	}
+	public void Placeholder()
+	{
+	}
+	public void EmptyHandler()
+	{
+	}
+	private void OnSizeUnitChanged(int unit)
+	{
+		AppSettings.sizeUnit = (LengthUnit)unit;
+		RefreshValues();
+		new Toast(StringDecoder.dat("YI+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
+	}
+	private void OnAreaUnitChanged(int unit)
+	{
+		AppSettings.areaUnit = (LengthUnit)unit;
+		RefreshValues();
+		new Toast(StringDecoder.dau(""), false);
+	}
+	private void OnPropertyUnitChanged(int unit)
+	{
+		AppSettings.propertyUnit = (LengthUnit)unit;
+		RefreshValues();
+		new Toast(StringDecoder.dav(""), false);
+	}
+	private void OnMassUnitChanged(int unit)
+	{
+		AppSettings.massUnit = (MassUnit)unit;
+		RefreshValues();
+		new Toast(StringDecoder.daw(""), false);
+	}
+	private void OnDecimalChanged(string text)
+	{
+		int decimals = 0;
+		if (int.TryParse(text, out decimals))
+		{
+			if (decimals >= 0 && decimals <= 10)
+			{
+				AppSettings.Decimal = decimals;
+				RefreshValues();
+				new Toast(StringDecoder.das("") + AppSettings.Decimal + StringDecoder.das(""), false);
+				return;
+			}
+			new Toast(StringDecoder.das(""), true);
+			popContainerItems[1].setElement(AppSettings.Decimal + "");
+		}
+	}
+	private void OnShowUnitChanged(bool showUnit)
+	{
+		AppSettings.isShowUnit = showUnit;
+		foreach (InputItem item in items)
+		{
+			item.bvj(showUnit);
+		}
+		new Toast(StringDecoder.dar("\u0095\u00a4\u0090\u00da\u008e\u00ff\u00a7\u00d2\u00e8\u00b7\u00b0\u00cc\u00fa\u00c0\u00cc\u00f4\u00bd\u00da\u00c1"), false);
+	}
+}

@@ -1,0 +1,437 @@
+using UnityEngine;
+using System.Xml;
+using DG.Tweening;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using Algorithm;
+using System;
+using InterfaceClass;
+
+public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,IResultView,INodeSaver,ICalculationHost {
+	InputItem[] items;
+	PopContainerItem[] selectControl;
+	Text Output;
+	string id;
+	Toggle aT;
+	Toggle aF;
+    public string typeStr { get; set; }
+    public string spriteStr { get; set; }
+	BasicClass mathClass;
+    public void ContinueOrSwitchMode() {
+		if(mode==ViewMode.InputData)
+		{
+			MainManager.nodeID = id;
+			SceneManager.LoadScene ("newmain");
+		}else {
+			SwitchDisplayMode ();
+		}
+	}
+
+    public void OnContinueClicked() {
+		ContinueOrSwitchMode ();
+	}
+
+    public ViewMode mode { get; set; }
+
+	public string GetSelectedType() {
+		return typeStr;
+	}
+
+	public void SetTypeName(string value) {
+		typeStr = value;
+	}
+
+	public string GetSpriteName() {
+		return spriteStr;
+	}
+
+	public void SetSpriteName(string value) {
+		spriteStr = value;
+	}
+
+	public ViewMode GetMode() {
+		return mode;
+	}
+
+	public void SetMode(ViewMode value) {
+		mode = value;
+	}
+
+	private void Start() {
+		id = StringDecoder.dii ("UzI=");
+		Umeng.Analytics.bpv (id);
+
+		Transform T = GameObject.Find ("ResultsCanvas").transform;
+		Output = T.Find ("result_text").GetComponent<Text> ();
+		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dii ("M21scy8=") + id, this);
+		items [items.Length - 2].bvh (CalculationTypefUpdate);
+		items [items.Length - 1].bvd ();
+		items [items.Length - 1].bve (false);
+		ToggleItem Gc = items [0] as ToggleItem;
+		aT = Gc.toggles[0];
+		aF = Gc.toggles[1];
+		items [2].bve (false);
+		aT.onValueChanged.AddListener (delegate {
+			aSwitchingMethods (aT.isOn);
+		});
+		aF.onValueChanged.AddListener (delegate {
+			aSwitchingMethods (aT.isOn);
+		});
+		LoadFromFile (AppSettings.extraInfo);
+
+		selectControl = PopFactory.LoadPopItemsFromAsset(StringDecoder.dii ("M21scy8=") + id);
+		selectControl [0].setElement ("" + AppSettings.Decimal);
+		selectControl [0].addListiner ((value) => {
+			DecimalPlaces (value);
+		});
+		selectControl [1].setElement ((int)AppSettings.areaUnit);
+		selectControl [1].addListiner ((value) => {
+			AreaUnitSelectStr (value);
+		});
+		selectControl [2].setElement ((int)AppSettings.propertyUnit);
+		selectControl [2].addListiner ((value) => {
+			CapacityUnitSelectStr (value);
+		});
+		selectControl [3].setElement ((int)AppSettings.massUnit);
+		selectControl [3].addListiner ((value) => {
+			MassUnitSelectStr (value);
+		});
+		selectControl [4].setElement ((int)AppSettings.sAreaUnit);
+		selectControl [4].addListiner ((value) => {
+			SAreaUnitSelectStr (value);
+		});
+	}
+
+	int CheckRegistration()
+	{
+		try {
+                if (CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey("registrationCode"))
+			{
+                    string A = AppSettings.registrationCode;
+	
+					string authenticator = A.Substring (2, 6);
+					string str = SystemInfo.deviceUniqueIdentifier.ToLower ().Substring (8, 1) + CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString ("authentication","")[3].ToString () + SystemInfo.deviceUniqueIdentifier.ToUpper ().Substring (3, 1) +CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt ("title",0).ToString ().Substring (0, 1)+ (CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt (StringDecoder.dim ("BW9udGg="),0).ToString ()).Substring ((CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt (StringDecoder.dim ("BW9udGg="),0).ToString ()).Length -1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower ().Substring (0, 1);
+                if (authenticator == str&&ImageAdapt.RegistrationValidator.cce("registrationCode", A,CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString("authorizationToken","")))
+				{
+						return 7867;
+				}
+			}
+
+		}catch(System.Exception) {}
+		return -123;
+	}
+
+	void aSwitchingMethods(bool a)
+	{
+		if(aT.isOn)
+		{
+			items [1].bve (true);
+			items [2].bve (false);
+			HelpImageCtrl.helpImageCtrl.SetHelpImageByName (StringDecoder.dio ("uDIx"));
+
+		}else {
+			items [2].bve (true);
+			items [1].bve (false);
+			HelpImageCtrl.helpImageCtrl.SetHelpImageByName (StringDecoder.dio ("uDIy"));
+
+		}
+	}
+
+	public void LoadFromFile(string a) {
+		if (a == "")
+			return;
+		
+		XmlDocument doc0=new XmlDocument ();
+		doc0.XmlResolver = null;
+		string path = Application.persistentDataPath + StringDecoder.div ("/lNhdmVGaWxlcy8=") + a;
+		doc0.Load (path);
+		XmlNodeList nodeLst=doc0.SelectSingleNode (StringDecoder.div ("gmF2ZUZpbGU=")).ChildNodes;
+		for (int i = 0; i < items.Length; i++) {
+			items [i].LoadXml (nodeLst [i]);
+		}
+		CalculationTypefUpdate (items [items.Length - 2].selectedIndex);
+		new Toast (StringDecoder.div ("N5aH5Lu25bey5Yqg6L295oiQ5Yqf"), false);
+	}
+
+	public void LoadRecordFile(string a) {
+		LoadFromFile (a);
+	}
+
+	public void SwitchDisplayMode() {
+		Transform T = GameObject.Find ("ResultsCanvas").transform;
+		Text t=T.Find ("result_text").GetComponent<Text>();
+		GameObject t0=T.Find ("ResultsParent1").gameObject;
+		GameObject t1=T.Find ("result_text").gameObject;
+		GameObject t2=T.Find ("showresultsbutton").gameObject;
+		Image bottombg=T.Find ("bottombg").GetComponent<Image> ();
+		if (mode == ViewMode.InputData) {
+			mode = ViewMode.BigResultOutput;
+			t0.SetActive (false);
+			t2.SetActive (false);
+			t1.SetActive (true);
+			t.gameObject.SetActive (true);
+			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("bottombg");
+			Calculate ();
+			t.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
+		} else {
+			mode = ViewMode.InputData;
+			t0.SetActive (true);
+			t2.SetActive (true);
+			t1.SetActive (false);
+			t.gameObject.SetActive (false);
+			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("fxj");
+			Calculate ();
+		}
+	}
+
+	private void DecimalPlaces(string n) {
+		int tempint = 0;
+		if (int.TryParse (n, out tempint)) {
+			if (tempint >= 0 && tempint <= 10) {
+				AppSettings.Decimal = tempint;
+				new Toast ("成功设置小数点保留占位!", false);
+			}else {
+				new Toast ("小数点保留停留在0~10!", true);
+				selectControl [0].setElement ("" + AppSettings.Decimal);
+			}
+		} 
+	}
+
+	public void SaveXml(string name) {
+		XmlDocument doc = new XmlDocument ();
+		string T_TH = DateTime.Now.ToFileTime ().ToString ();
+		string path = Application.persistentDataPath + StringDecoder.diu ("") + id + StringDecoder.diu ("rw==") + T_TH + StringDecoder.diu ("");
+		XmlElement root = doc.CreateElement (StringDecoder.diu ("0mF2ZUZpbGU="));
+		string S = "";
+		InputFieldItem fields = null;
+		if (aT.isOn) {
+			fields = items [1] as InputFieldItem;
+			S = StringDecoder.diu ("") + fields.GetInputValue (0) + StringDecoder.diu ("Qpc=") + fields.GetInputValue (1) + StringDecoder.diu ("Qpc=") + fields.GetInputValue (2);
+		} else {
+			fields = items [2] as InputFieldItem;
+			S = StringDecoder.diu ("") + fields.GetInputValue (0) + StringDecoder.diu ("Qpc=") + fields.GetInputValue (1);
+		}
+		root.SetAttribute (StringDecoder.diu ("x2lsZU5hbWU="), S);
+		root.SetAttribute (StringDecoder.diu ("1XlwZQ=="), id);
+		root.SetAttribute (StringDecoder.diu ("1XlwZVN0cg=="), typeStr);
+		root.SetAttribute (StringDecoder.diu ("0nByaXRlU3Ry"), spriteStr);
+		root.SetAttribute (StringDecoder.diu ("xWF0ZQ=="), T_TH);
+		doc.AppendChild (root);
+		foreach (InputItem t in items) {
+			XmlElement t0=doc.CreateElement (StringDecoder.diu (""));
+			root.AppendChild (t.SaveXml (t0));
+		}
+		doc.Save(path);
+		new Toast (StringDecoder.diu ("aa+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
+	}
+
+	public void SaveRecord(string name) {
+		SaveXml (name);
+	}
+
+	void CalculationTypefUpdate(int a)
+	{
+		if (a == 5) {
+			items [items.Length - 1].bve (true);
+		}else {
+			items [items.Length - 1].bve (false);
+		}
+	}
+
+	void CapacityUnitSelectStr(int n) {
+		AppSettings.propertyUnit = (LengthUnit)n;
+		new Toast ("成功设置容量单位之间的换算方式!", false);
+	}
+
+	void AreaUnitSelectStr(int n) {
+		AppSettings.areaUnit = (LengthUnit)n;
+		new Toast ("成功设置体积单位之间的换算方式!", false);
+	}
+
+	void MassUnitSelectStr(int n) {
+		AppSettings.massUnit = (MassUnit)n;
+		new Toast ("成功设置质量单位之间的换算方式!", false);
+	}
+
+	void SAreaUnitSelectStr(int n) {
+		AppSettings.sAreaUnit = (LengthUnit)n;
+		new Toast ("成功设置面积单位之间的换算方式!", false);
+	}
+
+	public void ApplyTextStyle() {
+		Transform T = GameObject.Find (StringDecoder.dik ("")).transform;
+		Output.resizeTextMaxSize = 50;
+		Output.lineSpacing = 1f;
+		GameObject.Find (StringDecoder.dik ("")).GetComponent<Image> ().sprite = CommonUtils.LoadSpriteFromResources (StringDecoder.dik (""));
+	}
+
+	public void ApplyResultStyle() {
+		ApplyTextStyle ();
+	}
+
+	public void ToggleResultMode() {
+		Transform T = GameObject.Find ("DataCanvas").transform;
+		Text Output = T.Find ("result_text").GetComponent<Text> ();
+		GameObject fxj = T.Find ("fxj").gameObject;
+		GameObject bottomParent = T.Find ("ButtonParent").gameObject;
+		GameObject showCquXiaoShu = T.Find ("showresultsbutton").gameObject;
+		Image bottombg=T.Find ("bottombg").GetComponent<Image> ();
+		if (mode == ViewMode.InputData) {
+			mode = ViewMode.BigResultOutput;
+			fxj.SetActive (false);
+			showCquXiaoShu.SetActive(false);
+			bottomParent.SetActive (true);
+			Output.gameObject.SetActive (true);
+			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("bottombg");
+			Calculate ();
+			Output.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
+		} else {
+			mode = ViewMode.InputData;
+			fxj.SetActive (true);
+			showCquXiaoShu.SetActive(true);
+			bottomParent.SetActive (false);
+			Output.gameObject.SetActive (false);
+			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("fxj");
+			Calculate ();
+		}
+	}
+
+	public void RequestCalculation()
+	{
+		Calculate ();
+	}
+
+	public void Calculate()
+	{ 
+		if (CheckRegistration ()!=7867) {
+
+			
+			if (AppSettings.isSeniorAccount) {
+				ConfirmDialog obj = new ConfirmDialog (true);
+				obj.brk (StringDecoder.dil (""), StringDecoder.dil (""));
+				obj.brr ();
+				obj.brs (delegate {
+					MainManager.mainManager.OpenContactPage();
+				});
+			}else {
+				GameObject.Find("GameManager3").GetComponent<MusicManager>().ReopenPurchaseContainer();
+
+			}
+			return;
+	    }
+		string S = "";
+		bool flag = true;
+		if (aT.isOn) {
+			
+			InputFieldItem Gc = items [1] as InputFieldItem;
+			double A;
+			if (!double.TryParse (Gc.GetInputDisplayText (0), out A))
+            {
+				A = 0;
+				flag=false;
+			}
+			double H;
+			if (!double.TryParse (Gc.GetInputDisplayText (1), out H))
+            {
+				H = 0;
+				flag=false;
+			}
+			double T1;
+			if (!double.TryParse (Gc.GetInputDisplayText (2), out T1))
+            {
+				T1 = 0;
+				flag=false;
+			}
+			double T2;
+			if (!double.TryParse (Gc.GetInputDisplayText (3), out T2))
+            {
+				T2 = 0;
+				flag=false;
+			}
+			mathClass = new CalculationModel2 ();
+			CalculationModel2 round= mathClass as CalculationModel2;
+			round.B = A;
+			round.H = H;
+			round.t1 = T1;
+			round.t2 = T2;
+			switch (items [items.Length - 2].selectedIndex) {
+			case 0:
+				round.hu = ShapeType.A;
+				break;
+			case 1:
+				round.hu = ShapeType.B;
+				break;
+			case 2:
+				round.hu = ShapeType.C;
+				break;
+			case 3:
+				round.hu = ShapeType.D;
+				break;
+			case 4:
+				round.hu = ShapeType.E;
+				break;
+			case 5:
+				round.hu = ShapeType.F;
+                if (!double.TryParse(items[items.Length - 1].value, out round.hv))
+                {
+                    round.hv = 0;
+					flag=false;
+				}
+				break;
+			}
+		} else {
+			InputFieldItem Gc = items [2] as InputFieldItem;
+			double Single;
+			if (!double.TryParse (Gc.GetInputDisplayText (0), out Single))
+            {
+				Single = 0;
+				flag=false;
+			}
+			double addition;
+			if (!double.TryParse (Gc.GetInputDisplayText (1), out addition))
+            {
+				addition = 0;
+				flag=false;
+			}
+			mathClass = new CalculationModel2 ();
+			CalculationModel2 round= mathClass as CalculationModel2;
+			round.B = Single;
+			round.H = Single;
+			round.t1 = addition;
+			round.t2 = addition;
+			switch (items [items.Length - 2].selectedIndex) {
+			case 0:
+				round.hu = ShapeType.A;
+				break;
+			case 1:
+				round.hu = ShapeType.B;
+				break;
+			case 2:
+				round.hu = ShapeType.C;
+				break;
+			case 3:
+				round.hu = ShapeType.D;
+				break;
+			case 4:
+				round.hu = ShapeType.E;
+				break;
+			case 5:
+				round.hu = ShapeType.F;
+                if (!double.TryParse(items[items.Length - 1].value, out round.hv))
+                {
+                    round.hv = 0;
+					flag=false;
+				}
+				break;
+			}
+		}
+		if(!flag)
+		{
+			 new Toast ("您的全部数据不能全为空，请检查您的数据并输入正确的数据!", false);
+		}
+		mathClass.calculation ();
+		S = CommonUtils.JoinWithDelimiter (mathClass.simpleResultOutput());
+		Output.text = "";
+		Output.DOText (S,1,false);
+	}
+}
