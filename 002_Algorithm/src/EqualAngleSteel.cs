@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Algorithm;
-using Expression;
-using OPS.Comm;
 
 namespace Algorithm
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Algorithm;
-using Expression;
-using OPS.Comm;
 
 namespace Algorithm
 {
@@ -61,11 +59,11 @@ namespace Algorithm
             SurfaceArea = SurfaceArea / 1000;
 
             CentroidY = w / 10;
-            InertiaX = 0.4375 * w * w * w * SideLength / 10000;
+            InertiaX = 0.3125 * w * w * w * SideLength / 10000;
             SectionModulusX = InertiaX / CentroidY;
             RadiusOfGyrationX = Math.Sqrt(InertiaX / CrossSectionArea);
 
-            InertiaY = 0.1458333 * w * SideLength * SideLength * SideLength / 10000;
+            InertiaY = 0.1041667 * w * SideLength * SideLength * SideLength / 10000;
             CentroidX = SideLength / 2 / 10;
             SectionModulusY = InertiaY / CentroidX;
             RadiusOfGyrationY = Math.Sqrt(InertiaY / CrossSectionArea);

@@ -62,8 +62,8 @@ namespace Algorithm
             this.CentroidX = (this.Width / 2) / 10;
             this.InertiaX = (((((this.WebThickness * (this.Height - (2 * this.FlangeThickness))) * (this.Height - (2 * this.FlangeThickness))) * (this.Height - (2 * this.FlangeThickness))) / 6) + ((((this.Width * this.FlangeThickness) * this.FlangeThickness) * this.FlangeThickness) / 6)) + ((((this.Width * this.FlangeThickness) * (this.Height - this.FlangeThickness)) * (this.Height - this.FlangeThickness)) / 2);
             this.InertiaX /= 10000;
-            double num = ((this.Width - this.FlangeThickness) / 2) - this.RootRadius;
-            this.InertiaY = ((((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 6) + (((((this.Height - (2 * this.FlangeThickness)) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 6)) + ((((this.Height - (2 * this.FlangeThickness)) * this.WebThickness) * num) * num));
+            double num = ((this.Width - this.WebThickness) / 2) - this.RootRadius;
+            this.InertiaY = ((((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 6) + (((((this.Height - (2 * this.FlangeThickness)) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 6)) + (((((2 * (this.Height - (2 * this.FlangeThickness))) * this.WebThickness) * num) * num)));
             this.InertiaY /= 10000;
             this.ModulusX = this.InertiaX / this.CentroidY;
             this.ModulusY = this.InertiaY / this.CentroidX;
@@ -145,8 +145,8 @@ namespace Algorithm
             this.CentroidX = (this.Width / 2) / 10;
             this.InertiaX = (((((this.WebThickness * (this.Height - (2 * this.FlangeThickness))) * (this.Height - (2 * this.FlangeThickness))) * (this.Height - (2 * this.FlangeThickness))) / 6) + ((((this.Width * this.FlangeThickness) * this.FlangeThickness) * this.FlangeThickness) / 6)) + ((((this.Width * this.FlangeThickness) * (this.Height - this.FlangeThickness)) * (this.Height - this.FlangeThickness)) / 2);
             this.InertiaX /= 10000;
-            double num = ((this.Width - this.FlangeThickness) / 2) - this.RootRadius;
-            this.InertiaY = ((((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 6) + (((((this.Height - (2 * this.FlangeThickness)) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 6)) + ((((this.Height - (2 * this.FlangeThickness)) * this.WebThickness) * num) * num));
+            double num = ((this.Width - this.WebThickness) / 2) - this.RootRadius;
+            this.InertiaY = ((((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 6) + (((((this.Height - (2 * this.FlangeThickness)) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 6)) + (((((2 * (this.Height - (2 * this.FlangeThickness))) * this.WebThickness) * num) * num)));
             this.InertiaY /= 10000;
             this.ModulusX = this.InertiaX / this.CentroidY;
             this.ModulusY = this.InertiaY / this.CentroidX;
@@ -303,7 +303,7 @@ namespace Algorithm
             this.InertiaX = arr[2] / 10000;
             this.ModulusXTop = this.InertiaX / this.CentroidYTop;
             this.ModulusXBottom = this.InertiaX / this.CentroidYBottom;
-            this.InertiaY = ((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 12) + ((((this.Height - this.WebThickness) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 12;
+            this.InertiaY = ((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 12) + ((((this.Height - this.FlangeThickness) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 12;
             this.InertiaY /= 10000;
             this.ModulusY = this.InertiaY / this.CentroidX;
             this.RadiusGyrationX = System.Math.Sqrt(this.InertiaX / this.SectionArea);
@@ -326,7 +326,7 @@ namespace Algorithm
             this.InertiaX = arr[2] / 10000;
             this.ModulusXTop = this.InertiaX / this.CentroidYTop;
             this.ModulusXBottom = this.InertiaX / this.CentroidYBottom;
-            this.InertiaY = ((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 12) + ((((this.Height - this.WebThickness) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 12;
+            this.InertiaY = ((((this.FlangeThickness * this.Width) * this.Width) * this.Width) / 12) + ((((this.Height - this.FlangeThickness) * this.WebThickness) * this.WebThickness) * this.WebThickness) / 12;
             this.InertiaY /= 10000;
             this.ModulusY = this.InertiaY / this.CentroidX;
             this.RadiusGyrationX = System.Math.Sqrt(this.InertiaX / this.SectionArea);

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Algorithm;
-using Expression;
-using OPS.Comm;
 
 namespace Algorithm
 {
