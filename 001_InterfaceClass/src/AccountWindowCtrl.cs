@@ -270,7 +270,7 @@ public class AccountWindowCtrl : MonoBehaviour
 		if (myReq.isNetworkError || myReq.isHttpError)
 		{
 			Debug.LogError(myReq.downloadHandler.text);
-			new InterfaceClass.Toast(InterfaceClass.CommonUtils.GetErrorMessage(myReq.responseCode), true);
+			new InterfaceClass.Toast(CommonUtils.GetErrorMessage(myReq.responseCode), true);
 		}
 		myReq.Dispose();
 	}
@@ -288,7 +288,7 @@ public class AccountWindowCtrl : MonoBehaviour
 		if (myReq.isNetworkError || myReq.isHttpError)
 		{
 			Debug.LogError(myReq.downloadHandler.text);
-			new InterfaceClass.Toast(InterfaceClass.CommonUtils.GetErrorMessage(myReq.responseCode), true);
+			new InterfaceClass.Toast(CommonUtils.GetErrorMessage(myReq.responseCode), true);
 		}
 		else
 		{

@@ -9,11 +9,6 @@ using DG.Tweening;
 using TMPro;
 using System.Xml.Serialization;
 using System.Linq;
-using com.fenvalia;
-using com.fenvalia.ConcreteTemp;
-using com.fenvalia.GradeTool.AngleCompare;
-using com.fenvalia.GradeTool.RadiusCompare;
-using com.fenvalia.GradeTool.SteelCompare;
 
 public static class AppSettings
 {
@@ -99,27 +94,27 @@ public static class AppSettings
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("BGVjaW1hbA==")))
 		{
-			Algorithm.UnitFormatter.Decimal = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy("BGVjaW1hbA=="));
+			Algorithm.AngleFormatter.Decimal = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy("BGVjaW1hbA=="));
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
-			Algorithm.UnitConverter.SectionPropertyUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
+			Algorithm.UnitConversion.SectionPropertyUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
-			Algorithm.UnitConverter.SectionAreaUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
+			Algorithm.UnitConversion.SectionAreaUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
-			Algorithm.UnitConverter.SectionSizeUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
+			Algorithm.UnitConversion.SectionSizeUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("DWFzc1VuaXQ=")))
 		{
-			Algorithm.UnitConverter.MassUnit = (Algorithm.MassUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy("DWFzc1VuaXQ="));
+			Algorithm.UnitConversion.MassUnit = (Algorithm.MassUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy("DWFzc1VuaXQ="));
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
-			Algorithm.UnitConverter.@if = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
+			Algorithm.UnitConversion.SectionSurfaceUnit = (Algorithm.LengthUnit)UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
 		}
 		bool hasInstallDate = CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecoder.doy(""))
 			&& CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecoder.doy("DW9udGg="))
@@ -156,32 +151,32 @@ public static class AppSettings
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("BGVjaW1hbA==")))
 		{
 			int decimals = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy("BGVjaW1hbA=="));
-			Algorithm.UnitFormatter.Decimal = decimals;
+			Algorithm.AngleFormatter.Decimal = decimals;
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
 			int unit = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
-			Algorithm.UnitConverter.SectionPropertyUnit = (Algorithm.LengthUnit)unit;
+			Algorithm.UnitConversion.SectionPropertyUnit = (Algorithm.LengthUnit)unit;
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
 			int unit = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
-			Algorithm.UnitConverter.SectionAreaUnit = (Algorithm.LengthUnit)unit;
+			Algorithm.UnitConversion.SectionAreaUnit = (Algorithm.LengthUnit)unit;
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
 			int unit = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
-			Algorithm.UnitConverter.SectionSizeUnit = (Algorithm.LengthUnit)unit;
+			Algorithm.UnitConversion.SectionSizeUnit = (Algorithm.LengthUnit)unit;
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("DWFzc1VuaXQ=")))
 		{
 			int unit = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy("DWFzc1VuaXQ="));
-			Algorithm.UnitConverter.MassUnit = (Algorithm.MassUnit)unit;
+			Algorithm.UnitConversion.MassUnit = (Algorithm.MassUnit)unit;
 		}
 		if (UnityEngine.PlayerPrefs.HasKey(StringDecoder.doy("")))
 		{
 			int unit = UnityEngine.PlayerPrefs.GetInt(StringDecoder.doy(""));
-			Algorithm.UnitConverter.@if = (Algorithm.LengthUnit)unit;
+			Algorithm.UnitConversion.SectionSurfaceUnit = (Algorithm.LengthUnit)unit;
 		}
 		if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecoder.doy(""))
 			|| !CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecoder.doy("DW9udGg="))
@@ -307,23 +302,23 @@ public static class AppSettings
 	{
 		get
 		{
-			return Algorithm.UnitConverter.SectionAreaUnit;
+			return Algorithm.UnitConversion.SectionAreaUnit;
 		}
 		set
 		{
-			Algorithm.UnitConverter.SectionAreaUnit = value;
+			Algorithm.UnitConversion.SectionAreaUnit = value;
 			UnityEngine.PlayerPrefs.SetInt(StringDecoder.don(""), (int)value);
 		}
 	}
 
 	public static Algorithm.LengthUnit GetSectionAreaUnit()
 	{
-		return Algorithm.UnitConverter.SectionAreaUnit;
+		return Algorithm.UnitConversion.SectionAreaUnit;
 	}
 
 	public static void SetSectionAreaUnit(Algorithm.LengthUnit unit)
 	{
-		Algorithm.UnitConverter.SectionAreaUnit = unit;
+		Algorithm.UnitConversion.SectionAreaUnit = unit;
 		UnityEngine.PlayerPrefs.SetInt(StringDecoder.don(""), (int)unit);
 	}
 
@@ -522,7 +517,7 @@ public static class AppSettings
 		{
 			if (AppSettings.isShowUnit)
 			{
-				return Algorithm.UnitConverter.SectionSizeUnit.ToString();
+				return Algorithm.UnitConversion.SectionSizeUnit.ToString();
 			}
 			return "";
 		}
@@ -530,7 +525,7 @@ public static class AppSettings
 
 	public static string GetSizeUnitStr()
 	{
-		return AppSettings.isShowUnit ? Algorithm.UnitConverter.SectionSizeUnit.ToString() : "";
+		return AppSettings.isShowUnit ? Algorithm.UnitConversion.SectionSizeUnit.ToString() : "";
 	}
 
 	public static double remainingDaysOfUpdate
@@ -553,7 +548,7 @@ public static class AppSettings
 		{
 			if (AppSettings.isShowUnit)
 			{
-				return Algorithm.UnitConverter.SectionPropertyUnit.ToString();
+				return Algorithm.UnitConversion.SectionPropertyUnit.ToString();
 			}
 			return "";
 		}
@@ -561,7 +556,7 @@ public static class AppSettings
 
 	public static string GetPropertyUnitStr()
 	{
-		return AppSettings.isShowUnit ? Algorithm.UnitConverter.SectionPropertyUnit.ToString() : "";
+		return AppSettings.isShowUnit ? Algorithm.UnitConversion.SectionPropertyUnit.ToString() : "";
 	}
 
 	public static string productAbbr
@@ -812,23 +807,23 @@ public static class AppSettings
 	{
 		get
 		{
-			return Algorithm.UnitFormatter.Decimal;
+			return Algorithm.AngleFormatter.Decimal;
 		}
 		set
 		{
-			Algorithm.UnitFormatter.Decimal = value;
+			Algorithm.AngleFormatter.Decimal = value;
 			UnityEngine.PlayerPrefs.SetInt(StringDecoder.dol("b2VjaW1hbA=="), value);
 		}
 	}
 
 	public static int GetDecimal()
 	{
-		return Algorithm.UnitFormatter.Decimal;
+		return Algorithm.AngleFormatter.Decimal;
 	}
 
 	public static void SetDecimal(int decimals)
 	{
-		Algorithm.UnitFormatter.Decimal = decimals;
+		Algorithm.AngleFormatter.Decimal = decimals;
 		UnityEngine.PlayerPrefs.SetInt(StringDecoder.dol("b2VjaW1hbA=="), decimals);
 	}
 
@@ -836,23 +831,23 @@ public static class AppSettings
 	{
 		get
 		{
-			return Algorithm.UnitConverter.SectionPropertyUnit;
+			return Algorithm.UnitConversion.SectionPropertyUnit;
 		}
 		set
 		{
-			Algorithm.UnitConverter.SectionPropertyUnit = value;
+			Algorithm.UnitConversion.SectionPropertyUnit = value;
 			UnityEngine.PlayerPrefs.SetInt(StringDecoder.doo(""), (int)value);
 		}
 	}
 
 	public static Algorithm.LengthUnit GetSectionPropertyUnit()
 	{
-		return Algorithm.UnitConverter.SectionPropertyUnit;
+		return Algorithm.UnitConversion.SectionPropertyUnit;
 	}
 
 	public static void SetSectionPropertyUnit(Algorithm.LengthUnit unit)
 	{
-		Algorithm.UnitConverter.SectionPropertyUnit = unit;
+		Algorithm.UnitConversion.SectionPropertyUnit = unit;
 		UnityEngine.PlayerPrefs.SetInt(StringDecoder.doo(""), (int)unit);
 	}
 
@@ -860,23 +855,23 @@ public static class AppSettings
 	{
 		get
 		{
-			return Algorithm.UnitConverter.SectionSizeUnit;
+			return Algorithm.UnitConversion.SectionSizeUnit;
 		}
 		set
 		{
-			Algorithm.UnitConverter.SectionSizeUnit = value;
+			Algorithm.UnitConversion.SectionSizeUnit = value;
 			UnityEngine.PlayerPrefs.SetInt(StringDecoder.dom(""), (int)value);
 		}
 	}
 
 	public static Algorithm.LengthUnit GetSectionSizeUnit()
 	{
-		return Algorithm.UnitConverter.SectionSizeUnit;
+		return Algorithm.UnitConversion.SectionSizeUnit;
 	}
 
 	public static void SetSectionSizeUnit(Algorithm.LengthUnit unit)
 	{
-		Algorithm.UnitConverter.SectionSizeUnit = unit;
+		Algorithm.UnitConversion.SectionSizeUnit = unit;
 		UnityEngine.PlayerPrefs.SetInt(StringDecoder.dom(""), (int)unit);
 	}
 
@@ -884,23 +879,23 @@ public static class AppSettings
 	{
 		get
 		{
-			return Algorithm.UnitConverter.MassUnit;
+			return Algorithm.UnitConversion.MassUnit;
 		}
 		set
 		{
-			Algorithm.UnitConverter.MassUnit = value;
+			Algorithm.UnitConversion.MassUnit = value;
 			UnityEngine.PlayerPrefs.SetInt(StringDecoder.dop("IWFzc1VuaXQ="), (int)value);
 		}
 	}
 
 	public static Algorithm.MassUnit GetMassUnit()
 	{
-		return Algorithm.UnitConverter.MassUnit;
+		return Algorithm.UnitConversion.MassUnit;
 	}
 
 	public static void SetMassUnit(Algorithm.MassUnit unit)
 	{
-		Algorithm.UnitConverter.MassUnit = unit;
+		Algorithm.UnitConversion.MassUnit = unit;
 		UnityEngine.PlayerPrefs.SetInt(StringDecoder.dop("IWFzc1VuaXQ="), (int)unit);
 	}
 
@@ -908,23 +903,23 @@ public static class AppSettings
 	{
 		get
 		{
-			return Algorithm.UnitConverter.@if;
+			return Algorithm.UnitConversion.SectionSurfaceUnit;
 		}
 		set
 		{
-			Algorithm.UnitConverter.@if = value;
+			Algorithm.UnitConversion.SectionSurfaceUnit = value;
 			UnityEngine.PlayerPrefs.SetInt(StringDecoder.doq(""), (int)value);
 		}
 	}
 
 	public static Algorithm.LengthUnit GetSAreaUnit()
 	{
-		return Algorithm.UnitConverter.@if;
+		return Algorithm.UnitConversion.SectionSurfaceUnit;
 	}
 
 	public static void SetSAreaUnit(Algorithm.LengthUnit unit)
 	{
-		Algorithm.UnitConverter.@if = unit;
+		Algorithm.UnitConversion.SectionSurfaceUnit = unit;
 		UnityEngine.PlayerPrefs.SetInt(StringDecoder.doq(""), (int)unit);
 	}
 

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using InterfaceClass;
 
 /// <summary>
 /// 工具类

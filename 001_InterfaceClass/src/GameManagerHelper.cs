@@ -22,14 +22,14 @@ public class GameManagerHelper : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) && iUMP != null) iUMP.EscUMPPageUI();
+        if (Input.GetKeyDown(KeyCode.Escape) && iUMP != null) iUMP.f();
     }
 
     void FixedUpdate()
     {
         if (swipeRtoL() && iUMP != null)
         {
-            iUMP.EscUMPPageUI();
+            iUMP.f();
         }
     }   
 

@@ -40,7 +40,7 @@ public class HelpImageCtrl : MonoBehaviour
             HelpBtn.onClick.RemoveAllListeners();
             HelpBtn.onClick.AddListener(() =>
             {
-                Umeng.Analytics.Event(StringDecoder.doe("BGVscEluc3RydWN0aW9u"));
+                Umeng.Analytics.bpv(StringDecoder.doe("BGVscEluc3RydWN0aW9u"));
                 Application.OpenURL(GameManagerHelper.HelpUrl);
             });
         }
@@ -63,6 +63,6 @@ public class HelpImageCtrl : MonoBehaviour
 
     public void SetHelpImageByName(string spriteName)
     {
-        GetComponent<Image>().sprite = InterfaceClass.CommonUtils.LoadSpriteByKind("HelpImage/"+spriteName, InterfaceClass.l.HelpImage);
+        GetComponent<Image>().sprite = CommonUtils.LoadSpriteByKind("HelpImage/"+spriteName, AppResources.HelpImage);
     }
 }

@@ -45,6 +45,6 @@ public class PermissionWindowCtrl : MonoBehaviour
         permissions.ToList().ForEach(p => Permission.RequestUserPermission(p));
 
         // 延时执行后续逻辑
-        Invoke("HandlePostPermissionLogic", 10f);
+        Invoke("destroyWindow", 10f);
     }
 }

@@ -209,7 +209,7 @@ namespace InterfaceClass
                 }
                 else if (type == StringDecoder.egl(""))
                 {
-                    items[i] = new global::ToggleItem(CreateItem(container, type));
+                    items[i] = new InterfaceClass.ToggleItem(CreateItem(container, type));
                 }
                 else if (type == StringDecoder.egl("625wdXQy"))
                 {
@@ -268,7 +268,7 @@ namespace InterfaceClass
                         inputFieldItem.keyboardInputFields[field] = inputFieldItem.objTransform.Find(StringDecoder.egl("") + (field + 1)).GetComponent<KeyboardInputField>();
                     }
                 }
-                items[i].bvb(itemNodes[i]);
+                items[i].InitializeItem(itemNodes[i]);
             }
             KeyboardManager.keyboardManager.createSelectedTransforms();
             return items;

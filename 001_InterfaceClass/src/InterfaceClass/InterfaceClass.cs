@@ -8,7 +8,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using DG.Tweening;
-using X7G33;
 using Algorithm;
 
 namespace InterfaceClass
@@ -35,7 +34,7 @@ namespace InterfaceClass
 					if (atts[i - 1] == StringDecoder.ejs("Gw==") && in_node.Attributes[atts[i - 1]] == null)
 					{
 						//零件組合件工作中，因工件資訊參數沒有L
-						LabelTexts[i - 1].text = UnitFormatter.byg(double.Parse(in_node.Attributes[StringDecoder.ejs("Nw==")].Value) / 0.785, 3, false);
+						LabelTexts[i - 1].text = AngleFormatter.byg(double.Parse(in_node.Attributes[StringDecoder.ejs("Nw==")].Value) / 0.785, 3, false);
 					}
 					else
 					{
@@ -138,8 +137,8 @@ namespace InterfaceClass
 			double dbl = 0;
 			if (double.TryParse(text.value, out dbl))
 			{
-				dbl = UnitConverter.cai(dbl, unit);
-				text.value = UnitFormatter.byf(dbl, true);
+				dbl = UnitConversion.ConvertLengthToSizeValue(dbl, unit);
+				text.value = AngleFormatter.FormatNumber(dbl, true);
 			}
 		}
 
@@ -151,8 +150,8 @@ namespace InterfaceClass
 			double dbl = 0;
 			if (double.TryParse(text.value, out dbl))
 			{
-				dbl = UnitConverter.cai(dbl, unit);
-				text.value = UnitFormatter.byf(dbl, true);
+				dbl = UnitConversion.ConvertLengthToSizeValue(dbl, unit);
+				text.value = AngleFormatter.FormatNumber(dbl, true);
 			}
 		}
 	}

@@ -1,0 +1,9 @@
+namespace InterfaceClass
+{
+    public interface AutoSaveMarker
+    {
+        bool isAutoFileExist { get; }
+        void bvo();
+        void bvp();
+    }
+}

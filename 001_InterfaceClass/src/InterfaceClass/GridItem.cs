@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace InterfaceClass
+{
+    public class GridItem : InputItem
+    {
+        public GridItem(GameObject obj)
+            : base(obj)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace InterfaceClass
+{
+    public interface IAutoSaver
+    {
+        void _IsOtherSceneButton();
+    }
+}

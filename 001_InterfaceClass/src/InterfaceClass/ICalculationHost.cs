@@ -1,0 +1,7 @@
+namespace InterfaceClass
+{
+    public interface ICalculationHost
+    {
+        void mc();
+    }
+}

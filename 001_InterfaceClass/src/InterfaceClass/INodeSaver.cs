@@ -1,0 +1,8 @@
+namespace InterfaceClass
+{
+    public interface INodeSaver
+    {
+        void h();
+        void j();
+    }
+}

@@ -1,0 +1,6 @@
+namespace InterfaceClass
+{
+    public interface IResettable
+    {
+    }
+}

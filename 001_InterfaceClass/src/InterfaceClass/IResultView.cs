@@ -1,0 +1,9 @@
+namespace InterfaceClass
+{
+    public interface IResultView
+    {
+        string typeStr { get; set; }
+        string spriteStr { get; set; }
+        void s(string a);
+    }
+}

@@ -1,0 +1,7 @@
+namespace InterfaceClass
+{
+    public interface IUnitPanel
+    {
+        void f();
+    }
+}

@@ -1,0 +1,48 @@
+using System.Xml;
+using UnityEngine;
+
+namespace InterfaceClass
+{
+    public abstract class InputItem
+    {
+        public GameObject gc;
+        public Transform objTransform;
+
+        public InputItem(GameObject obj)
+        {
+            this.gc = obj;
+            this.objTransform = obj.transform;
+        }
+
+        public virtual string value { get; set; }
+
+        public virtual void InitializeItem(XmlNode attribute)
+        {
+        }
+
+        public virtual void SetTitle(string text)
+        {
+        }
+
+        public virtual void SetUnitText(string value)
+        {
+        }
+
+        public virtual void SetUnitVisible(bool isShow)
+        {
+        }
+
+        public virtual void FitUnitText()
+        {
+        }
+
+        public virtual XmlElement SaveXml(XmlElement element)
+        {
+            return element;
+        }
+
+        public virtual void LoadXml(XmlNode node)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace InterfaceClass
+{
+    public class LabelItem : InputItem
+    {
+        public LabelItem(GameObject obj)
+            : base(obj)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace InterfaceClass
+{
+    public static class XmlManager
+    {
+        public static string pathUrl = "";
+    }
+}

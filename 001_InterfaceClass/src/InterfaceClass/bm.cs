@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace InterfaceClass
+{
+    public class bm
+    {
+        public GameObject gc;
+        public Text titleLb;
+        public Text contentLb;
+        public Image image;
+
+        public bm(GameObject gameObject)
+        {
+            gc = gameObject;
+            titleLb = gameObject.transform.Find("titleLb").GetComponent<Text>();
+            contentLb = gameObject.transform.Find("contentLb").GetComponent<Text>();
+            image = gameObject.transform.Find("image").GetComponent<Image>();
+            gameObject.GetComponent<Button>().onClick.AddListener(btw);
+        }
+
+        public virtual void btw()
+        {
+        }
+
+        protected static string _0g116dB(long value)
+        {
+            return value.ToString();
+        }
+    }
+}

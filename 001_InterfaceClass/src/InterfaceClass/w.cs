@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace InterfaceClass{
+	public class w : PopContainerItem
+	{
+		private Toggle toggle;
+
+		public w(GameObject gameObject) : base(gameObject)
+		{
+			toggle = gameObject.GetComponent<Toggle>();
+		}
+
+		public override void setElement(bool text)
+		{
+			toggle.isOn = text;
+		}
+
+		public override void addListiner(UnityAction<bool> call)
+		{
+			toggle.onValueChanged.AddListener(call);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace InterfaceClass{
+	public class x : PopContainerItem
+	{
+		private Dropdown dropdown;
+
+		public x(GameObject gameObject) : base(gameObject)
+		{
+			dropdown = gameObject.GetComponent<Dropdown>();
+		}
+
+		public override void setElement(int index)
+		{
+			dropdown.value = index;
+		}
+
+		public override void addListiner(UnityAction<int> call)
+		{
+			dropdown.onValueChanged.AddListener(call);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace InterfaceClass{
+	public class y : PopContainerItem
+	{
+		private InputField inputField;
+
+		public y(GameObject gameObject) : base(gameObject)
+		{
+			inputField = gameObject.GetComponent<InputField>();
+		}
+
+		public override void setElement(string text)
+		{
+			inputField.text = text;
+		}
+
+		public override void addListiner(UnityAction<string> call)
+		{
+			inputField.onEndEdit.AddListener(call);
+		}
+	}
+}

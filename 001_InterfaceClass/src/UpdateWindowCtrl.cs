@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UpdateWindowCtrl : MonoBehaviour
+{
+    public Button cancelBtn;
+
+    public void bne()
+    {
+        cancelBtn.onClick.AddListener(InterfaceClass.WindowManager.DismissWindow);
+    }
+}
