@@ -104,5 +104,30 @@ namespace Tests
             Assert.Equal("2.35", AngleFormatter.FormatNumber(2.345, false));
             Assert.Equal(1.235, AngleFormatter.Round(1.2345, 3));
         }
+
+        [Fact]
+        public void SectionCalculatorGivesBarInertiasAndRadius()
+        {
+            Assert.Equal(6, SectionCalculator.RadiusOfGyration(144, 4), 12);
+            Assert.Equal(System.Math.PI / 4, SectionCalculator.bzx(2), 12);
+            Assert.Equal(6.75, SectionCalculator.bzy(3), 12);
+            Assert.Equal(5 * System.Math.Sqrt(3) / 16, SectionCalculator.bzz(System.Math.Sqrt(3)), 12);
+            Assert.Equal(SectionCalculator.bzz(7), SectionCalculator.caa(7), 12);
+        }
+
+        [Fact]
+        public void SlendernessAndEulerStressComeFromTheRadius()
+        {
+            Assert.Equal("150.000", SectionCalculator.bzg(1, 3, 2));
+            Assert.Equal("5082.846", SectionCalculator.bzi(2, 400, 4, 2));
+        }
+
+        [Fact]
+        public void ScaffoldTubeMatchesItsTable()
+        {
+            Assert.Equal(4.893, SectionCalculator.getSectionArea(48, 3.5), 3);
+            Assert.Equal(12.187, SectionCalculator.cad(48, 3.5), 3);
+            Assert.Equal(5.078, SectionCalculator.cae(48, 3.5), 3);
+        }
     }
 }

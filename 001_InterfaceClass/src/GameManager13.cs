@@ -48,46 +48,46 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		RefreshUnits();
 		new Toast(StringDecoder.cew(""), false);
 	}
-	public void NavigateToNodeScene()
+	public void f()
 	{
 		MainManager.nodeID = nodeId;
 		SceneManager.LoadScene(StringDecoder.cer(""));
 	}
 	private void RefreshUnits()
 	{
-		items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cfe("SA==")].Value), LengthUnit.mm), true);
-		items[4].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cfe("Tg==")].Value), LengthUnit.mm), true);
-		items[5].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cfe("WA==")].Value), LengthUnit.mm), true);
-		items[7].value = UnitFormatter.byf(UnitConverter.cak(double.Parse(attributrs[StringDecoder.cfe("aw==")].Value), LengthUnit.cm), true);
-		items[13].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3g=")].Value), LengthUnit.cm), true);
-		items[14].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3gx")].Value), LengthUnit.cm), true);
-		items[15].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3gw")].Value), LengthUnit.cm), true);
-		items[16].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cfe("Y3kw")].Value), LengthUnit.cm), true);
-		items[17].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("Q3g=")].Value), LengthUnit.cm), true);
-		items[18].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("Q3gw")].Value), LengthUnit.cm), true);
-		items[19].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("Q3kw")].Value), LengthUnit.cm), true);
-		items[20].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cfe("fXg=")].Value), LengthUnit.cm), true);
-		items[21].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cfe("fXgw")].Value), LengthUnit.cm), true);
-		items[22].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cfe("fXkw")].Value), LengthUnit.cm), true);
-		items[23].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cfe("cDA=")].Value), LengthUnit.cm), true);
-		items[10].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cfe("Rw==")].Value), MassUnit.t), true);
+		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cfe("SA==")].Value), LengthUnit.mm), true);
+		items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cfe("Tg==")].Value), LengthUnit.mm), true);
+		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cfe("WA==")].Value), LengthUnit.mm), true);
+		items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.cfe("aw==")].Value), LengthUnit.cm), true);
+		items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3g=")].Value), LengthUnit.cm), true);
+		items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3gx")].Value), LengthUnit.cm), true);
+		items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3gw")].Value), LengthUnit.cm), true);
+		items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3kw")].Value), LengthUnit.cm), true);
+		items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("Q3g=")].Value), LengthUnit.cm), true);
+		items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("Q3gw")].Value), LengthUnit.cm), true);
+		items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("Q3kw")].Value), LengthUnit.cm), true);
+		items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cfe("fXg=")].Value), LengthUnit.cm), true);
+		items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cfe("fXgw")].Value), LengthUnit.cm), true);
+		items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cfe("fXkw")].Value), LengthUnit.cm), true);
+		items[23].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("cDA=")].Value), LengthUnit.cm), true);
+		items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cfe("Rw==")].Value), MassUnit.t), true);
 		for (int i = 3; i <= 7; i++)
 		{
-			items[i].bvk(UnitConverter.SectionSizeUnitStr);
+			items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		}
-		items[7].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cfe("6LI="));
-		items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
-		items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
-		items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
-		items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
-		items[17].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[18].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[19].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[20].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
-		items[21].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
-		items[22].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
-		items[23].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[10].bvk(UnitConverter.MassUnitStr + StringDecoder.cfe("BW0="));
+		items[7].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cfe("6LI="));
+		items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("dDQ="));
+		items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
+		items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
+		items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfe("6LM="));
+		items[23].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[10].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cfe("BW0="));
 	}
 	private int CheckRegistration()
 	{
@@ -119,7 +119,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		GameManagerHelper.ScriptName = StringDecoder.cfa("");
 		SceneManager.LoadScene(StringDecoder.cfa(""));
 	}
-	public void RefreshLabelControls()
+	public void k()
 	{
 		(items[27].objTransform.GetComponentInChildren(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearInput();
 		(resultText.GetComponent(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearLabel();
@@ -158,12 +158,12 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		XmlAttributeCollection attributes = sectionNode.Attributes;
 		items[0].value = StringDecoder.cfd("R4ig") + attributes[StringDecoder.cfd("8XlwZQ==")].Value;
 		items[8].value = attributes[StringDecoder.cfd("9g==")].Value;
-		items[8].bvd();
-		items[10].bvd();
-		items[13].bvd();
-		items[14].bvd();
-		items[15].bvd();
-		items[16].bvd();
+		items[8].FitUnitText();
+		items[10].FitUnitText();
+		items[13].FitUnitText();
+		items[14].FitUnitText();
+		items[15].FitUnitText();
+		items[16].FitUnitText();
 		RefreshUnits();
 	}
 	private void OnDecimalChanged(string input)
@@ -184,7 +184,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			}
 		}
 	}
-	public void CalculateResult()
+	public void j()
 	{
 		if (CheckRegistration() != 66)
 		{
@@ -211,7 +211,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			switch (items[25].selectedIndex)
 			{
 			case 0:
-				empty = ResultCalculator.cbh(result, double.Parse(attributrs[StringDecoder.cet("pw==")].Value));
+				empty = SteelWeightCalculator.DescribeSteelPlateMass(result, double.Parse(attributrs[StringDecoder.cet("pw==")].Value));
 				break;
 			case 1:
 			{
@@ -293,7 +293,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		InterfaceClass.InputItem[] array = items;
 		for (int i = 0; i < array.Length; i++)
 		{
-			array[i].bvj(show);
+			array[i].SetUnitVisible(show);
 		}
 		new Toast(StringDecoder.ceu(""), false);
 	}
@@ -317,10 +317,10 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		RefreshUnits();
 		new Toast(StringDecoder.cey(""), false);
 	}
-	public void NoOpAction()
+	public void h()
 	{
 	}
-	public void ExportNodeFile(string name)
+	public void s(string name)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();

@@ -140,13 +140,13 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].bvj(b);
+            items[i].SetUnitVisible(b);
         }
 
         new InterfaceClass.Toast("已更换单位显示方式", false);
     }
 
-    public void SaveXmlDocumentAlt(string str)
+    public void s(string str)
     {
         XmlDocument doc = new XmlDocument();
         string name = DateTime.Now.ToFileTime().ToString();
@@ -188,13 +188,13 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             SectionWidth.label2.text = StringDecoder.cfi("am0=");
         }
     }
-    public void ResetSectionHandler()
+    public void k()
     {
         items[31].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         ResultTxt.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void Reset()
+    public void h()
     {
     }
 
@@ -214,11 +214,11 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         XmlAttributeCollection attributes = sectionNode.Attributes;
         items[0].value = StringDecoder.cfu("W4ig") + attributes[StringDecoder.cfu("7XlwZQ==")].Value;
         items[9].value = attributes[StringDecoder.cfu("6g==")].Value;
-        items[9].bvd();
-        items[11].bvd();
+        items[9].FitUnitText();
+        items[11].FitUnitText();
         for (int i = 14; i <= 18; i++)
         {
-            items[i].bvd();
+            items[i].FitUnitText();
         }
         items[25].value = attributes[StringDecoder.cfu("zWdh")].Value;
         ReSetUnit();
@@ -228,49 +228,49 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     {
         double Value(string key) => double.Parse(attributrs[key].Value);
 
-        items[3].value = UnitFormatter.byf(UnitConverter.cai(Value(StringDecoder.cfv("fg==")), LengthUnit.mm), true);
-        items[4].value = UnitFormatter.byf(UnitConverter.cai(Value(StringDecoder.cfv("Xg==")), LengthUnit.mm), true);
-        items[5].value = UnitFormatter.byf(UnitConverter.cai(Value(StringDecoder.cfv("WA==")), LengthUnit.mm), true);
-        items[6].value = UnitFormatter.byf(UnitConverter.cai(Value(StringDecoder.cfv("Tg==")), LengthUnit.mm), true);
-        items[8].value = UnitFormatter.byf(UnitConverter.cak(Value(StringDecoder.cfv("fQ==")), LengthUnit.cm), true);
-        items[14].value = UnitFormatter.byf(UnitConverter.can(Value(StringDecoder.cfv("dXg=")), LengthUnit.cm), true);
-        items[15].value = UnitFormatter.byf(UnitConverter.can(Value(StringDecoder.cfv("dXgx")), LengthUnit.cm), true);
-        items[16].value = UnitFormatter.byf(UnitConverter.can(Value(StringDecoder.cfv("dXk=")), LengthUnit.cm), true);
-        items[17].value = UnitFormatter.byf(UnitConverter.can(Value(StringDecoder.cfv("dXkx")), LengthUnit.cm), true);
-        items[18].value = UnitFormatter.byf(UnitConverter.can(Value(StringDecoder.cfv("dXU=")), LengthUnit.cm), true);
-        items[19].value = UnitFormatter.byf(UnitConverter.caj(Value(StringDecoder.cfv("VXg=")), LengthUnit.cm), true);
-        items[20].value = UnitFormatter.byf(UnitConverter.caj(Value(StringDecoder.cfv("VXk=")), LengthUnit.cm), true);
-        items[21].value = UnitFormatter.byf(UnitConverter.caj(Value(StringDecoder.cfv("VXU=")), LengthUnit.cm), true);
-        items[22].value = UnitFormatter.byf(UnitConverter.cam(Value(StringDecoder.cfv("a3g=")), LengthUnit.cm), true);
-        items[23].value = UnitFormatter.byf(UnitConverter.cam(Value(StringDecoder.cfv("a3k=")), LengthUnit.cm), true);
-        items[24].value = UnitFormatter.byf(UnitConverter.cam(Value(StringDecoder.cfv("a3U=")), LengthUnit.cm), true);
-        items[26].value = UnitFormatter.byf(UnitConverter.caj(Value(StringDecoder.cfv("ZDA=")), LengthUnit.cm), true);
-        items[27].value = UnitFormatter.byf(UnitConverter.caj(Value(StringDecoder.cfv("ZTA=")), LengthUnit.cm), true);
-        items[11].value = UnitFormatter.byf(UnitConverter.cbd(Value(StringDecoder.cfv("UQ==")), MassUnit.kg), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(Value(StringDecoder.cfv("fg==")), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(Value(StringDecoder.cfv("Xg==")), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(Value(StringDecoder.cfv("WA==")), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(Value(StringDecoder.cfv("Tg==")), LengthUnit.mm), true);
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(Value(StringDecoder.cfv("fQ==")), LengthUnit.cm), true);
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Value(StringDecoder.cfv("dXg=")), LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Value(StringDecoder.cfv("dXgx")), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Value(StringDecoder.cfv("dXk=")), LengthUnit.cm), true);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Value(StringDecoder.cfv("dXkx")), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Value(StringDecoder.cfv("dXU=")), LengthUnit.cm), true);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(Value(StringDecoder.cfv("VXg=")), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(Value(StringDecoder.cfv("VXk=")), LengthUnit.cm), true);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(Value(StringDecoder.cfv("VXU=")), LengthUnit.cm), true);
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Value(StringDecoder.cfv("a3g=")), LengthUnit.cm), true);
+        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Value(StringDecoder.cfv("a3k=")), LengthUnit.cm), true);
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Value(StringDecoder.cfv("a3U=")), LengthUnit.cm), true);
+        items[26].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(Value(StringDecoder.cfv("ZDA=")), LengthUnit.cm), true);
+        items[27].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(Value(StringDecoder.cfv("ZTA=")), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Value(StringDecoder.cfv("UQ==")), MassUnit.kg), true);
 
         for (int i = 3; i <= 6; i++)
         {
-            items[i].bvk(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
-        items[8].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cfv("/rI="));
+        items[8].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cfv("/rI="));
         for (int i = 14; i <= 18; i++)
         {
-            items[i].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfv("YjQ="));
+            items[i].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfv("YjQ="));
         }
         for (int i = 19; i <= 21; i++)
         {
-            items[i].bvk(UnitConverter.SectionPropertyUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionPropertyUnitStr);
         }
         for (int i = 22; i <= 24; i++)
         {
-            items[i].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cfv("/rM="));
+            items[i].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cfv("/rM="));
         }
-        items[26].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[27].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[11].bvk(UnitConverter.MassUnitStr + StringDecoder.cfv("E20="));
+        items[26].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[27].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[11].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cfv("E20="));
     }
 
-    public void CalculateAndDisplay() {
+    public void j() {
 
         bool isVip = Detect()==10;
         if (isVip)
@@ -280,7 +280,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             double.TryParse(items[31].value,out inputVal);
             switch(items[29].selectedIndex){
                 case 0:
-                    result=ResultCalculator.cbh(inputVal,double.Parse(attributrs[StringDecoder.cfk("lA==")].Value));
+                    result=SteelWeightCalculator.DescribeSteelPlateMass(inputVal,double.Parse(attributrs[StringDecoder.cfk("lA==")].Value));
                     break;
                 case 1:
                     int i= items[30].selectedIndex+1;
@@ -367,7 +367,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 
     #region BackButton
-    public void GoToMainScene()
+    public void f()
     {
         MainManager.nodeID = No;
         SceneManager.LoadScene("GameManager");

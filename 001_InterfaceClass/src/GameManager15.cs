@@ -59,7 +59,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         AppSettings.isShowUnit=value;
         //更改显示的名称
         foreach (InterfaceClass.InputItem item in items) {
-            item.bvj(value);
+            item.SetUnitVisible(value);
         }
         new InterfaceClass.Toast("修改成功！", false);
     }
@@ -134,40 +134,40 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		items[8].value=attributrs[StringDecoder.cgj("fjE=")].Value;
 
 
-        items[12].bvd();
-        items[15].bvd();
+        items[12].FitUnitText();
+        items[15].FitUnitText();
         UpdateValue();
     }
 	/// <summary>
 	/// 更新数值
 	/// </summary>
     void UpdateValue() {
-        items[3].value = Algorithm.UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cgk("aQ==")].Value), LengthUnit.mm), true);
-        items[4].value = Algorithm.UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cgk("SQ==")].Value), LengthUnit.mm), true);
-        items[5].value = Algorithm.UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cgk("bw==")].Value), LengthUnit.mm), true);
-        items[6].value = Algorithm.UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cgk("Tw==")].Value), LengthUnit.mm), true);
-        items[7].value = Algorithm.UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cgk("WQ==")].Value), LengthUnit.mm), true);
-        items[8].value = Algorithm.UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cgk("WTE=")].Value), LengthUnit.mm), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("aQ==")].Value), LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("SQ==")].Value), LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("bw==")].Value), LengthUnit.mm), true);
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("Tw==")].Value), LengthUnit.mm), true);
+        items[7].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("WQ==")].Value), LengthUnit.mm), true);
+        items[8].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("WTE=")].Value), LengthUnit.mm), true);
 
 
-        items[10].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(double.Parse(node.Attributes[StringDecoder.cgk("ag==")].Value), LengthUnit.cm), true);
-        items[15].value = Algorithm.UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cgk("Yng=")].Value), LengthUnit.cm), true);
-        items[16].value = Algorithm.UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cgk("cjA=")].Value), LengthUnit.cm), true);
-        items[12].value = Algorithm.UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cgk("Rg==")].Value), MassUnit.kg), true);
+        items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(node.Attributes[StringDecoder.cgk("ag==")].Value), LengthUnit.cm), true);
+        items[15].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cgk("Yng=")].Value), LengthUnit.cm), true);
+        items[16].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cgk("cjA=")].Value), LengthUnit.cm), true);
+        items[12].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cgk("Rg==")].Value), MassUnit.kg), true);
 
         for (int i = 3; i <= 8; i++) {
-            items[i].bvk(UnitConverter.SectionSizeUnitStr);
-            items[10].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cgk("6bI="));
-            items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cgk("dTQ="));
-            items[16].bvk(UnitConverter.SectionPropertyUnitStr);
-            items[12].bvk(UnitConverter.MassUnitStr + StringDecoder.cgk("BG0="));
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
+            items[10].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cgk("6bI="));
+            items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cgk("dTQ="));
+            items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+            items[12].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cgk("BG0="));
         }
     }
-    public void OnHide() {
+    public void h() {
     }
     public void OnIdle() {
     }
-    public void OnRecalculate() {
+    public void j() {
         if (CheckRegCode()) {
             string temp = "";
             double afterUnit = 0;
@@ -175,7 +175,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             int selectIndex = items[18].selectedIndex;
             switch (selectIndex) {
             case 0:
-                temp = ResultCalculator.cbh(afterUnit, double.Parse(attributrs[StringDecoder.cga("kA==")].Value));
+                temp = SteelWeightCalculator.DescribeSteelPlateMass(afterUnit, double.Parse(attributrs[StringDecoder.cga("kA==")].Value));
                 break;
             case 1:
                 double output1 = System.Math.Sqrt(double.Parse(node.Attributes[StringDecoder.cga("tHg=")].Value) / double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value));
@@ -210,7 +210,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     }
 
     //input框提示事件
-    public void RefreshLabels() {
+    public void k() {
         ((items[20].objTransform.GetComponentInChildren<LabelCtrl>())).FadeAndClearInput();
         lb.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
@@ -232,7 +232,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast(StringDecoder.cgh("06+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void SaveNodeXml(string str) {
+    public void s(string str) {
         SaveNodeFile(str);
     }
 
@@ -253,7 +253,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         SceneManager.LoadScene(StringDecoder.cfx(""));
     }
 
-    public void ReturnToNodeScene() {
+    public void f() {
         OpenNodeScene();
     }
 
@@ -269,7 +269,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             int selectIndex = items[18].selectedIndex;
             switch (selectIndex) {
             case 0:
-                temp = ResultCalculator.cbh(afterUnit, double.Parse(attributrs[StringDecoder.cga("kA==")].Value));
+                temp = SteelWeightCalculator.DescribeSteelPlateMass(afterUnit, double.Parse(attributrs[StringDecoder.cga("kA==")].Value));
                 break;
             case 1:
                 double output1 = System.Math.Sqrt(double.Parse(node.Attributes[StringDecoder.cga("tHg=")].Value) / double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value));

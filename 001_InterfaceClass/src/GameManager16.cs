@@ -29,15 +29,15 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     #region 从上一级获取节点的ID和界面数据，通过nodeID加载初始化界面
     void Start()
     {
-        Umeng.Analytics.OnEvent(StringDecoder.DecodeStartText("dYOt6L2nSOWei+mSog=="));
+        Umeng.Analytics.bpv(StringDecoder.DecodeStartText("dYOt6L2nSOWei+mSog=="));
 
         nodeID = StringDecoder.DecodeStartText("ozY=");
         valueTex = GameObject.Find(Consts.Calculate).transform.Find(Consts.valueTex).GetComponent<Text>();
         ApplyPendingMessage(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("ym1scy8=") + nodeID, this);
         TransmittedData(GameManagerHelper.node);
-        items[22].OnValueChanged(ReinforceRate);
-        items[23].SetItemActive(false);
+        items[22].bvh(ReinforceRate);
+        items[23].bve(false);
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("ym1scy8=") + nodeID);
         pops[0].setElement(AppSettings.isShowUnit);
         pops[0].addListiner(ShowUint);
@@ -70,10 +70,10 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         XmlAttributeCollection atts = node.Attributes;
         items[0].value = atts[StringDecoder.DecodeAttributeName("9XlwZQ==")].Value;
         items[10].value = atts[StringDecoder.DecodeAttributeName("8g==")].Value;
-        items[10].setContent();
-        items[12].setContent();
-        items[15].setContent();
-        items[16].setContent(); Updateuint();
+        items[10].FitUnitText();
+        items[12].FitUnitText();
+        items[15].FitUnitText();
+        items[16].FitUnitText(); Updateuint();
     }
 
     public void ApplyPendingMessage(string str)
@@ -87,7 +87,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
     #endregion
 
-    public void OnReset()
+    public void h()
     {
     }
 
@@ -142,9 +142,9 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (AppSettings.isSeniorAccount)
             {
                 back = new ConfirmDialog(true);
-                back.setContent(TextInfo.backMsg, TextInfo.backTitle);
-                back.setActive();
-                back.setOKEvent(() => { MainManager.mainManager.OpenContactPage(); });
+                back.brk(TextInfo.backMsg, TextInfo.backTitle);
+                back.brr();
+                back.brs(() => { MainManager.mainManager.OpenContactPage(); });
             }
             else
             {
@@ -160,29 +160,29 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             switch (selectedDownIndex)
             {
                 case 0:
-                    result = ResultCalculator.SingleBendResistance(value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("1A==")].Value));
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("1A==")].Value));
                     break;
                 case 1:
                     int thisiCondition = items[23].selectedIndex + 1;
                     
                     if (thisiCondition == 1)
                     {
-                        result = SectionCalculator.Shear(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hg=")].Value));
+                        result = SectionCalculator.bzg(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hg=")].Value));
                     }
                     else 
                     {
-                        result = SectionCalculator.Shear(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hk=")].Value));
+                        result = SectionCalculator.bzg(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hk=")].Value));
                     }
                     break;
                 case 2:
                     int coditions = items[23].selectedIndex + 1;
                     if (coditions == 1)
                     {
-                        result = SectionCalculator.ShearBend(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.bzi(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     else
                     {
-                        result = SectionCalculator.ShearBend(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.bzi(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     break;
             }
@@ -191,7 +191,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void CalculateAndShow()
+    public void j()
     {
         OnCalculateClicked();
     }
@@ -212,7 +212,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     + ObscuredPrefs.GetInt(StringDecoder.DecodeRegistrationKey("OmVjb25k"), 0).ToString().Substring(0, 1)
                     + month.Substring(month.Length - 1, 1)
                     + device.ToLower().Substring(0, 1);
-                if (codePart == expected && RegistrationValidator.Validate(Consts.ValidatorKey, code, ObscuredPrefs.GetString(Consts.EncryptionKey, "")))
+                if (codePart == expected && RegistrationValidator.cce(Consts.ValidatorKey, code, ObscuredPrefs.GetString(Consts.EncryptionKey, "")))
                     return 10;
             }
         }
@@ -227,21 +227,21 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel panel = items[24] as LabelPanel;
         if (index == 0)
         {
-            items[23].SetItemActive(false);
+            items[23].bve(false);
             panel.label1.text = Consts.BendLabel;
             panel.titleLb.text = StringDecoder.DecodeLabelText("0A==");
             panel.label2.text = StringDecoder.DecodeLabelText("8Q==");
         }
         else if (index == 1)
         {
-            items[23].SetItemActive(true);
+            items[23].bve(true);
             panel.label1.text = Consts.ShearLabel;
             panel.titleLb.text = StringDecoder.DecodeLabelText("0G8=");
             panel.label2.text = StringDecoder.DecodeLabelText("8Q==");
         }
         else
         {
-            items[23].SetItemActive(true);
+            items[23].bve(true);
             panel.label1.text = Consts.ShearBendLabel;
             panel.titleLb.text = StringDecoder.DecodeLabelText("/w==");
             panel.label2.text = StringDecoder.DecodeLabelText("/20=");
@@ -254,7 +254,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         valueTex.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void UpdateLabels()
+    public void k()
     {
         RefreshLabels();
     }
@@ -265,7 +265,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         SceneManager.LoadScene(Consts.NodeScene);
     }
 
-    public void OpenNodeScene()
+    public void f()
     {
         OpenScene();
     }
@@ -313,7 +313,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.DecodeSaveText("ha+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void SaveNodeState(string sItemName)
+    public void s(string sItemName)
     {
         SaveNodeToFile(sItemName);
     }
@@ -361,7 +361,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = b;
         foreach (InputItem item in items)
         {
-            item.isShowUnit(b);
+            item.SetUnitVisible(b);
         }
         new Toast(StringDecoder.DecodeShowUnitText("5YWo6YOo5L2N562J5b6F5pi+56S6CuWEv+S6jDEw5L2N5oiQ5pWw5a2X"), false);
     }
@@ -372,31 +372,31 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     #region private
     private void Updateuint()
     {
-        items[3].value = UnitFormatter.Format(UnitConverter.SectionSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zA==")].Value), LengthUnit.MM), true);
-        items[4].value = UnitFormatter.Format(UnitConverter.SectionSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xg==")].Value), LengthUnit.MM), true);
-        items[5].value = UnitFormatter.Format(UnitConverter.SectionSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8DE=")].Value), LengthUnit.MM), true);
-        items[6].value = UnitFormatter.Format(UnitConverter.SectionSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8DI=")].Value), LengthUnit.MM), true);
-        items[7].value = UnitFormatter.Format(UnitConverter.SectionSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("9g==")].Value), LengthUnit.MM), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zA==")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xg==")].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8DE=")].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8DI=")].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("9g==")].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 7; i++)
         {
-            items[i].setUintText(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
-        items[9].value = UnitFormatter.Format(UnitConverter.SectionArea(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xQ==")].Value), LengthUnit.CM), true);
-        items[9].setUintText(UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("RrI="));
-        items[15].value = UnitFormatter.Format(UnitConverter.SectionProperty(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zXg=")].Value), LengthUnit.CM), true);
-        items[16].value = UnitFormatter.Format(UnitConverter.SectionProperty(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zXk=")].Value), LengthUnit.CM), true);
-        items[15].setUintText(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("2jQ="));
-        items[16].setUintText(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("2jQ="));
-        items[17].value = UnitFormatter.Format(UnitConverter.SectionModulus(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7Xg=")].Value), LengthUnit.CM), true);
-        items[18].value = UnitFormatter.Format(UnitConverter.SectionModulus(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7Xk=")].Value), LengthUnit.CM), true);
-        items[17].setUintText(UnitConverter.SectionPropertyUnitStr);
-        items[18].setUintText(UnitConverter.SectionPropertyUnitStr);
-        items[19].value = UnitFormatter.Format(UnitConverter.CSection(double.Parse(attributrs[StringDecoder.DecodeUnitKey("03g=")].Value), LengthUnit.CM), true);
-        items[20].value = UnitFormatter.Format(UnitConverter.CSection(double.Parse(attributrs[StringDecoder.DecodeUnitKey("03k=")].Value), LengthUnit.CM), true);
-        items[19].setUintText(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("RrM="));
-        items[20].setUintText(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("RrM="));
-        items[12].value = UnitFormatter.Format(UnitConverter.SectionMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("6Q==")].Value), MassUnit.N_M), true);
-        items[12].setUintText(UnitConverter.MassUnitStr + StringDecoder.DecodeUnitKey("q20="));
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xQ==")].Value), LengthUnit.cm), true);
+        items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("RrI="));
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zXg=")].Value), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zXk=")].Value), LengthUnit.cm), true);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("2jQ="));
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("2jQ="));
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7Xg=")].Value), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7Xk=")].Value), LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.DecodeUnitKey("03g=")].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.DecodeUnitKey("03k=")].Value), LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("RrM="));
+        items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("RrM="));
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("6Q==")].Value), MassUnit.kg), true);
+        items[12].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeUnitKey("q20="));
     }
 
     

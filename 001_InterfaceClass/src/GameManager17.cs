@@ -42,7 +42,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
 
     void Start()
     {
-        Umeng.Analytics.OnEvent(ConstCode.UmengTitle);
+        Umeng.Analytics.bpv(ConstCode.UmengTitle);
 
         //取得节点
         nodeID = ConstCode.ConnerStr;
@@ -57,31 +57,31 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(ConstCode.InitStr + nodeID,this);
         InitItems(GameManagerHelper.node);
 
-        items[25].SubscribeValueChanged(delegate (int nw) {
+        items[25].bvh(delegate (int nw) {
             LabelPanel item = (items[27]) as LabelPanel;
             switch (nw)
             {
                 case 0:
-                    items[26].ReloadElement(false);
+                    items[26].bve(false);
                     item.label1.text = ConstCode.Xin;
                     item.titleLb.text = ConstCode.X;
                     item.label2.text = ConstCode.O;
                     break;
                 case 1:
-                    items[26].ReloadElement(true);
+                    items[26].bve(true);
                     item.label1.text = ConstCode.Y;
                     item.titleLb.text = ConstCode.YStr;
                     item.label2.text = ConstCode.O;
                     break;
                 default:
-                    items[26].ReloadElement(true);
+                    items[26].bve(true);
                     item.label1.text = ConstCode.YStr;
                     item.titleLb.text = ConstCode.BrXStr;
                     item.label2.text = ConstCode.HorXi;
                     break;
             }
         });
-        items[26].ReloadElement(false);
+        items[26].bve(false);
 
         popContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(ConstCode.InitStr + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
@@ -89,7 +89,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
             AppSettings.isShowUnit = isShow;
             foreach (InputItem item in items)
             {
-                item.showUnit(isShow);
+                item.SetUnitVisible(isShow);
             }
             new Toast(ConstCode.UnitStr, false);
         });
@@ -146,7 +146,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
             new Toast(ConstCode.ChangeMassStr, false);
         });
 
-        popContainerItems[6].addListiner(delegate
+        popContainerItems[6].addListiner(delegate ()
         {
             AppSettings.extraInfo = "";
             GameManagerHelper.ScriptName = ConstCode.Prograss36Or37Or36;
@@ -158,16 +158,16 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
     }
 
 
-    public void CalculateResult()
+    public void j()
     {
         if (CheckRegistionSign() != ConstCode.NullSign)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog warning = new ConfirmDialog(true);
-                warning.ShowWarningWindow(ConstCode.SeniorAccountLimitStr, ConstCode.FunnctionLimitStr);
-                warning.HideCancelButton();
-                warning.LoginSeniorAccount(delegate ()
+                warning.brk(ConstCode.SeniorAccountLimitStr, ConstCode.FunnctionLimitStr);
+                warning.brr();
+                warning.brs(delegate ()
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -189,25 +189,25 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         {
             case 0: // 极限强度
                 {
-                    sResult = ResultCalculator.GetExtremeStr(value, double.Parse(attributrs[ConstCode.j2].Value));
+                    sResult = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(attributrs[ConstCode.j2].Value));
                     break;
                 }
             case 1: // 单位强度
                 {
                     int tension1Mode = items[26].selectedIndex + 1;
                     if (tension1Mode == 1)
-                        sResult = SectionCalculator.GetUnitHalfStr(tension1Mode, value, double.Parse(attributrs[ConstCode.hw].Value));
+                        sResult = SectionCalculator.bzg(tension1Mode, value, double.Parse(attributrs[ConstCode.hw].Value));
                     else
-                        sResult = SectionCalculator.GetUnitHalfStr(tension1Mode, value, double.Parse(attributrs[ConstCode.iH].Value));
+                        sResult = SectionCalculator.bzg(tension1Mode, value, double.Parse(attributrs[ConstCode.iH].Value));
                     break;
                 }
             case 2:
                 {
                     int tension2Mode = items[26].selectedIndex + 1;
                     if (tension2Mode == 1)
-                        sResult = SectionCalculator.GetUnitQuarterStr(tension2Mode, double.Parse(attributrs[ConstCode.kw].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                        sResult = SectionCalculator.bzi(tension2Mode, double.Parse(attributrs[ConstCode.kw].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
                     else
-                        sResult = SectionCalculator.GetUnitQuarterStr(tension2Mode, double.Parse(attributrs[ConstCode.kH].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                        sResult = SectionCalculator.bzi(tension2Mode, double.Parse(attributrs[ConstCode.kH].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
                     break;
                 }
 
@@ -235,7 +235,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
                     + activateDate.Substring(activateDate.Length - 1, 1)
                     + deviceId.ToLower().Substring(0, 1);
 
-                if (code.Substring(2, 6) == check && ImageAdapt.RegistrationValidator.Verify(ConstCode.RegistrationSalt, code, ObscuredPrefs.GetString(ConstCode.UserNameKey, "")))
+                if (code.Substring(2, 6) == check && ImageAdapt.RegistrationValidator.cce(ConstCode.RegistrationSalt, code, ObscuredPrefs.GetString(ConstCode.UserNameKey, "")))
                 {
                     return ConstCode.NullSign;
                 }
@@ -257,10 +257,10 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
 
         items[0].value = attributes[ConstCode.EditDataStr].Value;
         items[10].value = attributes[ConstCode.ig].Value;
-        items[10].ReFreshElement();
-        items[12].ReFreshElement();
-        items[15].ReFreshElement();
-        items[16].ReFreshElement();
+        items[10].FitUnitText();
+        items[12].FitUnitText();
+        items[15].FitUnitText();
+        items[16].FitUnitText();
 
         items[23].value = attributes[ConstCode.EditeXWith].Value;
         
@@ -271,43 +271,43 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
 
     private void ChangeType()
     {
-        items[3].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j0].Value), LengthUnit.MM), true);
-        items[4].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j4].Value), LengthUnit.MM), true);
-        items[5].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j6].Value), LengthUnit.MM), true);
-        items[6].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j7].Value), LengthUnit.MM), true);
-        items[7].value = UnitFormatter.AddMoreZero(UnitConverter.LengthUnitCalculate(double.Parse(attributrs[ConstCode.j8].Value), LengthUnit.MM), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j0].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j4].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j6].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j7].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j8].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 7; i++)
         {             
-            items[i].showInformation(UnitConverter.SectionSizeUnitStr);        
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);        
         }
 
-        items[9].value = UnitFormatter.AddMoreZero(UnitConverter.AreaUnitCalculate(double.Parse(attributrs[ConstCode.j5].Value), LengthUnit.CM), true);
-        items[9].showInformation(UnitConverter.SectionAreaUnitStr + "²");
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[ConstCode.j5].Value), LengthUnit.cm), true);
+        items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + "²");
 
-        items[15].value = UnitFormatter.AddMoreZero(UnitConverter.PropertyUnitCalculate(double.Parse(attributrs[ConstCode.k2].Value), LengthUnit.CM), true);
-        items[16].value = UnitFormatter.AddMoreZero(UnitConverter.PropertyUnitCalculate(double.Parse(attributrs[ConstCode.k3].Value), LengthUnit.CM), true);
-        items[15].showInformation(UnitConverter.SectionPropertyUnitStr + "⁴");
-        items[16].showInformation(UnitConverter.SectionPropertyUnitStr + "⁴");
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ConstCode.k2].Value), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ConstCode.k3].Value), LengthUnit.cm), true);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + "⁴");
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + "⁴");
 
-        items[17].value = UnitFormatter.AddMoreZero(UnitConverter.RadiusUnitCalculate(double.Parse(attributrs[ConstCode.k4].Value), LengthUnit.CM), true);
-        items[18].value = UnitFormatter.AddMoreZero(UnitConverter.RadiusUnitCalculate(double.Parse(attributrs[ConstCode.k5].Value), LengthUnit.CM), true);
-        items[17].showInformation(UnitConverter.SectionPropertyUnitStr);
-        items[18].showInformation(UnitConverter.SectionPropertyUnitStr);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ConstCode.k4].Value), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ConstCode.k5].Value), LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[19].value = UnitFormatter.AddMoreZero(UnitConverter.ModulusUnitCalculate(double.Parse(attributrs[ConstCode.k6].Value), LengthUnit.CM), true);
-        items[20].value = UnitFormatter.AddMoreZero(UnitConverter.ModulusUnitCalculate(double.Parse(attributrs[ConstCode.k7].Value), LengthUnit.CM), true);
-        items[19].showInformation(UnitConverter.SectionPropertyUnitStr + "³");
-        items[20].showInformation(UnitConverter.SectionPropertyUnitStr + "³");
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ConstCode.k6].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ConstCode.k7].Value), LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + "³");
+        items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + "³");
 
-        items[21].value = UnitFormatter.AddMoreZero(UnitConverter.RadiusUnitCalculate(double.Parse(attributrs[ConstCode.k8].Value), LengthUnit.CM), true);
-        items[21].showInformation(UnitConverter.SectionPropertyUnitStr);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ConstCode.k8].Value), LengthUnit.cm), true);
+        items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[12].value = UnitFormatter.AddMoreZero(UnitConverter.MassUnitCalculate(double.Parse(attributrs[ConstCode.iA].Value), MassUnit.KG), true);
-        items[12].showInformation(UnitConverter.MassUnitStr + "/m");
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[ConstCode.iA].Value), MassUnit.kg), true);
+        items[12].SetUnitText(UnitConversion.MassUnitStr + "/m");
     }
 
 
-    public void SaveSection(string fileName)
+    public void s(string fileName)
     {
         XmlDocument xmlDoc = new XmlDocument();
 
@@ -344,19 +344,19 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         AppSettings.extraInfo = "";
     }
 
-    public void RefreshPanelLabels()
+    public void k()
     {
         ((items[27].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
         (showText.GetComponent<LabelCtrl>()).FadeAndClearLabel();
     }
 
-    public void OpenMainScene()
+    public void f()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene(ConstCode.ExpendBySceneName);
     }
 
-    public void ClearSelection()
+    public void h()
     {
     }
 

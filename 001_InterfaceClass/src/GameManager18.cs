@@ -101,7 +101,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		AppSettings.extraInfo = "";
 	}
 	
-	public void SaveSection(string text)
+	public void s(string text)
 	{
 		XmlDocument doc = new XmlDocument();
 		
@@ -138,10 +138,10 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		items [0].value = attributes ["MileName"].Value;
 		items [10].value = attributes [StringDecoder.cif("WQ==")].Value;
 		
-		items[10].bvd ();
-		items[12].bvd ();
-		items[15].bvd ();
-		items[16].bvd ();
+		items[10].FitUnitText ();
+		items[12].FitUnitText ();
+		items[15].FitUnitText ();
+		items[16].FitUnitText ();
 		
 		double.Parse (attributes [StringDecoder.cif("Q3g=")].Value);
 		double.Parse (attributes [StringDecoder.cif("Q3k=")].Value);
@@ -211,40 +211,40 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	void commonFunc()
 	{
-		items [3].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("XA==")].Value),LengthUnit.Millimeter), true);
-		items [4].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("Vg==")].Value),LengthUnit.Millimeter), true);
-		items [5].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("YDE=")].Value),LengthUnit.Millimeter), true);
-		items [6].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("YDI=")].Value),LengthUnit.Millimeter), true);
-		items [7].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.cig("Zg==")].Value),LengthUnit.Millimeter), true);
+		items [3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("XA==")].Value),LengthUnit.mm), true);
+		items [4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("Vg==")].Value),LengthUnit.mm), true);
+		items [5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("YDE=")].Value),LengthUnit.mm), true);
+		items [6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("YDI=")].Value),LengthUnit.mm), true);
+		items [7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("Zg==")].Value),LengthUnit.mm), true);
 		for(int i =3;i<=7;i++)
 		{
-			items[i].bvk(UnitConverter.SectionSizeUnitStr);
+			items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		}
-		items [9].value = UnitFormatter.byf(UnitConverter.cak (double.Parse (attributrs [StringDecoder.cig("VQ==")].Value),LengthUnit.Centimeter), true);
-		items[9].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cig("1rI="));
+		items [9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits (double.Parse (attributrs [StringDecoder.cig("VQ==")].Value),LengthUnit.cm), true);
+		items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cig("1rI="));
 
-		items[15].value = UnitFormatter.byf(UnitConverter.can (double.Parse (attributrs [StringDecoder.cig("XXg=")].Value),LengthUnit.Centimeter), true);	
-		items[16].value = UnitFormatter.byf(UnitConverter.can (double.Parse (attributrs [StringDecoder.cig("XXk=")].Value),LengthUnit.Centimeter), true);
+		items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (attributrs [StringDecoder.cig("XXg=")].Value),LengthUnit.cm), true);	
+		items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (attributrs [StringDecoder.cig("XXk=")].Value),LengthUnit.cm), true);
 		
 
-		items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
-		items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
+		items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
+		items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
 
-		items[17].value = UnitFormatter.byf(UnitConverter.caj (double.Parse (attributrs [StringDecoder.cig("fXg=")].Value),LengthUnit.Centimeter), true );	
-		items[18].value = UnitFormatter.byf(UnitConverter.caj (double.Parse (attributrs [StringDecoder.cig("fXk=")].Value),LengthUnit.Centimeter), true);
+		items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (attributrs [StringDecoder.cig("fXg=")].Value),LengthUnit.cm), true );	
+		items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (attributrs [StringDecoder.cig("fXk=")].Value),LengthUnit.cm), true);
 
 
-		items[17].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[18].bvk(UnitConverter.SectionPropertyUnitStr);
+		items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-		items[19].value = UnitFormatter.byf(UnitConverter.cam (double.Parse (attributrs [StringDecoder.cig("Q3g=")].Value),LengthUnit.Centimeter), true);	
-		items[20].value = UnitFormatter.byf(UnitConverter.cam (double.Parse (attributrs [StringDecoder.cig("Q3k=")].Value),LengthUnit.Centimeter), true);
+		items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale (double.Parse (attributrs [StringDecoder.cig("Q3g=")].Value),LengthUnit.cm), true);	
+		items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale (double.Parse (attributrs [StringDecoder.cig("Q3k=")].Value),LengthUnit.cm), true);
 
-		items[19].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
-		items[20].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
+		items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
+		items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
 
-		items[12].value = UnitFormatter.byf(UnitConverter.cbd (double.Parse (attributrs [StringDecoder.cig("eQ==")].Value),MassUnit.Kilogram), true);
-		items[12].bvk(UnitConverter.MassUnitStr + StringDecoder.cig("O20="));
+		items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass (double.Parse (attributrs [StringDecoder.cig("eQ==")].Value),MassUnit.kg), true);
+		items[12].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cig("O20="));
 
 	}
 
@@ -253,7 +253,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		AppSettings.isShowUnit = show;
 		foreach (InputItem item in items)
 		{
-			item.bvj(show);
+			item.SetUnitVisible(show);
 		}
 		new Toast(StringDecoder.chw(""), false);
 	}
@@ -335,7 +335,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		caiji.label2.text = StringDecoder.cht("JW0=");
 	}
 
-	public void ReturnToNodeScene()
+	public void f()
 	{
 		MainManager.nodeID = pageName;
 		SceneManager.LoadScene(StringDecoder.chs(""));
@@ -347,7 +347,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		SceneManager.LoadScene(StringDecoder.chs(""));
 	}
 
-	public void DoNothing()
+	public void h()
 	{
 	}
 
@@ -355,7 +355,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	{
 	}
 	
-	public void RefreshLabels()
+	public void k()
 	{
 		items[24].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		hyperTextLb.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -367,7 +367,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		hyperTextLb.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void CalculateOutput()
+	public void j()
 	{
 		CalculateResult();
 	}
@@ -398,7 +398,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		switch(index)
 		{
 			case 0:
-				result = ResultCalculator.cbh(num,double.Parse (attributrs [StringDecoder.chv("0Q==")].Value));
+				result = SteelWeightCalculator.DescribeSteelPlateMass(num,double.Parse (attributrs [StringDecoder.chv("0Q==")].Value));
 				break;
 			case 1:
 				int ddex = items[23].selectedIndex + 1;

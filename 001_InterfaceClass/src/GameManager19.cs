@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using InterfaceClass;
-using Algorithm.xml;
 using Algorithm;
 using System.Xml;
 using DG.Tweening;
@@ -121,7 +120,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 
     #region Get
-    public void ClearState()
+    public void h()
     {
     }
 
@@ -164,13 +163,13 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             string str = "";
             double res = 0f;
             double.TryParse(items[13].value, out res);
-            str = Algorithm.ResultCalculator.cbh(res, double.Parse(attributrs[StringDecoder.cik("8A==")].Value));
+            str = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(res, double.Parse(attributrs[StringDecoder.cik("8A==")].Value));
             tipText.text = "";
             tipText.DOText("" + str.ToString(), 1f);
         }
     }
 
-    public void ShowPriceDetails()
+    public void j()
     {
         OnShowPrice();
     }
@@ -199,7 +198,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.ciq("q6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void SaveXmlDocument(string nodeName)
+    public void s(string nodeName)
     {
         SaveXmlFile(nodeName);
     }
@@ -219,7 +218,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[6].value = attributrs[StringDecoder.cis("Xw==")].Value;
         items[8].value = attributrs[StringDecoder.cis("ag==")].Value;
         items[10].value = attributrs[StringDecoder.cis("Rg==")].Value;
-        items[10].bvd();
+        items[10].FitUnitText();
 
         RefreshContent();
     }
@@ -231,20 +230,20 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// </summary>
     void RefreshContent()
     {
-        items[3].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cit("CQ==")].Value), LengthUnit.CM), true);
-        items[4].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cit("Aw==")].Value), LengthUnit.CM), true);
-        items[5].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cit("BQ==")].Value), LengthUnit.CM), true);
-        items[6].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cit("FQ==")].Value), LengthUnit.CM), true);
-        items[8].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(double.Parse(attributrs[StringDecoder.cit("IA==")].Value), LengthUnit.M), true);
-        items[10].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cit("DA==")].Value), MassUnit.Kg), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("CQ==")].Value), LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("Aw==")].Value), LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("BQ==")].Value), LengthUnit.mm), true);
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("FQ==")].Value), LengthUnit.mm), true);
+        items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.cit("IA==")].Value), LengthUnit.cm), true);
+        items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cit("DA==")].Value), MassUnit.kg), true);
 
         for (int i = 3; i <= 6; i++)
         {
-            items[i].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
         }
 
-        items[8].bvk(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.cit("o7I="));
-        items[10].bvk(Algorithm.UnitConverter.MassUnitStr + StringDecoder.cit("Tm0="));
+        items[8].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.cit("o7I="));
+        items[10].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cit("Tm0="));
     }
 
     private int CheckRegistration()
@@ -295,12 +294,12 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         foreach (var item in items)
         {
-            item.bvj(show);
+            item.SetUnitVisible(show);
         }
         new Toast(StringDecoder.cil("5Lqn5ZOBLeWxleekuuWNleS9jemakOiXjy8t5o6i"), false);
 
     }
-    public void LoadMainScene()
+    public void f()
     {
         MainManager.nodeID = itemName;
         UnityEngine.SceneManagement.SceneManager.LoadScene(StringDecoder.cii("SW5wdXQ="));
@@ -312,7 +311,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         tipText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void RefreshLabels()
+    public void k()
     {
         RefreshLabelDisplays();
     }

@@ -70,7 +70,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		}
 	}
 
-	public void NoOpHandler()
+	public void h()
 	{
 		// empty function
 	}
@@ -81,7 +81,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void ResetLabels()
+	public void k()
 	{
 		ClearLabels();
 	}
@@ -112,19 +112,19 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 	{
 		XmlAttributeCollection attributes = section.Attributes;
 		double mass = double.Parse(attributes[StringDecoder.cjw("CQ==")].Value);
-		this.items[5].bvd();
+		this.items[5].FitUnitText();
 		double size = double.Parse(attributes[StringDecoder.cjw("BQ==")].Value) / 10;
 		A = size * size;
 		Ix = Iy = Algorithm.SectionCalculator.bzy(size);
 
-		ix = iy = Algorithm.SectionCalculator.bze(Ix, A);
+		ix = iy = Algorithm.SectionCalculator.RadiusOfGyration(Ix, A);
 		Wx = Wy = Ix * 2 / size;
-		this.items[8].bvd();
-		this.items[9].bvd();
+		this.items[8].FitUnitText();
+		this.items[9].FitUnitText();
 		RefreshValues();
 	}
 
-	public void GoToMainScene()
+	public void f()
 	{
 		MainManager.nodeID = sectionType;
 		SceneManager.LoadScene(StringDecoder.cjk(""));
@@ -161,7 +161,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		new InterfaceClass.Toast(StringDecoder.cju("G6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
 
-	public void SaveSectionXml(string data)
+	public void s(string data)
 	{
 		SaveSectionFile(data);
 	}
@@ -184,7 +184,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 	{
 		AppSettings.isShowUnit = show;
 		foreach (InterfaceClass.InputItem item in this.items) {
-			item.bvj(show);
+			item.SetUnitVisible(show);
 		}
 		new InterfaceClass.Toast(StringDecoder.cjo(""), false);
 	}
@@ -228,24 +228,24 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 	private void RefreshValues()
 	{
-		this.items[1].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cjx("FA==")].Value), Algorithm.LengthUnit.mm), true);
-		this.items[1].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-		this.items[3].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(this.A, Algorithm.LengthUnit.cm), true);
-		this.items[3].bvk(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.cjx("t7I="));
-		this.items[5].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(double.Parse(this.attributrs[StringDecoder.cjx("GA==")].Value), Algorithm.MassUnit.kg), true);
-		this.items[5].bvk(Algorithm.UnitConverter.MassUnitStr + StringDecoder.cjx("Wm0="));
-		this.items[8].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(this.Ix, Algorithm.LengthUnit.cm), true);
-		this.items[9].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(this.Iy, Algorithm.LengthUnit.cm), true);
-		this.items[8].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cjx("KzQ="));
-		this.items[9].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cjx("KzQ="));
-		this.items[10].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(this.ix, Algorithm.LengthUnit.cm), true);
-		this.items[11].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(this.iy, Algorithm.LengthUnit.cm), true);
-		this.items[10].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-		this.items[11].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-		this.items[12].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(this.Wx, Algorithm.LengthUnit.cm), true);
-		this.items[13].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(this.Wy, Algorithm.LengthUnit.cm), true);
-		this.items[12].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cjx("t7M="));
-		this.items[13].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cjx("t7M="));
+		this.items[1].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cjx("FA==")].Value), Algorithm.LengthUnit.mm), true);
+		this.items[1].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+		this.items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(this.A, Algorithm.LengthUnit.cm), true);
+		this.items[3].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.cjx("t7I="));
+		this.items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cjx("GA==")].Value), Algorithm.MassUnit.kg), true);
+		this.items[5].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cjx("Wm0="));
+		this.items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(this.Ix, Algorithm.LengthUnit.cm), true);
+		this.items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(this.Iy, Algorithm.LengthUnit.cm), true);
+		this.items[8].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cjx("KzQ="));
+		this.items[9].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cjx("KzQ="));
+		this.items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(this.ix, Algorithm.LengthUnit.cm), true);
+		this.items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(this.iy, Algorithm.LengthUnit.cm), true);
+		this.items[10].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+		this.items[11].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+		this.items[12].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(this.Wx, Algorithm.LengthUnit.cm), true);
+		this.items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(this.Wy, Algorithm.LengthUnit.cm), true);
+		this.items[12].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cjx("t7M="));
+		this.items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cjx("t7M="));
 	}
 
 	private void OnDecimalChanged(string text)
@@ -292,7 +292,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		double.TryParse(this.items[17].value, out input);
 		int mode = this.items[15].selectedIndex;
 		if (mode == 0) {
-			result = Algorithm.ResultCalculator.cbh(input, double.Parse(this.attributrs[StringDecoder.cjn("tg==")].Value));
+			result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(this.attributrs[StringDecoder.cjn("tg==")].Value));
 		} else if (mode == 1) {
 			int axis = this.items[16].selectedIndex + 1;
 			if (axis == 1) {
@@ -313,7 +313,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		resultText.DOText(result + "", 1f, true, ScrambleMode.None, null);
 	}
 
-	public void OnCalculateClick()
+	public void j()
 	{
 		CalculateSection();
 	}

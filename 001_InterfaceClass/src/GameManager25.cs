@@ -102,39 +102,39 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		XmlAttributeCollection xmlAttributeCollection = a.Attributes;
 		double w = double.Parse(xmlAttributeCollection[StringDecoder.clc("uQ==")].Value);
 		A = double.Parse(xmlAttributeCollection[StringDecoder.clc("lQ==")].Value);
-		items[5].bvd();
+		items[5].FitUnitText();
 		double num = double.Parse(xmlAttributeCollection[StringDecoder.clc("pw==")].Value) / 10;
 		Ix = SectionCalculator.bzz(num);
 		Iy = SectionCalculator.caa(num);
-		ix = SectionCalculator.bze(Ix, A);
-		iy = SectionCalculator.bze(Iy, A);
+		ix = SectionCalculator.RadiusOfGyration(Ix, A);
+		iy = SectionCalculator.RadiusOfGyration(Iy, A);
 		Wx = Ix * 2 / (1.1547 * num);
 		Wy = Iy * 2 / num;
-		items[8].bvd();
-		items[9].bvd();
+		items[8].FitUnitText();
+		items[9].FitUnitText();
 		this.RefreshValues();
 	}
 
 	private void RefreshValues()
 	{
-		items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cld("2g==")].Value), LengthUnit.mm), true);
-		items[1].bvk(UnitConverter.SectionSizeUnitStr);
-		items[3].value = UnitFormatter.byf(UnitConverter.cak(this.A, LengthUnit.cm), true);
-		items[3].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cld("a7I="));
-		items[5].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(this.attributrs[StringDecoder.cld("xA==")].Value), MassUnit.kg), true);
-		items[5].bvk(UnitConverter.MassUnitStr + StringDecoder.cld("hm0="));
-		items[8].value = UnitFormatter.byf(UnitConverter.can(Ix, LengthUnit.cm), true);
-		items[9].value = UnitFormatter.byf(UnitConverter.can(Iy, LengthUnit.cm), true);
-		items[8].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("9zQ="));
-		items[9].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("9zQ="));
-		items[10].value = UnitFormatter.byf(UnitConverter.caj(ix, LengthUnit.cm), true);
-		items[11].value = UnitFormatter.byf(UnitConverter.caj(iy, LengthUnit.cm), true);
-		items[10].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[11].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[12].value = UnitFormatter.byf(UnitConverter.cam(Wx, LengthUnit.cm), true);
-		items[13].value = UnitFormatter.byf(UnitConverter.cam(Wy, LengthUnit.cm), true);
-		items[12].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("a7M="));
-		items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cld("a7M="));
+		items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cld("2g==")].Value), LengthUnit.mm), true);
+		items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
+		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.A, LengthUnit.cm), true);
+		items[3].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cld("a7I="));
+		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cld("xA==")].Value), MassUnit.kg), true);
+		items[5].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cld("hm0="));
+		items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix, LengthUnit.cm), true);
+		items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy, LengthUnit.cm), true);
+		items[8].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cld("9zQ="));
+		items[9].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cld("9zQ="));
+		items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
+		items[11].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
+		items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
+		items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wy, LengthUnit.cm), true);
+		items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cld("a7M="));
+		items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cld("a7M="));
 	}
 
 	private void OnDecimalChanged(string a)
@@ -161,7 +161,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		for (int i = 0; i < array.Length; i++)
 		{
 			InputItem item = array[i];
-			item.bvj(a);
+			item.SetUnitVisible(a);
 		}
 		new Toast(StringDecoder.ckt("9IyR5LiN6K6+572u5oiQ5YqfCuWMuuWIhuWPs+W6lemDqOaYvuekuuWNleS9jSE="), false);
 	}
@@ -302,7 +302,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 			switch (this.items[15].selectedIndex)
 			{
 			case 0:
-				text = ResultCalculator.cbh(num, double.Parse(this.attributrs[StringDecoder.cks("0Q==")].Value));
+				text = SteelWeightCalculator.DescribeSteelPlateMass(num, double.Parse(this.attributrs[StringDecoder.cks("0Q==")].Value));
 				break;
 			case 1:
 			{

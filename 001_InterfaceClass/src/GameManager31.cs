@@ -55,7 +55,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.popItems[5].addListiner(new UnityAction<int>(this.OnMassUnitChanged));
 	}
 
-	public void SaveNodeFile(string nodeName)
+	public void s(string nodeName)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();
@@ -74,10 +74,10 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void SaveNodeCopy(string nodeName)
 	{
-		this.SaveNodeFile(nodeName);
+		this.s(nodeName);
 	}
 
-	public void PlaceholderHook()
+	public void h()
 	{
 	}
 
@@ -156,7 +156,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.spriteText = value;
 	}
 
-	public void OpenMainScene()
+	public void f()
 	{
 		MainManager.nodeID = this.nodeId;
 		SceneManager.LoadScene(StringDecoder.clv("X3Qz8gs4YWpoYWFuamFrYWk="));
@@ -164,7 +164,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void LoadMainScene()
 	{
-		this.OpenMainScene();
+		this.f();
 	}
 
 	public void ClearPendingTag(string tag)
@@ -236,12 +236,12 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		AppSettings.isShowUnit = a;
 		foreach (InputItem item in this.items)
 		{
-			item.bvj(a);
+			item.SetUnitVisible(a);
 		}
 		new Toast(StringDecoder.clz("hoagYJCJVFFFjl1L5biD5a6M"), false);
 	}
 
-	public void CalculateAndShow()
+	public void j()
 	{
 		if (this.CheckRegistration() != 10)
 		{
@@ -265,7 +265,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		switch (this.items[12].selectedIndex)
 		{
 		case 0:
-			text = ResultCalculator.cbh(val, double.Parse(this.attributrs[StringDecoder.cly("fA==")].Value));
+			text = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(this.attributrs[StringDecoder.cly("fA==")].Value));
 			break;
 		case 1:
 			text = SectionCalculator.bzg(1, val, this.ix);
@@ -280,7 +280,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void CalculateResult()
 	{
-		this.CalculateAndShow();
+		this.j();
 	}
 
 	private void OnAreaUnitChanged(int d)
@@ -331,17 +331,17 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.items[1].value = attributes[StringDecoder.cmh("wQ==")].Value;
 		this.items[2].value = attributes[StringDecoder.cmh("3Q==")].Value;
 		double mass = double.Parse(attributes[StringDecoder.cmh("xA==")].Value);
-		this.A = UnitFormatter.bye(mass / 0.785, 3);
+		this.A = AngleFormatter.Round(mass / 0.785, 3);
 		double height = double.Parse(attributes[StringDecoder.cmh("wQ==")].Value);
 		double inertia = double.Parse(attributes[StringDecoder.cmh("4Hg=")].Value);
-		this.ix = SectionCalculator.bze(inertia, this.A);
+		this.ix = SectionCalculator.RadiusOfGyration(inertia, this.A);
 		this.Wx = 20.0 * inertia / height;
-		this.items[6].bvd();
-		this.items[9].bvd();
+		this.items[6].FitUnitText();
+		this.items[9].FitUnitText();
 		this.UpdateValues();
 	}
 
-	public void RefreshLabelControls()
+	public void k()
 	{
 		this.items[14].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		this.resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -349,22 +349,22 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void RefreshLabels()
 	{
-		this.RefreshLabelControls();
+		this.k();
 	}
 
 	private void UpdateValues()
 	{
-		this.items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cmi("+w==")].Value), LengthUnit.mm), true);
-		this.items[2].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cmi("5w==")].Value), LengthUnit.mm), true);
-		this.items[1].bvk(UnitConverter.SectionSizeUnitStr);
-		this.items[2].bvk(UnitConverter.SectionSizeUnitStr);
-		this.items[4].value = UnitFormatter.byf(UnitConverter.cak(this.A, LengthUnit.cm), true);
-		this.items[4].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cmi("UbI="));
-		this.items[9].value = UnitFormatter.byf(UnitConverter.can(double.Parse(this.attributrs[StringDecoder.cmi("2ng=")].Value), LengthUnit.cm), true);
-		this.items[9].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cmi("zTQ="));
-		this.items[10].value = UnitFormatter.byf(UnitConverter.cam(this.Wx, LengthUnit.cm), true);
-		this.items[10].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cmi("UbM="));
-		this.items[6].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(this.attributrs[StringDecoder.cmi("/g==")].Value), MassUnit.kg), true);
-		this.items[6].bvk(UnitConverter.MassUnitStr + StringDecoder.cmi("vG0="));
+		this.items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cmi("+w==")].Value), LengthUnit.mm), true);
+		this.items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cmi("5w==")].Value), LengthUnit.mm), true);
+		this.items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
+		this.items[2].SetUnitText(UnitConversion.SectionSizeUnitStr);
+		this.items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.A, LengthUnit.cm), true);
+		this.items[4].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cmi("UbI="));
+		this.items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cmi("2ng=")].Value), LengthUnit.cm), true);
+		this.items[9].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cmi("zTQ="));
+		this.items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.Wx, LengthUnit.cm), true);
+		this.items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cmi("UbM="));
+		this.items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cmi("/g==")].Value), MassUnit.kg), true);
+		this.items[6].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cmi("vG0="));
 	}
 }

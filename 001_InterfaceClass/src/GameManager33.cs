@@ -55,7 +55,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cmy("Q21scy8=") + title_, this);
         initData(GameManagerHelper.node);
 
-        items[19].bvc(ChNameUtil.YZSH);
+        items[19].SetTitle(ChNameUtil.YZSH);
         items[26].bvh(optionChange);//切换选项
 
         items[27].bve(false);//初始化面板状态
@@ -77,13 +77,13 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     #region implementation
 
-    public void UpdateLabels()
+    public void k()
     {
         items[28].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void Calculate()
+    public void j()
     {
         if (VerifyRegistration() != 10)
         {
@@ -113,7 +113,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             case 0:
                 {
                     #region
-                    result = ResultCalculator.cbh(Lm, double.Parse(attributrs[StringDecoder.cnc("FQ==")].Value));
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(Lm, double.Parse(attributrs[StringDecoder.cnc("FQ==")].Value));
                     #endregion
                 }
                 break;
@@ -155,7 +155,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         #endregion
     }
 
-    public void Noop()
+    public void h()
     {
     }
 
@@ -197,77 +197,77 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[2].value = list[StringDecoder.cnl("ow==")].Value;
         items[3].value = list[StringDecoder.cnl("tQ==")].Value;
         double mass = double.Parse(list[StringDecoder.cnl("rA==")].Value);
-        A = UnitFormatter.bye(mass / 0.785, 3);
+        A = AngleFormatter.Round(mass / 0.785, 3);
         double height = double.Parse(list[StringDecoder.cnl("qQ==")].Value);
         double inertiaX = double.Parse(list[StringDecoder.cnl("iHg=")].Value);
-        ix = SectionCalculator.bze(inertiaX, A);
+        ix = SectionCalculator.RadiusOfGyration(inertiaX, A);
         Wx = 20d * inertiaX / height;
         double inertiaY = double.Parse(list[StringDecoder.cnl("iHk=")].Value);
-        iy = SectionCalculator.bze(inertiaY, A);
+        iy = SectionCalculator.RadiusOfGyration(inertiaY, A);
         double centroid = double.Parse(list[StringDecoder.cnl("uTA=")].Value);
         double width = double.Parse(list[StringDecoder.cnl("ow==")].Value);
         w = inertiaY / centroid;
         x = inertiaY / (width / 10d - centroid);
         Iy1 = inertiaY + A * centroid * centroid;
-        items[7].bvd();
-        items[11].bvd();
-        items[14].bvd();
-        items[15].bvd();
-        items[18].bvd();
-        items[20].bvd();
-        items[21].bvd();
+        items[7].FitUnitText();
+        items[11].FitUnitText();
+        items[14].FitUnitText();
+        items[15].FitUnitText();
+        items[18].FitUnitText();
+        items[20].FitUnitText();
+        items[21].FitUnitText();
         items[22].value = list[StringDecoder.cnl("qg==")].Value;
-        items[22].bvd();
-        items[23].bvd();
-        items[24].bvd();
+        items[22].FitUnitText();
+        items[23].FitUnitText();
+        items[24].FitUnitText();
         initData();
     }
 
     private void initData()
     {
-        items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cnm("uQ==")].Value), LengthUnit.MM), true);
-        items[2].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cnm("sw==")].Value), LengthUnit.MM), true);
-        items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cnm("pQ==")].Value), LengthUnit.MM), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cnm("uQ==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cnm("sw==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cnm("pQ==")].Value), LengthUnit.mm), true);
         for (int i = 1; i <= 3; i++)
         {
-            items[i].bvk(UnitConverter.SectionSizeUnitStr);//单位
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);//单位
         }
         //计算截面积
-        items[5].value = UnitFormatter.byf(UnitConverter.cak(A, LengthUnit.CM), true);
-        items[5].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cnm("E7I="));//单位
-        items[10].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cnm("qTA=")].Value), LengthUnit.CM), true);
-        items[10].bvk(UnitConverter.SectionPropertyUnitStr);//单位
-        items[11].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cnm("mHg=")].Value), LengthUnit.CM), true);
-        items[11].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
-        items[12].value = UnitFormatter.byf(UnitConverter.caj(ix, LengthUnit.CM), true);
-        items[12].bvk(UnitConverter.SectionPropertyUnitStr);//单位
-        items[13].value = UnitFormatter.byf(UnitConverter.cam(Wx, LengthUnit.CM), true);
-        items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
-        items[14].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cnm("mHk=")].Value), LengthUnit.CM), true);
-        items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
-        items[15].value = UnitFormatter.byf(UnitConverter.caj(iy, LengthUnit.CM), true);
-        items[15].bvk(UnitConverter.SectionPropertyUnitStr);//单位
-        items[16].value = UnitFormatter.byf(UnitConverter.cam(w, LengthUnit.CM), true);
-        items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
-        items[17].value = UnitFormatter.byf(UnitConverter.cam(x, LengthUnit.CM), true);
-        items[17].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
-        items[18].value = UnitFormatter.byf(UnitConverter.can(Iy1, LengthUnit.CM), true);
-        items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
-        items[19].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.cnm("tDA=")].Value), LengthUnit.CM), true);
-        items[19].bvk(UnitConverter.SectionPropertyUnitStr);//单位
-        items[20].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cnm("mHQ=")].Value), LengthUnit.CM), true);
-        items[20].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
-        items[21].value = UnitFormatter.byf(UnitConverter.cao(double.Parse(attributrs[StringDecoder.cnm("mHc=")].Value), LengthUnit.CM), true);
-        items[21].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzY="));//单位
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
+        items[5].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cnm("E7I="));//单位
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cnm("qTA=")].Value), LengthUnit.cm), true);
+        items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("mHg=")].Value), LengthUnit.cm), true);
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("mHk=")].Value), LengthUnit.cm), true);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(w, LengthUnit.cm), true);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(x, LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy1, LengthUnit.cm), true);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cnm("tDA=")].Value), LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("mHQ=")].Value), LengthUnit.cm), true);
+        items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(attributrs[StringDecoder.cnm("mHc=")].Value), LengthUnit.cm), true);
+        items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzY="));//单位
 
-        items[23].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cnm("hncx")].Value), LengthUnit.CM), true);
-        items[23].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
+        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("hncx")].Value), LengthUnit.cm), true);
+        items[23].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
 
-        items[24].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cnm("hncy")].Value), LengthUnit.CM), true);
-        items[24].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("hncy")].Value), LengthUnit.cm), true);
+        items[24].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
 
-        items[7].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cnm("vA==")].Value), MassUnit.KILOGRAM), true);
-        items[7].bvk(UnitConverter.MassUnitStr + StringDecoder.cnm("/m0="));//单位
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cnm("vA==")].Value), MassUnit.kg), true);
+        items[7].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cnm("/m0="));//单位
     }
     //选择单位 单位选项
     private void onSelectSizeUnit(int a)
@@ -284,7 +284,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = a;
         foreach (var item in items)
         {
-            item.bvj(a);
+            item.SetUnitVisible(a);
         }
         new Toast(Toast.no_data, false);
     }
@@ -316,7 +316,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
     #endregion
     //节点信息保存
-    public void SaveFile(string name)
+    public void s(string name)
     {
         XmlDocument doc = new XmlDocument();
         String time = System.DateTime.Now.ToFileTime().ToString();
@@ -338,7 +338,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         get { return GameManagerHelper.node; }
         set { GameManagerHelper.node = value; }
     }
-    public void GoToMainScene()
+    public void f()
     {
         MainManager.nodeID = title_;
         SceneManager.LoadScene(SceneName.SCENE_ROOM);

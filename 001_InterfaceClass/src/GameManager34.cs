@@ -93,7 +93,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cnn("fW1scy8=") + nodeId, this);
         LoadNode(GameManagerHelper.node);
 
-        items[20].bvc("");
+        items[20].SetTitle("");
 
         items[27].bvh(selecte);
 
@@ -129,13 +129,13 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = flag;
         foreach (InputItem obj in items)
         {
-            obj.bvj(flag);
+            obj.SetUnitVisible(flag);
         }
         new Toast(GameManagerHelper.showUnitMsg, false);
     }
 
     //保存截面库属性
-    public void SaveNode(string nodeName)
+    public void s(string nodeName)
     {
         XmlDocument doc = new XmlDocument();
         string dataTime = System.DateTime.Now.ToFileTime().ToString();
@@ -158,7 +158,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void SaveNodeToFile(string nodeName)
     {
-        SaveNode(nodeName);
+        s(nodeName);
     }
 
     //数据加载完显示
@@ -199,16 +199,16 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[4].value = n[StringDecoder.coa("tQ==")].Value;
 
         double a = double.Parse(n[StringDecoder.coa("rA==")].Value) / 0.785;
-        A = UnitFormatter.bye(a, 3); //截面积
+        A = AngleFormatter.Round(a, 3); //截面积
 
         double sdhb = double.Parse(n[StringDecoder.coa("qQ==")].Value);
         double d = double.Parse(n[StringDecoder.coa("iHg=")].Value);
-        radiusX = SectionCalculator.bze(d, A);
+        radiusX = SectionCalculator.RadiusOfGyration(d, A);
 
         Wx = (20 * d) / sdhb;
 
         double b = double.Parse(n[StringDecoder.coa("iHk=")].Value);
-        radiusY = SectionCalculator.bze(b, A);
+        radiusY = SectionCalculator.RadiusOfGyration(b, A);
 
         double hh = double.Parse(n[StringDecoder.coa("uTA=")].Value);
         double y1 = double.Parse(n[StringDecoder.coa("ow==")].Value);
@@ -217,19 +217,19 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         Iy1 = b + A * hh * hh;
 
-        items[8].bvd();
-        items[12].bvd();
-        items[15].bvd();
-        items[16].bvd();
-        items[19].bvd();
-        items[21].bvd();
-        items[22].bvd();
+        items[8].FitUnitText();
+        items[12].FitUnitText();
+        items[15].FitUnitText();
+        items[16].FitUnitText();
+        items[19].FitUnitText();
+        items[21].FitUnitText();
+        items[22].FitUnitText();
 
         items[23].value = n[StringDecoder.coa("qg==")].Value;
 
-        items[23].bvd();
-        items[24].bvd();
-        items[25].bvd();
+        items[23].FitUnitText();
+        items[24].FitUnitText();
+        items[25].FitUnitText();
         updateUI();
     }
 
@@ -299,64 +299,64 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     private void updateUI()
     {
 
-        items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cob("6g==")].Value), LengthUnit.mm), true);
-        items[2].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cob("4A==")].Value), LengthUnit.mm), true);
-        items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cob("4w==")].Value), LengthUnit.mm), true);
-        items[4].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(this.attributrs[StringDecoder.cob("9g==")].Value), LengthUnit.mm), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("6g==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("4A==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("4w==")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("9g==")].Value), LengthUnit.mm), true);
 
         for (int i = 1; i <= 4; i++)
         {
-            items[i].bvk(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
 
-        items[6].value = UnitFormatter.byf(UnitConverter.cak(A, LengthUnit.cm), true);
-        items[6].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cob("QLI="));
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
+        items[6].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cob("QLI="));
 
-        items[11].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(this.attributrs[StringDecoder.cob("+jA=")].Value), LengthUnit.cm), true);
-        items[11].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(this.attributrs[StringDecoder.cob("+jA=")].Value), LengthUnit.cm), true);
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
 
-        items[12].value = UnitFormatter.byf(UnitConverter.can(double.Parse(this.attributrs[StringDecoder.cob("y3g=")].Value), LengthUnit.cm), true);
-        items[12].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("y3g=")].Value), LengthUnit.cm), true);
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[13].value = UnitFormatter.byf(UnitConverter.caj(radiusX, LengthUnit.cm), true);
-        items[13].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(radiusX, LengthUnit.cm), true);
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[14].value = UnitFormatter.byf(UnitConverter.cam(Wx, LengthUnit.cm), true);
-        items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
 
-        items[15].value = UnitFormatter.byf(UnitConverter.can(double.Parse(this.attributrs[StringDecoder.cob("y3k=")].Value), LengthUnit.cm), true);
-        items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("y3k=")].Value), LengthUnit.cm), true);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[16].value = UnitFormatter.byf(UnitConverter.caj(radiusY, LengthUnit.cm), true);
-        items[16].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(radiusY, LengthUnit.cm), true);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[17].value = UnitFormatter.byf(UnitConverter.cam(Wy1, LengthUnit.cm), true);
-        items[17].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wy1, LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
 
-        items[18].value = UnitFormatter.byf(UnitConverter.cam(Wy2, LengthUnit.cm), true);
-        items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wy2, LengthUnit.cm), true);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
 
-        items[19].value = UnitFormatter.byf(UnitConverter.can(Iy1, LengthUnit.cm), true);
-        items[19].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy1, LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[20].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(this.attributrs[StringDecoder.cob("5zA=")].Value), LengthUnit.cm), true);
-        items[20].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(this.attributrs[StringDecoder.cob("5zA=")].Value), LengthUnit.cm), true);
+        items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[21].value = UnitFormatter.byf(UnitConverter.can(double.Parse(this.attributrs[StringDecoder.cob("y3Q=")].Value), LengthUnit.cm), true);
-        items[21].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("y3Q=")].Value), LengthUnit.cm), true);
+        items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[22].value = UnitFormatter.byf(UnitConverter.cao(double.Parse(this.attributrs[StringDecoder.cob("y3c=")].Value), LengthUnit.cm), true);
-        items[22].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DY="));
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(this.attributrs[StringDecoder.cob("y3c=")].Value), LengthUnit.cm), true);
+        items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DY="));
 
-        items[24].value = UnitFormatter.byf(UnitConverter.can(double.Parse(this.attributrs[StringDecoder.cob("1Xcx")].Value), LengthUnit.cm), true);
-        items[24].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("1Xcx")].Value), LengthUnit.cm), true);
+        items[24].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[25].value = UnitFormatter.byf(UnitConverter.can(double.Parse(this.attributrs[StringDecoder.cob("1Xcy")].Value), LengthUnit.cm), true);
-        items[25].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
+        items[25].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("1Xcy")].Value), LengthUnit.cm), true);
+        items[25].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[8].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(this.attributrs[StringDecoder.cob("7w==")].Value), MassUnit.kg), true);
-        items[8].bvk(UnitConverter.MassUnitStr + StringDecoder.cob("rW0="));
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cob("7w==")].Value), MassUnit.kg), true);
+        items[8].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cob("rW0="));
 
     }
 
@@ -373,7 +373,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void ShowCalculation()
+    public void j()
     {
         if (getCompilerInfo() != 10)
         {
@@ -402,7 +402,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selected)
         {
             case 0://拉杆
-                result = ResultCalculator.cbh(value, double.Parse(this.attributrs[StringDecoder.cnr("HA==")].Value));
+                result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(this.attributrs[StringDecoder.cnr("HA==")].Value));
                 break;
 
             case 1://压杆稳定
@@ -441,7 +441,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void DisplayResult()
     {
-        ShowCalculation();
+        j();
     }
 
     public string GetSectionType()
@@ -464,7 +464,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         spriteString = tj;
     }
 
-    public void ReturnToMain()
+    public void f()
     {
         MainManager.nodeID = nodeId;
         SceneManager.LoadScene("OtherScene/单元选择场景");
@@ -472,10 +472,10 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void GoToMainScene()
     {
-        ReturnToMain();
+        f();
     }
 
-    public void RefreshLabels()
+    public void k()
     {
         items[29].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -483,10 +483,10 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void RefreshLabelsInPanel()
     {
-        RefreshLabels();
+        k();
     }
 
-    public void ResetState()
+    public void h()
     {
 
     }

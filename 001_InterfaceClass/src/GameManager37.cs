@@ -52,16 +52,16 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     // Use this for initialization
     void Start()
     {
-        Umeng.Analytics.OnEvent("EnterModuleW");
+        Umeng.Analytics.bpv("EnterModuleW");
         itemStr = StringDecoder.DecodeStartText("Wzc=");
         Transform root = GameObject.Find("root").transform;
         testTxt = root.Find("ResultTxt").GetComponent<Text>();
         CheckPendingNotice(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("MG1scy8=") + itemStr, this);
         inputValue(GameManagerHelper.node);
-        items[20].inputEndListener("inputEndFun");
-        items[24].addSelectListener(onCalcTypeChanged);
-        items[25].setVisable(false);
+        items[20].SetTitle("inputEndFun");
+        items[24].bvh(onCalcTypeChanged);
+        items[25].bve(false);
 
         popContainers = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("MG1scy8=") + itemStr);
         popContainers[0].setElement(AppSettings.isShowUnit);
@@ -84,13 +84,13 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     }
 
-    public void OpenNodeScene()
+    public void f()
     {
         MainManager.nodeID = itemStr;
         SceneManager.LoadScene(StringDecoder.DecodeSceneName(""));
     }
 
-    public void Ping()
+    public void h()
     {
     }
 
@@ -100,7 +100,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = val;
         foreach (InputItem t in items)
         {
-            t.setTipShow(val);
+            t.SetUnitVisible(val);
         }
         new Toast(StringDecoder.DecodeShowUnitText(""), false);
     }
@@ -137,7 +137,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[2].value = attriB[StringDecoder.DecodeNodeKey("1w==")].Value;
         items[3].value = attriB[StringDecoder.DecodeNodeKey("wQ==")].Value;
         double area = double.Parse(attriB[StringDecoder.DecodeNodeKey("2A==")].Value);
-        A = UnitFormatter.Round(area / 0.785, 3);
+        A = AngleFormatter.Round(area / 0.785, 3);
         double width = double.Parse(attriB[StringDecoder.DecodeNodeKey("3Q==")].Value);
         double G = double.Parse(attriB[StringDecoder.DecodeNodeKey("zDA=")].Value);
         double JiE = double.Parse(attriB[StringDecoder.DecodeNodeKey("/Hgw")].Value);
@@ -149,16 +149,16 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         double inertiaY = double.Parse(attriB[StringDecoder.DecodeNodeKey("/Hk=")].Value);
         iy = SectionCalculator.RadiusOfGyration(inertiaY, A);
         Ix1 = JiE + A * G * G;
-        items[7].resetVal();
-        items[11].resetVal();
-        items[15].resetVal();
-        items[17].resetVal();
-        items[19].resetVal();
-        items[21].resetVal();
-        items[22].resetVal();
+        items[7].FitUnitText();
+        items[11].FitUnitText();
+        items[15].FitUnitText();
+        items[17].FitUnitText();
+        items[19].FitUnitText();
+        items[21].FitUnitText();
+        items[22].FitUnitText();
         items[23].value = attriB[StringDecoder.DecodeNodeKey("3g==")].Value;
-        items[23].resetVal();
-        items[24].resetVal();
+        items[23].FitUnitText();
+        items[24].FitUnitText();
         refreshValues();
     }
 
@@ -167,21 +167,21 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel ably = items[28] as LabelPanel;
         if (index == 0)
         {
-            items[27].setVisable(false);
+            items[27].bve(false);
             ably.label1.text = "Q98";
             ably.titleLb.text = StringDecoder.DecodeLabelText("Jg==");
             ably.label2.text = StringDecoder.DecodeLabelText("Bw==");
         }
         else if (index == 1)
         {
-            items[27].setVisable(true);
+            items[27].bve(true);
             ably.label1.text = "Z4Tg";
             ably.titleLb.text = StringDecoder.DecodeLabelText("Jm8=");
             ably.label2.text = StringDecoder.DecodeLabelText("Bw==");
         }
         else
         {
-            items[27].setVisable(true);
+            items[27].bve(true);
             ably.label1.text = "ANd0";
             ably.titleLb.text = StringDecoder.DecodeLabelText("CQ==");
             ably.label2.text = StringDecoder.DecodeLabelText("CW0=");
@@ -204,7 +204,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 string number = ObscuredPrefs.GetInt(StringDecoder.DecodeRegistrationKey(""), 0).ToString();
                 chars[4] = number.Substring(ObscuredPrefs.GetInt(StringDecoder.DecodeRegistrationKey(""), 0).ToString().Length - 1, 1);
                 chars[5] = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
-                if (part == string.Concat(chars) && RegistrationValidator.Verify(StringDecoder.DecodeRegistrationKey(""), code, ObscuredPrefs.GetString(StringDecoder.DecodeRegistrationKey(""), "")))
+                if (part == string.Concat(chars) && RegistrationValidator.cce(StringDecoder.DecodeRegistrationKey(""), code, ObscuredPrefs.GetString(StringDecoder.DecodeRegistrationKey(""), "")))
                 {
                     return 10;
                 }
@@ -216,16 +216,16 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return -10;
     }
 
-    public void CalculateAndShow()
+    public void j()
     {
         if (checkRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog bn = new ConfirmDialog(true);
-                bn.addTotle(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
-                bn.addButton();
-                bn.addEvent(() => { MainManager.mainManager.OpenContactPage(); });
+                bn.brk(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
+                bn.brr();
+                bn.brs(() => { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             GameObject.Find(StringDecoder.DecodeCalcText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -238,28 +238,28 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selfIndex)
         {
             case 0:
-                info = ResultCalculator.stabilityCalcA(A, double.Parse(attributrs[StringDecoder.DecodeCalcText("ew==")].Value));
+                info = SteelWeightCalculator.DescribeSteelPlateMass(A, double.Parse(attributrs[StringDecoder.DecodeCalcText("ew==")].Value));
                 break;
             case 1:
                 int index1 = items[27].selectedIndex + 1;
                 if (index1 == 1)
                 {
-                    info = SectionCalculator.stabilityCalcB(index1, A, ix);
+                    info = SectionCalculator.bzg(index1, A, ix);
                 }
                 else
                 {
-                    info = SectionCalculator.stabilityCalcB(index1, A, iy);
+                    info = SectionCalculator.bzg(index1, A, iy);
                 }
                 break;
             case 2:
                 int index2 = items[27].selectedIndex + 1;
                 if (index2 == 1)
                 {
-                    info = SectionCalculator.stabilityCalcC(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
+                    info = SectionCalculator.bzi(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
                 }
                 else
                 {
-                    info = SectionCalculator.stabilityCalcC(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
+                    info = SectionCalculator.bzi(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
                 }
                 break;
             default:
@@ -269,7 +269,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         testTxt.DOText(info.ToString(), 1);
     }
 
-    public void ResetLabels()
+    public void k()
     {
         items[28].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         testTxt.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -303,7 +303,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.DecodeMassUnitText(""), false);
     }
 
-    public void SaveNodeRecord(string name)
+    public void s(string name)
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
@@ -349,48 +349,48 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     #region - 单位转换 --
     void refreshValues()
     {
-        items[1].value = UnitFormatter.Format(UnitConverter.ConvertSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("0Q==")].Value), LengthUnit.Millimeter), true);
-        items[2].value = UnitFormatter.Format(UnitConverter.ConvertSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("2w==")].Value), LengthUnit.Millimeter), true);
-        items[3].value = UnitFormatter.Format(UnitConverter.ConvertSize(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zQ==")].Value), LengthUnit.Millimeter), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("0Q==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("2w==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zQ==")].Value), LengthUnit.mm), true);
         for (int i = 1; i <= 3; i++)
         {
-            items[i].setLabelUnitStr(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
-        items[5].value = UnitFormatter.Format(UnitConverter.ConvertArea(A, LengthUnit.Centimeter), true);
-        items[5].setLabelUnitStr(UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("e7I="));
-        items[10].value = UnitFormatter.Format(UnitConverter.ConvertProperty(double.Parse(attributrs[StringDecoder.DecodeUnitKey("wDA=")].Value), LengthUnit.Centimeter), true);
-        items[10].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
-        items[11].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hgw")].Value), LengthUnit.Centimeter), true);
-        items[11].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[12].value = UnitFormatter.Format(UnitConverter.ConvertProperty(ix0, LengthUnit.Centimeter), true);
-        items[12].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
-        items[13].value = UnitFormatter.Format(UnitConverter.ConvertModulus(u, LengthUnit.Centimeter), true);
-        items[13].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
+        items[5].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("e7I="));
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("wDA=")].Value), LengthUnit.cm), true);
+        items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hgw")].Value), LengthUnit.cm), true);
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix0, LengthUnit.cm), true);
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(u, LengthUnit.cm), true);
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
 
-        items[14].value = UnitFormatter.Format(UnitConverter.ConvertModulus(zo, LengthUnit.Centimeter), true);
-        items[14].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(zo, LengthUnit.cm), true);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
 
 
-        items[15].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hg=")].Value), LengthUnit.Centimeter), true);
-        items[15].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[16].value = UnitFormatter.Format(UnitConverter.ConvertProperty(ix, LengthUnit.Centimeter), true);
-        items[16].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
-        items[17].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hk=")].Value), LengthUnit.Centimeter), true);
-        items[17].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[18].value = UnitFormatter.Format(UnitConverter.ConvertProperty(iy, LengthUnit.Centimeter), true);
-        items[18].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
-        items[19].value = UnitFormatter.Format(UnitConverter.ConvertInertia(Ix1, LengthUnit.Centimeter), true);
-        items[19].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[20].value = UnitFormatter.Format(UnitConverter.ConvertProperty(double.Parse(attributrs[StringDecoder.DecodeUnitKey("3DA=")].Value), LengthUnit.Centimeter), true);
-        items[20].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr);
-        items[21].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8HQ=")].Value), LengthUnit.Centimeter), true);
-        items[21].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[22].value = UnitFormatter.Format(UnitConverter.ConvertWarping(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hc=")].Value), LengthUnit.Centimeter), true);
-        items[22].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zY="));
-        items[24].value = UnitFormatter.Format(UnitConverter.ConvertInertia(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7nc=")].Value), LengthUnit.Centimeter), true);
-        items[24].setLabelUnitStr(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[7].value = UnitFormatter.Format(UnitConverter.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("1A==")].Value), MassUnit.Kilogram), true);
-        items[7].setLabelUnitStr(UnitConverter.MassUnitStr + StringDecoder.DecodeUnitKey("lm0="));
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hg=")].Value), LengthUnit.cm), true);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hk=")].Value), LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix1, LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("3DA=")].Value), LengthUnit.cm), true);
+        items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8HQ=")].Value), LengthUnit.cm), true);
+        items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hc=")].Value), LengthUnit.cm), true);
+        items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zY="));
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7nc=")].Value), LengthUnit.cm), true);
+        items[24].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("1A==")].Value), MassUnit.kg), true);
+        items[7].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeUnitKey("lm0="));
     }
 
     #endregion

@@ -111,7 +111,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         AppSettings.isShowUnit = vl;
         foreach (var v in items)
         {
-            v.bvj(vl);
+            v.SetUnitVisible(vl);
         }
 
         new InterfaceClass.Toast(StringDecoder.cqa(""));
@@ -165,7 +165,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 计算
     /// </summary>
-    public void OnCalculateClicked()
+    public void j()
     {
         if (isReg != 10)
         {
@@ -187,7 +187,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         switch (items[13].selectedIndex){
             case 0:
-                answer = Algorithm.ResultCalculator.cbh(s, double.Parse(attributrs[StringDecoder.cpz("jw==")].Value));
+                answer = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(s, double.Parse(attributrs[StringDecoder.cpz("jw==")].Value));
                 break;
             case 1:
                 answer = Algorithm.SectionCalculator.bzg(1, s, Wx);
@@ -203,24 +203,24 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         answetText.DOText((answer).ToString(), 1, true);
     }
 
-    public void ReturnToMainScene()
+    public void f()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene(StringDecoder.cpw(""));
     }
 
-    public void RefreshAllLabels()
+    public void k()
     {
         items[15].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         //改变计算结果
         answetText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void ClearPlaceholder()
+    public void h()
     {
     }
 
-    public void SaveNodeToFile(string a)
+    public void s(string a)
     {
         XmlDocument xml = new XmlDocument();
         string ctime = System.DateTime.Now.ToFileTime().ToString();
@@ -245,7 +245,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         //面积
         double a = double.Parse(nameArr[StringDecoder.cqi("wQ==")].Value);
-        Ax = Algorithm.UnitFormatter.bye((a / 0.785), 3);
+        Ax = Algorithm.AngleFormatter.Round((a / 0.785), 3);
 
         double d = double.Parse(nameArr[StringDecoder.cqi("yA==")].Value) / 10;
         double p = double.Parse(nameArr[StringDecoder.cqi("2A==")].Value) / 10;
@@ -254,11 +254,11 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         //惯性矩
         Ix = Math.PI / 64d * (d * d * d * d - pd * pd * pd * pd);
 
-        Wx = Algorithm.SectionCalculator.bze(Ix, Ax);
+        Wx = Algorithm.SectionCalculator.RadiusOfGyration(Ix, Ax);
         gm = (2 * Ix) / d;
 
-        items[6].bvd();
-        items[9].bvd();
+        items[6].FitUnitText();
+        items[9].FitUnitText();
 
         CalculateInformation();
     }
@@ -280,25 +280,25 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     void CalculateInformation()
     {
         //面积
-        items[1].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cqj("oQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[2].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cqj("sQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[1].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[2].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
+        items[1].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cqj("oQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[2].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cqj("sQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[1].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[2].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
 
-        items[4].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(Ax, Algorithm.LengthUnit.cm), true);
-        items[4].bvk(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.cqj("B7I="));
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(Ax, Algorithm.LengthUnit.cm), true);
+        items[4].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.cqj("B7I="));
 
-        items[9].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(Ix, Algorithm.LengthUnit.cm), true);
-        items[9].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cqj("mzQ="));
+        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Ix, Algorithm.LengthUnit.cm), true);
+        items[9].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cqj("mzQ="));
 
-        items[10].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(Wx, Algorithm.LengthUnit.cm), true);
-        items[10].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
+        items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(Wx, Algorithm.LengthUnit.cm), true);
+        items[10].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
 
-        items[11].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(gm, Algorithm.LengthUnit.cm), true);
-        items[11].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cqj("B7M="));
+        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(gm, Algorithm.LengthUnit.cm), true);
+        items[11].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cqj("B7M="));
 
-        items[6].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cqj("qA==")].Value), Algorithm.MassUnit.kg), true);
-        items[6].bvk(Algorithm.UnitConverter.MassUnitStr + StringDecoder.cqj("6m0="));
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cqj("qA==")].Value), Algorithm.MassUnit.kg), true);
+        items[6].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cqj("6m0="));
     }
 
     /// <summary>

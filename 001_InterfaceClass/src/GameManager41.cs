@@ -151,7 +151,7 @@ using System;
 		#endregion
 
 		#region 页面跳转
-		public void OpenNodeScene()
+		public void f()
 		{
 			MainManager.nodeID = nodeId;
 			SceneManager.LoadScene(StringDecoder.cra(""));
@@ -159,12 +159,12 @@ using System;
 
 		public void LoadNodeScene()
 		{
-			OpenNodeScene();
+			f();
 		}
 		#endregion
 
 		#region 计算
-		public void OnCalculate()
+		public void j()
 		{
 			if (connectStart() != 10)
 			{
@@ -185,7 +185,7 @@ using System;
 			switch (items[20].selectedIndex)
 			{
 				case 0:
-					result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.crd("Xw==")].Value));
+					result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.crd("Xw==")].Value));
 					break;
 				case 1:
 					int gyrationAxis = items[21].selectedIndex + 1;
@@ -216,7 +216,7 @@ using System;
 
 		public void OnCalculateRequested()
 		{
-			OnCalculate();
+			j();
 		}
 
 		void OnModeChanged(int mode)
@@ -250,7 +250,7 @@ using System;
         {
             AppSettings.isShowUnit = a;
             foreach (InputItem p in items)
-                p.bvj(a);
+                p.SetUnitVisible(a);
             new Toast("模块单位已" + (AppSettings.isShowUnit ? "显示" : "隐藏"), false);
         }
         #endregion
@@ -321,9 +321,9 @@ using System;
             items[0].value = StringDecoder.crm("JUg=") + attrs[StringDecoder.crm("IQ==")].Value + StringDecoder.crm("qpc=") + attrs[StringDecoder.crm("Kw==")].Value + StringDecoder.crm("qpc=") + attrs[StringDecoder.crm("HXc=")].Value + StringDecoder.crm("qpc=") + attrs[StringDecoder.crm("HWY=")].Value;
             double peso = double.Parse(attrs[StringDecoder.crm("BA==")].Value);
 
-            items[10].bvd();
+            items[10].FitUnitText();
 
-            items[5].bvd();
+            items[5].FitUnitText();
             //计算
             double width = double.Parse(attrs[StringDecoder.crm("IQ==")].Value) / 10;
             double height = double.Parse(attrs[StringDecoder.crm("Kw==")].Value) / 10;
@@ -332,14 +332,14 @@ using System;
             area = bf * (width - 2 * bw) + height * bw * 2;
             Ix = (bf * Math.Pow(width - 2 * bw, 3) / 12 + (bw * bw * bw * height / 12 + bw * height * (width - bw) * (width - bw) / 4) * 2);
             Iy = ((width - 2 * bw) * bf * bf * bf / 12 + bw * height * height * height / 6);
-            ix = SectionCalculator.bze(Ix, area);
-            iy = SectionCalculator.bze(Iy, area);
+            ix = SectionCalculator.RadiusOfGyration(Ix, area);
+            iy = SectionCalculator.RadiusOfGyration(Iy, area);
             Wx = Ix * 2 / width;
             Wy = Iy * 2 / height;
 
             //显示
-            items[13].bvd();
-            items[14].bvd();
+            items[13].FitUnitText();
+            items[14].FitUnitText();
 
             init();
         }
@@ -348,40 +348,40 @@ using System;
         #region set 辅助方法;
         private void init()
         {
-			items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.crn("wg==")].Value), LengthUnit.mm), true);
-			items[4].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.crn("yA==")].Value), LengthUnit.mm), true);
-			items[5].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.crn("/nc=")].Value), LengthUnit.mm), true);
-			items[6].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.crn("/mY=")].Value), LengthUnit.mm), true);
+			items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("wg==")].Value), LengthUnit.mm), true);
+			items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("yA==")].Value), LengthUnit.mm), true);
+			items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("/nc=")].Value), LengthUnit.mm), true);
+			items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("/mY=")].Value), LengthUnit.mm), true);
 
 			for (int i = 3; i <= 6; i++)
 			{
-				items[i].bvk(UnitConverter.SectionSizeUnitStr);
+				items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
 			}
 			// 截面面积
-			items[8].value = UnitFormatter.byf(UnitConverter.cak(area, LengthUnit.cm), true);
-			items[8].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.crn("SLI="));
+			items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(area, LengthUnit.cm), true);
+			items[8].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.crn("SLI="));
 			//截面惯性矩
-            items[13].value = UnitFormatter.byf(UnitConverter.can(Ix, LengthUnit.cm), true);
-			items[14].value = UnitFormatter.byf(UnitConverter.can(Iy, LengthUnit.cm), true);
-			items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.crn("1DQ="));
-			items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.crn("1DQ="));
-			items[15].value = UnitFormatter.byf(UnitConverter.caj(ix, LengthUnit.cm), true);
-			items[16].value = UnitFormatter.byf(UnitConverter.caj(iy, LengthUnit.cm), true);
-			items[15].bvk(UnitConverter.SectionPropertyUnitStr);
-			items[16].bvk(UnitConverter.SectionPropertyUnitStr);
+            items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix, LengthUnit.cm), true);
+			items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy, LengthUnit.cm), true);
+			items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.crn("1DQ="));
+			items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.crn("1DQ="));
+			items[15].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
+			items[16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
+			items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+			items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 			//截面模量
-			items[17].value = UnitFormatter.byf(UnitConverter.cam(Wx, LengthUnit.cm), true);
-			items[18].value = UnitFormatter.byf(UnitConverter.cam(Wy, LengthUnit.cm), true);
-		   items[17].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.crn("SLM="));
-			items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.crn("SLM="));
+			items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
+			items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wy, LengthUnit.cm), true);
+		   items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.crn("SLM="));
+			items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.crn("SLM="));
 
 			//理论重量
-			items[10].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.crn("5w==")].Value), MassUnit.Kg_M), true);
-			items[10].bvk(UnitConverter.MassUnitStr + StringDecoder.crn("pW0="));
+			items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.crn("5w==")].Value), MassUnit.kg), true);
+			items[10].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.crn("pW0="));
 		}
 		#endregion
 
-		public void RefreshLabels()
+		public void k()
 		{
 			items[22].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 			label.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -389,11 +389,11 @@ using System;
 
 		public void RefreshAllLabels()
 		{
-			RefreshLabels();
+			k();
 		}
 
         #region 添加
-		public void SaveNodeToFile(string subm)
+		public void s(string subm)
 		{
 				XmlDocument xmldoc = new XmlDocument();
 				string now = DateTime.Now.ToFileTime().ToString();
@@ -418,14 +418,14 @@ using System;
 
 		public void ExportNodeFile(string subm)
 		{
-			SaveNodeToFile(subm);
+			s(subm);
 		}
 
         #endregion
 
 
         #region Other
-        public void OnExit()
+        public void h()
         {
         }
 

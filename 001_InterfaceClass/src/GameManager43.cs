@@ -146,42 +146,42 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 r = 0;
             }
 
-            model = new CalculationModel();
-            CalculationModel section = model as CalculationModel;
-            section.B1 = B1;
-            section.B2 = B1;
-            section.H = H;
-            section.t1 = t1;
-            section.t2 = t1;
-            section.tw = tw;
-            section.r = r;
+            model = new HSectionProperties();
+            HSectionProperties section = model as HSectionProperties;
+            section.FlangeWidthTop = B1;
+            section.FlangeWidthBottom = B1;
+            section.SectionHeight = H;
+            section.TopFlangeThickness = t1;
+            section.BottomFlangeThickness = t1;
+            section.WebThickness = tw;
+            section.RootRadius = r;
             switch (items[items.Length - 2].selectedIndex)
             {
                 case 0:
-                    section.hu = ShapeType.None;
+                    section.Material = MaterialType.Steel;
                     break;
 
                 case 1:
-                    section.hu = ShapeType.AllAround;
+                    section.Material = MaterialType.StainlessSteel;
                     break;
 
                 case 2:
-                    section.hu = ShapeType.AllAroundOT;
+                    section.Material = MaterialType.Aluminium;
                     break;
 
                 case 3:
-                    section.hu = ShapeType.Sides;
+                    section.Material = MaterialType.Copper;
                     break;
 
                 case 4:
-                    section.hu = ShapeType.BothEnds;
+                    section.Material = MaterialType.Zinc;
                     break;
 
                 case 5:
-                    section.hu = ShapeType.Water;
-                    if (!double.TryParse(items[items.Length - 1].value, out section.hv))
+                    section.Material = MaterialType.UserDefine;
+                    if (!double.TryParse(items[items.Length - 1].value, out section.Density))
                     {
-                        section.hv = 0;
+                        section.Density = 0;
                         flag = false;
                     }
 
@@ -227,42 +227,42 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 r = 0;
             }
 
-            model = new CalculationModel();
-            CalculationModel section = model as CalculationModel;
-            section.B1 = a1;
-            section.B2 = a2;
-            section.H = b1;
-            section.t1 = c;
-            section.t2 = c;
-            section.tw = b2;
-            section.r = r;
+            model = new HSectionProperties();
+            HSectionProperties section = model as HSectionProperties;
+            section.FlangeWidthTop = a1;
+            section.FlangeWidthBottom = a2;
+            section.SectionHeight = b1;
+            section.TopFlangeThickness = c;
+            section.BottomFlangeThickness = c;
+            section.WebThickness = b2;
+            section.RootRadius = r;
             switch (items[items.Length - 2].selectedIndex)
             {
                 case 0:
-                    section.hu = ShapeType.None;
+                    section.Material = MaterialType.Steel;
                     break;
 
                 case 1:
-                    section.hu = ShapeType.AllAround;
+                    section.Material = MaterialType.StainlessSteel;
                     break;
 
                 case 2:
-                    section.hu = ShapeType.AllAroundOT;
+                    section.Material = MaterialType.Aluminium;
                     break;
 
                 case 3:
-                    section.hu = ShapeType.Sides;
+                    section.Material = MaterialType.Copper;
                     break;
 
                 case 4:
-                    section.hu = ShapeType.BothEnds;
+                    section.Material = MaterialType.Zinc;
                     break;
 
                 case 5:
-                    section.hu = ShapeType.Water;
-                    if (!double.TryParse(items[items.Length - 1].value, out section.hv))
+                    section.Material = MaterialType.UserDefine;
+                    if (!double.TryParse(items[items.Length - 1].value, out section.Density))
                     {
-                        section.hv = 0;
+                        section.Density = 0;
                         flag = false;
                     }
 
@@ -343,7 +343,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         outputText = root.Find(StringDecoder.csd("bGlzdC9vdXRwdXQ=")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.csd("521scy84Mw=="), this);
         items[items.Length - 2].bvh(OnSurfaceOptionChanged);
-        items[items.Length - 1].bvd();
+        items[items.Length - 1].FitUnitText();
         items[items.Length - 1].bve(false);
         ToggleItem c = items[0] as ToggleItem;
         symmetricToggle = c.toggles[0];

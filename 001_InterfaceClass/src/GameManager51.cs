@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using CodeStage.AntiCheat.Storage;
-using X7G33;
 using InterfaceClass;
 using System;
 using Umeng;
@@ -42,7 +41,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 string registerCode = AppSettings.registrationCode;
                 if (registerCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecoder.DecodeRegistration(""), "")[3].ToString()
                     + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecoder.DecodeRegistration(""), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecoder.DecodeRegistration("029udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecoder.DecodeRegistration("029udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)
-                    && ImageAdapt.RegistrationValidator.valid_signature(StringDecoder.DecodeRegistration(""), registerCode, ObscuredPrefs.GetString(StringDecoder.DecodeRegistration(""), "")))
+                    && ImageAdapt.RegistrationValidator.cce(StringDecoder.DecodeRegistration(""), registerCode, ObscuredPrefs.GetString(StringDecoder.DecodeRegistration(""), "")))
                 {
                     return false;
                 }
@@ -58,36 +57,36 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     void Start()
     {
         plateNumbers = StringDecoder.DecodeStart("VDE=");
-        Analytics.OnInit(StringDecoder.DecodeStart("YOUR_UMENG_APP_KEY"));
+        Analytics.bpv(StringDecoder.DecodeStart("YOUR_UMENG_APP_KEY"));
         Transform thisTransform = GameObject.Find("my_Canvas").transform;
         texts = thisTransform.Find("Output").GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStart("OW1scy8=") + plateNumbers, this);
-        items[1].addChangeEvent(Func_checkData);
-        items[2].addChangeEvent(Func_checkData);
-        items[3].addSelectEvent(Func_setFeatures);
-        items[4].ShowOrHide();
-        items[4].ShowOrHide(false);
-        items[4].addChangeEvent(Func_checkData);
-        items[8].ShowOrHide();
-        items[9].ShowOrHide();
+        items[1].bvi(Func_checkData);
+        items[2].bvi(Func_checkData);
+        items[3].bvh(Func_setFeatures);
+        items[4].FitUnitText();
+        items[4].bve(false);
+        items[4].bvi(Func_checkData);
+        items[8].FitUnitText();
+        items[9].FitUnitText();
         for (int i = 11; i <= 16; i++)
         {
-            items[i].ShowOrHide();
+            items[i].FitUnitText();
         }
-        items[18].addSelectEvent(Func_selectOutput);
-        items[19].ShowOrHide(false);
+        items[18].bvh(Func_selectOutput);
+        items[19].bve(false);
         LoadSavedData(AppSettings.extraInfo);
         Func_setData();
 
-        items[7].setLabel(UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeStart("o7I="));
-        items[8].setLabel(UnitConverter.MassUnitStr + StringDecoder.DecodeStart("Tm0="));
+        items[7].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeStart("o7I="));
+        items[8].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeStart("Tm0="));
 
-        items[11].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeStart("PzQ="));
-        items[12].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeStart("PzQ="));
-        items[13].setLabel(UnitConverter.SectionPropertyUnitStr);
-        items[14].setLabel(UnitConverter.SectionPropertyUnitStr);
-        items[15].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeStart("o7M="));
-        items[16].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeStart("o7M="));
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeStart("PzQ="));
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeStart("PzQ="));
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeStart("o7M="));
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeStart("o7M="));
 
         popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStart("OW1scy8=") + plateNumbers);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
@@ -109,16 +108,16 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// <summary>
     /// 计算
     /// </summary>
-    public void ShowResult()
+    public void j()
     {
         if (IsRegisterError())  //判断是否注册了
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog informationPanel = new ConfirmDialog(true);
-                informationPanel.AddInformation(StringDecoder.DecodeCalculate(""), StringDecoder.DecodeCalculate(""));
-                informationPanel.Show();
-                informationPanel.addYesBtnClickEvent(() => MainManager.mainManager.OpenContactPage());
+                informationPanel.brk(StringDecoder.DecodeCalculate(""), StringDecoder.DecodeCalculate(""));
+                informationPanel.brr();
+                informationPanel.brs(() => MainManager.mainManager.OpenContactPage());
             }
             else
                 GameObject.Find(StringDecoder.DecodeCalculate("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -132,28 +131,28 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             switch (num_out)
             {
                 case 0:
-                    inOren = ResultCalculator.getStress(width, UnitFormatter.getAllowCompressiveArea(weigth));  //计算抗压
+                    inOren = SteelWeightCalculator.DescribeSteelPlateMass(width, AngleFormatter.Round(weigth, AngleFormatter.Decimal));  //计算抗压
                     break;
                 case 1:
                     int lo = items[9].selectedIndex + 1;
                     if (lo == 1)
                     {
-                        inOren = SectionCalculator.getStabilityFactor(lo, width, ix);  //计算稳定性系数
+                        inOren = SectionCalculator.bzg(lo, width, ix);  //计算稳定性系数
                     }
                     else
                     {
-                        inOren = SectionCalculator.getStabilityFactor(lo, width, iy);  //计算稳定性系数
+                        inOren = SectionCalculator.bzg(lo, width, iy);  //计算稳定性系数
                     }
                     break;
                 case 2:
                     int hkk = items[19].selectedIndex + 1;
                     if (hkk == 1)
                     {
-                        inOren = SectionCalculator.getStabilityStress(hkk, Ix, sectionArea, width);   //计算lx/A  
+                        inOren = SectionCalculator.bzi(hkk, Ix, sectionArea, width);   //计算lx/A  
                     }
                     else
                     {
-                        inOren = SectionCalculator.getStabilityStress(hkk, Iy, sectionArea, width);  //计算ly/A
+                        inOren = SectionCalculator.bzi(hkk, Iy, sectionArea, width);  //计算ly/A
                     }
                     break;
             }
@@ -170,14 +169,14 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = xy;
         foreach (var item in items)
         {
-            item.ShowOrHideUnit(xy);
+            item.SetUnitVisible(xy);
         }
         new Toast(StringDecoder.DecodeShowUnit(""), false);
     }
     /// <summary>
     /// 跳转场景
     /// </summary>
-    public void GoToNodeScene()
+    public void f()
     {
         MainManager.nodeID = plateNumbers;
         SceneManager.LoadScene("ImageAdaption");
@@ -201,7 +200,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         int acc_count = accounts.Count;
         for (int i = 0; i < acc_count; i++)
         {
-            items[i].upData(accounts[i]);
+            items[i].LoadXml(accounts[i]);
         }
         Func_setFeatures(items[3].selectedIndex);
 
@@ -215,11 +214,11 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (a == 4)
         {
-            items[4].ShowOrHide(true);
+            items[4].bve(true);
         }
         else
         {
-            items[4].ShowOrHide(false);
+            items[4].bve(false);
         }
         Func_setData();
     }
@@ -248,7 +247,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// <summary>
     /// 清空数据
     /// </summary>
-    public void ResetLabels()
+    public void k()
     {
         ((items[20].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
         ((texts).GetComponent<LabelCtrl>()).FadeAndClearLabel();
@@ -257,7 +256,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// 保存数据
     /// </summary>
     /// <param name="ye"></param>
-    public void SaveFile(string ye)
+    public void s(string ye)
     {
         XmlDocument doc = new XmlDocument();
 
@@ -276,13 +275,13 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         foreach (var item in items)
         {
             XmlElement id = doc.CreateElement(StringDecoder.DecodeSave(""));
-            ele.AppendChild(item.writeData(id));
+            ele.AppendChild(item.SaveXml(id));
         }
         doc.Save(url);
         new Toast(StringDecoder.DecodeSave("4q+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void Noop()
+    public void h()
     {
     }
 
@@ -295,21 +294,21 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel elements = items[20] as LabelPanel;
         if (a == 0)
         {
-            items[19].ShowOrHide(false);
+            items[19].bve(false);
             elements.label1.text = StringDecoder.DecodeOutput("");
             elements.titleLb.text = StringDecoder.DecodeOutput("zQ==");
             elements.label2.text = StringDecoder.DecodeOutput("7A==");
         }
         else if (a == 1)
         {
-            items[19].ShowOrHide(true);
+            items[19].bve(true);
             elements.label1.text = StringDecoder.DecodeOutput("");
             elements.titleLb.text = StringDecoder.DecodeOutput("zW8=");
             elements.label2.text = StringDecoder.DecodeOutput("7A==");
         }
         else
         {
-            items[19].ShowOrHide(true);
+            items[19].bve(true);
             elements.label1.text = StringDecoder.DecodeOutput("");
             elements.titleLb.text = StringDecoder.DecodeOutput("4g==");
             elements.label2.text = StringDecoder.DecodeOutput("4m0=");
@@ -323,7 +322,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         AppSettings.areaUnit = (LengthUnit)a;
         Func_setData();
-        items[7].setLabel(UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeAreaUnit("zrI="));
+        items[7].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeAreaUnit("zrI="));
     }
 
     /// <summary>
@@ -333,7 +332,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         double sra = 0;
         double se = 0;
-        double size7 = ResultCalculator.getDensity(items[3].selectedIndex);     //材料密度
+        double size7 = SteelWeightCalculator.SteelDensityByGrade(items[3].selectedIndex);     //材料密度
         double.TryParse(items[1].value, out sra);         //长A
         double.TryParse(items[2].value, out se);          //宽B
         if (items[3].selectedIndex == 4)
@@ -341,22 +340,22 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             double.TryParse(items[4].value, out size7);      //设计密度
         }
 
-        weigth = ResultCalculator.getweight(sra, se, size7);          //每米重量
+        weigth = SteelWeightCalculator.PipeWeightPerMeter(sra, se, size7);          //每米重量
 
         sectionArea = SectionCalculator.getSectionArea(sra, se);  //获得截面积
-        Ix = Iy = SectionCalculator.getij(sra, se);
+        Ix = Iy = SectionCalculator.cad(sra, se);
 
         ix = iy = Math.Sqrt(Ix / sectionArea);
-        double lfr = SectionCalculator.getwij(sra, se);
+        double lfr = SectionCalculator.cae(sra, se);
 
-        items[7].value = UnitFormatter.covertStringTo3Int(UnitConverter.SectionAreaUnit(sectionArea, LengthUnit.Millimeter), true);  //截面积
-        items[8].value = UnitFormatter.covertStringTo3Int(UnitConverter.MassUnits(weigth, MassUnit.Kilogram), true);  //每米重量
-        items[11].value = UnitFormatter.covertStringTo3Int(UnitConverter.InertiaUnits(Ix, LengthUnit.Millimeter), true);  //惯性矩
-        items[12].value = UnitFormatter.covertStringTo3Int(UnitConverter.InertiaUnits(Iy, LengthUnit.Millimeter), true);
-        items[13].value = UnitFormatter.covertStringTo3Int(UnitConverter.RadiusUnits(ix, LengthUnit.Millimeter), true);   //回转半径
-        items[14].value = UnitFormatter.covertStringTo3Int(UnitConverter.RadiusUnits(iy, LengthUnit.Millimeter), true);
-        items[15].value = UnitFormatter.covertStringTo3Int(UnitConverter.ModulusUnits(lfr, LengthUnit.Millimeter), true);   //抗弯截面模量
-        items[16].value = UnitFormatter.covertStringTo3Int(UnitConverter.ModulusUnits(lfr, LengthUnit.Millimeter), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(sectionArea, LengthUnit.cm), true);  //截面积
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(weigth, MassUnit.kg), true);  //每米重量
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix, LengthUnit.cm), true);  //惯性矩
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy, LengthUnit.cm), true);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);   //回转半径
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(lfr, LengthUnit.cm), true);   //抗弯截面模量
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(lfr, LengthUnit.cm), true);
 
     }
 
@@ -401,12 +400,12 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         AppSettings.propertyUnit = (LengthUnit)a;
         Func_setData();
-        items[11].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("lzQ="));
-        items[12].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("lzQ="));
-        items[13].setLabel(UnitConverter.SectionPropertyUnitStr);
-        items[14].setLabel(UnitConverter.SectionPropertyUnitStr);
-        items[15].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("C7M="));
-        items[16].setLabel(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("C7M="));
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("lzQ="));
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("lzQ="));
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("C7M="));
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodePropertyUnit("C7M="));
     }
 
     /// <summary>
@@ -417,6 +416,6 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         AppSettings.massUnit = (MassUnit)a;
         Func_setData();
-        items[8].setLabel(UnitConverter.MassUnitStr + StringDecoder.DecodeMassUnit("6m0="));
+        items[8].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeMassUnit("6m0="));
     }
 }

@@ -27,15 +27,15 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     public string spriteStr { get => spriteName; set => spriteName = value; }
     public string typeStr { get => typeName; set => typeName = value; }
 
-    public void OpenNodeScene() { MainManager.nodeID = nodeId; SceneManager.LoadScene("MainMenu"); }
-    public void ClearLabel() { tipLabel.GetComponent<LabelCtrl>().FadeAndClearLabel(); }
-    public void PlayLabelAnimation()
+    public void f() { MainManager.nodeID = nodeId; SceneManager.LoadScene("MainMenu"); }
+    public void k() { tipLabel.GetComponent<LabelCtrl>().FadeAndClearLabel(); }
+    public void j()
     {
         string message = StringDecoder.ctg("");
         tipLabel.text = "";
         tipLabel.DOText(message, 1f);
     }
-    public void ResetState() { }
+    public void h() { }
 
     // Start is called before the first frame update
     private void Start()
@@ -51,14 +51,14 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
         ClearBottomText(AppSettings.extraInfo);
 
-        items[9].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cte("hbI="));
-        items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cte("GTQ="));
-        items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cte("GTQ="));
-        items[15].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[16].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[17].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cte("hbM="));
-        items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cte("hbM="));
-        items[10].bvk(UnitConverter.MassUnitStr);
+        items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cte("hbI="));
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cte("GTQ="));
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cte("GTQ="));
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cte("hbM="));
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cte("hbM="));
+        items[10].SetUnitText(UnitConversion.MassUnitStr);
 
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cte("H21scy8=") + nodeId);
         popItems[0].setElement(AppSettings.isShowUnit);
@@ -108,12 +108,12 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             double.TryParse(ats[StringDecoder.cth("AWl6ZQ==")].Value.Substring(8, 4), out L);
         }
         double.TryParse(ats[StringDecoder.cth("Hw==")].Value, out weight);
-        A = SectionCalculator.cac(D, E);
+        A = SectionCalculator.getSectionArea(D, E);
         I = SectionCalculator.cad(D, E);
         BA = System.Math.Sqrt(I / A);
         W = SectionCalculator.cae(D, E);
-        items[13].bvd();
-        items[14].bvd();
+        items[13].FitUnitText();
+        items[14].FitUnitText();
 
         RefreshValues();
     }
@@ -124,7 +124,7 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void OnShowUnitChanged(bool a)
     {
         AppSettings.isShowUnit = a;
-        foreach (InputItem i in items) i.bvj(a);
+        foreach (InputItem i in items) i.SetUnitVisible(a);
         new Toast("Mengban", false);
     }
     private void OnDecimalChanged(string yf)
@@ -158,29 +158,29 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     }
     private void RefreshValues()
     {
-        items[4].value = UnitFormatter.byf(UnitConverter.cai(D, LengthUnit.Millimeter), true);
-        items[5].value = UnitFormatter.byf(UnitConverter.cai(E, LengthUnit.Millimeter), true);
-        items[6].value = UnitFormatter.byf(UnitConverter.cai(L, LengthUnit.Millimeter), true);
-        items[9].value = UnitFormatter.byf(UnitConverter.cak(A, LengthUnit.Centimeter), true);
-        items[10].value = UnitFormatter.byf(UnitConverter.cbd(weight, MassUnit.Kilogram), true);
-        items[13].value = UnitFormatter.byf(UnitConverter.can(I, LengthUnit.Centimeter), true);
-        items[14].value = UnitFormatter.byf(UnitConverter.can(I, LengthUnit.Centimeter), true);
-        items[15].value = UnitFormatter.byf(UnitConverter.caj(BA, LengthUnit.Centimeter), true);
-        items[16].value = UnitFormatter.byf(UnitConverter.caj(BA, LengthUnit.Centimeter), true);
-        items[17].value = UnitFormatter.byf(UnitConverter.cam(W, LengthUnit.Centimeter), true);
-        items[18].value = UnitFormatter.byf(UnitConverter.cam(W, LengthUnit.Centimeter), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(D, LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(E, LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(L, LengthUnit.mm), true);
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(weight, MassUnit.kg), true);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(I, LengthUnit.cm), true);
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(I, LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(BA, LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(BA, LengthUnit.cm), true);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(W, LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(W, LengthUnit.cm), true);
 
-        items[4].bvk(UnitConverter.SectionSizeUnitStr);
-        items[5].bvk(UnitConverter.SectionSizeUnitStr);
-        items[6].bvk(UnitConverter.SectionSizeUnitStr);
-        items[9].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cti("7rI="));
-        items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cti("cjQ="));
-        items[14].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cti("cjQ="));
-        items[15].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[16].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[17].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cti("7rM="));
-        items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cti("7rM="));
-        items[10].bvk(UnitConverter.MassUnitStr);
+        items[4].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[5].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[6].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cti("7rI="));
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cti("cjQ="));
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cti("cjQ="));
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cti("7rM="));
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cti("7rM="));
+        items[10].SetUnitText(UnitConversion.MassUnitStr);
     }
     private void OnAreaUnitChanged(int a)
     {
@@ -212,7 +212,7 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast("质量计量单位已切换成功\n质量计量单位改变时将\n已选截面尺寸和质量带入记录本", false);
     }
 
-    public void SaveToXml(string a)
+    public void s(string a)
     {
         XmlDocument n = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
@@ -232,7 +232,7 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
     public void SaveToXmlFile(string yo)
     {
-        SaveToXml(yo);
+        s(yo);
     }
 
     public void OpenMainScene()

@@ -26,11 +26,11 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		}
 	}
 
-	public void ResetView()
+	public void h()
 	{
 	}
 
-	public void SubmitOrCalculate()
+	public void j()
 	{
 		if (CheckRegistration() != 10)
 		{
@@ -65,9 +65,9 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			{
 				valid = false;
 			}
-			string text = Algorithm.ResultCalculator.cbo(items[6].selectedIndex + 1, second);
+			string text = Algorithm.SteelWeightCalculator.FormatSectionWeightB(items[6].selectedIndex + 1, second);
 			resultText.text = "";
-			resultText.DOText(text);
+			resultText.DOText(text, 1f);
 		}
 		else
 		{
@@ -87,19 +87,19 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			{
 				new InterfaceClass.Toast(ej.ctu(""), false);
 			}
-			string text = Algorithm.ResultCalculator.cbh(inputValue, computedValue);
+			string text = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(inputValue, computedValue);
 			resultText.text = "";
-			resultText.DOText(text);
+			resultText.DOText(text, 1f);
 		}
 	}
 
-	public void OpenNodeScene()
+	public void f()
 	{
 		MainManager.nodeID = nodeId;
 		UnityEngine.SceneManagement.SceneManager.LoadScene(ej.cts(""));
 	}
 
-	public void RefreshLabels()
+	public void k()
 	{
 		items[13].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -109,7 +109,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 	{
 		double firstValue = 0.0;
 		double secondValue = 0.0;
-		double factor = Algorithm.ResultCalculator.cbs(items[3].selectedIndex);
+		double factor = Algorithm.SteelWeightCalculator.SteelDensityByGrade(items[3].selectedIndex);
 		bool valid = true;
 		double level = 0.0;
 		if (!double.TryParse(items[1].value, out firstValue))
@@ -139,14 +139,14 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		double result = 0.0;
 		if (items[5].selectedIndex == 0)
 		{
-			result = Algorithm.ResultCalculator.cbn(ref level, items[6].selectedIndex + 1, firstValue, secondValue, factor);
-			items[7].value = Algorithm.UnitFormatter.byf(level, true);
+			result = Algorithm.SteelWeightCalculator.CalcSectionWeightB(out level, items[6].selectedIndex + 1, firstValue, secondValue, factor);
+			items[7].value = Algorithm.AngleFormatter.FormatNumber(level, true);
 		}
 		else
 		{
-			result = level * Algorithm.ResultCalculator.cbi(firstValue, secondValue, factor);
+			result = level * Algorithm.SteelWeightCalculator.PipeWeightPerMeter(firstValue, secondValue, factor);
 		}
-		items[10].value = Algorithm.UnitFormatter.byf(result, false);
+		items[10].value = Algorithm.AngleFormatter.FormatNumber(result, false);
 	}
 
 	private void OnResultTypeChanged(int index)
@@ -272,7 +272,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(ej.ctr("zm1scy8=") + nodeId, this);
 		items[4].bve(false);
 		items[7].bve(false);
-		items[10].bvd();
+		items[10].FitUnitText();
 		items[1].bvi(OnInputChanged);
 		items[2].bvi(OnInputChanged);
 		items[3].bvh(OnModeChanged);
@@ -331,9 +331,9 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			{
 				valid = false;
 			}
-			string text = Algorithm.ResultCalculator.cbo(items[6].selectedIndex + 1, second);
+			string text = Algorithm.SteelWeightCalculator.FormatSectionWeightB(items[6].selectedIndex + 1, second);
 			resultText.text = "";
-			resultText.DOText(text);
+			resultText.DOText(text, 1f);
 		}
 		else
 		{
@@ -353,9 +353,9 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			{
 				new InterfaceClass.Toast(ej.ctu(""), false);
 			}
-			string text = Algorithm.ResultCalculator.cbh(inputValue, computedValue);
+			string text = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(inputValue, computedValue);
 			resultText.text = "";
-			resultText.DOText(text);
+			resultText.DOText(text, 1f);
 		}
 	}
 
@@ -365,7 +365,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void SaveRecord(string name)
+	public void s(string name)
 	{
 		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 		string timestamp = System.DateTime.Now.ToFileTime().ToString();
@@ -381,7 +381,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		foreach (InterfaceClass.InputItem item in array)
 		{
 			System.Xml.XmlElement element = doc.CreateElement(ej.cty(""));
-			root.AppendChild(item.bvf(element));
+			root.AppendChild(item.SaveXml(element));
 		}
 		doc.Save(path);
 		new InterfaceClass.Toast(ej.cty("Ua+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
@@ -403,7 +403,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		foreach (InterfaceClass.InputItem item in array)
 		{
 			System.Xml.XmlElement element = doc.CreateElement(ej.cty(""));
-			root.AppendChild(item.bvf(element));
+			root.AppendChild(item.SaveXml(element));
 		}
 		doc.Save(path);
 		new InterfaceClass.Toast(ej.cty("Ua+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
@@ -421,7 +421,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			int count = nodes.Count;
 			for (int i = 0; i < count; i++)
 			{
-				items[i].bvg(nodes[i]);
+				items[i].LoadXml(nodes[i]);
 			}
 			OnModeChanged(items[3].selectedIndex);
 			OnCalcTypeChanged(items[5].selectedIndex);
@@ -435,7 +435,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		InterfaceClass.InputItem[] array = items;
 		foreach (InterfaceClass.InputItem item in array)
 		{
-			item.bvj(show);
+			item.SetUnitVisible(show);
 		}
 		new InterfaceClass.Toast(ej.ctw(""), false);
 	}
@@ -457,7 +457,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			int count = nodes.Count;
 			for (int i = 0; i < count; i++)
 			{
-				items[i].bvg(nodes[i]);
+				items[i].LoadXml(nodes[i]);
 			}
 			OnModeChanged(items[3].selectedIndex);
 			OnCalcTypeChanged(items[5].selectedIndex);

@@ -32,7 +32,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     }
 
     //点击计算
-    public void OnCalculateClicked()
+    public void j()
     {
         if (CheckRegistration() != 10)
         {
@@ -70,7 +70,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
                 {
                     isAllRight = false;
                 }
-                string sss = Algorithm.ResultCalculator.cbk(items[6].selectedIndex + 1, num2);
+                string sss = Algorithm.SteelWeightCalculator.FormatSectionWeightA(items[6].selectedIndex + 1, num2);
 
                 resultText.text = "";
                 resultText.DOText(sss, 1f);
@@ -94,7 +94,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
                 {
                     new InterfaceClass.Toast(StringDecoder.cum(""), false);
                 }
-                string tttResult = Algorithm.ResultCalculator.cbh(num4, num3);
+                string tttResult = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(num4, num3);
                 resultText.text = "";
                 resultText.DOText(tttResult, 1f);
             }
@@ -103,7 +103,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
 
     public void OnConfirmClicked()
     {
-        OnCalculateClicked();
+        j();
     }
 
     private void OnResultModeChanged(int change)
@@ -117,7 +117,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     }
 
     //返回  
-    public void LoadMainScene()
+    public void f()
     {
         MainManager.nodeID = nodeId;
         SceneManager.LoadScene(StringDecoder.cuk(""));
@@ -137,7 +137,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
 
         items[4].bve(false);
         items[7].bve(false);
-        items[10].bvd();
+        items[10].FitUnitText();
 
         items[1].bvi(delegate (string change)
         {
@@ -193,7 +193,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     }
 
     //保存
-    public void SaveFormState(string zv)
+    public void s(string zv)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -214,7 +214,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         foreach (InterfaceClass.InputItem c in array)
         {
             XmlElement newChild = xmlDocument.CreateElement(StringDecoder.cuq(""));
-            xmlElement.AppendChild(c.bvf(newChild));
+            xmlElement.AppendChild(c.SaveXml(newChild));
         }
         xmlDocument.Save(s);
         new InterfaceClass.Toast(StringDecoder.cuq("S6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
@@ -229,7 +229,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
 
     }
 
-    public void Reserved()
+    public void h()
     {
 
     }
@@ -259,7 +259,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         foreach (InterfaceClass.InputItem c in items)
         {
             XmlElement newChild = xmlDocument.CreateElement(StringDecoder.cuq(""));
-            xmlElement.AppendChild(c.bvf(newChild));
+            xmlElement.AppendChild(c.SaveXml(newChild));
         }
         xmlDocument.Save(s);
 
@@ -287,7 +287,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         int count = childNodes.Count;
         for (int i = 0; i < count; i++)
         {
-            items[i].bvg(childNodes[i]);
+            items[i].LoadXml(childNodes[i]);
         }
 
         OnRateOptionChanged(items[3].selectedIndex);
@@ -296,7 +296,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         new InterfaceClass.Toast(StringDecoder.cur(""), false);
     }
 
-    public void RefreshLabelControls()
+    public void k()
     {
        
         items[13].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
@@ -332,7 +332,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         int count = childNodes.Count;
         for (int i = 0; i < count; i++)
         {
-            items[i].bvg(childNodes[i]);
+            items[i].LoadXml(childNodes[i]);
         }
 
         OnRateOptionChanged(items[3].selectedIndex);
@@ -377,7 +377,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         AppSettings.isShowUnit = change;
         foreach (InterfaceClass.InputItem ccc in items)
         {
-            ccc.bvj(change);
+            ccc.SetUnitVisible(change);
         }
         new InterfaceClass.Toast(StringDecoder.cuo(""), false);
     }
@@ -387,7 +387,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     {
         double num = 0;
         double num2 = 0;
-        double num3 = Algorithm.ResultCalculator.cbs(items[3].selectedIndex);
+        double num3 = Algorithm.SteelWeightCalculator.SteelDensityByGrade(items[3].selectedIndex);
 
         bool isAllRight = true;
         double num6 = 0;
@@ -421,14 +421,14 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         double num7 = 0;
         if (items[5].selectedIndex == 0)
         {
-            num7 = Algorithm.ResultCalculator.cbj(ref num6, items[6].selectedIndex + 1, num, num2, num3);
-            items[7].value = Algorithm.UnitFormatter.byf(num6, true);
+            num7 = Algorithm.SteelWeightCalculator.CalcSectionWeightA(out num6, items[6].selectedIndex + 1, num, num2, num3);
+            items[7].value = Algorithm.AngleFormatter.FormatNumber(num6, true);
         }
         else
         {
-            num7 = num6 * Algorithm.ResultCalculator.cbi(num, num2, num3);
+            num7 = num6 * Algorithm.SteelWeightCalculator.PipeWeightPerMeter(num, num2, num3);
         }
-        items[10].value = Algorithm.UnitFormatter.byf(num7, false);
+        items[10].value = Algorithm.AngleFormatter.FormatNumber(num7, false);
     }
 
     //私有方法

@@ -25,7 +25,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         AppSettings.isShowUnit = show;
         foreach (InterfaceClass.InputItem item in items)
         {
-            item.bvj(show);
+            item.SetUnitVisible(show);
         }
         new InterfaceClass.Toast(StringDecoder.cvg(""), false);
     }
@@ -53,7 +53,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         panel.titleLb.text = StringDecoder.cvd("2g==");
         panel.label2.text = StringDecoder.cvd("2m0=");
     }
-    public void SaveSection(string name)
+    public void s(string name)
     {
         System.Xml.XmlDocument document = new System.Xml.XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -78,10 +78,10 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         get { return spriteText; }
         set { spriteText = value; }
     }
-    public void ResetState()
+    public void h()
     {
     }
-    public void CalculateResult()
+    public void j()
     {
         if (CheckRegistration() != 10)
         {
@@ -106,7 +106,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         switch (calcType)
         {
             case 0:
-                result = Algorithm.ResultCalculator.cbh(input, double.Parse(attributrs[StringDecoder.cvf("UQ==")].Value));
+                result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.cvf("UQ==")].Value));
                 break;
             case 1:
                 int axis = items[17].selectedIndex + 1;
@@ -148,38 +148,38 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
     private void RefreshValues()
     {
         items[1].value =
-            Algorithm.UnitFormatter.byf(
-                Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cvp("wg==")].Value), Algorithm.LengthUnit.Millimeter), true);
+            Algorithm.AngleFormatter.FormatNumber(
+                Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cvp("wg==")].Value), Algorithm.LengthUnit.mm), true);
         items[2].value =
-            Algorithm.UnitFormatter.byf(
-                Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.cvp("0A==")].Value), Algorithm.LengthUnit.Millimeter), true);
-        items[1].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[2].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[4].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(A, Algorithm.LengthUnit.Centimeter), true);
-        items[4].bvk(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.cvp("YbI="));
+            Algorithm.AngleFormatter.FormatNumber(
+                Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cvp("0A==")].Value), Algorithm.LengthUnit.mm), true);
+        items[1].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[2].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(A, Algorithm.LengthUnit.cm), true);
+        items[4].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.cvp("YbI="));
         items[6].value =
-            Algorithm.UnitFormatter.byf(
-                Algorithm.UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cvp("zg==")].Value), Algorithm.MassUnit.Kilogram),
+            Algorithm.AngleFormatter.FormatNumber(
+                Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cvp("zg==")].Value), Algorithm.MassUnit.kg),
                 true);
-        items[6].bvk(Algorithm.UnitConverter.MassUnitStr + StringDecoder.cvp("jG0="));
+        items[6].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cvp("jG0="));
         items[9].value =
-            Algorithm.UnitFormatter.byf(
-                Algorithm.UnitConverter.can(double.Parse(attributrs[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.Centimeter),
+            Algorithm.AngleFormatter.FormatNumber(
+                Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.cm),
                 true);
         items[10].value =
-            Algorithm.UnitFormatter.byf(
-                Algorithm.UnitConverter.can(double.Parse(attributrs[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.Centimeter),
+            Algorithm.AngleFormatter.FormatNumber(
+                Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.cm),
                 true);
-        items[9].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cvp("/TQ="));
-        items[10].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cvp("/TQ="));
-        items[11].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(ix, Algorithm.LengthUnit.Centimeter), true);
-        items[12].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(iy, Algorithm.LengthUnit.Centimeter), true);
-        items[11].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[12].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[13].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(Wx, Algorithm.LengthUnit.Centimeter), true);
-        items[14].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(Wy, Algorithm.LengthUnit.Centimeter), true);
-        items[13].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cvp("YbM="));
-        items[14].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.cvp("YbM="));
+        items[9].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("/TQ="));
+        items[10].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("/TQ="));
+        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(ix, Algorithm.LengthUnit.cm), true);
+        items[12].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(iy, Algorithm.LengthUnit.cm), true);
+        items[11].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[12].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(Wx, Algorithm.LengthUnit.cm), true);
+        items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(Wy, Algorithm.LengthUnit.cm), true);
+        items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("YbM="));
+        items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("YbM="));
     }
     private System.Xml.XmlAttributeCollection attributrs
     {
@@ -238,7 +238,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
             }
         }
     }
-    public void RefreshLabels()
+    public void k()
     {
         ((UnityEngine.Component)items[18].objTransform).GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -293,17 +293,17 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
     {
         System.Xml.XmlAttributeCollection attributes = sectionNode.Attributes;
         double weight = double.Parse(attributes[StringDecoder.cvo("IQ==")].Value);
-        A = Algorithm.UnitFormatter.bye(weight / 0.785, 3);
-        items[6].bvd();
+        A = Algorithm.AngleFormatter.Round(weight / 0.785, 3);
+        items[6].FitUnitText();
         double height = double.Parse(attributes[StringDecoder.cvo("LQ==")].Value);
         double inertia = double.Parse(attributes[StringDecoder.cvo("BQ==")].Value);
-        ix = iy = Algorithm.SectionCalculator.bze(inertia, A);
+        ix = iy = Algorithm.SectionCalculator.RadiusOfGyration(inertia, A);
         Wx = Wy = 20 * inertia / height;
-        items[9].bvd();
-        items[10].bvd();
+        items[9].FitUnitText();
+        items[10].FitUnitText();
         RefreshValues();
     }
-    public void OpenMainScene()
+    public void f()
     {
         MainManager.nodeID = sectionType;
         UnityEngine.SceneManagement.SceneManager.LoadScene(StringDecoder.cvc(""));

@@ -31,7 +31,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     void Start()
     {
         //Umeng统计
-        Umeng.Analytics.Event("GameManager56");
+        Umeng.Analytics.bpv("GameManager56");
         btn_NodeId = StringDecoder.DecodeStart("4jY=");
         Transform tools = GameObject.Find("Canvas").transform;
         outputText = tools.Find("Panel/Panel (3)/Scroll View").GetComponent<Text>();
@@ -41,8 +41,8 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         setIntroduceParam(GameManagerHelper.node);
 
         #region 执行回调函数
-        items[17].setMouseMove(onTypeChanged);
-        items[18].setShow(false);
+        items[17].bvh(onTypeChanged);
+        items[18].bve(false);
         #endregion
 
         poupContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStart("j21scy8=") + btn_NodeId);
@@ -111,7 +111,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     }
     #endregion
     #region 计算函数的回调函数
-    public void RefreshLabels()
+    public void k()
     {
         items[19].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         outputText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -130,21 +130,21 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         InterfaceClass.LabelPanel panel = items[19] as InterfaceClass.LabelPanel;
         if (index == 0)
         {
-            items[18].setShow(false);
+            items[18].bve(false);
             panel.label1.text = "数值";
             panel.titleLb.text = StringDecoder.DecodeLabel("2A==");
             panel.label2.text = StringDecoder.DecodeLabel("+Q==");
         }
         else if (index == 1)
         {
-            items[18].setShow(true);
+            items[18].bve(true);
             panel.label1.text = "数值";
             panel.titleLb.text = StringDecoder.DecodeLabel("2G8=");
             panel.label2.text = StringDecoder.DecodeLabel("+Q==");
         }
         else
         {
-            items[18].setShow(true);
+            items[18].bve(true);
             panel.label1.text = "数值";
             panel.titleLb.text = StringDecoder.DecodeLabel("9w==");
             panel.label2.text = StringDecoder.DecodeLabel("920=");
@@ -155,7 +155,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 配筋-保存参数到暂存
     /// </summary>
-    public void SaveSectionFile(string text)
+    public void s(string text)
     {
         XmlDocument doc = new XmlDocument();
         String timeName = DateTime.Now.ToFileTime().ToString();
@@ -182,9 +182,9 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     public void ExportSectionFile(string text)
     {
-        SaveSectionFile(text);
+        s(text);
     }
-    public void Placeholder()
+    public void h()
     {
     }
     public void OnEmptyAction()
@@ -202,8 +202,8 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         //计算截面面积
         double dA = double.Parse(attributrs[StringDecoder.DecodeAttribute("0g==")].Value);
-        A = UnitFormatter.formatNaN(dA / 0.785, 3);
-        items[7].callMouseMove();
+        A = AngleFormatter.Round(dA / 0.785, 3);
+        items[7].FitUnitText();
         //截面尺寸
         double dB = double.Parse(attributrs[StringDecoder.DecodeAttribute("3g==")].Value);
         double dH = double.Parse(attributrs[StringDecoder.DecodeAttribute("3Q==")].Value);
@@ -211,16 +211,16 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         //计算惯性矩
         double dIx = double.Parse(attributrs[StringDecoder.DecodeAttribute("9ng=")].Value);
         double dIy = double.Parse(attributrs[StringDecoder.DecodeAttribute("9nk=")].Value);
-        ix = SectionCalculator.lengthCal(dIx, A);
-        iy = SectionCalculator.lengthCal(dIy, A);
+        ix = SectionCalculator.RadiusOfGyration(dIx, A);
+        iy = SectionCalculator.RadiusOfGyration(dIy, A);
 
         //计算抗弯模量
         Wx = 20d * dIx / dH;
         Wy = 20d * dIy / dB;
 
 
-        items[10].callMouseMove();
-        items[11].callMouseMove();
+        items[10].FitUnitText();
+        items[11].FitUnitText();
         #region 截面特性
         setIntersectionVal();
         #endregion
@@ -230,34 +230,34 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     private void setIntersectionVal()
     {
-        items[1].value = UnitFormatter.decimalFormat(UnitConverter.sizeConvert(double.Parse(attributrs[StringDecoder.DecodeUnit("qA==")].Value), LengthUnit.mm), true);
-        items[2].value = UnitFormatter.decimalFormat(UnitConverter.sizeConvert(double.Parse(attributrs[StringDecoder.DecodeUnit("qw==")].Value), LengthUnit.mm), true);
-        items[3].value = UnitFormatter.decimalFormat(UnitConverter.sizeConvert(double.Parse(attributrs[StringDecoder.DecodeUnit("ug==")].Value), LengthUnit.mm), true);
-        items[1].setLabels(UnitConverter.SectionSizeUnitStr);
-        items[2].setLabels(UnitConverter.SectionSizeUnitStr);
-        items[3].setLabels(UnitConverter.SectionSizeUnitStr);
-        items[5].value = UnitFormatter.decimalFormat(UnitConverter.squreConvert(A, LengthUnit.cm), true);
-        items[5].setLabels(UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeUnit("C7I="));
-        items[7].value = UnitFormatter.decimalFormat(UnitConverter.massCal(double.Parse(attributrs[StringDecoder.DecodeUnit("pA==")].Value), MassUnit.kg), true);
-        items[7].setLabels(UnitConverter.MassUnitStr + StringDecoder.DecodeUnit("5m0="));
-        items[10].value = UnitFormatter.decimalFormat(UnitConverter.inertiaConvert(double.Parse(attributrs[StringDecoder.DecodeUnit("gHg=")].Value), LengthUnit.cm), true);
-        items[11].value = UnitFormatter.decimalFormat(UnitConverter.inertiaConvert(double.Parse(attributrs[StringDecoder.DecodeUnit("gHk=")].Value), LengthUnit.cm), true);
-        items[10].setLabels(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnit("lzQ="));
-        items[11].setLabels(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnit("lzQ="));
-        items[12].value = UnitFormatter.decimalFormat(UnitConverter.lengthConvert(ix, LengthUnit.cm), true);
-        items[13].value = UnitFormatter.decimalFormat(UnitConverter.lengthConvert(iy, LengthUnit.cm), true);
-        items[12].setLabels(UnitConverter.SectionPropertyUnitStr);
-        items[13].setLabels(UnitConverter.SectionPropertyUnitStr);
-        items[14].value = UnitFormatter.decimalFormat(UnitConverter.rConvert(Wx, LengthUnit.cm), true);
-        items[15].value = UnitFormatter.decimalFormat(UnitConverter.rConvert(Wy, LengthUnit.cm), true);
-        items[14].setLabels(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnit("C7M="));
-        items[15].setLabels(UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeUnit("C7M="));
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnit("qA==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnit("qw==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnit("ug==")].Value), LengthUnit.mm), true);
+        items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[2].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[3].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
+        items[5].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeUnit("C7I="));
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnit("pA==")].Value), MassUnit.kg), true);
+        items[7].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeUnit("5m0="));
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnit("gHg=")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnit("gHk=")].Value), LengthUnit.cm), true);
+        items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnit("lzQ="));
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnit("lzQ="));
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wy, LengthUnit.cm), true);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnit("C7M="));
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnit("C7M="));
     }
 
     /// <summary>
     /// 计算
     /// </summary>
-    public void OnCalculateClicked()
+    public void j()
     {
         if (checkFondDate() != 10)
         {
@@ -265,9 +265,9 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             {
                 InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
                 //设置对话框按钮
-                dialog.setButton(MainManager.langDict["btn_exittip"], MainManager.langDict["btn_exittip"]);
-                dialog.callDialog();
-                dialog.callUnityEvent(() => MainManager.mainManager.OpenContactPage());
+                dialog.brk(MainManager.langDict["btn_exittip"], MainManager.langDict["btn_exittip"]);
+                dialog.brr();
+                dialog.brs(() => MainManager.mainManager.OpenContactPage());
             }
             else
             {
@@ -284,28 +284,28 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             switch (tag)
             {
                 case 0:
-                    calResultStr = ResultCalculator.getN(val, double.Parse(attributrs[StringDecoder.DecodeCalc("pA==")].Value));
+                    calResultStr = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(attributrs[StringDecoder.DecodeCalc("pA==")].Value));
                     break;
                 case 1:
                     int dirIndex = items[18].selectedIndex + 1;
                     if (dirIndex == 1)
                     {
-                        calResultStr = SectionCalculator.getM(dirIndex, val, ix);
+                        calResultStr = SectionCalculator.bzg(dirIndex, val, ix);
                     }
                     else
                     {
-                        calResultStr = SectionCalculator.getM(dirIndex, val, iy);
+                        calResultStr = SectionCalculator.bzg(dirIndex, val, iy);
                     }
                     break;
                 case 2:
                     int dirIndex1 = items[18].selectedIndex + 1;
                     if (dirIndex1 == 1)
                     {
-                        calResultStr = SectionCalculator.getQ(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHg=")].Value), A, val);
+                        calResultStr = SectionCalculator.bzi(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHg=")].Value), A, val);
                     }
                     else
                     {
-                        calResultStr = SectionCalculator.getQ(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHk=")].Value), A, val);
+                        calResultStr = SectionCalculator.bzi(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHk=")].Value), A, val);
                     }
                     break;
             }
@@ -318,7 +318,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     public void OnCalculate()
     {
-        OnCalculateClicked();
+        j();
     }
     /// <summary>
     /// 视图-设置是否显示单位栏
@@ -329,7 +329,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         AppSettings.isShowUnit = isShowUnit;
         foreach (InterfaceClass.InputItem value in items)
         {
-            value.setIsShowUnit(isShowUnit);
+            value.SetUnitVisible(isShowUnit);
         }
         new InterfaceClass.Toast(MainManager.isShow, false);
     }
@@ -400,7 +400,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 返回菜单
     /// </summary>
-    public void OpenMainScene()
+    public void f()
     {
         MainManager.nodeID = btn_NodeId;
         SceneManager.LoadScene("Menu");
@@ -451,7 +451,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
                 if (regCode.Substring(2, 6) == deviceCode)
                 {
-                    if (ImageAdapt.RegistrationValidator.Validate(MainManager.registrationCode, regCode,
+                    if (ImageAdapt.RegistrationValidator.cce(MainManager.registrationCode, regCode,
                         ObscuredPrefs.GetString(MainManager.deviceId, "")))
                     {
                         return 10;

@@ -73,7 +73,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void ResetState()
+    public void h()
     {
     }
 
@@ -81,7 +81,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
     }
 
-    public void SaveSectionFile(string a)
+    public void s(string a)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string text = DateTime.Now.ToFileTime().ToString();
@@ -98,7 +98,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.cxu("FK+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void OpenNodeScene()
+    public void f()
     {
         MainManager.nodeID = nodeType;
         SceneManager.LoadScene("SuanchuanView");
@@ -138,7 +138,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         AppSettings.propertyUnit = (LengthUnit)a;
         RefreshValues();
-        new Toast("截面特性单位改为" + UnitConverter.SectionPropertyUnitStr + "成功", false);
+        new Toast("截面特性单位改为" + UnitConversion.SectionPropertyUnitStr + "成功", false);
     }
 
     private void Start()
@@ -194,22 +194,22 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void RefreshValues()
     {
-        items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cxx("ZA==")].Value), LengthUnit.mm), true);
-        items[2].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.cxx("dQ==")].Value), LengthUnit.mm), true);
-        items[1].bvk(UnitConverter.SectionSizeUnitStr);
-        items[2].bvk(UnitConverter.SectionSizeUnitStr);
-        items[4].value = UnitFormatter.byf(UnitConverter.cak(area, LengthUnit.cm), true);
-        items[4].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.cxx("xLI="));
-        items[6].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.cxx("aw==")].Value), MassUnit.kg), true);
-        items[6].bvk(UnitConverter.MassUnitStr + StringDecoder.cxx("KW0="));
-        items[9].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.cxx("Tw==")].Value), LengthUnit.cm), true);
-        items[9].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cxx("WDQ="));
-        items[10].value = UnitFormatter.byf(UnitConverter.caj(gyrationRadius, LengthUnit.cm), true);
-        items[10].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[11].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cxx("UXg=")].Value), LengthUnit.cm), true);
-        items[12].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.cxx("UXk=")].Value), LengthUnit.cm), true);
-        items[11].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cxx("xLM="));
-        items[12].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.cxx("xLM="));
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cxx("ZA==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cxx("dQ==")].Value), LengthUnit.mm), true);
+        items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[2].SetUnitText(UnitConversion.SectionSizeUnitStr);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(area, LengthUnit.cm), true);
+        items[4].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cxx("xLI="));
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cxx("aw==")].Value), MassUnit.kg), true);
+        items[6].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cxx("KW0="));
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cxx("Tw==")].Value), LengthUnit.cm), true);
+        items[9].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cxx("WDQ="));
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(gyrationRadius, LengthUnit.cm), true);
+        items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cxx("UXg=")].Value), LengthUnit.cm), true);
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cxx("UXk=")].Value), LengthUnit.cm), true);
+        items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cxx("xLM="));
+        items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cxx("xLM="));
     }
 
     private void onChangeParamsShowUnit(bool a)
@@ -218,7 +218,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         InputItem[] array = items;
         for (int i = 0; i < array.Length; i++)
         {
-            array[i].bvj(a);
+            array[i].SetUnitVisible(a);
         }
         new Toast("参数单位显示状态改为" + a + "成功", false);
     }
@@ -227,19 +227,19 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         AppSettings.massUnit = (MassUnit)a;
         RefreshValues();
-        new Toast("整板重量单位改为" + UnitConverter.MassUnitStr + "成功", false);
+        new Toast("整板重量单位改为" + UnitConversion.MassUnitStr + "成功", false);
     }
 
     public void OnCalculateClicked()
     {
-        CalculateSection();
+        j();
     }
 
     private void onSectionAreaUnitChange(int a)
     {
         AppSettings.areaUnit = (LengthUnit)a;
         RefreshValues();
-        new Toast("截面面积单位改为" + UnitConverter.SectionAreaUnitStr + "成功", false);
+        new Toast("截面面积单位改为" + UnitConversion.SectionAreaUnitStr + "成功", false);
     }
 
     public void ReturnToNodeScene()
@@ -252,20 +252,20 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         XmlAttributeCollection attributes = a.Attributes;
         double num = double.Parse(attributes[StringDecoder.cxw("pQ==")].Value);
-        area = UnitFormatter.bye(num / 0.785, 3);
-        items[6].bvd();
+        area = AngleFormatter.Round(num / 0.785, 3);
+        items[6].FitUnitText();
         double num2 = double.Parse(attributes[StringDecoder.cxw("gQ==")].Value);
-        gyrationRadius = SectionCalculator.bze(num2, area);
-        items[9].bvd();
+        gyrationRadius = SectionCalculator.RadiusOfGyration(num2, area);
+        items[9].FitUnitText();
         RefreshValues();
     }
 
     public void SaveSectionFileAs(string bcs)
     {
-        SaveSectionFile(bcs);
+        s(bcs);
     }
 
-    public void CalculateSection()
+    public void j()
     {
         if (ValidateRegistration() != 10)
         {
@@ -290,7 +290,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selectedIndex)
         {
             case 0:
-                result = ResultCalculator.cbh(num, double.Parse(attributrs[StringDecoder.cxn("+Q==")].Value));
+                result = SteelWeightCalculator.DescribeSteelPlateMass(num, double.Parse(attributrs[StringDecoder.cxn("+Q==")].Value));
                 break;
             case 1:
                 {
@@ -330,7 +330,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return spriteStrValue;
     }
 
-    public void RefreshLabels()
+    public void k()
     {
         ((Component)items[16].objTransform).GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         ((Component)resultText).GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -343,7 +343,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void RefreshLabelControls()
     {
-        RefreshLabels();
+        k();
     }
 
     private void OnFormulaChanged(int a)

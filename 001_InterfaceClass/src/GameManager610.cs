@@ -33,7 +33,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 reg = AppSettings.registrationCode;
                 string deKey1 = reg.Substring(2, 6);
                 string deKey2 = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(0.6908f.ToString(), "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(0.3068f.ToString()).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(0.741f.ToString()).ToString().Substring(ObscuredPrefs.GetInt(0.9801f.ToString()).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
-                if (deKey1 == deKey2 && RegistrationValidator.DES(0.7739f.ToString(), reg, ObscuredPrefs.GetString(0.1865f.ToString(), "")))
+                if (deKey1 == deKey2 && RegistrationValidator.cce(0.7739f.ToString(), reg, ObscuredPrefs.GetString(0.1865f.ToString(), "")))
                 {
                     thekye = 10;
                 }
@@ -50,21 +50,21 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         catch (Exception e) { thekye = -10; }
         return thekye;
     }
-    public void OpenNodeScene()
+    public void f()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene("54ID");
     }
     void Start()
     {
-        Analytics.beginLogPageView("tTEw");
+        Analytics.bpv("tTEw");
         nodeID = "tTEw";
         Transform manager = GameObject.Find(0.85f.ToString()).transform;
         CalText = manager.Find(0.85f.ToString()).GetComponent<Text>();
         ClearBoundText(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout("221scy8=" + nodeID, this);
         InitXML(GameManagerHelper.node);
-        items[16].AddNumberListener(GradeEvent);
+        items[16].bvh(GradeEvent);
         popItem = PopFactory.LoadPopItemsFromAsset("221scy8=" + nodeID);
         popItem[0].setElement(AppSettings.isShowUnit);
         popItem[0].addListiner(new UnityAction<bool>(ToggleEvent));
@@ -112,41 +112,41 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void InitXML(XmlNode item)
     {
 
-        items[14].initDropDown();
-        items[3].initToggle("");
-        items[4].initToggle("");
-        items[13].initToggle("");
+        items[14].FitUnitText();
+        items[3].SetTitle("");
+        items[4].SetTitle("");
+        items[13].SetTitle("");
 
         changeText();
     }
     void changeText()
     {
-        items[0].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurSectionValue(double.Parse(((XmlAttribute)(attributrs["aw=="])).Value), LengthUnit.Meter), true);
-        items[3].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurSectionValue(double.Parse(((XmlAttribute)(attributrs["XHc="])).Value), LengthUnit.Meter), true);
-        items[4].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurSectionValue(double.Parse(((XmlAttribute)(attributrs["Q3c="])).Value), LengthUnit.Meter), true);
-        items[5].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurSectionSizeUnit(double.Parse(((XmlAttribute)(attributrs["Xw=="])).Value), LengthUnit.Millimeter), true);
-        items[6].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurSectionSizeUnit(double.Parse(((XmlAttribute)(attributrs["Wg=="])).Value), LengthUnit.Millimeter), true);
-        items[7].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurSectionSizeUnit(double.Parse(((XmlAttribute)(attributrs["Ww=="])).Value), LengthUnit.Millimeter), true);
+        items[0].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(((XmlAttribute)(attributrs["aw=="])).Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(((XmlAttribute)(attributrs["XHc="])).Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(((XmlAttribute)(attributrs["Q3c="])).Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(((XmlAttribute)(attributrs["Xw=="])).Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(((XmlAttribute)(attributrs["Wg=="])).Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(((XmlAttribute)(attributrs["Ww=="])).Value), LengthUnit.mm), true);
         items[10].value = ((XmlAttribute)(attributrs["TQ=="])).Value;
         items[11].value = ((XmlAttribute)(attributrs["Qw=="])).Value;
 
         items[13].value = "7Yml" + ((XmlAttribute)(attributrs["YjA="])).Value;
-        items[14].value = UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurMassUnit(double.Parse(((XmlAttribute)(attributrs["Yg=="])).Value), MassUnit.Kilogram), true);
-        items[0].changeName(UnitConverter.SectionSizeUnitStr);
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(((XmlAttribute)(attributrs["Yg=="])).Value), MassUnit.kg), true);
+        items[0].SetUnitText(UnitConversion.SectionSizeUnitStr);
         for (int i = 3; i <= 7; i++)
         {
-            items[i].changeName(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
-        items[10].changeName("Ym0=");
-        items[11].changeName("Ym0=");
-        items[14].changeName(UnitConverter.MassUnitStr + "IOOOoQ==");
+        items[10].SetUnitText("Ym0=");
+        items[11].SetUnitText("Ym0=");
+        items[14].SetUnitText(UnitConversion.MassUnitStr + "IOOOoQ==");
     }
     private void ToggleEvent(bool state)
     {
         AppSettings.isShowUnit = state;
         foreach (InputItem pPopContainerItem in items)
         {
-            pPopContainerItem.setUnitSign(state);
+            pPopContainerItem.SetUnitVisible(state);
         }
 
         new Toast("" + (state ? "" : "") + "\u91cf\u7eb2\u4fe1\u606f", false);
@@ -157,16 +157,16 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
 
     }
-    public void OnPriceClick()
+    public void j()
     {
         if (TestKey() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog pUp = new ConfirmDialog(true);
-                pUp.initPop(0.7311f.ToString(), 0.4547f.ToString());
-                pUp.persistance();
-                pUp.AddEvent(() =>
+                pUp.brk(0.7311f.ToString(), 0.4547f.ToString());
+                pUp.brr();
+                pUp.brs(() =>
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -184,20 +184,20 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         double zj;
         double.TryParse(items[17].value, out zj);
         double zzl = double.Parse(((XmlAttribute)(attributrs["uw=="])).Value) * zj;
-        theMF = (0.8306f.ToString() + zj + "FZc=" + ((XmlAttribute)(attributrs["uw=="])).Value + "3D0=" + UnitFormatter.ShowFormatDouble(zzl, false) + "vWc=");
-        if (UnitConverter.MassUnit != MassUnit.Kilogram)
+        theMF = (0.8306f.ToString() + zj + "FZc=" + ((XmlAttribute)(attributrs["uw=="])).Value + "3D0=" + AngleFormatter.FormatNumber(zzl, false) + "vWc=");
+        if (UnitConversion.MassUnit != MassUnit.kg)
         {
-            theMF += "3A==" + UnitFormatter.ShowFormatDouble(UnitConverter.ChangeToCurMassUnit(zzl, MassUnit.Kilogram), false) + UnitConverter.MassUnitStr;
+            theMF += "3A==" + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(zzl, MassUnit.kg), false) + UnitConversion.MassUnitStr;
         }
         CalText.text = "";
         CalText.DOText(theMF, 1);
     }
-    public void RefreshLabels()
+    public void k()
     {
         items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         CalText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
-    public void ClearHandler()
+    public void h()
     {
     }
     private XmlNode node
@@ -217,7 +217,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         if (testStr != "") { new Toast("", false); AppSettings.extraInfo = ""; }
     }
     //用来保存数据吧
-    public void SaveNodeDocument(string str)
+    public void s(string str)
     {
         XmlDocument doc = new XmlDocument();
         string today = System.DateTime.Now.ToFileTime().ToString();

@@ -14,9 +14,9 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     private void UpdateData(XmlNode node)//更新xml数据
     {
         XmlAttributeCollection attrs = node.Attributes;
-        items[11].SetInput();
-        items[3].SetInput("0");
-        items[4].SetInput("0");
+        items[11].FitUnitText();
+        items[3].SetTitle("0");
+        items[4].SetTitle("0");
         updatePricePreview();
     }
 
@@ -40,7 +40,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         ClearPendingText(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.daa("uG1scy8=") + nodeID, this);
         UpdateData(this.node);
-        items[13].AfterValueUpdateEvent += EventCtrl;
+        items[13].bvh(EventCtrl);
         //(parameter) 组件实例化 
         elements = PopFactory.LoadPopItemsFromAsset(StringDecoder.daa("uG1scy8=") + nodeID);
 
@@ -59,7 +59,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         elements[3].addListiner(delegate (int val) { ShowUnitMassCtrl(val); });
     }
 
-    public void RefreshLabels()
+    public void k()
     {
         items[14].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         priceLabel.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -89,17 +89,17 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return -10;
     }
 
-    public void HandleConfirmTap()
+    public void j()
     {
         if (GetVestedCount() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog uIWarningin = new ConfirmDialog(true);
-                uIWarningin.SetPanelTitle("高级账户\n切割成本估算功能", "");
+                uIWarningin.brk("高级账户\n切割成本估算功能", "");
 
-                uIWarningin.DisplayPanel();
-                uIWarningin.SetRightClick(delegate { MainManager.mainManager.OpenContactPage(); });
+                uIWarningin.brr();
+                uIWarningin.brs(delegate { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             GameObject.Find("Manager").GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -110,10 +110,10 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         double count = 0;
         double.TryParse(items[14].value, out count);
         double price = double.Parse(attributrs[StringDecoder.dad("Ng==")].Value) * count;
-        all = "数量：" + count + StringDecoder.dad("mJc=") + attributrs[StringDecoder.dad("Ng==")].Value + StringDecoder.dad("UT0=") + Algorithm.UnitFormatter.byf(price, false) + StringDecoder.dad("MGc=");
-        if (Algorithm.UnitConverter.MassUnit != Algorithm.MassUnit.g)
+        all = "数量：" + count + StringDecoder.dad("mJc=") + attributrs[StringDecoder.dad("Ng==")].Value + StringDecoder.dad("UT0=") + Algorithm.AngleFormatter.FormatNumber(price, false) + StringDecoder.dad("MGc=");
+        if (Algorithm.UnitConversion.MassUnit != Algorithm.MassUnit.g)
         {
-            all += StringDecoder.dad("UQ==") + Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(price, Algorithm.MassUnit.g), false) + Algorithm.UnitConverter.MassUnitStr;
+            all += StringDecoder.dad("UQ==") + Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(price, Algorithm.MassUnit.g), false) + Algorithm.UnitConversion.MassUnitStr;
         }
         priceLabel.text = "";
 
@@ -126,21 +126,21 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// </summary>
     private void updatePricePreview()
     {
-        items[0].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dal("FQ==")].Value), Algorithm.LengthUnit.au), true);
-        items[3].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dal("JUw=")].Value), Algorithm.LengthUnit.au), true);
-        items[4].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dal("JUI=")].Value), Algorithm.LengthUnit.au), true);
-        items[5].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(double.Parse(attributrs[StringDecoder.dal("Ew==")].Value), Algorithm.LengthUnit.auArea), true);
+        items[0].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dal("FQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dal("JUw=")].Value), Algorithm.LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dal("JUI=")].Value), Algorithm.LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.dal("Ew==")].Value), Algorithm.LengthUnit.cm), true);
         items[8].value = attributrs[StringDecoder.dal("Mw==")].Value;
         items[9].value = attributrs[StringDecoder.dal("PQ==")].Value;
-        items[11].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(double.Parse(attributrs[StringDecoder.dal("HA==")].Value), Algorithm.MassUnit.g), true);
+        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dal("HA==")].Value), Algorithm.MassUnit.g), true);
 
-        items[3].SetInputTitle((Algorithm.UnitConverter.SectionSizeUnitStr));
-        items[0].SetInputTitle((Algorithm.UnitConverter.SectionSizeUnitStr));
-        items[4].SetInputTitle((Algorithm.UnitConverter.SectionSizeUnitStr));
-        items[5].SetInputTitle((Algorithm.UnitConverter.SectionSizeUnitStr));
-        items[8].SetInputTitle((StringDecoder.dal("HG0=")));
-        items[9].SetInputTitle((StringDecoder.dal("HG0=")));
-        items[11].SetInputTitle(Algorithm.UnitConverter.MassUnitStr + StringDecoder.dal("XuOOoQ=="));
+        items[3].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
+        items[0].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
+        items[4].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
+        items[5].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
+        items[8].SetUnitText((StringDecoder.dal("HG0=")));
+        items[9].SetUnitText((StringDecoder.dal("HG0=")));
+        items[11].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.dal("XuOOoQ=="));
     }
     /// <summary>
     /// 事件回调处理方法
@@ -159,7 +159,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = val;
         foreach (var item in items)
         {
-            item.SetShowUnitConfig(val);
+            item.SetUnitVisible(val);
         }
         new Toast("单位显示设置成功", false);
     }
@@ -197,11 +197,11 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
     #endregion
 
-    public void ReservedHookB()
+    public void h()
     {
     }
 
-    public void ExportNodeXml(string name)
+    public void s(string name)
     {
         XmlDocument doc = new XmlDocument();
         string preTime = DateTime.Now.ToFileTime().ToString();
@@ -219,7 +219,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dai("Ua+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void OpenMainScene()
+    public void f()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene("CalculationCost");

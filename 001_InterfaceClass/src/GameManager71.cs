@@ -81,7 +81,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	{
 		spriteValue = value;
 	}
-	public void Calculate()
+	public void j()
 	{
 		if (GetRegistrationState() == 10)
 		{
@@ -92,7 +92,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			switch (checkType)
 			{
 			case 0:
-				result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
+				result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
 				break;
 			case 1:
 			{
@@ -147,7 +147,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			switch (checkType)
 			{
 			case 0:
-				result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
+				result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
 				break;
 			case 1:
 			{
@@ -213,36 +213,36 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	private void LoadSection(XmlNode sectionNode)
 	{
 		XmlAttributeCollection sectionAttributes = sectionNode.Attributes;
-		items[5].bvd();
+		items[5].FitUnitText();
 		double diameter = double.Parse(sectionAttributes[StringDecoder.daz("9w==")].Value) / 10.0;
 		A = Math.PI * diameter * diameter / 4.0;
 		Ix1 = Iy1 = SectionCalculator.bzx(diameter);
-		ix1 = iy1 = SectionCalculator.bze(Ix1, A);
+		ix1 = iy1 = SectionCalculator.RadiusOfGyration(Ix1, A);
 		Wx1 = Wy1 = Ix1 * 2.0 / diameter;
-		items[8].bvd();
-		items[9].bvd();
+		items[8].FitUnitText();
+		items[9].FitUnitText();
 		RefreshValues();
 	}
 	private void RefreshValues()
 	{
-		items[1].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.dba("sg==")].Value), LengthUnit.Millimeter), true);
-		items[1].bvk(UnitConverter.SectionSizeUnitStr);
-		items[3].value = UnitFormatter.byf(UnitConverter.cak(A, LengthUnit.Centimeter), true);
-		items[3].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.dba("NLI="));
-		items[5].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.dba("mw==")].Value), MassUnit.Kilogram), true);
-		items[5].bvk(UnitConverter.MassUnitStr + StringDecoder.dba("2W0="));
-		items[8].value = UnitFormatter.byf(UnitConverter.can(Ix1, LengthUnit.Centimeter), true);
-		items[9].value = UnitFormatter.byf(UnitConverter.can(Iy1, LengthUnit.Centimeter), true);
-		items[8].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("qDQ="));
-		items[9].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("qDQ="));
-		items[10].value = UnitFormatter.byf(UnitConverter.caj(ix1, LengthUnit.Centimeter), true);
-		items[11].value = UnitFormatter.byf(UnitConverter.caj(iy1, LengthUnit.Centimeter), true);
-		items[10].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[11].bvk(UnitConverter.SectionPropertyUnitStr);
-		items[12].value = UnitFormatter.byf(UnitConverter.cam(Wx1, LengthUnit.Centimeter), true);
-		items[13].value = UnitFormatter.byf(UnitConverter.cam(Wy1, LengthUnit.Centimeter), true);
-		items[12].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("NLM="));
-		items[13].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dba("NLM="));
+		items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dba("sg==")].Value), LengthUnit.mm), true);
+		items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
+		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
+		items[3].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.dba("NLI="));
+		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dba("mw==")].Value), MassUnit.kg), true);
+		items[5].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.dba("2W0="));
+		items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix1, LengthUnit.cm), true);
+		items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy1, LengthUnit.cm), true);
+		items[8].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dba("qDQ="));
+		items[9].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dba("qDQ="));
+		items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix1, LengthUnit.cm), true);
+		items[11].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy1, LengthUnit.cm), true);
+		items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+		items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx1, LengthUnit.cm), true);
+		items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wy1, LengthUnit.cm), true);
+		items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dba("NLM="));
+		items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dba("NLM="));
 	}
 	private int GetRegistrationState()
 	{
@@ -314,7 +314,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			panel.label2.text = StringDecoder.dao("A20=");
 		}
 	}
-	public void RefreshLabelControls()
+	public void k()
 	{
 		items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		label.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -329,12 +329,12 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		MainManager.nodeID = id;
 		SceneManager.LoadScene(StringDecoder.dan("\u00b8"));
 	}
-	public void OpenNodeScene()
+	public void f()
 	{
 		MainManager.nodeID = id;
 		SceneManager.LoadScene(StringDecoder.dan("\u00b8"));
 	}
-	public void SaveToXml(string name)
+	public void s(string name)
 	{
 		XmlDocument document = new XmlDocument();
 		string fileTime = System.DateTime.Now.ToFileTime().ToString();
@@ -366,7 +366,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		document.Save(filePath);
 		new Toast(StringDecoder.dax("E6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
-	public void Placeholder()
+	public void h()
 	{
 	}
 	public void EmptyHandler()
@@ -417,7 +417,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		AppSettings.isShowUnit = showUnit;
 		foreach (InputItem item in items)
 		{
-			item.bvj(showUnit);
+			item.SetUnitVisible(showUnit);
 		}
 		new Toast(StringDecoder.dar("\u0095\u00a4\u0090\u00da\u008e\u00ff\u00a7\u00d2\u00e8\u00b7\u00b0\u00cc\u00fa\u00c0\u00cc\u00f4\u00bd\u00da\u00c1"), false);
 	}

@@ -106,7 +106,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
     }
 
 	//保存文件
-	public void ExportXmlFile(string bfz)
+	public void s(string bfz)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = System.DateTime.Now.ToFileTime().ToString();
@@ -141,7 +141,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 		new Toast(StringDecoder.dbm("已保存到"), false);
 	}
 
-    public void CalculateResult()
+    public void j()
     {
 		if (CheckRegistration() == 10)
         {
@@ -152,7 +152,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             switch (calcType)
             {			
                 case 0:
-					result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.dbf("DA==")].Value));
+					result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.dbf("DA==")].Value));
                     break;
                 case 1:
 					int direction = items[24].selectedIndex + 1;
@@ -197,12 +197,12 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             }
 		}  
     }
-    public void RefreshItemLabels()
+    public void k()
     {
         items[25].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
-    public void ResetState()
+    public void h()
     {
        
     }
@@ -218,7 +218,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             switch (calcType)
             {
                 case 0:
-                    result = ResultCalculator.cbh(inputValue, double.Parse(attributrs[StringDecoder.dbf("DA==")].Value));
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.dbf("DA==")].Value));
                     break;
                 case 1:
                     int direction = items[24].selectedIndex + 1;
@@ -313,9 +313,9 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
     {
         XmlAttributeCollection attributrs = a.Attributes;
         items[0].value = StringDecoder.dbo("D7el") + attributrs[StringDecoder.dbo("D0Fs")].Value;
-        items[13].bvd();
-        items[16].bvd();
-        items[17].bvd();
+        items[13].FitUnitText();
+        items[16].FitUnitText();
+        items[17].FitUnitText();
         RefreshValues();
     }
     
@@ -353,7 +353,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
         AppSettings.isShowUnit = a;
 		foreach (InputItem item in items)
         {
-            item.bvj(a);
+            item.SetUnitVisible(a);
         }
         new Toast(StringDecoder.dbg("oo+C5pWw6K6+572u5oiQ5Yqf"), false);
     }
@@ -365,33 +365,33 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 
     void RefreshValues()
 	{
-		items[3].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("bA==")].Value), (Algorithm.LengthUnit)0), true);
-		items[4].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("Zg==")].Value), (Algorithm.LengthUnit)0), true);
-		items[5].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("YA==")].Value), (Algorithm.LengthUnit)0), true);
-		items[6].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("cA==")].Value), (Algorithm.LengthUnit)0), true);
-		items[7].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("dg==")].Value), (Algorithm.LengthUnit)0), true);
-		items[8].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("djE=")].Value), (Algorithm.LengthUnit)0), true);
-        items[9].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attributrs[StringDecoder.dbp("djI=")].Value), (Algorithm.LengthUnit)0), true);
-        items[11].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(double.Parse(attributrs[StringDecoder.dbp("RQ==")].Value), (Algorithm.LengthUnit)1), true);
-		items[13].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(double.Parse(attributrs[StringDecoder.dbp("aQ==")].Value), (Algorithm.MassUnit)1), true);
-		items[16].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(double.Parse(attributrs[StringDecoder.dbp("TXg=")].Value), (Algorithm.LengthUnit)1), true);
-        items[17].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(double.Parse(attributrs[StringDecoder.dbp("TXk=")].Value), (Algorithm.LengthUnit)1), true);
-		items[18].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(double.Parse(attributrs[StringDecoder.dbp("bXg=")].Value), (Algorithm.LengthUnit)1), true);
-		items[19].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(double.Parse(attributrs[StringDecoder.dbp("bXk=")].Value), (Algorithm.LengthUnit)1), true);
-		items[20].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(double.Parse(attributrs[StringDecoder.dbp("U3g=")].Value), (Algorithm.LengthUnit)1), true);	
-		items[21].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(double.Parse(attributrs[StringDecoder.dbp("U3k=")].Value), (Algorithm.LengthUnit)1), true);
+		items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("bA==")].Value), (Algorithm.LengthUnit)0), true);
+		items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("Zg==")].Value), (Algorithm.LengthUnit)0), true);
+		items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("YA==")].Value), (Algorithm.LengthUnit)0), true);
+		items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("cA==")].Value), (Algorithm.LengthUnit)0), true);
+		items[7].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("dg==")].Value), (Algorithm.LengthUnit)0), true);
+		items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("djE=")].Value), (Algorithm.LengthUnit)0), true);
+        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("djI=")].Value), (Algorithm.LengthUnit)0), true);
+        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.dbp("RQ==")].Value), (Algorithm.LengthUnit)1), true);
+		items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dbp("aQ==")].Value), (Algorithm.MassUnit)1), true);
+		items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dbp("TXg=")].Value), (Algorithm.LengthUnit)1), true);
+        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dbp("TXk=")].Value), (Algorithm.LengthUnit)1), true);
+		items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dbp("bXg=")].Value), (Algorithm.LengthUnit)1), true);
+		items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dbp("bXk=")].Value), (Algorithm.LengthUnit)1), true);
+		items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dbp("U3g=")].Value), (Algorithm.LengthUnit)1), true);	
+		items[21].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dbp("U3k=")].Value), (Algorithm.LengthUnit)1), true);
         for (int i = 3; i <= 9; ++i)
         {
-            items[i].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
         }
-        items[11].bvk(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.dbp("xrI="));
-        items[16].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dbp("WjQ="));
-        items[17].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dbp("WjQ="));
-        items[18].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[19].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[20].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dbp("xrM="));
-        items[21].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dbp("xrM="));
-        items[13].bvk(Algorithm.UnitConverter.MassUnitStr + StringDecoder.dbp("K20="));
+        items[11].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.dbp("xrI="));
+        items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dbp("WjQ="));
+        items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dbp("WjQ="));
+        items[18].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[19].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[20].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dbp("xrM="));
+        items[21].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dbp("xrM="));
+        items[13].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.dbp("K20="));
     }
 
     void OnCalcTypeChanged(int a)
@@ -420,7 +420,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
         }
     }
 
-    public void OpenMainScene()
+    public void f()
     {
         MainManager.nodeID = itemName;
         SceneManager.LoadScene(StringDecoder.dbc("泸5sLIzg="));

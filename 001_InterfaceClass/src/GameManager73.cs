@@ -138,8 +138,8 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
                 };
                 break;
         }
-        this.items[6].Root.GetComponentInChildren<UnityEngine.UI.Dropdown>().AddOptions(list);
-        this.items[6].Root.GetComponentInChildren<DropdownCtrl>().c(array);
+        this.items[6].gc.GetComponentInChildren<UnityEngine.UI.Dropdown>().AddOptions(list);
+        this.items[6].gc.GetComponentInChildren<DropdownCtrl>().SetOptionsHelpStrs(array);
         List<string> list2 = new List<string>();
         switch (this.ID)
         {
@@ -185,7 +185,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
                 break;
         }
         list2.Add(StringDecoder.dbq(""));
-        this.items[7].Root.GetComponentInChildren<UnityEngine.UI.Dropdown>().AddOptions(list2);
+        this.items[7].gc.GetComponentInChildren<UnityEngine.UI.Dropdown>().AddOptions(list2);
         this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dbq("Om1scy8=") + this.nodeID);
         this.popItems[0].setElement(AppSettings.isShowUnit);
         this.popItems[0].addListiner(new UnityAction<bool>(this.OnShowUnitChanged));
@@ -268,7 +268,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
     {
         double dou = 0d;
         double.TryParse(this.items[5].value, out dou);
-        Algorithm.Calculator.CalcMode type = Algorithm.Calculator.CalcMode.RefType;
+        Algorithm.CableCalculator.CoreType type = Algorithm.CableCalculator.CoreType.NaturalFiberCore;
         string ty;
         switch (HashUtility.Fnv1aHash(ty = this.items[6].value))
         {
@@ -277,49 +277,49 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.QQBJ;
+                type = Algorithm.CableCalculator.CoreType.SyntheticFiberCore;
                 break;
             case 474359947u:
                 if (!(ty == StringDecoder.dbt("p4GY0LD7vfDw4KDP4aWU7rK1")))
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.NoArea;
+                type = Algorithm.CableCalculator.CoreType.CompositeCore;
                 break;
             case 659969472u:
                 if (!(ty == StringDecoder.dbt("pfGG448=")))
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.Area;
+                type = Algorithm.CableCalculator.CoreType.SolidPolymerCore;
                 break;
             case 1580460926u:
                 if (!(ty == StringDecoder.dbt("pNGJ5aGqsvDw4I6Y")))
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.RefType;
+                type = Algorithm.CableCalculator.CoreType.NaturalFiberCore;
                 break;
             case 2806498310u:
                 if (!(ty == StringDecoder.dbt("cPGo6buEsvDw4A==")))
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.YLBH;
+                type = Algorithm.CableCalculator.CoreType.SteelCore;
                 break;
             case 3290091084u:
                 if (!(ty == StringDecoder.dbt("p5qy0639vfDw4OCiuAw=")))
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.EN779;
+                type = Algorithm.CableCalculator.CoreType.IndependentSteelCore;
                 break;
             case 3952192525u:
                 if (!(ty == StringDecoder.dbt("5qSN5ZCI6Iqv")))
                 {
                     break;
                 }
-                type = Algorithm.Calculator.CalcMode.Normal;
+                type = Algorithm.CableCalculator.CoreType.SteelWireStrandCore;
                 break;
         }
         double down = 0d;
@@ -344,7 +344,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         {
             double.TryParse(this.items[8].value, out down);
         }
-        string text = new Algorithm.Calculator().cbu(this.ID, type, down, dou, this.rangeMin, this.rangeMax);
+        string text = new Algorithm.CableCalculator().FormatCableResult(this.ID, type, down, dou, this.rangeMin, this.rangeMax);
         this.resultText.text = "";
         ShortcutExtensions46.DOText(this.resultText, text.ToString(), 1f, true, ScrambleMode.None, null);
     }
@@ -398,7 +398,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         InputItem[] array = this.items;
         for (int index = 0; index < array.Length; ++index)
         {
-            array[index].bvj(isShow);
+            array[index].SetUnitVisible(isShow);
         }
         new InterfaceClass.Toast(StringDecoder.dbu(""), false);
     }

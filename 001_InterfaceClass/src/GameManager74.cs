@@ -22,7 +22,7 @@ public class GameManager74 : MonoBehaviour,
     double A;
     double reducedValue;
 
-    public void CalculateResult()
+    public void j()
     {
         if (CheckRegistration() != 10)
         {
@@ -49,7 +49,7 @@ public class GameManager74 : MonoBehaviour,
         {
             case 0:
                 {
-                    supporting = ResultCalculator.cbh(GGW, double.Parse(attributrs[ StringDecoder.dcd("aw==") ].Value));
+                    supporting = SteelWeightCalculator.DescribeSteelPlateMass(GGW, double.Parse(attributrs[ StringDecoder.dcd("aw==") ].Value));
                     break;
                 }
             case 1:
@@ -114,34 +114,34 @@ public class GameManager74 : MonoBehaviour,
 
     void RefreshSectionValues()
     {
-        items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.dcn("wQ==")].Value), LengthUnit.Kilometer), true);
-        items[4].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.dcn("6w==")].Value), LengthUnit.Kilometer), true);
-        items[5].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.dcn("yw==")].Value), LengthUnit.Kilometer), true);
-        items[6].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.dcn("3Xc=")].Value), LengthUnit.Kilometer), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("wQ==")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("6w==")].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("yw==")].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("3Xc=")].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 6; i++)
         {
-            items[i].bvk(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
 
-        items[8].value = (UnitFormatter.byf(UnitConverter.cak(A, LengthUnit.Metre), true));
-        items[8].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.dcn("a7I="));
-        items[13].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[ StringDecoder.dcn("0DE=") ].Value), LengthUnit.Metre), true);
-        items[13].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[14].value = UnitFormatter.byf(UnitConverter.caj(reducedValue, LengthUnit.Metre), true);
-        items[14].bvk(UnitConverter.SectionPropertyUnitStr);
-        items[15].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[ StringDecoder.dcn("4Hg=") ].Value), LengthUnit.Metre), true);
-        items[15].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dcn("9zQ="));
-        items[16].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[ StringDecoder.dcn("/jE=") ].Value), LengthUnit.Metre), true);
-        items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
-        items[17].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[ StringDecoder.dcn("/jI=") ].Value), LengthUnit.Metre), true);
-        items[17].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
-        items[18].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[ StringDecoder.dcn("4Hk=") ].Value), LengthUnit.Metre), true);
-        items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dcn("9zQ="));
-        items[19].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[ StringDecoder.dcn("/nk=") ].Value), LengthUnit.Metre), true);
-        items[19].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
+        items[8].value = (AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true));
+        items[8].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.dcn("a7I="));
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ StringDecoder.dcn("0DE=") ].Value), LengthUnit.cm), true);
+        items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(reducedValue, LengthUnit.cm), true);
+        items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ StringDecoder.dcn("4Hg=") ].Value), LengthUnit.cm), true);
+        items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("9zQ="));
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ StringDecoder.dcn("/jE=") ].Value), LengthUnit.cm), true);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ StringDecoder.dcn("/jI=") ].Value), LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ StringDecoder.dcn("4Hk=") ].Value), LengthUnit.cm), true);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("9zQ="));
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ StringDecoder.dcn("/nk=") ].Value), LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
 
-        items[10].value = (UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.dcn("xA==")].Value), MassUnit.Kilogram), true));
-        items[10].bvk(UnitConverter.MassUnitStr + StringDecoder.dcn("hm0="));
+        items[10].value = (AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dcn("xA==")].Value), MassUnit.kg), true));
+        items[10].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.dcn("hm0="));
     }
 
     private void OnForceTypeChanged(int a)
@@ -196,7 +196,7 @@ public class GameManager74 : MonoBehaviour,
         AppSettings.isShowUnit = a;
         foreach (var i in items)
         {
-            i.bvj(a);
+            i.SetUnitVisible(a);
         }
         new InterfaceClass.Toast("显示单位已经改变，立即生效。", false);
     }
@@ -263,7 +263,7 @@ public class GameManager74 : MonoBehaviour,
         new InterfaceClass.Toast("截面质量单位已经改变", false);
     }
 
-    public void RefreshLabels()
+    public void k()
     {
         items[23].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -316,7 +316,7 @@ public class GameManager74 : MonoBehaviour,
 
         //面积A
         var areaValue = double.Parse( attributes[ StringDecoder.dcm("qw==") ].Value );
-        A = UnitFormatter.bye( areaValue / 0.783333, 3 );
+        A = AngleFormatter.Round( areaValue / 0.783333, 3 );
 
         var sizeValue = double.Parse( attributes[ StringDecoder.dcm("rg==") ].Value );
 
@@ -324,14 +324,14 @@ public class GameManager74 : MonoBehaviour,
 
         reducedValue = sizeValue / 10 - coreValue;
 
-        items[10].bvd();
-        items[15].bvd();
-        items[18].bvd();
+        items[10].FitUnitText();
+        items[15].FitUnitText();
+        items[18].FitUnitText();
 
         RefreshSectionValues();
     }
 
-    public void SaveFile( string fileName )
+    public void s( string fileName )
     {
         XmlDocument document = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -348,13 +348,13 @@ public class GameManager74 : MonoBehaviour,
         new InterfaceClass.Toast( StringDecoder.dck("y6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false );
     }
 
-    public void GoToMainScene()
+    public void f()
     {
         MainManager.nodeID = typeName;
         SceneManager.LoadScene( "Activity1" );
     }
 
-    public void ResetState()
+    public void h()
     {
 
     }

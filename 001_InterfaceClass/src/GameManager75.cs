@@ -87,14 +87,14 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		items[8].value = attr[StringDecoder.ddb("RQ==")].Value; 
 		items[9].value = attr[StringDecoder.ddb("dw==")].Value; 
 		double A = double.Parse (attr [StringDecoder.ddb("bg==")].Value); 
-		my_area = UnitFormatter.bye(A/0.785,3);
+		my_area = AngleFormatter.Round(A/0.785,3);
 		double D = double.Parse (attr [StringDecoder.ddb("YA==")].Value); 
 		double H = double.Parse (attr [StringDecoder.ddb("Qkg=")].Value); 
 		my_b = H/10d-D;
 		double t = double.Parse (attr [StringDecoder.ddb("Sg==")].Value); 
-		my_h = SectionCalculator.bze(t,my_area);
-		items [13].bvd (); 
-		items [18].bvd ();
+		my_h = SectionCalculator.RadiusOfGyration(t,my_area);
+		items [13].FitUnitText (); 
+		items [18].FitUnitText ();
 		updateUI ();
 	}
 
@@ -107,7 +107,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	void getIsShowUnit(bool isShow ){
 		AppSettings.isShowUnit = isShow;
 		foreach (InputItem item in items) {
-			item.bvj (isShow);
+			item.SetUnitVisible (isShow);
 		}
 	
 		new Toast ("unit modify successed ",false);
@@ -166,7 +166,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		}
 	}
 
-	public void OnCalculateClicked ()
+	public void j ()
 	{
 		if (CheckCode() != 10) {
 			if (AppSettings.isSeniorAccount) {
@@ -186,7 +186,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			double.TryParse (items [24].value,out number);
 			switch (items [22].selectedIndex) {
 			case 0:
-				rt=ResultCalculator.cbh(number, double.Parse(attributrs [StringDecoder.dcs("OA==")].Value)); 
+				rt=SteelWeightCalculator.DescribeSteelPlateMass(number, double.Parse(attributrs [StringDecoder.dcs("OA==")].Value)); 
 
 				break;
 			case 1:
@@ -205,7 +205,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	public void CalculateResult ()
 	{
-		OnCalculateClicked ();
+		j ();
 	}
 
 	void getMassFactor(int value){
@@ -227,7 +227,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		ShowPendingMessage (text);
 	}
 
-	public void NavigateToNode ()
+	public void f ()
 	{
 		MainManager.nodeID = optionid;
 		UnityEngine.SceneManagement.SceneManager.LoadScene (itemModePath);
@@ -239,60 +239,60 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		UnityEngine.SceneManagement.SceneManager.LoadScene (itemModePath);
 	}
 
-	public void RefreshLabels(){
+	public void k(){
 		items [24].objTransform.GetComponentInChildren<LabelCtrl> ().FadeAndClearInput ();
 		resultText.GetComponent<LabelCtrl> ().FadeAndClearLabel ();
 	}
 
 	public void RefreshLabelControls(){
-		RefreshLabels ();
+		k ();
 	}
 
-	public void Reset(){
+	public void h(){
 	}
 
 	public void Noop(){
 	}
 
 	void updateUI(){
-		items [3].value =UnitFormatter.byf( UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("50g=")].Value), 0),true);
-		items [4].value =UnitFormatter.byf( UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("5A==")].Value), 0) ,true);
-		items [5].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("5Q==")].Value), 0) ,true);
-		items [6].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("4g==")].Value), 0) ,true);
+		items [3].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("50g=")].Value), 0),true);
+		items [4].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("5A==")].Value), 0) ,true);
+		items [5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("5Q==")].Value), 0) ,true);
+		items [6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("4g==")].Value), 0) ,true);
 
-		items [7].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("4w==")].Value), 0) ,true);
+		items [7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("4w==")].Value), 0) ,true);
 
-		items [8].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("4A==")].Value), 0) ,true);
+		items [8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("4A==")].Value), 0) ,true);
 
-		items [9].value = UnitFormatter.byf(UnitConverter.cai (double.Parse (attributrs [StringDecoder.ddc("0g==")].Value), 0) ,true);
+		items [9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("0g==")].Value), 0) ,true);
 
 		for (int i = 3; i <= 9; i++) {
-			items [i].bvk (UnitConverter.SectionSizeUnitStr);
+			items [i].SetUnitText (UnitConversion.SectionSizeUnitStr);
 		}
 
-		items [11].value = UnitFormatter.byf(UnitConverter.cak (my_area, LengthUnit.M2) ,true);
-		items [11].bvk (UnitConverter.SectionAreaUnitStr+StringDecoder.ddc("ZLI="));
+		items [11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits (my_area, LengthUnit.cm) ,true);
+		items [11].SetUnitText (UnitConversion.SectionAreaUnitStr+StringDecoder.ddc("ZLI="));
 
 	    
-		items [16].value = UnitFormatter.byf(UnitConverter.caj (double.Parse (attributrs [StringDecoder.ddc("xQ==")].Value), LengthUnit.M2) ,true);
-		items [16].bvk (UnitConverter.SectionPropertyUnitStr);
+		items [16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (attributrs [StringDecoder.ddc("xQ==")].Value), LengthUnit.cm) ,true);
+		items [16].SetUnitText (UnitConversion.SectionPropertyUnitStr);
 
-		items [17].value = UnitFormatter.byf(UnitConverter.caj (my_b, LengthUnit.M2) ,true);
-		items [17].bvk (UnitConverter.SectionPropertyUnitStr);
-
-
-		items [18].value = UnitFormatter.byf(UnitConverter.can (double.Parse (attributrs [StringDecoder.ddc("7w==")].Value), LengthUnit.M2) ,true);
-		items [18].bvk (UnitConverter.SectionPropertyUnitStr+StringDecoder.ddc("+DQ="));
-
-		items [19].value =UnitFormatter.byf( UnitConverter.cam (double.Parse (attributrs [StringDecoder.ddc("8Q==")].Value), LengthUnit.M2) ,true);
-		items [19].bvk (UnitConverter.SectionPropertyUnitStr+StringDecoder.ddc("ZLM="));
+		items [17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (my_b, LengthUnit.cm) ,true);
+		items [17].SetUnitText (UnitConversion.SectionPropertyUnitStr);
 
 
-		items [20].value = UnitFormatter.byf(UnitConverter.caj (my_h, LengthUnit.M2) ,true);
-		items [20].bvk (UnitConverter.SectionPropertyUnitStr);
+		items [18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (attributrs [StringDecoder.ddc("7w==")].Value), LengthUnit.cm) ,true);
+		items [18].SetUnitText (UnitConversion.SectionPropertyUnitStr+StringDecoder.ddc("+DQ="));
 
-		items [13].value = UnitFormatter.byf(UnitConverter.cbd (double.Parse (attributrs [StringDecoder.ddc("yw==")].Value), MassUnit.Kilogram) ,true);
-		items [13].bvk (UnitConverter.MassUnitStr+StringDecoder.ddc("iW0="));
+		items [19].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToPropertyScale (double.Parse (attributrs [StringDecoder.ddc("8Q==")].Value), LengthUnit.cm) ,true);
+		items [19].SetUnitText (UnitConversion.SectionPropertyUnitStr+StringDecoder.ddc("ZLM="));
+
+
+		items [20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (my_h, LengthUnit.cm) ,true);
+		items [20].SetUnitText (UnitConversion.SectionPropertyUnitStr);
+
+		items [13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass (double.Parse (attributrs [StringDecoder.ddc("yw==")].Value), MassUnit.kg) ,true);
+		items [13].SetUnitText (UnitConversion.MassUnitStr+StringDecoder.ddc("iW0="));
 	}
 
 	int CheckCode()
@@ -325,7 +325,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		return -10;
 	}
 
-	public void SaveSectionFile(string text){
+	public void s(string text){
 		XmlDocument doc = new XmlDocument ();
 		string filename = System.DateTime.Now.ToFileTime ().ToString ();
 		string path = Application.persistentDataPath + "/" + optionid + StringDecoder.dcz("pQ==") + filename + ".xml";
@@ -343,6 +343,6 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	}
 
 	public void SaveSectionXml(string text){
-		SaveSectionFile (text);
+		s (text);
 	}
 }

@@ -50,7 +50,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		
 		// 计算
 		double D = Double.Parse(attrs[StringDecoder.ddq("Uw==")].Value);
-		v0 = Algorithm.UnitFormatter.m_fRound(D/0.785,3);
+		v0 = Algorithm.AngleFormatter.Round(D/0.785,3);
 
 		double D1 = Double.Parse(attrs[StringDecoder.ddq("Vg==")].Value)/10;
 		double t1 = Double.Parse(attrs[StringDecoder.ddq("fA==")].Value)/10;
@@ -61,9 +61,9 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		zcIx2 = S/zcIy;
 		double Iy = Double.Parse(attrs[StringDecoder.ddq("d3k=")].Value);
 		zcIx1 = 2 * Iy / t1;
-		items[10].SetBaseValue();
-    	items[15].SetBaseValue();
-    	items[18].SetBaseValue();
+		items[10].FitUnitText();
+    	items[15].FitUnitText();
+    	items[18].FitUnitText();
 		UpDateAttributeData();
 	}
     
@@ -73,7 +73,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	}
 	
 	
-	public void ResetLabels()
+	public void k()
 	{
 		items[23].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		text.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -81,7 +81,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	
 	// Use this for initialization
 	void Start () {
-		Umeng.Analytics.SetPage("查看计算过程");
+		Umeng.Analytics.bpv("查看计算过程");
 		nodeID = StringDecoder.ddd("xTY=");
 		Transform panel_cal = GameObject.Find("CalCanvas").transform;
         text = panel_cal.Find("panel_weilun/value").GetComponent<Text>();
@@ -89,8 +89,8 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.ddd("qm1scy8=")+nodeID, this);
 	UpdateNodeUI(GameManagerHelper.node);
-    items[21].Connect (ChangeWelding);
-	items[22].Show(false);
+    items[21].bvh (ChangeWelding);
+	items[22].bve(false);
 
 	pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.ddd("qm1scy8=")+nodeID);
 	pops[0].setElement(AppSettings.isShowUnit);
@@ -145,21 +145,21 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		LabelPanel item = (object)items[23] as LabelPanel;
 		if (i == 0)
 		{
-			items[22].Show(false);
+			items[22].bve(false);
 			item.label1.text = "厚度";
 			item.titleLb.text = StringDecoder.ddf("7w==");
 			item.label2.text = StringDecoder.ddf("zg==");
 		}
 		else if(i == 1)
 		{
-			items[22].Show(true);
+			items[22].bve(true);
 			item.label1.text = "厚度";
 			item.titleLb.text = StringDecoder.ddf("728=");
 			item.label2.text = StringDecoder.ddf("zg==");
 		}
 		else
 		{
-			items[22].Show(true);
+			items[22].bve(true);
 			item.label1.text = "焊缝高度";
 			item.titleLb.text = StringDecoder.ddf("wA==");
 			item.label2.text = StringDecoder.ddf("wG0=");
@@ -174,7 +174,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
 
 	
-    public void CalculateResult()
+    public void j()
     {
         if(CheckRegistration() != 10)
 		{
@@ -184,9 +184,9 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				return;
 			}
 			ConfirmDialog item = new ConfirmDialog(true);
-			item.SetInfo("次数已用完","VIP已到期");
-			item.SetCertain();
-			item.Update(()=>{MainManager.mainManager.OpenContactPage();});
+			item.brk("次数已用完","VIP已到期");
+			item.brr();
+			item.brs(()=>{MainManager.mainManager.OpenContactPage();});
 			return;
 		}
 		string stext = "";
@@ -196,30 +196,30 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		switch(index)
 		{
 			case 0:
-				stext = Algorithm.ResultCalculator.GetWeldStrength(value,Double.Parse(attributrs[StringDecoder.ddh("XQ==")].Value));
+				stext = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(value,Double.Parse(attributrs[StringDecoder.ddh("XQ==")].Value));
 				break;
 			case 1:
 				int type = items[22].selectedIndex+1;
 				if (type == 1)
 				{
 					double fc = Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value);
-					stext = Algorithm.SectionCalculator.GetWeldThickness(type,value,Math.Sqrt(fc/v0));
+					stext = Algorithm.SectionCalculator.bzg(type,value,Math.Sqrt(fc/v0));
 				}
 				else
 				{
 					double fboltv = Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value);
-					stext = Algorithm.SectionCalculator.GetWeldThickness(type,value,Math.Sqrt(fboltv/v0));
+					stext = Algorithm.SectionCalculator.bzg(type,value,Math.Sqrt(fboltv/v0));
 				}
 				break;
 			case 2:
 				int type2 = items[22].selectedIndex+1;
 				if (type2 == 1)
 				{
-					stext = Algorithm.SectionCalculator.GetWeldAA(type2,Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value),v0,value);
+					stext = Algorithm.SectionCalculator.bzi(type2,Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value),v0,value);
 				}
 				else
 				{
-					stext = Algorithm.SectionCalculator.GetWeldAA(type2,Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value),v0,value);
+					stext = Algorithm.SectionCalculator.bzi(type2,Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value),v0,value);
 				}
 				break;  
 		}
@@ -228,7 +228,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		text.DOText(stext.ToString(), 1);
 		return;
 	}
-	public void GoToScene()
+	public void f()
 	{
 		MainManager.nodeID = nodeID;
 		SceneManager.LoadScene("Section");
@@ -239,7 +239,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		set{typeString = value;}
 	}
 
-	public void SaveNode(string name)
+	public void s(string name)
 	{
 		XmlDocument xmldoc = new XmlDocument();            
 		String datePStr = System.DateTime.Now.ToFileTime().ToString();
@@ -262,7 +262,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = value;
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].IsShowUnit(value);
+            items[i].SetUnitVisible(value);
         }
         Toast pop = new Toast("保存成功", false);
     }
@@ -274,7 +274,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		new Toast("重新计算属性成功", false);
 	}
 
-	public void ClearSelection()
+	public void h()
 	{
 	}
 
@@ -317,34 +317,34 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	
 	void UpDateAttributeData()
 	{
-		items[3].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionSize(Double.Parse(attributrs[StringDecoder.ddr("Cg==")].Value),Algorithm.LengthUnit.mm),true);
-		items[4].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionSize(Double.Parse(attributrs[StringDecoder.ddr("IA==")].Value),Algorithm.LengthUnit.mm),true);
-		items[5].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionSize(Double.Parse(attributrs[StringDecoder.ddr("AA==")].Value),Algorithm.LengthUnit.mm),true);
-		items[6].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionSize(Double.Parse(attributrs[StringDecoder.ddr("Fnc=")].Value),Algorithm.LengthUnit.mm),true);
+		items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("Cg==")].Value),Algorithm.LengthUnit.mm),true);
+		items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("IA==")].Value),Algorithm.LengthUnit.mm),true);
+		items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("AA==")].Value),Algorithm.LengthUnit.mm),true);
+		items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("Fnc=")].Value),Algorithm.LengthUnit.mm),true);
 		for (int i =3; i <= 6; i++)
 		{
-			items[i].SetUnit(Algorithm.UnitConverter.SectionSizeUnitStr);
-			items[8].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionArea(v0, Algorithm.LengthUnit.cm),true);
-    		items[8].SetUnit(Algorithm.UnitConverter.SectionAreaUnitStr+StringDecoder.ddr("oLI="));
+			items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+			items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(v0, Algorithm.LengthUnit.cm),true);
+    		items[8].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr+StringDecoder.ddr("oLI="));
 		}
 	    
-		items[13].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionProperty(Double.Parse(attributrs[StringDecoder.ddr("GzE=")].Value), Algorithm.LengthUnit.cm),true);
-    	items[13].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr);
-    	items[14].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionProperty(zcIy, Algorithm.LengthUnit.cm),true);
-    	items[14].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr);
-		items[15].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionInertia(Double.Parse(attributrs[StringDecoder.ddr("K3g=")].Value), Algorithm.LengthUnit.cm),true);
-    	items[15].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr+StringDecoder.ddr("PDQ="));
+		items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(Double.Parse(attributrs[StringDecoder.ddr("GzE=")].Value), Algorithm.LengthUnit.cm),true);
+    	items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+    	items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(zcIy, Algorithm.LengthUnit.cm),true);
+    	items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+		items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Double.Parse(attributrs[StringDecoder.ddr("K3g=")].Value), Algorithm.LengthUnit.cm),true);
+    	items[15].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("PDQ="));
 		
-		items[16].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionModulus(zcIw, Algorithm.LengthUnit.cm),true);
-    	items[16].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
-    	items[17].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionModulus(zcIx2, Algorithm.LengthUnit.cm),true);
-    	items[17].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
-		items[18].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionInertia(Double.Parse(attributrs[StringDecoder.ddr("K3k=")].Value), Algorithm.LengthUnit.cm),true);
-    	items[18].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr+StringDecoder.ddr("PDQ="));
-		items[19].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionModulus(zcIx1, Algorithm.LengthUnit.cm),true);
-    	items[19].SetUnit(Algorithm.UnitConverter.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
+		items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(zcIw, Algorithm.LengthUnit.cm),true);
+    	items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
+    	items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(zcIx2, Algorithm.LengthUnit.cm),true);
+    	items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
+		items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Double.Parse(attributrs[StringDecoder.ddr("K3k=")].Value), Algorithm.LengthUnit.cm),true);
+    	items[18].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("PDQ="));
+		items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(zcIx1, Algorithm.LengthUnit.cm),true);
+    	items[19].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
 		
-		items[10].value = Algorithm.UnitFormatter.FormatValue(Algorithm.UnitConverter.GetSectionMass(Double.Parse(attributrs[StringDecoder.ddr("Dw==")].Value), Algorithm.MassUnit.m),true);
-    	items[10].SetUnit(Algorithm.UnitConverter.MassUnitStr+StringDecoder.ddr("TW0="));
+		items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(Double.Parse(attributrs[StringDecoder.ddr("Dw==")].Value), Algorithm.MassUnit.kg),true);
+    	items[10].SetUnitText(Algorithm.UnitConversion.MassUnitStr+StringDecoder.ddr("TW0="));
 	}
 }

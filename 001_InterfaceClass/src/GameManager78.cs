@@ -63,62 +63,62 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[0].value = attrs[StringDecoder.def("3XlwZQ==")].Value;
         double area = double.Parse(attrs[StringDecoder.def("5A==")].Value);
         double sectionBW = double.Parse(attrs[StringDecoder.def("wHg=")].Value);
-        threshold = SectionCalculator.bze(sectionBW, double.Parse(attrs[StringDecoder.def("yA==")].Value));
+        threshold = SectionCalculator.RadiusOfGyration(sectionBW, double.Parse(attrs[StringDecoder.def("yA==")].Value));
 
 
         double sectionBT = double.Parse(attrs[StringDecoder.def("wHk=")].Value);
-        ratio = SectionCalculator.bze(sectionBT, double.Parse(attrs[StringDecoder.def("yA==")].Value));
-        items[13].bvd();
-        items[16].bvd();
-        items[18].bvd();
-        items[19].bvd();
-        items[20].bvd();
-        items[22].bvd();
+        ratio = SectionCalculator.RadiusOfGyration(sectionBT, double.Parse(attrs[StringDecoder.def("yA==")].Value));
+        items[13].FitUnitText();
+        items[16].FitUnitText();
+        items[18].FitUnitText();
+        items[19].FitUnitText();
+        items[20].FitUnitText();
+        items[22].FitUnitText();
 
         change();
     }
 
     private void change()
     {
-        items[3].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("rjE=")].Value), LengthUnit.Millimeter), true);
-        items[4].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("rjI=")].Value), LengthUnit.Millimeter), true);
-        items[5].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("rjM=")].Value), LengthUnit.Millimeter), true);
-        items[6].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("pDE=")].Value), LengthUnit.Millimeter), true);
-        items[7].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("pDI=")].Value), LengthUnit.Millimeter), true);
-        items[8].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("pDM=")].Value), LengthUnit.Millimeter), true);
-        items[9].value = UnitFormatter.byf(UnitConverter.cai(double.Parse(attributrs[StringDecoder.deg("qw==")].Value), LengthUnit.Millimeter), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("rjE=")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("rjI=")].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("rjM=")].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("pDE=")].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("pDI=")].Value), LengthUnit.mm), true);
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("pDM=")].Value), LengthUnit.mm), true);
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("qw==")].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 9; i++)
         {
 
-            items[i].bvk(UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
 
-        items[11].value = UnitFormatter.byf(UnitConverter.cak(double.Parse(attributrs[StringDecoder.deg("pw==")].Value), LengthUnit.Centimeter), true);
-        items[11].bvk(UnitConverter.SectionAreaUnitStr + StringDecoder.deg("JLI="));
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.deg("pw==")].Value), LengthUnit.cm), true);
+        items[11].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.deg("JLI="));
 
-        items[16].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.deg("r3g=")].Value), LengthUnit.Centimeter), true);
-        items[16].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.deg("uDQ="));
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.deg("r3g=")].Value), LengthUnit.cm), true);
+        items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("uDQ="));
 
-        items[17].value = UnitFormatter.byf(UnitConverter.caj(threshold, LengthUnit.Centimeter), true);
-        items[17].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(threshold, LengthUnit.cm), true);
+        items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[18].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.deg("sXgx")].Value), LengthUnit.Centimeter), true);
-        items[18].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
-        items[19].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.deg("sXgy")].Value), LengthUnit.Centimeter), true);
-        items[19].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
-        items[20].value = UnitFormatter.byf(UnitConverter.can(double.Parse(attributrs[StringDecoder.deg("r3k=")].Value), LengthUnit.Centimeter), true);
-        items[20].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.deg("uDQ="));
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.deg("sXgx")].Value), LengthUnit.cm), true);
+        items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.deg("sXgy")].Value), LengthUnit.cm), true);
+        items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.deg("r3k=")].Value), LengthUnit.cm), true);
+        items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("uDQ="));
 
-        items[21].value = UnitFormatter.byf(UnitConverter.caj(ratio, LengthUnit.Centimeter), true);
-        items[21].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ratio, LengthUnit.cm), true);
+        items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[22].value = UnitFormatter.byf(UnitConverter.cam(double.Parse(attributrs[StringDecoder.deg("sXk=")].Value), LengthUnit.Centimeter), true);
-        items[22].bvk(UnitConverter.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
-        items[23].value = UnitFormatter.byf(UnitConverter.caj(double.Parse(attributrs[StringDecoder.deg("tXg=")].Value), LengthUnit.Centimeter), true);
-        items[23].bvk(UnitConverter.SectionPropertyUnitStr);
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.deg("sXk=")].Value), LengthUnit.cm), true);
+        items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
+        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.deg("tXg=")].Value), LengthUnit.cm), true);
+        items[23].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[13].value = UnitFormatter.byf(UnitConverter.cbd(double.Parse(attributrs[StringDecoder.deg("iw==")].Value), MassUnit.Kilogram), true);
-        items[13].bvk(UnitConverter.MassUnitStr + StringDecoder.deg("yW0="));
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.deg("iw==")].Value), MassUnit.kg), true);
+        items[13].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.deg("yW0="));
     }
 
     private InputItem[] items;
@@ -153,8 +153,8 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dds("Hm1scy8=") + nodeID, this);
         attrInit(node);
 
-        items[18].bvc(StringDecoder.dds(""));
-        items[19].bvc(StringDecoder.dds(""));
+        items[18].SetTitle(StringDecoder.dds(""));
+        items[19].SetTitle(StringDecoder.dds(""));
 
         items[25].bvh(getSpinner);
         items[26].bve(false);
@@ -180,7 +180,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         popContainerItems[5].addListiner(setMassUnit);
     }
 
-    public void RunCalculation()
+    public void j()
     {
         if (readUserInfoV2() != 10)
         {
@@ -211,7 +211,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selectIndex)
         {
             case 0:
-                divide = ResultCalculator.cbh(value, double.Parse(attributrs[StringDecoder.ddw("pQ==")].Value));
+                divide = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(attributrs[StringDecoder.ddw("pQ==")].Value));
 
                 break;
             case 1:
@@ -257,7 +257,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         this.value.DOText(divide + "", 1.0f);
     }
 
-    public void ResetLabels()
+    public void k()
     {
 
         items[27].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
@@ -265,7 +265,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     }
 
-    public void Reserved()
+    public void h()
     {
     }
 
@@ -312,7 +312,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = isShowUnit;
         foreach (InputItem item in items)
         {
-            item.bvj(isShowUnit);
+            item.SetUnitVisible(isShowUnit);
         }
         new Toast(Language.display_unit_switch, false);
     }
@@ -366,13 +366,13 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dec("5o+C5pWw6K6+572u5oiQ5Yqf"), false);
     }
 
-    public void GoToMainScene()
+    public void f()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene("MainEntrance");
     }
 
-    public void SaveDocument(string emsg)
+    public void s(string emsg)
     {
         XmlDocument docum = new XmlDocument();
         string fileName = DateTime.Now.ToFileTime().ToString();

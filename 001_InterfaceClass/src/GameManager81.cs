@@ -62,7 +62,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dei("") + nodeId, this); 
 		items[items.Length - 2].bvh(OnShapeChanged); 
-		items[items.Length - 1].bvd(); 
+		items[items.Length - 1].FitUnitText(); 
 		items[items.Length - 1].bve(false); 
 		LoadRecordFromPath(AppSettings.extraInfo);
 
@@ -87,7 +87,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		spriteText = value; 
 	} 
 
-	public void ToggleResultView() {
+	public void mc() {
 		Transform k = GameObject.Find(StringDecoder.dem("")).transform;
 		Text text = k.Find(StringDecoder.dem("")).GetComponent<Text>();
 		GameObject gameObject = k.Find(StringDecoder.dem("")).gameObject;
@@ -148,7 +148,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		set {typeText = value;}
 	} 
 
-	public void SaveRecord(string name) {
+	public void s(string name) {
 		XmlDocument n = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();
 		string text2 = Application.persistentDataPath + StringDecoder.des("") + nodeId + StringDecoder.des("7w==") + text + StringDecoder.des("");
@@ -255,31 +255,31 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	        	fo = false;
 			}
 
-	        calculation = new AreaCalculation(); 
-	        AreaCalculation pointBDistance = calculation as AreaCalculation; 
-	        pointBDistance.D = f; 
-	        pointBDistance.t = g;
+	        calculation = new TubeSection(); 
+	        TubeSection pointBDistance = calculation as TubeSection; 
+	        pointBDistance.Diameter = f; 
+	        pointBDistance.Thickness = g;
 	        switch(items[items.Length-2].selectedIndex){ 
 	            case 0:
-					pointBDistance.hu = ShapeType.Circle; 
+					pointBDistance.Material = MaterialType.Steel; 
 					break; 
 	            case 1: 
-					pointBDistance.hu = ShapeType.Square; 
+					pointBDistance.Material = MaterialType.StainlessSteel; 
 					break;
 				case 2:
-					pointBDistance.hu = ShapeType.Hexagon;
+					pointBDistance.Material = MaterialType.Aluminium;
 					break;
 				case 3: 
-					pointBDistance.hu = ShapeType.Octagon;
+					pointBDistance.Material = MaterialType.Copper;
 					break;
 				case 4: 
-					pointBDistance.hu = ShapeType.Triangle;
+					pointBDistance.Material = MaterialType.Zinc;
 					break; 
 				case 5: 
-					pointBDistance.hu = ShapeType.Custom; 
+					pointBDistance.Material = MaterialType.UserDefine; 
 
-					if (!double.TryParse(items[items.Length-1].value, out pointBDistance.hv)) {
-						pointBDistance.hv = 0;
+					if (!double.TryParse(items[items.Length-1].value, out pointBDistance.Density)) {
+						pointBDistance.Density = 0;
 						fo = false;
 					} 
 					break; 
@@ -317,7 +317,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		typeText = value;
 	}
 
-	public void OnConfirmPressed() {
+	public void f() {
 		if (CurrentMode == ViewMode.InputData) {
 			MainManager.nodeID = nodeId;
 			SceneManager.LoadScene(StringDecoder.dej(""));
@@ -343,7 +343,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		return spriteText;
 	} 
 
-	public void RunCalculation() {
+	public void j() {
 		if (CheckRegistration() == StringDecoder.del("PHR0")) {
 			string str = ""; 
 			bool fo = true; //上一步是否通行
@@ -363,31 +363,31 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	        	fo = false;
 			}
 
-	        calculation = new AreaCalculation(); 
-	        AreaCalculation pointBDistance = calculation as AreaCalculation; 
-	        pointBDistance.D = f; 
-	        pointBDistance.t = g;
+	        calculation = new TubeSection(); 
+	        TubeSection pointBDistance = calculation as TubeSection; 
+	        pointBDistance.Diameter = f; 
+	        pointBDistance.Thickness = g;
 	        switch(items[items.Length-2].selectedIndex){ 
 	            case 0:
-					pointBDistance.hu = ShapeType.Circle; 
+					pointBDistance.Material = MaterialType.Steel; 
 					break; 
 	            case 1: 
-					pointBDistance.hu = ShapeType.Square; 
+					pointBDistance.Material = MaterialType.StainlessSteel; 
 					break;
 				case 2:
-					pointBDistance.hu = ShapeType.Hexagon;
+					pointBDistance.Material = MaterialType.Aluminium;
 					break;
 				case 3: 
-					pointBDistance.hu = ShapeType.Octagon;
+					pointBDistance.Material = MaterialType.Copper;
 					break;
 				case 4: 
-					pointBDistance.hu = ShapeType.Triangle;
+					pointBDistance.Material = MaterialType.Zinc;
 					break; 
 				case 5: 
-					pointBDistance.hu = ShapeType.Custom; 
+					pointBDistance.Material = MaterialType.UserDefine; 
 
-					if (!double.TryParse(items[items.Length-1].value, out pointBDistance.hv)) {
-						pointBDistance.hv = 0;
+					if (!double.TryParse(items[items.Length-1].value, out pointBDistance.Density)) {
+						pointBDistance.Density = 0;
 						fo = false;
 					} 
 					break; 
@@ -459,7 +459,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		}
 	} 
 
-	public void ApplyTextLayout() {
+	public void h() {
 		Transform k = GameObject.Find(StringDecoder.dek("")).transform; 
 		resultText.resizeTextMaxSize = 50; 
 		resultText.lineSpacing = 1;

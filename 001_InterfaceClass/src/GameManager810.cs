@@ -60,14 +60,14 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     void Start()
     {
         nodeID = StringDecoder.DecodeStartText("cDEw");
-        Umeng.Analytics.Event(nodeID);
+        Umeng.Analytics.bpv(nodeID);
 
         Transform interfaceContainer = GameObject.Find(StringDecoder.DecodeStartText("neF7ZUfQNiUHp8MBSECtxQ==")).transform;
         resultText = interfaceContainer.Find(StringDecoder.DecodeStartText("e4C2TzzBqaasO3Aklj47oQ==")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("EG1scy8=") + nodeID, this);
-        items[items.Length - 2].setInvokeFunc(ChangePanelShow);
-        items[items.Length - 1].initialItem();
-        items[items.Length - 1].isClickAble(false);
+        items[items.Length - 2].bvh(ChangePanelShow);
+        items[items.Length - 1].FitUnitText();
+        items[items.Length - 1].bve(false);
 
 
         RestoreSavedState(AppSettings.extraInfo);
@@ -103,7 +103,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void OnConfirmPressed()
+    public void f()
     {
         switch (Mode)
         {
@@ -115,7 +115,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 }
             default:
                 {
-                    ToggleResultView();
+                    mc();
                     break;
                 }
         }
@@ -150,11 +150,11 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (index == 5)
         {
-            items[items.Length - 1].isClickAble(true);
+            items[items.Length - 1].bve(true);
         }
         else
         {
-            items[items.Length - 1].isClickAble(false);
+            items[items.Length - 1].bve(false);
         }
     }
     #endregion
@@ -163,7 +163,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     /// <summary>
     ///  save the input data to an .xml file
     /// </summary>
-    public void SaveToFile(string spriteStr)
+    public void s(string spriteStr)
     {
         XmlDocument xmlDoc = new XmlDocument();
 
@@ -236,7 +236,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 exp[4] = ObscuredPrefs.GetInt(StringDecoder.DecodeLicenseText("RWi0OVKZYJKrmRk/yk0OYQ=="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecoder.DecodeLicenseText("RWi0OVKZYJKrmRk/yk0OYQ=="), 0).ToString().Length - 1, 1);
                 exp[5] = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
 
-                if (str == string.Concat(exp) && RegistrationValidator.Validate(StringDecoder.DecodeLicenseText("RWi0OVKZYJKrmRk/yk0OYQ=="), registrationCode_, ObscuredPrefs.GetString(StringDecoder.DecodeLicenseText("RWi0OVKZYJKrmRk/yk0OYQ=="), "")))
+                if (str == string.Concat(exp) && RegistrationValidator.cce(StringDecoder.DecodeLicenseText("RWi0OVKZYJKrmRk/yk0OYQ=="), registrationCode_, ObscuredPrefs.GetString(StringDecoder.DecodeLicenseText("RWi0OVKZYJKrmRk/yk0OYQ=="), "")))
                 {
                     return 'r';
                 }
@@ -248,16 +248,16 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         return 't';
     }
 
-    public void Calculate()
+    public void j()
     {
         if (CheckIsMemberAccount() != 'r')
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.SetContent(StringDecoder.DecodeCalculateText(""), StringDecoder.DecodeCalculateText(""));
-                dialog.Show();
-                dialog.SetConfirmAction(() => MainManager.mainManager.OpenContactPage());
+                dialog.brk(StringDecoder.DecodeCalculateText(""), StringDecoder.DecodeCalculateText(""));
+                dialog.brr();
+                dialog.brs(() => MainManager.mainManager.OpenContactPage());
                 return;
             }
             GameObject.Find(StringDecoder.DecodeCalculateText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -293,25 +293,25 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             value = 0;
             isTure = false;
         }
-        basicClass = new BasicCalculator();
-        BasicCalculator array_Frustum = basicClass as BasicCalculator;
-        array_Frustum.B = y;
-        array_Frustum.H = x;
-        array_Frustum.tw = w;
-        array_Frustum.tf = z;
-        array_Frustum.D = value;
+        basicClass = new IBeamSection();
+        IBeamSection array_Frustum = basicClass as IBeamSection;
+        array_Frustum.Width = y;
+        array_Frustum.Height = x;
+        array_Frustum.WebThickness = w;
+        array_Frustum.FlangeThickness = z;
+        array_Frustum.RootRadius = value;
         switch (items[items.Length - 2].selectedIndex)
         {
-            case 0: array_Frustum.shapeType = ShapeType.cosTheta; break;
-            case 1: array_Frustum.shapeType = ShapeType.sinThetaTanThetaOverTwo; break;
-            case 2: array_Frustum.shapeType = ShapeType.sinThetaOverSinThetaTwo; break;
-            case 3: array_Frustum.shapeType = ShapeType.ctg; break;
-            case 4: array_Frustum.shapeType = ShapeType.midItem; break;
+            case 0: array_Frustum.Material = MaterialType.Steel; break;
+            case 1: array_Frustum.Material = MaterialType.StainlessSteel; break;
+            case 2: array_Frustum.Material = MaterialType.Aluminium; break;
+            case 3: array_Frustum.Material = MaterialType.Copper; break;
+            case 4: array_Frustum.Material = MaterialType.Zinc; break;
             case 5:
-                array_Frustum.shapeType = ShapeType.diy;
-                if (!Double.TryParse(items[items.Length - 1].value, out array_Frustum.value))
+                array_Frustum.Material = MaterialType.UserDefine;
+                if (!Double.TryParse(items[items.Length - 1].value, out array_Frustum.Density))
                 {
-                    array_Frustum.value = 0.0;
+                    array_Frustum.Density = 0.0;
                     isTure = false;
                 }
                 break;
@@ -329,7 +329,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         resultText.DOText(textResult, 1, false, ScrambleMode.None);
     }
 
-    public void ToggleResultView()
+    public void mc()
     {
         Transform interfaceContainer = GameObject.Find(StringDecoder.DecodeToggleText("neF7ZUfQNiUHp8MBSECtxQ==")).transform;
         Text resultText = interfaceContainer.Find(StringDecoder.DecodeToggleText("e4C2TzzBqaasO3Aklj47oQ==")).GetComponent<Text>();
@@ -347,7 +347,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                     activeItem.SetActive(true);
                     resultText.gameObject.SetActive(true);
                     image2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeToggleText("hW/xRFJ1ybFy444XMU5pLw=="));
-                    Calculate();
+                    j();
                     resultText.text = CommonUtils.JoinWithDelimiter(basicClass.resultOutput());
                     break;
                 }
@@ -359,13 +359,13 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                     activeItem.SetActive(false);
                     resultText.gameObject.SetActive(false);
                     image2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeToggleText("RqtHU/zqgD4rzCR26+yDWg=="));
-                    Calculate();
+                    j();
                     break;
                 }
         }
     }
 
-    public void ResetTextStyle()
+    public void h()
     {
         resultText.resizeTextMaxSize = 50;
         resultText.lineSpacing = 1f;

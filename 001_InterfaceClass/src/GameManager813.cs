@@ -75,16 +75,16 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         nodeID = StringDecoder.Decode1("eTEz");
-        Umeng.Analytics.StartLevel(nodeID);
+        Umeng.Analytics.bpv(nodeID);
 
         Transform rootT = GameObject.Find(StringDecoder.Decode1("Q2FudmFz")).transform;
         showText = rootT.Find(StringDecoder.Decode1("UmVzdWx0VGV4dA==")).GetComponent<Text>();
 
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.Decode1("GW1scy8=") + nodeID, this);
 
-        items[items.Length - 2].AddListiner(this.OnValueChanged);
-        items[items.Length - 1].addRetainTextClick();
-        items[items.Length - 1].hideRetainTextGID(false);
+        items[items.Length - 2].bvh(this.OnValueChanged);
+        items[items.Length - 1].FitUnitText();
+        items[items.Length - 1].bve(false);
         LoadFile(AppSettings.extraInfo);
 
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.Decode1("GW1scy8=") + nodeID);
@@ -98,16 +98,16 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         pops[3].addListiner(OnSAreaChanged);
     }
 
-    public void RecalculateResult()
+    public void j()
     {
         if (GetRegistrationState() != StringDecoder.Decode5("血色"))
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog setting = new ConfirmDialog(true);
-                setting.OnDataValidateForeverAccess(StringDecoder.Decode5("VXJsOlNVK0UyWkU1MkVBMzBGM0Y="), StringDecoder.Decode5("amctVg=="));
-                setting.RedemptionLaunched();
-                setting.HasTheActivationBeenSuccessful(delegate { MainManager.mainManager.OpenContactPage(); });
+                setting.brk(StringDecoder.Decode5("VXJsOlNVK0UyWkU1MkVBMzBGM0Y="), StringDecoder.Decode5("amctVg=="));
+                setting.brr();
+                setting.brs(delegate { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             else
@@ -138,24 +138,24 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             ds = false;
         }
 
-        basic = new CalculationModel5();
-        CalculationModel5 food = basic as CalculationModel5;
+        basic = new Plate();
+        Plate food = basic as Plate;
         food.L = L;
         food.B = B;
         food.t = t;
 
         switch (items[items.Length - 2].selectedIndex)
         {
-            case 0: food.foodType = ShapeType.Cylinder; break;
-            case 1: food.foodType = ShapeType.RegPie; break;
-            case 2: food.foodType = ShapeType.Cuboid; break;
-            case 3: food.foodType = ShapeType.RegHorn; break;
-            case 4: food.foodType = ShapeType.Intersect; break;
+            case 0: food.Material = MaterialType.Steel; break;
+            case 1: food.Material = MaterialType.StainlessSteel; break;
+            case 2: food.Material = MaterialType.Aluminium; break;
+            case 3: food.Material = MaterialType.Copper; break;
+            case 4: food.Material = MaterialType.Zinc; break;
             case 5:
-                food.foodType = ShapeType.Floor;
-                if (!double.TryParse(items[items.Length - 1].value, out food.r))
+                food.Material = MaterialType.UserDefine;
+                if (!double.TryParse(items[items.Length - 1].value, out food.Density))
                 {
-                    food.r = 0;
+                    food.Density = 0;
                     ds = false;
                 }
                 break;
@@ -171,7 +171,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         showText.DOText(str, 1, false);
     }
 
-    public void ApplyTextStyle()
+    public void h()
     {
         Transform rootT = GameObject.Find(StringDecoder.Decode3("UmVzdWx0")).transform;
         showText.resizeTextMaxSize = 50;
@@ -197,7 +197,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                     + deviceId.ToLower().Substring(0, 1);
 
                 if (code.Substring(2, 6) == expected
-                    && ImageAdapt.RegistrationValidator.Validate(StringDecoder.Decode4(""), code, ObscuredPrefs.GetString(StringDecoder.Decode4(""), "")))
+                    && ImageAdapt.RegistrationValidator.cce(StringDecoder.Decode4(""), code, ObscuredPrefs.GetString(StringDecoder.Decode4(""), "")))
                 {
                     return StringDecoder.Decode4("bmN0");
                 }
@@ -215,7 +215,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast(StringDecoder.Decode9("1bqW1eq35q2h55Ch6Ze8rN610w=="), false);
     }
 
-    public void ToggleResultView()
+    public void mc()
     {
         Transform rootT = GameObject.Find(StringDecoder.Decode6("UmVzdWx0TnVtYmVy")).transform;
         Text showText = rootT.Find(StringDecoder.Decode6("VGV4dA==")).GetComponent<Text>();
@@ -232,7 +232,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             pane.SetActive(true);
             showText.gameObject.SetActive(true);
             rectImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.Decode6("Q2FudmFzL0hpbnRUaXA="));
-            RecalculateResult();
+            j();
 
             showText.text = CommonUtils.JoinWithDelimiter(basic.resultOutput());
         }
@@ -244,11 +244,11 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             pane.SetActive(false);
             showText.gameObject.SetActive(false);
             rectImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.Decode6("Q2FudmFzL0hpbnRfYmc="));
-            RecalculateResult();
+            j();
         }
     }
 
-    public void SaveAs(string aString)
+    public void s(string aString)
     {
         XmlDocument dataMap = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -279,15 +279,15 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (a == 5)
         {
-            items[items.Length - 1].hideRetainTextGID(true);
+            items[items.Length - 1].bve(true);
         }
         else
         {
-            items[items.Length - 1].hideRetainTextGID(false);
+            items[items.Length - 1].bve(false);
         }
     }
 
-    public void OnButtonPressed()
+    public void f()
     {
         if (Mode == ViewMode.InputData)
         {
@@ -296,7 +296,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
         else
         {
-            ToggleResultView();
+            mc();
         }
     }
 

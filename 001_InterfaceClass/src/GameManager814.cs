@@ -31,7 +31,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     /// 类型字符串
     /// </summary>
     public string typeStr { set { recordKind = value; } get { return recordKind; } }
-    public void ApplyResultLayout()
+    public void h()
     {
         Transform transform = GameObject.Find(StringDecoder.DecodeLayout("YWN0aXZlQ29udGFpbmVy")).transform;
         this.resultText.resizeTextMaxSize = 0x32;
@@ -41,7 +41,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
     private string spriteStrValue;
 
-    public void SaveRecordFile(string a)
+    public void s(string a)
     {
         XmlDocument document = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
@@ -70,13 +70,13 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         nodeId = StringDecoder.DecodeStartup("czE0");
-        Umeng.Analytics.TrackPage(nodeId);
+        Umeng.Analytics.bpv(nodeId);
         Transform activeContainer = GameObject.Find(StringDecoder.DecodeStartup("YWN0aXZlQ29udGFpbmVy")).transform;
         resultText = activeContainer.Find(StringDecoder.DecodeStartup("YWN0aXZlUmVzdWx0Q29udGFpbmVyL3Jlc3VsdFRleHQ=")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartup("E21scy8=") + nodeId, this);
-        items[items.Length - 2].AddSelectionListener(OnShapeChanged);
-        items[items.Length - 1].Initialize();
-        items[items.Length - 1].SetVisible(false);
+        items[items.Length - 2].bvh(OnShapeChanged);
+        items[items.Length - 1].FitUnitText();
+        items[items.Length - 1].bve(false);
         LoadRecord(AppSettings.extraInfo);
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartup("E21scy8=") + nodeId);
         popItems[0].setElement(AppSettings.Decimal.ToString());
@@ -97,9 +97,9 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog panel = new ConfirmDialog(true);
-                panel.SetContent("开启高级版功能", "输入卡密");
-                panel.Show();
-                panel.SetConfirmAction(() => MainManager.mainManager.OpenContactPage());
+                panel.brk("开启高级版功能", "输入卡密");
+                panel.brr();
+                panel.brs(() => MainManager.mainManager.OpenContactPage());
                 return;
             }
             GameObject.Find(StringDecoder.DecodeCalculation("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -113,36 +113,36 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             num = 0.0;
             flag = false;
         }
-        this.calculator = new Algorithm.SimpleCalculator();
-        Algorithm.SimpleCalculator op4 = this.calculator as Algorithm.SimpleCalculator;
-        op4.inputValue = num;
+        this.calculator = new Algorithm.Sphere();
+        Algorithm.Sphere op4 = this.calculator as Algorithm.Sphere;
+        op4.D = num;
         switch (this.items[this.items.Length - 2].selectedIndex)
         {
             case 0:
-                op4.shape = Algorithm.ShapeType.Round;
+                op4.Material = Algorithm.MaterialType.Steel;
                 break;
 
             case 1:
-                op4.shape = Algorithm.ShapeType.Square;
+                op4.Material = Algorithm.MaterialType.StainlessSteel;
                 break;
 
             case 2:
-                op4.shape = Algorithm.ShapeType.Hexagon;
+                op4.Material = Algorithm.MaterialType.Aluminium;
                 break;
 
             case 3:
-                op4.shape = Algorithm.ShapeType.Octagon;
+                op4.Material = Algorithm.MaterialType.Copper;
                 break;
 
             case 4:
-                op4.shape = Algorithm.ShapeType.Triangle;
+                op4.Material = Algorithm.MaterialType.Zinc;
                 break;
 
             case 5:
-                op4.shape = Algorithm.ShapeType.Custom;
-                if (!double.TryParse(this.items[this.items.Length - 1].value, out op4.customValue))
+                op4.Material = Algorithm.MaterialType.UserDefine;
+                if (!double.TryParse(this.items[this.items.Length - 1].value, out op4.Density))
                 {
-                    op4.customValue = 0.0;
+                    op4.Density = 0.0;
                     flag = false;
                 }
                 break;
@@ -223,16 +223,16 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     /// <summary>
     /// 按钮
     /// </summary>
-    public void CalculateOnPress()
+    public void j()
     {
         if (this.CheckRegistration() != StringDecoder.DecodeCalculation(""))
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog panel = new ConfirmDialog(true);
-                panel.SetContent(StringDecoder.DecodeCalculation(""), StringDecoder.DecodeCalculation(""));
-                panel.Show();
-                panel.SetConfirmAction(() => MainManager.mainManager.OpenContactPage());
+                panel.brk(StringDecoder.DecodeCalculation(""), StringDecoder.DecodeCalculation(""));
+                panel.brr();
+                panel.brs(() => MainManager.mainManager.OpenContactPage());
             }
             else
             {
@@ -249,36 +249,36 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 num = 0.0;
                 flag = false;
             }
-            this.calculator = new Algorithm.SimpleCalculator();
-            Algorithm.SimpleCalculator op4 = this.calculator as Algorithm.SimpleCalculator;
-            op4.inputValue = num;
+            this.calculator = new Algorithm.Sphere();
+            Algorithm.Sphere op4 = this.calculator as Algorithm.Sphere;
+            op4.D = num;
             switch (this.items[this.items.Length - 2].selectedIndex)
             {
                 case 0:
-                    op4.shape = Algorithm.ShapeType.Round;
+                    op4.Material = Algorithm.MaterialType.Steel;
                     break;
 
                 case 1:
-                    op4.shape = Algorithm.ShapeType.Square;
+                    op4.Material = Algorithm.MaterialType.StainlessSteel;
                     break;
 
                 case 2:
-                    op4.shape = Algorithm.ShapeType.Hexagon;
+                    op4.Material = Algorithm.MaterialType.Aluminium;
                     break;
 
                 case 3:
-                    op4.shape = Algorithm.ShapeType.Octagon;
+                    op4.Material = Algorithm.MaterialType.Copper;
                     break;
 
                 case 4:
-                    op4.shape = Algorithm.ShapeType.Triangle;
+                    op4.Material = Algorithm.MaterialType.Zinc;
                     break;
 
                 case 5:
-                    op4.shape = Algorithm.ShapeType.Custom;
-                    if (!double.TryParse(this.items[this.items.Length - 1].value, out op4.customValue))
+                    op4.Material = Algorithm.MaterialType.UserDefine;
+                    if (!double.TryParse(this.items[this.items.Length - 1].value, out op4.Density))
                     {
-                        op4.customValue = 0.0;
+                        op4.Density = 0.0;
                         flag = false;
                     }
                     break;
@@ -294,7 +294,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void ToggleResultView()
+    public void mc()
     {
         Transform transform2 = GameObject.Find(StringDecoder.DecodeViewToggle("YWN0aXZlQ29udGFpbmVy")).transform;
         Text text = transform2.Find(StringDecoder.DecodeViewToggle("YWN0aXZlUmVzdWx0Q29udGFpbmVyL3Jlc3VsdFRleHQ=")).GetComponent<Text>();
@@ -327,7 +327,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
 
 
-    public void HandleNextButton()
+    public void f()
     {
         if (this.Mode == ViewMode.InputData)
         {
@@ -416,7 +416,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                      SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1))
                      &&
                      //镶嵌密钥验证成功 
-                     ImageAdapt.RegistrationValidator.Verify(StringDecoder.DecodeRegistration("bWFuYWdlclN2"), flag, CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecoder.DecodeRegistration("bWFuYWdlclN2"), "")))
+                     ImageAdapt.RegistrationValidator.cce(StringDecoder.DecodeRegistration("bWFuYWdlclN2"), flag, CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecoder.DecodeRegistration("bWFuYWdlclN2"), "")))
                 {
                     return StringDecoder.DecodeRegistration("unR0");
                 }
@@ -504,11 +504,11 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (a == 5)
         {
-            this.items[this.items.Length - 1].SetVisible(true);
+            this.items[this.items.Length - 1].bve(true);
         }
         else
         {
-            this.items[this.items.Length - 1].SetVisible(false);
+            this.items[this.items.Length - 1].bve(false);
         }
     }
 

@@ -65,7 +65,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void ApplyResultStyle()
+    public void h()
     {
         _ = GameObject.Find(StringDecoder.dhk("")).transform;
         Text text = this.resultText;
@@ -91,7 +91,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast(StringDecoder.dht(""), false);
     }
 
-    public void SaveRecord(string bli)
+    public void s(string bli)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string str1 = DateTime.Now.ToFileTime().ToString();
@@ -136,31 +136,31 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 result = 0.0;
                 flag = false;
             }
-            this.currentCalculation = new SimpleCalculation();
-            SimpleCalculation simple = this.currentCalculation as SimpleCalculation;
-            simple.s = result;
+            this.currentCalculation = new HexagonSection();
+            HexagonSection simple = this.currentCalculation as HexagonSection;
+            simple.SideLength = result;
             switch (this.items[this.items.Length - 2].selectedIndex)
             {
                 case 0:
-                    simple.hu = ShapeType.XingGuan;
+                    simple.Material = MaterialType.Steel;
                     break;
                 case 1:
-                    simple.hu = ShapeType.XingGuanA;
+                    simple.Material = MaterialType.StainlessSteel;
                     break;
                 case 2:
-                    simple.hu = ShapeType.XingGuanB;
+                    simple.Material = MaterialType.Aluminium;
                     break;
                 case 3:
-                    simple.hu = ShapeType.XingGuanC;
+                    simple.Material = MaterialType.Copper;
                     break;
                 case 4:
-                    simple.hu = ShapeType.XingGuanD;
+                    simple.Material = MaterialType.Zinc;
                     break;
                 case 5:
-                    simple.hu = ShapeType.YongWanC;
-                    if (!double.TryParse(this.items[this.items.Length - 1].value, out simple.hv))
+                    simple.Material = MaterialType.UserDefine;
+                    if (!double.TryParse(this.items[this.items.Length - 1].value, out simple.Density))
                     {
-                        simple.hv = 0.0;
+                        simple.Density = 0.0;
                         flag = false;
                         break;
                     }
@@ -175,7 +175,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void OnActionButtonClicked()
+    public void f()
     {
         if (this.CurrentMode == ViewMode.InputData)
         {
@@ -231,7 +231,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         this.resultText = transform.Find(StringDecoder.dhi("")).GetComponent<Text>();
         this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dhi("Em1scy8=") + this.nodeId, this);
         this.items[this.items.Length - 2].bvh(new UnityAction<int>(this.OnShapeChanged));
-        this.items[this.items.Length - 1].bvd();
+        this.items[this.items.Length - 1].FitUnitText();
         this.items[this.items.Length - 1].bve(false);
         this.LoadRecord(AppSettings.extraInfo);
         this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dhi("Em1scy8=") + this.nodeId);
@@ -350,7 +350,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         this.viewMode = blb;
     }
 
-    public void CalculateResult()
+    public void j()
     {
         if (this.GetRegistrationState() != StringDecoder.dhl(""))
         {
@@ -373,31 +373,31 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 result = 0.0;
                 flag = false;
             }
-            this.currentCalculation = new SimpleCalculation();
-            SimpleCalculation simple = this.currentCalculation as SimpleCalculation;
-            simple.s = result;
+            this.currentCalculation = new HexagonSection();
+            HexagonSection simple = this.currentCalculation as HexagonSection;
+            simple.SideLength = result;
             switch (this.items[this.items.Length - 2].selectedIndex)
             {
                 case 0:
-                    simple.hu = ShapeType.XingGuan;
+                    simple.Material = MaterialType.Steel;
                     break;
                 case 1:
-                    simple.hu = ShapeType.XingGuanA;
+                    simple.Material = MaterialType.StainlessSteel;
                     break;
                 case 2:
-                    simple.hu = ShapeType.XingGuanB;
+                    simple.Material = MaterialType.Aluminium;
                     break;
                 case 3:
-                    simple.hu = ShapeType.XingGuanC;
+                    simple.Material = MaterialType.Copper;
                     break;
                 case 4:
-                    simple.hu = ShapeType.XingGuanD;
+                    simple.Material = MaterialType.Zinc;
                     break;
                 case 5:
-                    simple.hu = ShapeType.YongWanC;
-                    if (!double.TryParse(this.items[this.items.Length - 1].value, out simple.hv))
+                    simple.Material = MaterialType.UserDefine;
+                    if (!double.TryParse(this.items[this.items.Length - 1].value, out simple.Density))
                     {
-                        simple.hv = 0.0;
+                        simple.Density = 0.0;
                         flag = false;
                         break;
                     }
@@ -420,7 +420,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             this.items[this.items.Length - 1].bve(false);
     }
 
-    public void SwitchResultView()
+    public void mc()
     {
         Transform transform = GameObject.Find(StringDecoder.dhm("")).transform;
         Text component = transform.Find(StringDecoder.dhm("")).GetComponent<Text>();

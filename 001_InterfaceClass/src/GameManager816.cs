@@ -50,7 +50,7 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         resultText = panel.Find(StringDecoder.dhu("")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dhu("FG1scy8=") + nodeId, this);
         items[items.Length - 2].bvh(new UnityAction<int>(OnSelectionChanged));
-        items[items.Length - 1].bvd();
+        items[items.Length - 1].FitUnitText();
         items[items.Length - 1].bve(false);
         ToggleItem toggleItem = items[0] as ToggleItem;
         firstToggle = toggleItem.toggles[0];
@@ -214,11 +214,11 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             thickness = 0d;
             valid = false;
         }
-        CalcModel model = new CalcModel();
+        RectangularHollowSection model = new RectangularHollowSection();
         calculator = model;
-        model.B = width;
-        model.H = height;
-        model.t = thickness;
+        model.Width = width;
+        model.Height = height;
+        model.Thickness = thickness;
         if (firstToggle.isOn)
         {
             double radius;
@@ -227,35 +227,35 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 radius = 0d;
                 valid = false;
             }
-            model.R = radius;
-            model.hy = true;
+            model.OuterRadius = radius;
+            model.AutoRadius = true;
         }
         else
         {
-            model.hy = false;
+            model.AutoRadius = false;
         }
         switch (items[items.Length - 2].selectedIndex)
         {
             case 0:
-                model.hu = ShapeType.Type1;
+                model.Material = MaterialType.Steel;
                 break;
             case 1:
-                model.hu = ShapeType.Type2;
+                model.Material = MaterialType.StainlessSteel;
                 break;
             case 2:
-                model.hu = ShapeType.Type3;
+                model.Material = MaterialType.Aluminium;
                 break;
             case 3:
-                model.hu = ShapeType.Type4;
+                model.Material = MaterialType.Copper;
                 break;
             case 4:
-                model.hu = ShapeType.Type5;
+                model.Material = MaterialType.Zinc;
                 break;
             case 5:
-                model.hu = ShapeType.Custom;
-                if (!double.TryParse(items[items.Length - 1].value, out model.hv))
+                model.Material = MaterialType.UserDefine;
+                if (!double.TryParse(items[items.Length - 1].value, out model.Density))
                 {
-                    model.hv = 0d;
+                    model.Density = 0d;
                     valid = false;
                 }
                 break;

@@ -23,11 +23,11 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			MainManager.nodeID = id;
 			SceneManager.LoadScene ("newmain");
 		}else {
-			SwitchDisplayMode ();
+			mc ();
 		}
 	}
 
-    public void OnContinueClicked() {
+    public void f() {
 		ContinueOrSwitchMode ();
 	}
 
@@ -65,7 +65,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		Output = T.Find ("result_text").GetComponent<Text> ();
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dii ("M21scy8=") + id, this);
 		items [items.Length - 2].bvh (CalculationTypefUpdate);
-		items [items.Length - 1].bvd ();
+		items [items.Length - 1].FitUnitText ();
 		items [items.Length - 1].bve (false);
 		ToggleItem Gc = items [0] as ToggleItem;
 		aT = Gc.toggles[0];
@@ -157,7 +157,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		LoadFromFile (a);
 	}
 
-	public void SwitchDisplayMode() {
+	public void mc() {
 		Transform T = GameObject.Find ("ResultsCanvas").transform;
 		Text t=T.Find ("result_text").GetComponent<Text>();
 		GameObject t0=T.Find ("ResultsParent1").gameObject;
@@ -225,7 +225,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		new Toast (StringDecoder.diu ("aa+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
 
-	public void SaveRecord(string name) {
+	public void s(string name) {
 		SaveXml (name);
 	}
 
@@ -265,7 +265,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		GameObject.Find (StringDecoder.dik ("")).GetComponent<Image> ().sprite = CommonUtils.LoadSpriteFromResources (StringDecoder.dik (""));
 	}
 
-	public void ApplyResultStyle() {
+	public void h() {
 		ApplyTextStyle ();
 	}
 
@@ -296,7 +296,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		}
 	}
 
-	public void RequestCalculation()
+	public void j()
 	{
 		Calculate ();
 	}
@@ -348,33 +348,33 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 				T2 = 0;
 				flag=false;
 			}
-			mathClass = new CalculationModel2 ();
-			CalculationModel2 round= mathClass as CalculationModel2;
-			round.B = A;
-			round.H = H;
-			round.t1 = T1;
-			round.t2 = T2;
+			mathClass = new HollowSection ();
+			HollowSection round= mathClass as HollowSection;
+			round.Width = A;
+			round.Height = H;
+			round.FlangeThickness = T1;
+			round.WebThickness = T2;
 			switch (items [items.Length - 2].selectedIndex) {
 			case 0:
-				round.hu = ShapeType.A;
+				round.Material = MaterialType.Steel;
 				break;
 			case 1:
-				round.hu = ShapeType.B;
+				round.Material = MaterialType.StainlessSteel;
 				break;
 			case 2:
-				round.hu = ShapeType.C;
+				round.Material = MaterialType.Aluminium;
 				break;
 			case 3:
-				round.hu = ShapeType.D;
+				round.Material = MaterialType.Copper;
 				break;
 			case 4:
-				round.hu = ShapeType.E;
+				round.Material = MaterialType.Zinc;
 				break;
 			case 5:
-				round.hu = ShapeType.F;
-                if (!double.TryParse(items[items.Length - 1].value, out round.hv))
+				round.Material = MaterialType.UserDefine;
+                if (!double.TryParse(items[items.Length - 1].value, out round.Density))
                 {
-                    round.hv = 0;
+                    round.Density = 0;
 					flag=false;
 				}
 				break;
@@ -393,33 +393,33 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 				addition = 0;
 				flag=false;
 			}
-			mathClass = new CalculationModel2 ();
-			CalculationModel2 round= mathClass as CalculationModel2;
-			round.B = Single;
-			round.H = Single;
-			round.t1 = addition;
-			round.t2 = addition;
+			mathClass = new HollowSection ();
+			HollowSection round= mathClass as HollowSection;
+			round.Width = Single;
+			round.Height = Single;
+			round.FlangeThickness = addition;
+			round.WebThickness = addition;
 			switch (items [items.Length - 2].selectedIndex) {
 			case 0:
-				round.hu = ShapeType.A;
+				round.Material = MaterialType.Steel;
 				break;
 			case 1:
-				round.hu = ShapeType.B;
+				round.Material = MaterialType.StainlessSteel;
 				break;
 			case 2:
-				round.hu = ShapeType.C;
+				round.Material = MaterialType.Aluminium;
 				break;
 			case 3:
-				round.hu = ShapeType.D;
+				round.Material = MaterialType.Copper;
 				break;
 			case 4:
-				round.hu = ShapeType.E;
+				round.Material = MaterialType.Zinc;
 				break;
 			case 5:
-				round.hu = ShapeType.F;
-                if (!double.TryParse(items[items.Length - 1].value, out round.hv))
+				round.Material = MaterialType.UserDefine;
+                if (!double.TryParse(items[items.Length - 1].value, out round.Density))
                 {
-                    round.hv = 0;
+                    round.Density = 0;
 					flag=false;
 				}
 				break;

@@ -9,7 +9,6 @@ using UnityEngine.SceneManagement;
 using Umeng;
 using InterfaceClass;
 using ImageAdapt;
-using OPS.Obfuscator.Attribute;
 using CodeStage.AntiCheat.Storage;
 
 public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettable, IResultView, INodeSaver, ICalculationHost
@@ -51,7 +50,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.djh(""), false);
     }
 
-    public void Calculate()
+    public void j()
 	{
         if (IsPermitted())
         {
@@ -101,37 +100,37 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             double r;
             if (!Double.TryParse(a.GetInputDisplayText(4), out r)) r = 0;
 
-            basic = new CalculationModel();
-            CalculationModel basic1 = basic as CalculationModel;
-            basic1.B1 = B1;
-            basic1.B2 = B1;
-            basic1.H = h1;
-            basic1.t1 = t;
-            basic1.t2 = t;
-            basic1.tw = tw;
-            basic1.r = r;
+            basic = new HSectionProperties();
+            HSectionProperties basic1 = basic as HSectionProperties;
+            basic1.FlangeWidthTop = B1;
+            basic1.FlangeWidthBottom = B1;
+            basic1.SectionHeight = h1;
+            basic1.TopFlangeThickness = t;
+            basic1.BottomFlangeThickness = t;
+            basic1.WebThickness = tw;
+            basic1.RootRadius = r;
             switch (items[items.Length-2].selectedIndex)
             {
                 case 0:
-                    basic1.hu = ShapeType.n;
+                    basic1.Material = MaterialType.Steel;
                     break;
                 case 1:
-                    basic1.hu = ShapeType.verticalSlope;
+                    basic1.Material = MaterialType.StainlessSteel;
                     break;
                 case 2:
-                    basic1.hu = ShapeType.sideIncline;
+                    basic1.Material = MaterialType.Aluminium;
                     break;
                 case 3:
-                    basic1.hu = ShapeType.radius;
+                    basic1.Material = MaterialType.Copper;
                     break;
                 case 4:
-                    basic1.hu = ShapeType.diameter;
+                    basic1.Material = MaterialType.Zinc;
                     break;
                 case 5:
-                    basic1.hu = ShapeType.vSlope;
-                    if (!Double.TryParse(items[items.Length - 1].value, out basic1.hv))
+                    basic1.Material = MaterialType.UserDefine;
+                    if (!Double.TryParse(items[items.Length - 1].value, out basic1.Density))
                     {
-                        basic1.hv = 0;
+                        basic1.Density = 0;
                         ok = false;
                     }
                     break;
@@ -180,37 +179,37 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             double r;
             if (!Double.TryParse(a.GetInputDisplayText(6), out r)) r = 0;
 
-            basic = new CalculationModel();
-            CalculationModel basic1 = basic as CalculationModel;
-            basic1.B1 = B1;
-            basic1.B2 = B2;
-            basic1.H = h;
-            basic1.t1 = t1;
-            basic1.t2 = t2;
-            basic1.tw = tw;
-            basic1.r = r;
+            basic = new HSectionProperties();
+            HSectionProperties basic1 = basic as HSectionProperties;
+            basic1.FlangeWidthTop = B1;
+            basic1.FlangeWidthBottom = B2;
+            basic1.SectionHeight = h;
+            basic1.TopFlangeThickness = t1;
+            basic1.BottomFlangeThickness = t2;
+            basic1.WebThickness = tw;
+            basic1.RootRadius = r;
             switch (items[items.Length - 2].selectedIndex)
             {
                 case 0:
-                    basic1.hu = ShapeType.n;
+                    basic1.Material = MaterialType.Steel;
                     break;
                 case 1:
-                    basic1.hu = ShapeType.verticalSlope;
+                    basic1.Material = MaterialType.StainlessSteel;
                     break;
                 case 2:
-                    basic1.hu = ShapeType.sideIncline;
+                    basic1.Material = MaterialType.Aluminium;
                     break;
                 case 3:
-                    basic1.hu = ShapeType.radius;
+                    basic1.Material = MaterialType.Copper;
                     break;
                 case 4:
-                    basic1.hu = ShapeType.diameter;
+                    basic1.Material = MaterialType.Zinc;
                     break;
                 case 5:
-                    basic1.hu = ShapeType.vSlope;
-                    if (!Double.TryParse(items[items.Length - 1].value, out basic1.hv))
+                    basic1.Material = MaterialType.UserDefine;
+                    if (!Double.TryParse(items[items.Length - 1].value, out basic1.Density))
                     {
-                        basic1.hv = 0;
+                        basic1.Density = 0;
                         ok = false;
                     }
                     break;
@@ -229,7 +228,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void Recalculate()
     {
-        Calculate();
+        j();
     }
     
     
@@ -245,7 +244,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.diw("") + pn, this);
         items[items.Length - 2].bvh(geometryEleChange);
-        items[items.Length - 1].bvd();
+        items[items.Length - 1].FitUnitText();
         items[items.Length - 1].bve(false);
 
         ToggleItem tempItem1 = items[0] as ToggleItem;
@@ -330,7 +329,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
     //后退切换页面
-    public void HandleBackButton()
+    public void f()
     {
         HandleBack();
     }
@@ -344,7 +343,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         GameObject.Find(StringDecoder.diy("")).GetComponent<Image>().sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.diy(""));
     }
 
-    public void ApplyLayoutSettings()
+    public void h()
     {
         ApplyTextLayout();
     }
@@ -418,7 +417,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dji("S6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void ExportData(string s)
+    public void s(string s)
     {
         SaveData(s);
     }
@@ -550,7 +549,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void ToggleMode()
+    public void mc()
     {
         ToggleResultView();
     }

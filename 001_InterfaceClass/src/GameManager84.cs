@@ -232,34 +232,34 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 					num4 = 0.0;
 					flag = false;
 				}
-				this.calculator = new Algorithm.AreaCalculator();
-				Algorithm.AreaCalculator areaCalculator = this.calculator as Algorithm.AreaCalculator;
-				areaCalculator.B = num;
-				areaCalculator.b = num2;
-				areaCalculator.H = num3;
-				areaCalculator.tf = num4;
+				this.calculator = new Algorithm.BoxSection();
+				Algorithm.BoxSection areaCalculator = this.calculator as Algorithm.BoxSection;
+				areaCalculator.FlangeWidth = num;
+				areaCalculator.FlangeThickness = num2;
+				areaCalculator.Height = num3;
+				areaCalculator.WebThickness = num4;
 				switch (this.items[this.items.Length - 2].selectedIndex)
 				{
 				case 0:
-					areaCalculator.hu = Algorithm.ShapeType.Side;
+					areaCalculator.Material = Algorithm.MaterialType.Steel;
 					break;
 				case 1:
-					areaCalculator.hu = Algorithm.ShapeType.SecondSide;
+					areaCalculator.Material = Algorithm.MaterialType.StainlessSteel;
 					break;
 				case 2:
-					areaCalculator.hu = Algorithm.ShapeType.Rad;
+					areaCalculator.Material = Algorithm.MaterialType.Aluminium;
 					break;
 				case 3:
-					areaCalculator.hu = Algorithm.ShapeType.LongRad;
+					areaCalculator.Material = Algorithm.MaterialType.Copper;
 					break;
 				case 4:
-					areaCalculator.hu = Algorithm.ShapeType.DirectAngle;
+					areaCalculator.Material = Algorithm.MaterialType.Zinc;
 					break;
 				case 5:
-					areaCalculator.hu = Algorithm.ShapeType.Custom;
-					if (!double.TryParse(this.items[this.items.Length - 1].value, out areaCalculator.hv))
+					areaCalculator.Material = Algorithm.MaterialType.UserDefine;
+					if (!double.TryParse(this.items[this.items.Length - 1].value, out areaCalculator.Density))
 					{
-						areaCalculator.hv = 0.0;
+						areaCalculator.Density = 0.0;
 						flag = false;
 					}
 					break;
@@ -335,7 +335,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			this.resultText = transform.Find(StringDecoder.djk("")).GetComponent<Text>();
 			this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.djk("e21scy8=") + this.nodeId, this);
 			this.items[this.items.Length - 2].bvh(new UnityAction<int>(this.OnShapeTypeChanged));
-			this.items[this.items.Length - 1].bvd();
+			this.items[this.items.Length - 1].FitUnitText();
 			this.items[this.items.Length - 1].bve(false);
 			this.t(AppSettings.extraInfo);
 			this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.djk("e21scy8=") + this.nodeId);

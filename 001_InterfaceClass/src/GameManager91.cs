@@ -83,37 +83,37 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     void Update2DValue()
     {
-        items[3].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionSize(double.Parse(attributrs[StringDecoder.dmz("TQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[4].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionSize(double.Parse(attributrs[StringDecoder.dmz("Rw==")].Value), Algorithm.LengthUnit.mm), true);
-        items[5].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionSize(double.Parse(attributrs[StringDecoder.dmz("Ww==")].Value), Algorithm.LengthUnit.mm), true);
-        items[7].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionArea(double.Parse(attributrs[StringDecoder.dmz("bg==")].Value), Algorithm.LengthUnit.cm), true);
-        items[12].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyI(double.Parse(attributrs[StringDecoder.dmz("Znk=")].Value), Algorithm.LengthUnit.cm), true);
-        items[13].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyI(double.Parse(attributrs[StringDecoder.dmz("Zno=")].Value), Algorithm.LengthUnit.cm), true);
-        items[14].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyWw(double.Parse(attributrs[StringDecoder.dmz("Rnk=")].Value), Algorithm.LengthUnit.cm), true);
-        items[15].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyWw(double.Parse(attributrs[StringDecoder.dmz("Rno=")].Value), Algorithm.LengthUnit.cm), true);
-        items[16].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyRw(double.Parse(attributrs[StringDecoder.dmz("eHkx")].Value), Algorithm.LengthUnit.cm), true);
-        items[17].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyRw(double.Parse(attributrs[StringDecoder.dmz("eHky")].Value), Algorithm.LengthUnit.cm), true);
-        items[18].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyRw(double.Parse(attributrs[StringDecoder.dmz("eHo=")].Value), Algorithm.LengthUnit.cm), true);
-        items[19].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyWw(double.Parse(attributrs[StringDecoder.dmz("SjE=")].Value), Algorithm.LengthUnit.cm), true);
-        items[20].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberSectionPropertyWw(double.Parse(attributrs[StringDecoder.dmz("SjI=")].Value), Algorithm.LengthUnit.cm), true);
-        items[9].value = Algorithm.UnitFormatter.roundOff(Algorithm.UnitConverter.formatNumberMass(double.Parse(attributrs[StringDecoder.dmz("Qg==")].Value), Algorithm.MassUnit.kg), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dmz("TQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dmz("Rw==")].Value), Algorithm.LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dmz("Ww==")].Value), Algorithm.LengthUnit.mm), true);
+        items[7].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.dmz("bg==")].Value), Algorithm.LengthUnit.cm), true);
+        items[12].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dmz("Znk=")].Value), Algorithm.LengthUnit.cm), true);
+        items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dmz("Zno=")].Value), Algorithm.LengthUnit.cm), true);
+        items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("Rnk=")].Value), Algorithm.LengthUnit.cm), true);
+        items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("Rno=")].Value), Algorithm.LengthUnit.cm), true);
+        items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dmz("eHkx")].Value), Algorithm.LengthUnit.cm), true);
+        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dmz("eHky")].Value), Algorithm.LengthUnit.cm), true);
+        items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dmz("eHo=")].Value), Algorithm.LengthUnit.cm), true);
+        items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("SjE=")].Value), Algorithm.LengthUnit.cm), true);
+        items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("SjI=")].Value), Algorithm.LengthUnit.cm), true);
+        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dmz("Qg==")].Value), Algorithm.MassUnit.kg), true);
 
         for (int i = 3; i <= 5; i++)
         {
-            items[i].setUnitLabelValue(Algorithm.UnitConverter.SectionSizeUnitStr);
+            items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
         }
-        items[7].setUnitLabelValue(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.dmz("7bI="));
-        items[9].setUnitLabelValue(Algorithm.UnitConverter.MassUnitStr + StringDecoder.dmz("AG0="));
-        items[12].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dmz("cTQ="));
-        items[13].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dmz("cTQ="));
-        items[16].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dmz("cTQ="));
-        items[14].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[15].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[19].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[20].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[16].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dmz("7bM="));
-        items[17].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dmz("7bM="));
-        items[18].setUnitLabelValue(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dmz("7bM="));
+        items[7].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.dmz("7bI="));
+        items[9].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.dmz("AG0="));
+        items[12].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dmz("cTQ="));
+        items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dmz("cTQ="));
+        items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dmz("cTQ="));
+        items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[15].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[19].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[20].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dmz("7bM="));
+        items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dmz("7bM="));
+        items[18].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dmz("7bM="));
     }
 
     void initItemProperty(XmlNode nodeParam)
@@ -122,12 +122,12 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         items[0].value = atts[StringDecoder.dmy("")].Value;
 
-        items[9].convertUnitValue();
-        items[12].convertUnitValue();
-        items[13].convertUnitValue();
-        items[16].convertUnitValue();
-        items[17].convertUnitValue();
-        items[18].convertUnitValue();
+        items[9].FitUnitText();
+        items[12].FitUnitText();
+        items[13].FitUnitText();
+        items[16].FitUnitText();
+        items[17].FitUnitText();
+        items[18].FitUnitText();
         Update2DValue();
     }
 
@@ -150,7 +150,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void SaveRecord(string value)
+    public void s(string value)
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
@@ -167,7 +167,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dmw("56+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void CalculateResult()
+    public void j()
     {
         if (getAuthority_State() == 'a')
         {
@@ -178,28 +178,28 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             switch (method)
             {
                 case 0:
-                    result = Algorithm.ResultCalculator.Wx(input1, double.Parse(attributrs[StringDecoder.dmp("MQ==")].Value));
+                    result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input1, double.Parse(attributrs[StringDecoder.dmp("MQ==")].Value));
                     break;
                 case 1:
                     int Yuan1 = items[23].selectedIndex + 1;
                     if (Yuan1 == 1)
                     {
-                        result = Algorithm.SectionCalculator.fourMethodW1(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXo=")].Value));
+                        result = Algorithm.SectionCalculator.bzg(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXo=")].Value));
                     }
                     else
                     {
-                        result = Algorithm.SectionCalculator.fourMethodW1(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXk=")].Value));
+                        result = Algorithm.SectionCalculator.bzg(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXk=")].Value));
                     }
                     break;
                 case 2:
                     int Yuan2 = items[23].selectedIndex + 1;
                     if (Yuan2 == 1)
                     {
-                        result = Algorithm.SectionCalculator.fourMethodBX(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXo=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
+                        result = Algorithm.SectionCalculator.bzi(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXo=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
                     }
                     else
                     {
-                        result = Algorithm.SectionCalculator.fourMethodBX(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXk=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
+                        result = Algorithm.SectionCalculator.bzi(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXk=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
                     }
                     break;
             }
@@ -212,9 +212,9 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog confirmInfoInfo = new ConfirmDialog(true);
-                confirmInfoInfo.setValue("您已签退了试算账号，欲进行普通计算需要先注册。<size=18><color=red>插入绿色密钥加密狗并注册或者成功注册后</color></size>", "是否立即登录？");
-                confirmInfoInfo.setDecimal_HaveCode();
-                confirmInfoInfo.setListiner(() =>
+                confirmInfoInfo.brk("您已签退了试算账号，欲进行普通计算需要先注册。<size=18><color=red>插入绿色密钥加密狗并注册或者成功注册后</color></size>", "是否立即登录？");
+                confirmInfoInfo.brr();
+                confirmInfoInfo.brs(() =>
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -252,7 +252,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return 'c';
     }
 
-    public void RefreshLabels()
+    public void k()
     {
         items[24].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText_Calc.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -263,7 +263,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         AppSettings.isShowUnit = isShow;
         foreach (InputItem data in items)
         {
-            data.isShowUnit(isShow);
+            data.SetUnitVisible(isShow);
         }
         new Toast("切换单位显示成功", false);
     }
@@ -273,40 +273,40 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel pv = items[24] as LabelPanel;
         if (index == 0)
         {
-            items[23].setItemActive(false);
+            items[23].bve(false);
             pv.label1.text = StringDecoder.dmn("LJW/5bqm");
             pv.titleLb.text = StringDecoder.dmn("iQ==");
             pv.label2.text = StringDecoder.dmn("qA==");
         }
         else if (index == 1)
         {
-            items[23].setItemActive(true);
+            items[23].bve(true);
             pv.label1.text = "";
             pv.titleLb.text = StringDecoder.dmn("iW8=");
             pv.label2.text = StringDecoder.dmn("qA==");
         }
         else
         {
-            items[23].setItemActive(true);
+            items[23].bve(true);
             pv.label1.text = "";
             pv.titleLb.text = StringDecoder.dmn("pg==");
             pv.label2.text = StringDecoder.dmn("pm0=");
         }
     }
 
-    public void LoadMainScene()
+    public void f()
     {
         MainManager.nodeID = nodeType;
         SceneManager.LoadScene(StringDecoder.dmm(""));
     }
 
-    public void Placeholder()
+    public void h()
     {
     }
 
     void Start()
     {
-        Umeng.Analytics.ReportEventAnalytics(StringDecoder.dml("lDE="));
+        Umeng.Analytics.bpv(StringDecoder.dml("lDE="));
         nodeType = StringDecoder.dml("lDE=");
 
         var unitsContainer = GameObject.Find("Canvas").transform;
@@ -317,10 +317,10 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         initItemProperty(GameManagerHelper.node);
 
 
-        items[19].setInputField("");
-        items[20].setInputField("");
-        items[22].addItemCallBack(showListSelectedValue);
-        items[23].setItemActive(false);
+        items[19].SetTitle("");
+        items[20].SetTitle("");
+        items[22].bvh(showListSelectedValue);
+        items[23].bve(false);
         popItems = PopFactory.LoadPopItemsFromAsset("Set/" + nodeType);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(IsShow);

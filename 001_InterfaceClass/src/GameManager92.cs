@@ -54,11 +54,11 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         InitItems(GameManagerHelper.node);
 
 
-        items[4].bvc(GameManagerData.bvc1);
-        items[5].bvc(GameManagerData.bvc2);
+        items[4].SetTitle(GameManagerData.bvc1);
+        items[5].SetTitle(GameManagerData.bvc2);
 
-        items[20].bvc(GameManagerData.bvc3);
-        items[21].bvc(GameManagerData.bvc4);
+        items[20].SetTitle(GameManagerData.bvc3);
+        items[21].SetTitle(GameManagerData.bvc4);
 
         // 计算类型
         items[23].bvh(OnCalcTypeChanged);
@@ -114,7 +114,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         AppSettings.isShowUnit = a;
         foreach (var item in items)
         {
-            item.bvj(a);
+            item.SetUnitVisible(a);
         }
         new InterfaceClass.Toast(GameManagerData.str68, false);
     }
@@ -145,7 +145,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast(GameManagerData.str10, false);
     }
 
-    public void CalculateResult()
+    public void j()
     {
         if (GetRegStatus() != 'a')
         {
@@ -172,7 +172,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             var calcType = items[23].selectedIndex;
             switch (calcType)
             {
-                case 0: result = Algorithm.ResultCalculator.cbh(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
+                case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
                 case 1:
                     int mode = items[24].selectedIndex + 1;
                     if (mode == 1) { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
@@ -189,7 +189,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
     }
 
-    public void Placeholder()
+    public void h()
     {
 
     }
@@ -221,7 +221,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             var calcType = items[23].selectedIndex;
             switch (calcType)
             {
-                case 0: result = Algorithm.ResultCalculator.cbh(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
+                case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
                 case 1:
                     int mode = items[24].selectedIndex + 1;
                     if (mode == 1) { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
@@ -238,38 +238,38 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     {
         var attr = this.attributrs;
 
-        items[3].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attr[StringDecoder.dno("QQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[4].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attr[StringDecoder.dno("SzE=")].Value), Algorithm.LengthUnit.mm), true);
-        items[5].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attr[StringDecoder.dno("SzI=")].Value), Algorithm.LengthUnit.mm), true);
-        items[6].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cai(double.Parse(attr[StringDecoder.dno("Vw==")].Value), Algorithm.LengthUnit.mm), true);
-        items[8].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cak(double.Parse(attr[StringDecoder.dno("Yg==")].Value), Algorithm.LengthUnit.cm), true);
-        items[13].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(double.Parse(attr[StringDecoder.dno("ank=")].Value), Algorithm.LengthUnit.cm), true);
-        items[14].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.can(double.Parse(attr[StringDecoder.dno("ano=")].Value), Algorithm.LengthUnit.cm), true);
-        items[15].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(double.Parse(attr[StringDecoder.dno("Snk=")].Value), Algorithm.LengthUnit.cm), true);
-        items[16].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(double.Parse(attr[StringDecoder.dno("Sno=")].Value), Algorithm.LengthUnit.cm), true);
-        items[17].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(double.Parse(attr[StringDecoder.dno("dHkx")].Value), Algorithm.LengthUnit.cm), true);
-        items[18].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(double.Parse(attr[StringDecoder.dno("dHky")].Value), Algorithm.LengthUnit.cm), true);
-        items[19].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cam(double.Parse(attr[StringDecoder.dno("dHo=")].Value), Algorithm.LengthUnit.cm), true);
-        items[20].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(double.Parse(attr[StringDecoder.dno("RjE=")].Value), Algorithm.LengthUnit.cm), true);
-        items[21].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.caj(double.Parse(attr[StringDecoder.dno("RjI=")].Value), Algorithm.LengthUnit.cm), true);
-        items[10].value = Algorithm.UnitFormatter.byf(Algorithm.UnitConverter.cbd(double.Parse(attr[StringDecoder.dno("Tg==")].Value), Algorithm.MassUnit.kg), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attr[StringDecoder.dno("QQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attr[StringDecoder.dno("SzE=")].Value), Algorithm.LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attr[StringDecoder.dno("SzI=")].Value), Algorithm.LengthUnit.mm), true);
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attr[StringDecoder.dno("Vw==")].Value), Algorithm.LengthUnit.mm), true);
+        items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attr[StringDecoder.dno("Yg==")].Value), Algorithm.LengthUnit.cm), true);
+        items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attr[StringDecoder.dno("ank=")].Value), Algorithm.LengthUnit.cm), true);
+        items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attr[StringDecoder.dno("ano=")].Value), Algorithm.LengthUnit.cm), true);
+        items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attr[StringDecoder.dno("Snk=")].Value), Algorithm.LengthUnit.cm), true);
+        items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attr[StringDecoder.dno("Sno=")].Value), Algorithm.LengthUnit.cm), true);
+        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attr[StringDecoder.dno("dHkx")].Value), Algorithm.LengthUnit.cm), true);
+        items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attr[StringDecoder.dno("dHky")].Value), Algorithm.LengthUnit.cm), true);
+        items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attr[StringDecoder.dno("dHo=")].Value), Algorithm.LengthUnit.cm), true);
+        items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attr[StringDecoder.dno("RjE=")].Value), Algorithm.LengthUnit.cm), true);
+        items[21].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attr[StringDecoder.dno("RjI=")].Value), Algorithm.LengthUnit.cm), true);
+        items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attr[StringDecoder.dno("Tg==")].Value), Algorithm.MassUnit.kg), true);
 
-        items[3].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[4].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[5].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[6].bvk(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[8].bvk(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.dno("4bI="));
-        items[10].bvk(Algorithm.UnitConverter.MassUnitStr + StringDecoder.dno("DG0="));
-        items[13].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dno("fTQ="));
-        items[14].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dno("fTQ="));
-        items[17].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dno("fTQ="));
-        items[15].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[16].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[20].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[21].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[17].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dno("4bM="));
-        items[18].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dno("4bM="));
-        items[19].bvk(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.dno("4bM="));
+        items[3].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[4].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[5].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[6].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[8].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.dno("4bI="));
+        items[10].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.dno("DG0="));
+        items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dno("fTQ="));
+        items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dno("fTQ="));
+        items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dno("fTQ="));
+        items[15].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[20].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[21].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dno("4bM="));
+        items[18].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dno("4bM="));
+        items[19].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.dno("4bM="));
     }
 
     char GetRegStatus()
@@ -368,17 +368,17 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         items[0].value = attributes[StringDecoder.dnn("ynlwZQ==")].Value;
 
-        items[10].bvd();//重量
-        items[13].bvd();//惯性矩
-        items[14].bvd();//惯性矩
-        items[17].bvd();
-        items[18].bvd();
-        items[19].bvd();
+        items[10].FitUnitText();//重量
+        items[13].FitUnitText();//惯性矩
+        items[14].FitUnitText();//惯性矩
+        items[17].FitUnitText();
+        items[18].FitUnitText();
+        items[19].FitUnitText();
 
         UpdateItems();
     }
 
-    public void LoadNodeScene()
+    public void f()
     {
         MainManager.nodeID = fromIdStr;
 
@@ -392,7 +392,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         UnityEngine.SceneManagement.SceneManager.LoadScene(GameManagerData.str50);
     }
 
-    public void ResetLabels()
+    public void k()
     {
         items[25].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         text.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -428,7 +428,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         AppSettings.extraInfo = "";
     }
 
-    public void SaveNodeToFile(string a)
+    public void s(string a)
     {
         XmlDocument xmlDocument = new XmlDocument();
 

@@ -43,7 +43,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                                                                                               + CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt(StringDecoder.DecodePrefKey(""), 0).ToString().Substring(CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt(StringDecoder.DecodePrefKey(""), 0).ToString().Length - 1, 1)
                                                                                               + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1))
                 {
-                    if (ImageAdapt.RegistrationValidator.Validate(StringDecoder.DecodePrefKey(""), registStr, CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecoder.DecodePrefKey(""), "")))
+                    if (ImageAdapt.RegistrationValidator.cce(StringDecoder.DecodePrefKey(""), registStr, CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecoder.DecodePrefKey(""), "")))
                     {
                         return 'a';
                     }
@@ -61,7 +61,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     // Start is called before the first frame update
     void Start()
     {        
-        Umeng.Analytics.StartLevel(StringDecoder.DecodeSceneText("ejM="));
+        Umeng.Analytics.bpv(StringDecoder.DecodeSceneText("ejM="));
         
         fileTitle = StringDecoder.DecodeSceneText("ejM=");                   //构件类别字符串索引
         Transform children = GameObject.Find(StringDecoder.DecodeSceneText("")).transform;
@@ -71,10 +71,10 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeSceneText("G21scy8=") + fileTitle, this);
         loadNodeValues(GameManagerHelper.node);
-        items[19].setConfirmCall(StringDecoder.DecodeSceneText(""));
-        items[20].setConfirmCall(StringDecoder.DecodeSceneText(""));
-        items[22].addListener(CalcTypeChanged);
-        items[23].show(false);
+        items[19].SetTitle(StringDecoder.DecodeSceneText(""));
+        items[20].SetTitle(StringDecoder.DecodeSceneText(""));
+        items[22].bvh(CalcTypeChanged);
+        items[23].bve(false);
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeSceneText("G21scy8=") + fileTitle);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(ToggleShowUnitState);
@@ -91,23 +91,23 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     }
 
-    public void LoadStartScene() {
+    public void f() {
         MainManager.nodeID = fileTitle;
         SceneManager.LoadScene(StringDecoder.DecodeSceneName(""));
     }
 
-    public void ResetView() {
+    public void h() {
     }
 
-    public void ShowCalculationResult() {
+    public void j() {
         if(initState() != 'a'){
             if(!AppSettings.isSeniorAccount){
                 GameObject.Find(StringDecoder.DecodeCalcText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
             }else{
                 var t = new InterfaceClass.ConfirmDialog(true);
-                t.setTitleAndContent(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
-                t.init();
-                t.setCancelCallback(() => { MainManager.mainManager.OpenContactPage();});
+                t.brk(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
+                t.brr();
+                t.brs(() => { MainManager.mainManager.OpenContactPage();});
             }
             return;
         }
@@ -121,68 +121,68 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         switch (calcType)
         {
             case 0:
-                getResult = Algorithm.ResultCalculator.Calculate(vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("rg==")].Value));
+                getResult = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("rg==")].Value));
                 break;
             case 1:
                 int loadType = (items[23].selectedIndex) + 1;
                 if (loadType == 1)
-                    getResult= Algorithm.SectionCalculator.CalcLoad(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qno=")].Value));
+                    getResult= Algorithm.SectionCalculator.bzg(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qno=")].Value));
                 else
-                    getResult = Algorithm.SectionCalculator.CalcLoad(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qnk=")].Value));
+                    getResult = Algorithm.SectionCalculator.bzg(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qnk=")].Value));
                 break;
             case 2:
                 int typeNumber = (items[23].selectedIndex) + 1;
                 if (typeNumber == 1)
-                    getResult = Algorithm.SectionCalculator.CalcCapacity(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ino=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
+                    getResult = Algorithm.SectionCalculator.bzi(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ino=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
                 else
-                    getResult = Algorithm.SectionCalculator.CalcCapacity(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ink=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
+                    getResult = Algorithm.SectionCalculator.bzi(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ink=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
                 break;
         }
 
         resultText.text = "";
         resultText.DOText(getResult.ToString(), 1f);
     }
-    public void ResetLabelStates(){//还原上一次计算
+    public void k(){//还原上一次计算
         ((items[24].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
     void InitInstance()
     {
-        items[3].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertSize(double.Parse(attrs[StringDecoder.DecodeAttrKey("nA==")].Value), Algorithm.LengthUnit.mm), true));
-        items[4].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertSize(double.Parse(attrs[StringDecoder.DecodeAttrKey("lg==")].Value), Algorithm.LengthUnit.mm), true));
-        items[5].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertSize(double.Parse(attrs[StringDecoder.DecodeAttrKey("ig==")].Value), Algorithm.LengthUnit.mm), true));
+        items[3].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attrs[StringDecoder.DecodeAttrKey("nA==")].Value), Algorithm.LengthUnit.mm), true));
+        items[4].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attrs[StringDecoder.DecodeAttrKey("lg==")].Value), Algorithm.LengthUnit.mm), true));
+        items[5].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attrs[StringDecoder.DecodeAttrKey("ig==")].Value), Algorithm.LengthUnit.mm), true));
 
-        items[7].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertArea(double.Parse(attrs[StringDecoder.DecodeAttrKey("vw==")].Value), Algorithm.LengthUnit.cm), true));
-        items[12].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertInertia(double.Parse(attrs[StringDecoder.DecodeAttrKey("t3k=")].Value), Algorithm.LengthUnit.cm), true));
-        items[13].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertInertia(double.Parse(attrs[StringDecoder.DecodeAttrKey("t3o=")].Value), Algorithm.LengthUnit.cm), true));
+        items[7].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attrs[StringDecoder.DecodeAttrKey("vw==")].Value), Algorithm.LengthUnit.cm), true));
+        items[12].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attrs[StringDecoder.DecodeAttrKey("t3k=")].Value), Algorithm.LengthUnit.cm), true));
+        items[13].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attrs[StringDecoder.DecodeAttrKey("t3o=")].Value), Algorithm.LengthUnit.cm), true));
 
-        items[14].value = (Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertGyration(iy, Algorithm.LengthUnit.cm), true));
-        items[15].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertGyration(iz, Algorithm.LengthUnit.cm), true);
+        items[14].value = (Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(iy, Algorithm.LengthUnit.cm), true));
+        items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(iz, Algorithm.LengthUnit.cm), true);
 
-        items[16].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertModulus(Wy1, Algorithm.LengthUnit.cm), true);
-        items[17].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertModulus(Wy2, Algorithm.LengthUnit.cm), true);
-        items[18].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertModulus(Wz, Algorithm.LengthUnit.cm), true);
+        items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(Wy1, Algorithm.LengthUnit.cm), true);
+        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(Wy2, Algorithm.LengthUnit.cm), true);
+        items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(Wz, Algorithm.LengthUnit.cm), true);
 
-        items[19].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertGyration(double.Parse(attrs[StringDecoder.DecodeAttrKey("mzE=")].Value), Algorithm.LengthUnit.cm), true);
-        items[20].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertGyration(double.Parse(attrs[StringDecoder.DecodeAttrKey("mzI=")].Value), Algorithm.LengthUnit.cm), true);
+        items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attrs[StringDecoder.DecodeAttrKey("mzE=")].Value), Algorithm.LengthUnit.cm), true);
+        items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attrs[StringDecoder.DecodeAttrKey("mzI=")].Value), Algorithm.LengthUnit.cm), true);
 
-        items[9].value = Algorithm.UnitFormatter.Format(Algorithm.UnitConverter.ConvertMass(double.Parse(attrs[StringDecoder.DecodeAttrKey("kw==")].Value), Algorithm.MassUnit.kg), true);
+        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attrs[StringDecoder.DecodeAttrKey("kw==")].Value), Algorithm.MassUnit.kg), true);
 
         for (int i = 3; i <= 5; i++)
-            items[i].unitKindSwitch(Algorithm.UnitConverter.SectionSizeUnitStr);
-        items[7].unitKindSwitch(Algorithm.UnitConverter.SectionAreaUnitStr + StringDecoder.DecodeAttrKey("PLI="));
-        items[9].unitKindSwitch(Algorithm.UnitConverter.MassUnitStr + StringDecoder.DecodeAttrKey("0W0="));
-        items[12].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("oDQ="));
-        items[13].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("oDQ="));
-        items[16].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("oDQ="));
-        items[14].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[15].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[19].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[20].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr);
-        items[16].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("PLM="));
-        items[17].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("PLM="));
-        items[18].unitKindSwitch(Algorithm.UnitConverter.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("PLM="));
+            items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
+        items[7].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeAttrKey("PLI="));
+        items[9].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.DecodeAttrKey("0W0="));
+        items[12].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("oDQ="));
+        items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("oDQ="));
+        items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("oDQ="));
+        items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[15].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[19].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[20].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
+        items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("PLM="));
+        items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("PLM="));
+        items[18].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeAttrKey("PLM="));
     }
 
     void CalcTypeChanged(int arg0)
@@ -190,14 +190,14 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         var labelPanel = items[24] as InterfaceClass.LabelPanel;
         if (arg0 == 0)
         {
-            items[23].show(false);
+            items[23].bve(false);
             labelPanel.label1.text = StringDecoder.DecodeLabelText("");
             labelPanel.titleLb.text = StringDecoder.DecodeLabelText("2g==");
             labelPanel.label2.text = StringDecoder.DecodeLabelText("+w==");
         }
         else if (arg0 == 1)
         {
-            items[23].show(true);
+            items[23].bve(true);
 
             labelPanel.label1.text = StringDecoder.DecodeLabelText("");
             labelPanel.titleLb.text = StringDecoder.DecodeLabelText("2m8=");
@@ -205,7 +205,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
         else
         {
-            items[23].show(true);
+            items[23].bve(true);
 
             labelPanel.label1.text = StringDecoder.DecodeLabelText("");
             labelPanel.titleLb.text = StringDecoder.DecodeLabelText("9Q==");
@@ -218,23 +218,23 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         XmlAttributeCollection attrs = node.Attributes;
         items[0].value = attrs[StringDecoder.DecodeNodeKey("BHlwZQ==")].Value;
 
-        items[9].clearCurWeight();
-        items[12].clearCurWeight();
-        items[13].clearCurWeight();
-        items[16].clearCurWeight();
-        items[17].clearCurWeight();
-        items[18].clearCurWeight();
+        items[9].FitUnitText();
+        items[12].FitUnitText();
+        items[13].FitUnitText();
+        items[16].FitUnitText();
+        items[17].FitUnitText();
+        items[18].FitUnitText();
 
         double h = double.Parse(attrs[StringDecoder.DecodeNodeKey("EQ==")].Value);
         double b = double.Parse(attrs[StringDecoder.DecodeNodeKey("GXo=")].Value);
-        iz = Algorithm.SectionCalculator.CalcRadius(b, h);
+        iz = Algorithm.SectionCalculator.RadiusOfGyration(b, h);
 
         double H_1 = double.Parse(attrs[StringDecoder.DecodeNodeKey("NTE=")].Value);
         double H_2 = double.Parse(attrs[StringDecoder.DecodeNodeKey("NTI=")].Value);
 
         double B_1 = double.Parse(attrs[StringDecoder.DecodeNodeKey("GXk=")].Value);
 
-        iy = Algorithm.SectionCalculator.CalcRadius(B_1, h);
+        iy = Algorithm.SectionCalculator.RadiusOfGyration(B_1, h);
 
         Wy1 = B_1 / H_1;
         Wy2 = B_1 / H_2;
@@ -259,7 +259,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     void ToggleShowUnitState(bool isOn) {
         AppSettings.isShowUnit = isOn;
         foreach (var p in items)
-        { p.setUnitShow(isOn); }
+        { p.SetUnitVisible(isOn); }
         new InterfaceClass.Toast(StringDecoder.DecodeUnitShowMsg(""), false);
     }
 
@@ -293,7 +293,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast(StringDecoder.DecodeSizeUnitMsg("1Y+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
     }
 
-    public void ExportSaveFile(string fileName){
+    public void s(string fileName){
         XmlDocument xml = new XmlDocument();
         string fileTime = DateTime.Now.ToFileTime().ToString();
         string savePath = Application.persistentDataPath + StringDecoder.DecodeSaveText("") + fileTitle + StringDecoder.DecodeSaveText("FQ==") + fileTime + StringDecoder.DecodeSaveText("");

@@ -8,6 +8,7 @@ public class GameManagerHelper : MonoBehaviour
     public static int NodeIndex = 0;
     public static int helpSpIndex = 0;
     public static string HelpUrl = "";
+    public static string showUnitMsg = "", areaUnitMsg = "", propertyUnitMsg = "", massUnitMsg = "";
 
     private void Awake()
     {

@@ -1,5 +1,7 @@
 using System.Xml;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 namespace InterfaceClass
 {
@@ -15,6 +17,29 @@ namespace InterfaceClass
         }
 
         public virtual string value { get; set; }
+
+        public virtual int selectedIndex
+        {
+            get
+            {
+                return this.objTransform.GetComponentInChildren<Dropdown>().value;
+            }
+        }
+
+        public virtual void bve(bool isShow)
+        {
+            this.gc.SetActive(isShow);
+        }
+
+        public virtual void bvh(UnityAction<int> call)
+        {
+            this.objTransform.GetComponentInChildren<Dropdown>().onValueChanged.AddListener(call);
+        }
+
+        public virtual void bvi(UnityAction<string> call)
+        {
+            this.objTransform.GetComponentInChildren<InputField>().onValueChanged.AddListener(call);
+        }
 
         public virtual void InitializeItem(XmlNode attribute)
         {

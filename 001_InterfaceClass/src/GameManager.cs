@@ -1,0 +1,5 @@
+public static class GameManager
+{
+    public const string generalCode = "";
+    public const string timingTime = "";
+}

@@ -1,0 +1,4 @@
+public static class SceneName
+{
+    public static string SCENE_ROOM = "";
+}

@@ -1,0 +1,6 @@
+public enum ViewMode
+{
+    InputData,
+    BigResultOutput,
+    NormalMode
+}
