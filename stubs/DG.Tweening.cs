@@ -29,20 +29,22 @@ namespace DG.Tweening
         internal UnityEngine.Object target;
         internal Action finish;
         internal TweenCallback onComplete;
+        private int frame;
 
         internal static T Start<T>(T tween, UnityEngine.Object target, Action finish) where T : Tween
         {
+            tween.frame = Time.frameCount;
             tween.target = target;
             tween.finish = finish;
             running.Add(tween);
             return tween;
         }
 
-        // Completes the tweens started before this point; a tween whose target is gone is dropped.
+        // Completes the tweens started before this frame; a tween whose target is gone is dropped.
         internal static void CompleteAll()
         {
-            List<Tween> due = running.ToList();
-            running.Clear();
+            List<Tween> due = running.Where(t => t.frame < Time.frameCount).ToList();
+            running.RemoveAll(t => due.Contains(t));
             foreach (Tween tween in due.Where(t => t.target != null && !t.target.destroyed))
             {
                 try

@@ -45,9 +45,18 @@ namespace Tests
             Assert.Equal(140, calculator.ResultMass);
             Assert.Equal(235, calculator.ResultTension);
             Assert.Equal("140235", result);
+        }
 
-            calculator.FormatCableResult(25, CableCalculator.CoreType.NaturalFiberCore, 2160, 10, 8, 40);
-            Assert.Equal(75.6, calculator.ResultTension);
+        [Fact]
+        public void WireRopeOfTheSpecialStructureAsThePageAsksForIt()
+        {
+            // GameManager73 passes the row's structure number, NaturalFiberCore when the core option
+            // matches none of its cases, and the custom tensile grade; the diameter may lie outside the row's range.
+            CableCalculator calculator = new CableCalculator();
+            calculator.FormatCableResult(25, CableCalculator.CoreType.NaturalFiberCore, 2160, 50, 8, 40);
+            Assert.Equal(0.35 * 2500 * 2160 / 1000, calculator.ResultTension);
+            calculator.FormatCableResult(25, CableCalculator.CoreType.NaturalFiberCore, 1960, 10, 8, 40);
+            Assert.Equal(70.6, calculator.ResultTension);
         }
 
         [Fact]

@@ -209,6 +209,46 @@ namespace Tests
         }
 
         [Fact]
+        public void RoundedTubeKeepsTheRadiusTheUserEnters()
+        {
+            RectangularHollowSection tube = new RectangularHollowSection { Width = 40, Height = 80, Thickness = 5, OuterRadius = 10, AutoRadius = true };
+            tube.calculation();
+            Assert.Equal(10, tube.OuterRadius, 6);
+            Assert.Equal(10.356, tube.Area, 3);
+        }
+
+        [Fact]
+        public void WeldedIBeamOfTheUserInputPagesAddsItsFillets()
+        {
+            HSectionProperties beam = new HSectionProperties
+            {
+                FlangeWidthTop = 200, FlangeWidthBottom = 200, SectionHeight = 400,
+                TopFlangeThickness = 13, BottomFlangeThickness = 13, WebThickness = 8, RootRadius = 10
+            };
+            List<string> lines = Run(beam);
+            Assert.Equal(82.778, beam.Area, 3);
+            Assert.Equal(64.981, beam.Mass, 3);
+            Assert.Equal(1.567, beam.SurfaceArea, 3);
+            Assert.Equal(20, beam.TopCentroidDistance, 6);
+            Assert.Equal(new[] { "82.778cm²", "64.981kg/m", "1.567m²/m" }, lines);
+            Assert.Equal(10, beam.resultOutput().Count);
+        }
+
+        [Fact]
+        public void UnequalFlangesMoveTheCentroidTowardsTheHeavierOne()
+        {
+            HSectionProperties beam = new HSectionProperties
+            {
+                FlangeWidthTop = 100, FlangeWidthBottom = 200, SectionHeight = 120,
+                TopFlangeThickness = 10, BottomFlangeThickness = 10, WebThickness = 10
+            };
+            beam.calculation();
+            Assert.Equal(40, beam.Area, 6);
+            Assert.Equal(7.375, beam.TopCentroidDistance, 6);
+            Assert.Equal(10, beam.CentroidX, 6);
+        }
+
+        [Fact]
         public void MaterialSetsTheDensityUnlessUserDefined()
         {
             Plate aluminium = new Plate { L = 1, B = 1, t = 10, Material = MaterialType.Aluminium };
