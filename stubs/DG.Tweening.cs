@@ -99,12 +99,7 @@ namespace DG.Tweening
     // uGUI shortcuts.
     public static class ShortcutExtensions46
     {
-        public static Tweener DOFade(this Image target, float endValue, float duration)
-        {
-            return Tween.Start(new Tweener(), target, () => target.color = WithAlpha(target.color, endValue));
-        }
-
-        public static Tweener DOFade(this Text target, float endValue, float duration)
+        public static Tweener DOFade(this Graphic target, float endValue, float duration)
         {
             return Tween.Start(new Tweener(), target, () => target.color = WithAlpha(target.color, endValue));
         }

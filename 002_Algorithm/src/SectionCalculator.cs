@@ -45,11 +45,11 @@ namespace Algorithm
         }
 
         /// <summary>
-        /// 六角钢（对边距 s）绕对边轴的惯性矩 Iy = 5√3/144·s⁴
+        /// 六角钢（对边距 s）绕对边轴的惯性矩：正六边形绕任一形心轴的惯性矩相同
         /// </summary>
         public static double caa(double flats)
         {
-            return 5 * Math.Sqrt(3) / 144 * Math.Pow(flats, 4);
+            return bzz(flats);
         }
 
         /// <summary>

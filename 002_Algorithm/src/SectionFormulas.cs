@@ -15,20 +15,17 @@ namespace Algorithm
         }
 
         /// <summary>
-        /// T形截面（翼缘在上）：{截面积 mm², 形心到顶边距离 mm, 形心轴惯性矩 mm⁴}
+        /// T形截面（翼缘在上，即无下翼缘的工字形截面）：{截面积 mm², 形心到顶边距离 mm, 形心轴惯性矩 mm⁴}
         /// </summary>
         public static double[] SkewedSectionProperties(double width, double height, double webThickness, double flangeThickness)
         {
-            double flangeArea = width * flangeThickness;
-            double webHeight = height - flangeThickness;
-            double webArea = webThickness * webHeight;
-            double area = flangeArea + webArea;
-            double flangeCentre = flangeThickness / 2;
-            double webCentre = flangeThickness + webHeight / 2;
-            double centroid = (flangeArea * flangeCentre + webArea * webCentre) / area;
-            double inertia = width * Math.Pow(flangeThickness, 3) / 12 + flangeArea * Math.Pow(centroid - flangeCentre, 2)
-                + webThickness * Math.Pow(webHeight, 3) / 12 + webArea * Math.Pow(webCentre - centroid, 2);
-            return new double[] { area, centroid, inertia };
+            HSectionProperties tee = new HSectionProperties();
+            tee.FlangeWidthTop = width;
+            tee.TopFlangeThickness = flangeThickness;
+            tee.SectionHeight = height;
+            tee.WebThickness = webThickness;
+            tee.calculation();
+            return new double[] { tee.Area * 100, tee.TopCentroidDistance * 10, tee.InertiaX * 10000 };
         }
     }
 }
