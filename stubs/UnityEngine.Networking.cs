@@ -46,7 +46,6 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public UnityWebRequest webRequest { get; internal set; }
     }
 
     public class UnityWebRequest : IDisposable
@@ -117,7 +116,6 @@ namespace UnityEngine.Networking
                 responseCode = 0;
             }
             UnityWebRequestAsyncOperation operation = new UnityWebRequestAsyncOperation();
-            operation.webRequest = this;
             operation.isDone = true;
             return operation;
         }

@@ -166,11 +166,6 @@ namespace UnityEngine.UI
         {
             foreach (string option in options) this.options.Add(new OptionData(option));
         }
-
-        public void AddOptions(List<OptionData> options)
-        {
-            this.options.AddRange(options);
-        }
     }
 
     public class ScrollRect : MonoBehaviour

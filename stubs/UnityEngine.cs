@@ -15,8 +15,7 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine
 {
     // The host's entry: the program that stands in for the Unity player runs frames with RunFrame,
-    // starts clean with Reset, raises OnApplicationPause with Pause and reads every log line from
-    // Logged. Scenes are filled in through SceneManager.sceneLoaded.
+    // starts clean with Reset and reads every log line from Logged. Scenes are filled in through SceneManager.sceneLoaded.
     public static class Host
     {
         public static event Action<string> Logged;
@@ -90,16 +89,6 @@ namespace UnityEngine
             GUIUtility.systemCopyBuffer = "";
             Umeng.Analytics.events.Clear();
             UnityEngine.Android.Permission.requests.Clear();
-        }
-
-        // Sends OnApplicationPause(paused) to every active behaviour, as when the app goes to the
-        // background or comes back.
-        public static void Pause(bool paused)
-        {
-            foreach (MonoBehaviour b in Behaviours())
-            {
-                if (b.isActiveAndEnabled) Send(b, "OnApplicationPause", paused);
-            }
         }
 
         internal static void Write(string text, bool error)
@@ -633,9 +622,6 @@ namespace UnityEngine
         internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
 
-        public Vector3 localPosition { get; set; }
-        public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
-
         public Transform parent
         {
             get { return parentTransform; }
@@ -670,11 +656,6 @@ namespace UnityEngine
         {
             if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
             return children[index];
-        }
-
-        public int GetSiblingIndex()
-        {
-            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
         }
 
         public void SetSiblingIndex(int index)
@@ -816,16 +797,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Host.Write(message == null ? "Null" : message.ToString(), false);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Host.Write("Warning: " + message, true);
-        }
-
         public static void LogError(object message)
         {
             Host.Write("Error: " + message, true);
@@ -1044,7 +1015,7 @@ namespace UnityEngine
             File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
         }
 
-        // Values are stored with their kind: "i:", "f:" or "s:".
+        // Values are stored with their kind: "i:" or "s:".
         internal void Set(string key, string kind, string value)
         {
             Values[key] = kind + ":" + value;
@@ -1064,12 +1035,6 @@ namespace UnityEngine
             return s == null ? defaultValue : int.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        internal float GetFloat(string key, float defaultValue)
-        {
-            string s = Get(key, "f");
-            return s == null ? defaultValue : float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
-        }
-
         internal string GetString(string key, string defaultValue)
         {
             return Get(key, "s") ?? defaultValue;
@@ -1078,11 +1043,6 @@ namespace UnityEngine
         internal void SetInt(string key, int value)
         {
             Set(key, "i", value.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        internal void SetFloat(string key, float value)
-        {
-            Set(key, "f", value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         internal void SetString(string key, string value)
@@ -1096,15 +1056,11 @@ namespace UnityEngine
         public static bool HasKey(string key) { return PrefsStore.Player.HasKey(key); }
         public static int GetInt(string key) { return PrefsStore.Player.GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return PrefsStore.Player.GetInt(key, defaultValue); }
-        public static float GetFloat(string key) { return PrefsStore.Player.GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return PrefsStore.Player.GetFloat(key, defaultValue); }
         public static string GetString(string key) { return PrefsStore.Player.GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return PrefsStore.Player.GetString(key, defaultValue); }
         public static void SetInt(string key, int value) { PrefsStore.Player.SetInt(key, value); }
-        public static void SetFloat(string key, float value) { PrefsStore.Player.SetFloat(key, value); }
         public static void SetString(string key, string value) { PrefsStore.Player.SetString(key, value); }
         public static void DeleteKey(string key) { PrefsStore.Player.Delete(key); }
-        public static void Save() { PrefsStore.Player.Save(); }
     }
 
     public static class Application

@@ -121,7 +121,6 @@ namespace Tests
             Assert.Equal(System.Math.PI / 4, SectionCalculator.bzx(2), 12);
             Assert.Equal(6.75, SectionCalculator.bzy(3), 12);
             Assert.Equal(5 * System.Math.Sqrt(3) / 16, SectionCalculator.bzz(System.Math.Sqrt(3)), 12);
-            Assert.Equal(SectionCalculator.bzz(7), SectionCalculator.caa(7), 12);
         }
 
         [Fact]

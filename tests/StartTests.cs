@@ -88,14 +88,25 @@ namespace Tests
             Assert.True(MainManager.mainManager.isActiveAndEnabled);
         }
 
+        // A script entry opens its page at once, a scene entry through its row; each page's Start
+        // runs until its layout, which no data can answer (HelpLayoutBuilder.cs:19).
         [Fact]
-        public void ScriptEntryOpensItsPageSceneAtOnce()
+        public void EveryEntryOpensItsPageWhoseStartRunsToTheLayout()
         {
             Start();
-            Click("Menu/GameManager43");
-            Assert.NotEqual(MainScene.Name, SceneManager.GetActiveScene().name);
-            Assert.Equal("GameManager43", GameManagerHelper.ScriptName);
-            Assert.Single(Object.FindObjectsOfType<GameManager43>());
+            foreach (string entry in Menu())
+            {
+                Start();
+                Click("Menu/" + entry);
+                Host.RunFrame();
+                if (SceneManager.GetActiveScene().name == MainScene.Name)
+                {
+                    Click("Menu/" + Menu()[0]);
+                    Host.RunFrame();
+                }
+                Assert.Equal(entry, GameManagerHelper.ScriptName);
+                Assert.Contains(log, l => l.Contains("at " + entry + ".Start()") && l.Contains("HelpLayoutBuilder.cs:line 19"));
+            }
         }
 
         [Fact]

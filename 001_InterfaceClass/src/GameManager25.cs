@@ -105,7 +105,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		items[5].FitUnitText();
 		double num = double.Parse(xmlAttributeCollection[StringDecoder.clc("pw==")].Value) / 10;
 		Ix = SectionCalculator.bzz(num);
-		Iy = SectionCalculator.caa(num);
+		Iy = SectionCalculator.bzz(num);
 		ix = SectionCalculator.RadiusOfGyration(Ix, A);
 		iy = SectionCalculator.RadiusOfGyration(Iy, A);
 		Wx = Ix * 2 / (1.1547 * num);

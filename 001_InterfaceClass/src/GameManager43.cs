@@ -50,7 +50,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         GameObject inputPanel = listRoot.Find(StringDecoder.csi("bGlzdC9JTlBVVCBEQVRB")).gameObject;
         GameObject bigButton = listRoot.Find(StringDecoder.csi("bGlzdC9CSUcgQlVUVE9O")).gameObject;
         Image nameImage = listRoot.Find(StringDecoder.csi("bGlzdC9OYW1l")).GetComponent<Image>();
-        if (mode == ViewMode.NormalMode)
+        if (mode == ViewMode.InputData)
         {
             mode = ViewMode.BigResultOutput;
             structurePanel.SetActive(false);
@@ -78,7 +78,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void f()
     {
-        if (mode == ViewMode.NormalMode)
+        if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeId;
             SceneManager.LoadScene(StringDecoder.cse("NUtvZ0FsZ29yaXRobVNvbHV0aW9uU2NlbmU="));

@@ -232,12 +232,12 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 					num4 = 0.0;
 					flag = false;
 				}
-				this.calculator = new Algorithm.BoxSection();
-				Algorithm.BoxSection areaCalculator = this.calculator as Algorithm.BoxSection;
-				areaCalculator.FlangeWidth = num;
-				areaCalculator.FlangeThickness = num2;
+				this.calculator = new Algorithm.TeeSection();
+				Algorithm.TeeSection areaCalculator = this.calculator as Algorithm.TeeSection;
+				areaCalculator.Width = num;
+				areaCalculator.WebThickness = num2;
 				areaCalculator.Height = num3;
-				areaCalculator.WebThickness = num4;
+				areaCalculator.FlangeThickness = num4;
 				switch (this.items[this.items.Length - 2].selectedIndex)
 				{
 				case 0:

@@ -1,6 +1,5 @@
 public enum ViewMode
 {
     InputData,
-    BigResultOutput,
-    NormalMode
+    BigResultOutput
 }

@@ -45,14 +45,6 @@ namespace Algorithm
         }
 
         /// <summary>
-        /// 六角钢（对边距 s）绕对边轴的惯性矩：正六边形绕任一形心轴的惯性矩相同
-        /// </summary>
-        public static double caa(double flats)
-        {
-            return bzz(flats);
-        }
-
-        /// <summary>
         /// 长细比 λ = l0 / i（计算长度 l0 单位 m，回转半径 i 单位 cm）
         /// </summary>
         public static string bzg(int axis, double length, double radius)
