@@ -24,6 +24,7 @@ namespace Example
                 {
                     new GameObject("GameManagerHelper").AddComponent<GameManagerHelper>();
                     new GameObject("").AddComponent<MusicManager>();
+                    new GameObject("KeyboardManager").AddComponent<KeyboardManager>();
                 }
             };
             Build();

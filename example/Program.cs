@@ -9,7 +9,8 @@ namespace Example
 {
     // Starts the main scene, then clicks the objects named by the arguments (paths such as
     // "Menu/GameManager13"), one after another, printing the screen after the start and after
-    // each click.
+    // each click. "Escape" presses the back key; "path=text" types the text into the input field
+    // at the path and leaves it.
     public static class Program
     {
         public static void Main(string[] args)
@@ -20,13 +21,32 @@ namespace Example
             foreach (string path in args)
             {
                 Console.WriteLine("> " + path);
-                Transform target = UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => PathOf(t) == path);
-                if (target == null)
+                if (path == "Escape")
                 {
-                    Console.WriteLine("no active object at " + path);
+                    Host.PressKey(KeyCode.Escape);
+                    Host.RunFrame();
+                    Host.RunFrame();
+                    Print();
                     continue;
                 }
-                Click(target.gameObject);
+                string[] typed = path.Split('=', 2);
+                Transform target = UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => PathOf(t) == typed[0]);
+                if (target == null)
+                {
+                    Console.WriteLine("no active object at " + typed[0]);
+                    continue;
+                }
+                if (typed.Length == 2)
+                {
+                    InputField input = target.GetComponent<InputField>();
+                    input.text = typed[1];
+                    input.onEndEdit.Invoke(typed[1]);
+                }
+                else
+                {
+                    Click(target.gameObject);
+                }
+                Host.FlushDestroys();
                 Print();
                 Host.RunFrame();
             }

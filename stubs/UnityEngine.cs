@@ -15,7 +15,7 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine
 {
     // The host's entry: the program that stands in for the Unity player runs frames with RunFrame,
-    // starts clean with Reset and reads every log line from Logged. Scenes are filled in through SceneManager.sceneLoaded.
+    // presses a key with PressKey, starts clean with Reset and reads every log line from Logged. Scenes are filled in through SceneManager.sceneLoaded.
     public static class Host
     {
         public static event Action<string> Logged;
@@ -26,6 +26,8 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<CoroutineRun> coroutines = new List<CoroutineRun>();
         private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        internal static KeyCode pressedKey;
+        internal static int pressedFrame = -1;
 
         // One frame: pending Starts, FixedUpdate and Update, due Invokes, coroutine steps, tweens,
         // then the objects destroyed during the frame go.
@@ -81,6 +83,7 @@ namespace UnityEngine
             DG.Tweening.Tween.running.Clear();
             Time.time = 0f;
             Time.frameCount = 0;
+            pressedFrame = -1;
             SceneManager.Clear();
             Logged = null;
             PrefsStore.Player.Forget();
@@ -89,6 +92,14 @@ namespace UnityEngine
             GUIUtility.systemCopyBuffer = "";
             Umeng.Analytics.events.Clear();
             UnityEngine.Android.Permission.requests.Clear();
+        }
+
+        // The key is down during the next frame only, as when the user presses it once (Android's
+        // back button comes as Escape).
+        public static void PressKey(KeyCode key)
+        {
+            pressedKey = key;
+            pressedFrame = Time.frameCount + 1;
         }
 
         internal static void Write(string text, bool error)
@@ -130,7 +141,8 @@ namespace UnityEngine
             if (obj != null && !pendingDestroys.Contains(obj)) pendingDestroys.Add(obj);
         }
 
-        internal static void FlushDestroys()
+        // Removes the objects destroyed so far, as at the end of the frame, before the screen shows it.
+        public static void FlushDestroys()
         {
             while (pendingDestroys.Count > 0)
             {
@@ -319,7 +331,7 @@ namespace UnityEngine
         }
 
         // Copies the object with its children and components (a shallow copy of each component's
-        // fields; references into the copied tree point to the copies, events start empty).
+        // fields; references into the copied tree, also in arrays, point to the copies, events start empty).
         private static Object Copy(Object original, Transform parent)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -337,6 +349,15 @@ namespace UnityEngine
                         object value = f.GetValue(c);
                         Object target;
                         if (value is Object && map.TryGetValue((Object)value, out target)) f.SetValue(c, target);
+                        else if (value is Object[])
+                        {
+                            Object[] items = (Object[])((Object[])value).Clone();
+                            for (int i = 0; i < items.Length; i++)
+                            {
+                                if (items[i] != null && map.TryGetValue(items[i], out target)) items[i] = target;
+                            }
+                            f.SetValue(c, items);
+                        }
                         else if (value is UnityEngine.Events.UnityEventBase) f.SetValue(c, Activator.CreateInstance(value.GetType()));
                     }
                 }
@@ -1128,7 +1149,7 @@ namespace UnityEngine
         }
     }
 
-    // There is no device: no touches, no keys, no mouse.
+    // There is no device: no touches and no mouse; a key is down when the host presses it.
     public static class Input
     {
         public static int touchCount
@@ -1148,7 +1169,7 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key)
         {
-            return false;
+            return key == Host.pressedKey && Time.frameCount == Host.pressedFrame;
         }
 
         public static bool GetMouseButtonUp(int button)

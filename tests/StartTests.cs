@@ -110,6 +110,20 @@ namespace Tests
         }
 
         [Fact]
+        public void BackKeyOnAPageReturnsToTheMainMenu()
+        {
+            Start();
+            Click("Menu/GameManager13");
+            Click("Menu/I10");
+            Host.RunFrame();
+            Host.PressKey(KeyCode.Escape);
+            Host.RunFrame();
+            Host.RunFrame();
+            Assert.Equal(MainScene.Name, SceneManager.GetActiveScene().name);
+            Assert.Equal(44, Menu().Length);
+        }
+
+        [Fact]
         public void SizeUnitSetInTheSettingsIsLoadedAtTheNextStart()
         {
             AppSettings.sizeUnit = LengthUnit.inch;

@@ -60,6 +60,14 @@ namespace Tests
             Host.RunFrame();
             window.inputs[3].onEndEdit.Invoke("12a4");
             Assert.Equal(new[] { "vIuT5ouo5YWl5q2j56Gu55qE6aqM6K+B56CB" }, Texts(true));
+            window.cancelBtn.onClick.Invoke();
+            Host.RunFrame();
+            Assert.Empty(Object.FindObjectsOfType<SetPhoneWindowCtrl>());
+            Click("MainManager/TopBar/SetPhone");
+            window = Object.FindObjectsOfType<SetPhoneWindowCtrl>().Single();
+            window.toggle.isOn = true;
+            window.confirmBtn.onClick.Invoke();
+            Assert.Single(Texts(true));
         }
 
         [Fact]

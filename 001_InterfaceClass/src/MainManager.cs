@@ -48,8 +48,9 @@ public class MainManager : MonoBehaviour
 
     private void OpenSetPhoneWindow()
     {
-        Transform window = transform.Find("SetPhoneWindow");
-        window.gameObject.SetActive(true);
+        GameObject window = Instantiate(transform.Find("SetPhoneWindow").gameObject, transform);
+        window.SetActive(true);
+        WindowManager.currentWindow = window;
         window.GetComponent<SetPhoneWindowCtrl>().OpenWindow();
     }
 
