@@ -15,7 +15,8 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine
 {
     // The host's entry: the program that stands in for the Unity player runs frames with RunFrame,
-    // presses a key with PressKey, starts clean with Reset and reads every log line from Logged. Scenes are filled in through SceneManager.sceneLoaded.
+    // presses a key with PressKey, starts clean with Reset and reads every log line from Logged.
+    // Scenes are filled in through SceneManager.sceneLoaded.
     public static class Host
     {
         public static event Action<string> Logged;
@@ -102,9 +103,9 @@ namespace UnityEngine
             pressedFrame = Time.frameCount + 1;
         }
 
-        internal static void Write(string text, bool error)
+        internal static void Write(string text)
         {
-            (error ? Console.Error : Console.Out).WriteLine(text);
+            Console.Error.WriteLine(text);
             if (Logged != null) Logged(text);
         }
 
@@ -820,12 +821,12 @@ namespace UnityEngine
     {
         public static void LogError(object message)
         {
-            Host.Write("Error: " + message, true);
+            Host.Write("Error: " + message);
         }
 
         public static void LogException(Exception exception)
         {
-            Host.Write(exception.ToString(), true);
+            Host.Write(exception.ToString());
         }
     }
 
