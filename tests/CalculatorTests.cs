@@ -45,6 +45,9 @@ namespace Tests
             Assert.Equal(140, calculator.ResultMass);
             Assert.Equal(235, calculator.ResultTension);
             Assert.Equal("140235", result);
+            calculator.FormatCableResult(22, CableCalculator.CoreType.SteelCore, 1770, 20, 8, 40);
+            Assert.Equal(188, calculator.ResultMass);
+            Assert.Equal(255, calculator.ResultTension);
         }
 
         [Fact]

@@ -168,6 +168,8 @@ namespace Tests
             Assert.Equal(4.64, section.Area, 6);
             Assert.Equal(79.733, section.InertiaX1, 3);
             Assert.Contains("4.64cm", lines[0]);
+            section.calculation();
+            Assert.Equal(79.733, section.InertiaX1, 3);
         }
 
         [Fact]

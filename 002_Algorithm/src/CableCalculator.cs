@@ -204,7 +204,7 @@ namespace Algorithm
             coefficients.Add(new double[] { 0.357, 0.348, 0.369, 0.435, 0, 0.293, 0.346, 0 });
             coefficients.Add(new double[] { 0.356, 0.347, 0.368, 0.420, 0, 0.261,0.310,0});
 
-            coefficients.Add(new double[] { 0, 0,0, 0.470, 0, 0.360, 0,0});
+            coefficients.Add(new double[] { 0, 0,0, 0.470, 0, 0, 0.360,0});
 
 
             coefficients.Add(new double[] { 0.390, 0.380,0.404 ,0,0.430,0.310, 0 ,0.328});

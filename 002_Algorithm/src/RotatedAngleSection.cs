@@ -18,6 +18,7 @@ namespace Algorithm
         public MaterialType Material = MaterialType.Steel;   // 材质类型
         public double Density = 7850;   //	材料密度
         #endregion
+        double RotationRadian;              // 夹角，单位是弧度
 
 
         public double Area;                        // 截面面积
@@ -88,7 +89,7 @@ namespace Algorithm
             {
                 Density = MaterialDensity.GetMaterialDensity(Material);
             }
-            RotationAngle = AngleFormatter.DegreesToRadians(RotationAngle);
+            RotationRadian = AngleFormatter.DegreesToRadians(RotationAngle);
         }
 
         /// <summary>
@@ -103,11 +104,11 @@ namespace Algorithm
             SurfaceArea = 2 * Height + 4 * FlangeWidth + 4 * LegLength - 6 * Thickness;
             SurfaceArea /= 1000;
 
-            InertiaX1 = Height * Height * Height * Thickness / 12.0 + Height * Height * Thickness * (LegLength + FlangeWidth) / 2.0 - LegLength * LegLength * Height * Thickness * Math.Sin(RotationAngle) + 2.0 / 3.0 * LegLength * LegLength * LegLength * Thickness * Math.Sin(RotationAngle) * Math.Sin(RotationAngle);
+            InertiaX1 = Height * Height * Height * Thickness / 12.0 + Height * Height * Thickness * (LegLength + FlangeWidth) / 2.0 - LegLength * LegLength * Height * Thickness * Math.Sin(RotationRadian) + 2.0 / 3.0 * LegLength * LegLength * LegLength * Thickness * Math.Sin(RotationRadian) * Math.Sin(RotationRadian);
             InertiaX1 /= 10000;
-            InertiaY1 = 2.0 / 3.0 * FlangeWidth * FlangeWidth * FlangeWidth * Thickness + 2 * LegLength * FlangeWidth * FlangeWidth * Thickness + 2 * LegLength * LegLength * FlangeWidth * Thickness * Math.Cos(RotationAngle) + 2.0 / 3.0 * LegLength * LegLength * LegLength * Thickness * Math.Cos(RotationAngle) * Math.Cos(RotationAngle);
+            InertiaY1 = 2.0 / 3.0 * FlangeWidth * FlangeWidth * FlangeWidth * Thickness + 2 * LegLength * FlangeWidth * FlangeWidth * Thickness + 2 * LegLength * LegLength * FlangeWidth * Thickness * Math.Cos(RotationRadian) + 2.0 / 3.0 * LegLength * LegLength * LegLength * Thickness * Math.Cos(RotationRadian) * Math.Cos(RotationRadian);
             InertiaY1 /= 10000;
-            ProductOfInertia = -0.5 * Height * FlangeWidth * FlangeWidth * Thickness - Height * LegLength * FlangeWidth * Thickness + LegLength * LegLength * FlangeWidth * Thickness * Math.Sin(RotationAngle) - 0.5 * Height * LegLength * LegLength * Thickness * Math.Cos(RotationAngle) + 2.0 / 3.0 * LegLength * LegLength * LegLength * Thickness * Math.Sin(RotationAngle) * Math.Cos(RotationAngle);
+            ProductOfInertia = -0.5 * Height * FlangeWidth * FlangeWidth * Thickness - Height * LegLength * FlangeWidth * Thickness + LegLength * LegLength * FlangeWidth * Thickness * Math.Sin(RotationRadian) - 0.5 * Height * LegLength * LegLength * Thickness * Math.Cos(RotationRadian) + 2.0 / 3.0 * LegLength * LegLength * LegLength * Thickness * Math.Sin(RotationRadian) * Math.Cos(RotationRadian);
             ProductOfInertia /= 10000;
             double x1y1 = Math.Atan2(2 * ProductOfInertia, InertiaY1 - InertiaX1);
             if (x1y1 < 0)

@@ -126,12 +126,12 @@ namespace Algorithm
 					value *= 1000;
 					break;
 				case LengthUnit.inch:
-					value *= 25.4f;
+					value *= 25.4;
 					break;
 				case LengthUnit.ft:
 					// One foot is 12 inches, which is 304.8 mm. The outbound side uses 304.8
 					// directly.
-					value *= 25.4f * 12;
+					value *= 25.4 * 12;
 					break;
 			}
 			return value;
