@@ -94,6 +94,12 @@ namespace DG.Tweening
         {
             return Tween.Start(new Tweener(), target, () => { });
         }
+
+        // Drops the target's running tweens without completing them.
+        public static int DOKill(this Component target, bool complete = false)
+        {
+            return Tween.running.RemoveAll(t => t.target == target);
+        }
     }
 
     // uGUI shortcuts.

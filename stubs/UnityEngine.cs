@@ -30,7 +30,7 @@ namespace UnityEngine
         internal static KeyCode pressedKey;
         internal static int pressedFrame = -1;
 
-        // One frame: pending Starts, FixedUpdate and Update, due Invokes, coroutine steps, tweens,
+        // One frame: pending Starts, Update and LateUpdate, due Invokes, coroutine steps, tweens,
         // then the objects destroyed during the frame go.
         public static void RunFrame()
         {
@@ -39,11 +39,11 @@ namespace UnityEngine
             RunStarts();
             foreach (MonoBehaviour b in Behaviours())
             {
-                if (b.started && b.isActiveAndEnabled) Send(b, "FixedUpdate");
+                if (b.started && b.isActiveAndEnabled) Send(b, "Update");
             }
             foreach (MonoBehaviour b in Behaviours())
             {
-                if (b.started && b.isActiveAndEnabled) Send(b, "Update");
+                if (b.started && b.isActiveAndEnabled) Send(b, "LateUpdate");
             }
             foreach (Invocation call in invokes.ToList())
             {

@@ -61,6 +61,17 @@ namespace Tests
             history.ReplaceCurrent("e");
             history.CommitEntry();
             Assert.Equal("b$d$e", history.ToString());
+
+            InputHistory recalled = new InputHistory(3);
+            foreach (string entry in new[] { "a", "b" })
+            {
+                recalled.ReplaceCurrent(entry);
+                recalled.CommitEntry();
+            }
+            recalled.MovePrevious();
+            recalled.ReplaceCurrent(recalled.MovePrevious());
+            recalled.CommitEntry();
+            Assert.Equal("b$a$", recalled.ToString());
         }
 
         [Fact]

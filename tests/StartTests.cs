@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml;
 using Algorithm;
 using Example;
+using InterfaceClass;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -144,6 +145,22 @@ namespace Tests
             PurchaseContainerCtrl container = Object.FindObjectsOfType<PurchaseContainerCtrl>().Single();
             Assert.True(container.toggle2.isOn);
             Assert.False(container.toggle1.isOn);
+        }
+
+        // The big-result button of each user-input page, pressed with the licence refused, opens the
+        // purchase container and shows no result.
+        [Fact]
+        public void BigResultWithTheLicenceRefusedOpensThePurchaseContainer()
+        {
+            AppSettings.isSeniorAccount = false;
+            foreach (string entry in new[] { "GameManager81", "GameManager810", "GameManager813", "GameManager814", "GameManager815", "GameManager816", "GameManager82", "GameManager83", "GameManager84" })
+            {
+                Start();
+                Click("Menu/" + entry);
+                Host.RunFrame();
+                Object.FindObjectsOfType<MonoBehaviour>().OfType<ICalculationHost>().Single().mc();
+                Assert.Single(Object.FindObjectsOfType<PurchaseContainerCtrl>());
+            }
         }
 
         [Fact]

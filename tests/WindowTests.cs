@@ -36,7 +36,7 @@ namespace Tests
             Start();
             Click("MainManager/TopBar/SetPhone");
             SetPhoneWindowCtrl window = Object.FindObjectsOfType<SetPhoneWindowCtrl>().Single();
-            window.confirmBtn.onClick.Invoke();
+            for (int i = 0; i <= AppSettings.retryLimit; i++) window.confirmBtn.onClick.Invoke();
             Assert.DoesNotContain(refused, Texts(false));
             Assert.Empty(Texts(true));
             window.toggle.isOn = true;

@@ -85,6 +85,7 @@ public class AccountWindowCtrl : MonoBehaviour
 		if (!userInfo.isBan)
 		{
 			uri = AppSettings.serverHttp + StringDecoder.dts("");
+			myReq.Dispose();
 			myReq = UnityWebRequest.Get(uri);
 			myReq.timeout = 10;
 			myReq.SetRequestHeader(StringDecoder.dts(""), StringDecoder.dts("") + tokenStr);
@@ -154,6 +155,7 @@ public class AccountWindowCtrl : MonoBehaviour
 				if (purchasedKey != "")
 				{
 					uri = string.Format(StringDecoder.dts(""), AppSettings.serverHttp, purchasedKey, AppSettings.plafromCode);
+					myReq.Dispose();
 					myReq = UnityWebRequest.Get(uri);
 					myReq.timeout = 10;
 					myReq.SetRequestHeader(StringDecoder.dts(""), StringDecoder.dts("") + tokenStr);

@@ -28,12 +28,12 @@ public static class CommonUtils
             if (tempNewNumber > tempCurrentNumber) { return true; }
             else if (tempNewNumber == tempCurrentNumber)
             {
-                if (int.TryParse(tempCurrentShuZhu[1], out tempCurrentNumber) && int.TryParse(tempLastVersionShuZhu[1], out tempNewNumber))
+                if (int.TryParse(tempCurrentShuZhu.ElementAtOrDefault(1), out tempCurrentNumber) && int.TryParse(tempLastVersionShuZhu.ElementAtOrDefault(1), out tempNewNumber))
                 {
                     if (tempNewNumber > tempCurrentNumber) { return true; }
                     else if (tempNewNumber == tempCurrentNumber)
                     {
-                        if (int.TryParse(tempCurrentShuZhu[2], out tempCurrentNumber) && int.TryParse(tempLastVersionShuZhu[2], out tempNewNumber) && tempNewNumber > tempCurrentNumber) { return true; }
+                        if (int.TryParse(tempCurrentShuZhu.ElementAtOrDefault(2), out tempCurrentNumber) && int.TryParse(tempLastVersionShuZhu.ElementAtOrDefault(2), out tempNewNumber) && tempNewNumber > tempCurrentNumber) { return true; }
                     }
                 }
             }
@@ -52,12 +52,12 @@ public static class CommonUtils
             if (tempNewNumber > tempCurrentNumber) { return true; }
             else if (tempNewNumber == tempCurrentNumber)
             {
-                if (int.TryParse(tempCurrentShuZhu[1], out tempCurrentNumber) && int.TryParse(tempNewShuZhu[1], out tempNewNumber))
+                if (int.TryParse(tempCurrentShuZhu.ElementAtOrDefault(1), out tempCurrentNumber) && int.TryParse(tempNewShuZhu.ElementAtOrDefault(1), out tempNewNumber))
                 {
                     if (tempNewNumber > tempCurrentNumber) { return true; }
                     else if (tempNewNumber == tempCurrentNumber)
                     {
-                        if (int.TryParse(tempCurrentShuZhu[2], out tempCurrentNumber) && int.TryParse(tempNewShuZhu[2], out tempNewNumber) && tempNewNumber > tempCurrentNumber) { return true; }
+                        if (int.TryParse(tempCurrentShuZhu.ElementAtOrDefault(2), out tempCurrentNumber) && int.TryParse(tempNewShuZhu.ElementAtOrDefault(2), out tempNewNumber) && tempNewNumber > tempCurrentNumber) { return true; }
                     }
                 }
             }

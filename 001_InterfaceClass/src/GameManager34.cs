@@ -166,7 +166,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (message == "")
             return;
-        new Toast("提示信息\n当前输出截面参数来自", false);
+        new Toast("提示信息\n当前输出截面参数来自" + message, false);
         AppSettings.extraInfo = "";
     }
 

@@ -60,8 +60,8 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("MG1scy8=") + itemStr, this);
         inputValue(GameManagerHelper.node);
         items[20].SetTitle("inputEndFun");
-        items[24].bvh(onCalcTypeChanged);
-        items[25].bve(false);
+        items[26].bvh(onCalcTypeChanged);
+        items[27].bve(false);
 
         popContainers = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("MG1scy8=") + itemStr);
         popContainers[0].setElement(AppSettings.isShowUnit);

@@ -59,6 +59,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             resultView.gameObject.SetActive(true);
             nameImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.csi("bGlzdC9OYW1lc3ByaXRlL05hbWUyOg=="));
             j();
+            resultView.DOKill();
             if (model != null)
             {
                 resultView.text = CommonUtils.JoinWithDelimiter(model.resultOutput());
@@ -233,7 +234,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             section.FlangeWidthBottom = a2;
             section.SectionHeight = b1;
             section.TopFlangeThickness = c;
-            section.BottomFlangeThickness = c;
+            section.BottomFlangeThickness = d;
             section.WebThickness = b2;
             section.RootRadius = r;
             switch (items[items.Length - 2].selectedIndex)

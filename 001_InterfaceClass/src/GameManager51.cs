@@ -377,7 +377,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         {
             OK = false;
         }
-        if (items[3].selectedIndex != 0 && !double.TryParse(items[4].value, out moreo))
+        if (items[3].selectedIndex == 4 && !double.TryParse(items[4].value, out moreo))
         {
             OK = false;
         }

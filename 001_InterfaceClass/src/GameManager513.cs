@@ -65,6 +65,10 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			{
 				valid = false;
 			}
+			if (!valid)
+			{
+				new InterfaceClass.Toast(ej.ctu(""), false);
+			}
 			string text = Algorithm.SteelWeightCalculator.FormatSectionWeightB(items[6].selectedIndex + 1, second);
 			resultText.text = "";
 			resultText.DOText(text, 1f);
@@ -249,6 +253,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			if (decimals >= 0 && decimals <= 10)
 			{
 				AppSettings.Decimal = decimals;
+				Recalculate();
 				new InterfaceClass.Toast(ej.ctx(""), false);
 			}
 			else
@@ -330,6 +335,10 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			if (!double.TryParse(items[7].value, out level))
 			{
 				valid = false;
+			}
+			if (!valid)
+			{
+				new InterfaceClass.Toast(ej.ctu(""), false);
 			}
 			string text = Algorithm.SteelWeightCalculator.FormatSectionWeightB(items[6].selectedIndex + 1, second);
 			resultText.text = "";

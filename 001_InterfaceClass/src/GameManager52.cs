@@ -70,6 +70,10 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
                 {
                     isAllRight = false;
                 }
+                if (!isAllRight)
+                {
+                    new InterfaceClass.Toast(StringDecoder.cum(""), false);
+                }
                 string sss = Algorithm.SteelWeightCalculator.FormatSectionWeightA(items[6].selectedIndex + 1, num2);
 
                 resultText.text = "";
@@ -476,6 +480,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
             if (num >= 0 && num <= 10)
             {
                 AppSettings.Decimal = num;
+                Recalculate();
                 new InterfaceClass.Toast(StringDecoder.cup(""), false);
                 return;
             }

@@ -137,7 +137,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[3].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
         items[0].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
         items[4].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
-        items[5].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
+        items[5].SetUnitText((Algorithm.UnitConversion.SectionAreaUnitStr + "²"));
         items[8].SetUnitText((StringDecoder.dal("HG0=")));
         items[9].SetUnitText((StringDecoder.dal("HG0=")));
         items[11].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.dal("XuOOoQ=="));
@@ -205,7 +205,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         XmlDocument doc = new XmlDocument();
         string preTime = DateTime.Now.ToFileTime().ToString();
-        string fileName = Application.persistentDataPath + @"/" + nodeID + StringDecoder.dai("lw==") + preTime + @"/";
+        string fileName = Application.persistentDataPath + @"/" + nodeID + StringDecoder.dai("lw==") + preTime + ".xml";
 
         XmlElement rootFile = doc.CreateElement(StringDecoder.dai("6mF2ZUZpbGU="));
         rootFile.SetAttribute(StringDecoder.dai("/2lsZU5hbWU="), StringDecoder.dai("6UIg") + attributrs[StringDecoder.dai("3Q==")].Value + StringDecoder.dai("epc=") + attributrs[StringDecoder.dai("7Uw=")].Value + StringDecoder.dai("epc=") + attributrs[StringDecoder.dai("+w==")].Value);

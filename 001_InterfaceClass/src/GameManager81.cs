@@ -102,7 +102,8 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			text.gameObject.SetActive(true);
 			component.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dem(""));
 			CalculateResult();
-			text.text = CommonUtils.JoinWithDelimiter(calculation.resultOutput());
+			if (calculation != null)
+				text.text = CommonUtils.JoinWithDelimiter(calculation.resultOutput());
 		} 
 		else {
 			CurrentMode = ViewMode.InputData;
@@ -130,7 +131,8 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			text.gameObject.SetActive(true);
 			component.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dem(""));
 			CalculateResult();
-			text.text = CommonUtils.JoinWithDelimiter(calculation.resultOutput());
+			if (calculation != null)
+				text.text = CommonUtils.JoinWithDelimiter(calculation.resultOutput());
 		} 
 		else {
 			CurrentMode = ViewMode.InputData;

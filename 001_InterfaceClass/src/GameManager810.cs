@@ -348,7 +348,9 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                     resultText.gameObject.SetActive(true);
                     image2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeToggleText("hW/xRFJ1ybFy444XMU5pLw=="));
                     j();
-                    resultText.text = CommonUtils.JoinWithDelimiter(basicClass.resultOutput());
+                    resultText.DOKill();
+                    if (basicClass != null)
+                        resultText.text = CommonUtils.JoinWithDelimiter(basicClass.resultOutput());
                     break;
                 }
             default:

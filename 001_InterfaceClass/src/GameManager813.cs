@@ -234,7 +234,8 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             rectImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.Decode6("Q2FudmFzL0hpbnRUaXA="));
             j();
 
-            showText.text = CommonUtils.JoinWithDelimiter(basic.resultOutput());
+            if (basic != null)
+                showText.text = CommonUtils.JoinWithDelimiter(basic.resultOutput());
         }
         else
         {

@@ -173,7 +173,9 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             component.gameObject.SetActive(true);
             image.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeViewToggle("YWN0aXZlQ29udGFpbmVyL2FjdGl2ZVJlc3VsdENvbnRhaW5lcg=="));
             this.Calculate();
-            component.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
+            component.DOKill();
+            if (this.calculator != null)
+                component.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
         }
         else
         {
@@ -311,7 +313,9 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             text.gameObject.SetActive(true);
             image.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeViewToggle("YWN0aXZlQ29udGFpbmVyL2FjdGl2ZVJlc3VsdENvbnRhaW5lcg=="));
             this.Calculate();
-            text.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
+            text.DOKill();
+            if (this.calculator != null)
+                text.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
         }
         else
         {

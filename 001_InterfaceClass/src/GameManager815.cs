@@ -209,7 +209,8 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             component.gameObject.SetActive(true);
             component1.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dhm(""));
             this.RunCalculation();
-            component.text = CommonUtils.JoinWithDelimiter(this.currentCalculation.resultOutput());
+            if (this.currentCalculation != null)
+                component.text = CommonUtils.JoinWithDelimiter(this.currentCalculation.resultOutput());
         }
         else
         {
@@ -437,7 +438,8 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             component.gameObject.SetActive(true);
             component1.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dhm(""));
             this.RunCalculation();
-            component.text = CommonUtils.JoinWithDelimiter(this.currentCalculation.resultOutput());
+            if (this.currentCalculation != null)
+                component.text = CommonUtils.JoinWithDelimiter(this.currentCalculation.resultOutput());
         }
         else
         {

@@ -305,7 +305,8 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             bigResultText.gameObject.SetActive(true);
             switchImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dhz(""));
             j();
-            bigResultText.text = CommonUtils.JoinWithDelimiter(calculator.resultOutput());
+            if (calculator != null)
+                bigResultText.text = CommonUtils.JoinWithDelimiter(calculator.resultOutput());
             return;
         }
         CurrentMode = ViewMode.InputData;

@@ -172,7 +172,8 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			t.gameObject.SetActive (true);
 			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("bottombg");
 			Calculate ();
-			t.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
+			if (mathClass != null)
+				t.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
 		} else {
 			mode = ViewMode.InputData;
 			t0.SetActive (true);
@@ -284,7 +285,8 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			Output.gameObject.SetActive (true);
 			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("bottombg");
 			Calculate ();
-			Output.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
+			if (mathClass != null)
+				Output.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
 		} else {
 			mode = ViewMode.InputData;
 			fxj.SetActive (true);

@@ -535,7 +535,8 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             notes.gameObject.SetActive(true);
 			spriteImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.djb(""));
             Recalculate();
-            notes.text = CommonUtils.JoinWithDelimiter(basic.resultOutput());
+            if (basic != null)
+                notes.text = CommonUtils.JoinWithDelimiter(basic.resultOutput());
         }
         else
         {

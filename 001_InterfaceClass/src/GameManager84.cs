@@ -160,7 +160,8 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				component.gameObject.SetActive(true);
 				component2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.djp(""));
 				this.j();
-				component.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
+				if (this.calculator != null)
+					component.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
 				return;
 			}
 			this.Mode = ViewMode.InputData;

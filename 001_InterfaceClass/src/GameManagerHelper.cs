@@ -26,7 +26,7 @@ public class GameManagerHelper : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape) && iUMP != null) iUMP.f();
     }
 
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (swipeRtoL() && iUMP != null)
         {

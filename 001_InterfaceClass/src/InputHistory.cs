@@ -100,9 +100,9 @@ public class InputHistory
 		string str = this.CurrentEntry;
 		if (this.oldDelPos != -1)
 		{
+			str = this.list[this.oldDelPos];
 			if (this.oldContent != this.list[this.oldDelPos])
 			{
-				str = this.list[this.oldDelPos];
 				this.list[this.oldDelPos] = this.oldContent;
 			}
 		}

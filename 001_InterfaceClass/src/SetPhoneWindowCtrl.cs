@@ -48,7 +48,6 @@ public class SetPhoneWindowCtrl : MonoBehaviour
 
     private void confirmBtn_OnClick()
     {
-        authCount++;
         if (authCount > AppSettings.retryLimit)
         {
             //超出失败次数限制，无法操作
@@ -80,6 +79,7 @@ public class SetPhoneWindowCtrl : MonoBehaviour
             return;
         }
 		string authToken = PlayerPrefs.GetString(StringDecoder.dvn("QEVfWltCUU9W"));
+        authCount++;
         StartCoroutine(getSetPhoneWindowCtrlOperationUpdateState(authToken, phone, password, code));
     }
     private IEnumerator getSetPhoneWindowCtrlOperationUpdateState(string authToken, string phone, string password, string code)
@@ -112,6 +112,7 @@ public class SetPhoneWindowCtrl : MonoBehaviour
 
     private void inputs1_OnEndEdit(string password)
     {
+        inputOK = false;
         if (!CommonUtils.IsValidPasswordFormat(password))
         {
             Toast tmpLdm = new Toast(StringDecoder.dvl("sprUuIzuiorfp4nvlKjmiLflj7fnoIHkuI3lt7LlrZjlnKggIQ3nu5HlrprmiYvmnLrlj7cz"), true);
@@ -122,7 +123,7 @@ public class SetPhoneWindowCtrl : MonoBehaviour
 
     private IEnumerator checkPassword(string password)
     {
-        string url = AppSettings.serverHttp + StringDecoder.dve("") + password;
+        string url = AppSettings.serverHttp + StringDecoder.dve("") + Uri.EscapeDataString(password);
         using (UnityWebRequest request = UnityWebRequest.Get(url))
         {
             request.timeout = 10;
