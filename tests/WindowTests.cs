@@ -28,6 +28,18 @@ namespace Tests
             Assert.Empty(Object.FindObjectsOfType<AccountWindowCtrl>());
         }
 
+        // With a token kept, the account server cannot be reached: the window shows the error and
+        // still fills its label.
+        [Fact]
+        public void AccountWindowWhoseRequestFailsStillFillsItsLabel()
+        {
+            PlayerPrefs.SetString("kW9rZW4=", "t");
+            Start();
+            Click("MainManager/TopBar/Account");
+            Host.RunFrame();
+            Assert.NotEmpty(Object.FindObjectsOfType<AccountWindowCtrl>().Single().label.text);
+        }
+
         // Each check answers with its own toast and returns before its request.
         [Fact]
         public void SetPhoneWindowRefusesBadInputBeforeAnyRequest()

@@ -82,7 +82,7 @@ public class AccountWindowCtrl : MonoBehaviour
 			prepareString.AppendLine();
 		}
 		bool showAccountHints = false;
-		if (!userInfo.isBan)
+		if (userInfo != null && !userInfo.isBan)
 		{
 			uri = AppSettings.serverHttp + StringDecoder.dts("");
 			myReq.Dispose();

@@ -134,7 +134,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     inOren = SteelWeightCalculator.DescribeSteelPlateMass(width, AngleFormatter.Round(weigth, AngleFormatter.Decimal));  //计算抗压
                     break;
                 case 1:
-                    int lo = items[9].selectedIndex + 1;
+                    int lo = items[19].selectedIndex + 1;
                     if (lo == 1)
                     {
                         inOren = SectionCalculator.bzg(lo, width, ix);  //计算稳定性系数

@@ -172,6 +172,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			t.gameObject.SetActive (true);
 			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("bottombg");
 			Calculate ();
+			t.DOKill ();
 			if (mathClass != null)
 				t.text = CommonUtils.JoinWithDelimiter (mathClass.resultOutput());
 		} else {

@@ -48,7 +48,7 @@ public class SetPhoneWindowCtrl : MonoBehaviour
 
     private void confirmBtn_OnClick()
     {
-        if (authCount > AppSettings.retryLimit)
+        if (authCount >= AppSettings.retryLimit)
         {
             //超出失败次数限制，无法操作
             Toast tmpLdm = new Toast(StringDecoder.dvn("s4zxuYbbiK/pgbGSjb7/jLqF3Iy7jcim"), false);
