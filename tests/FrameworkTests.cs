@@ -62,16 +62,12 @@ namespace Tests
             history.CommitEntry();
             Assert.Equal("b$d$e", history.ToString());
 
-            InputHistory recalled = new InputHistory(3);
-            foreach (string entry in new[] { "a", "b" })
-            {
-                recalled.ReplaceCurrent(entry);
-                recalled.CommitEntry();
-            }
-            recalled.MovePrevious();
-            recalled.ReplaceCurrent(recalled.MovePrevious());
-            recalled.CommitEntry();
-            Assert.Equal("b$a$", recalled.ToString());
+            history = new InputHistory(3);
+            commit("a");
+            commit("b");
+            history.MovePrevious();
+            commit(history.MovePrevious());
+            Assert.Equal("b$a$", history.ToString());
         }
 
         [Fact]
