@@ -96,7 +96,7 @@ namespace DG.Tweening
         }
 
         // Drops the target's running tweens without completing them.
-        public static int DOKill(this Component target, bool complete = false)
+        public static int DOKill(this Component target)
         {
             return Tween.running.RemoveAll(t => t.target == target);
         }
