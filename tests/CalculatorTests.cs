@@ -121,24 +121,24 @@ namespace Tests
         public void SectionCalculatorGivesBarInertiasAndRadius()
         {
             Assert.Equal(6, SectionCalculator.RadiusOfGyration(144, 4), 12);
-            Assert.Equal(System.Math.PI / 4, SectionCalculator.bzx(2), 12);
-            Assert.Equal(6.75, SectionCalculator.bzy(3), 12);
-            Assert.Equal(5 * System.Math.Sqrt(3) / 16, SectionCalculator.bzz(System.Math.Sqrt(3)), 12);
+            Assert.Equal(System.Math.PI / 4, SectionCalculator.RoundBarInertia(2), 12);
+            Assert.Equal(6.75, SectionCalculator.SquareBarInertia(3), 12);
+            Assert.Equal(5 * System.Math.Sqrt(3) / 16, SectionCalculator.HexagonBarInertia(System.Math.Sqrt(3)), 12);
         }
 
         [Fact]
         public void SlendernessAndEulerStressComeFromTheRadius()
         {
-            Assert.Equal("150.000", SectionCalculator.bzg(1, 3, 2));
-            Assert.Equal("5082.846", SectionCalculator.bzi(2, 400, 4, 2));
+            Assert.Equal("150.000", SectionCalculator.Slenderness(1, 3, 2));
+            Assert.Equal("5082.846", SectionCalculator.EulerCriticalStress(2, 400, 4, 2));
         }
 
         [Fact]
         public void ScaffoldTubeMatchesItsTable()
         {
             Assert.Equal(4.893, SectionCalculator.getSectionArea(48, 3.5), 3);
-            Assert.Equal(12.187, SectionCalculator.cad(48, 3.5), 3);
-            Assert.Equal(5.078, SectionCalculator.cae(48, 3.5), 3);
+            Assert.Equal(12.187, SectionCalculator.TubeInertia(48, 3.5), 3);
+            Assert.Equal(5.078, SectionCalculator.TubeSectionModulus(48, 3.5), 3);
         }
     }
 }

@@ -218,11 +218,11 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int num = items[26].selectedIndex + 1;
 				if (num == 1)
 				{
-					empty = SectionCalculator.bzg(num, result, double.Parse(attributrs[StringDecoder.cet("o3g=")].Value));
+					empty = SectionCalculator.Slenderness(num, result, double.Parse(attributrs[StringDecoder.cet("o3g=")].Value));
 				}
 				else
 				{
-					empty = SectionCalculator.bzg(num, result, double.Parse(attributrs[StringDecoder.cet("o3kw")].Value));
+					empty = SectionCalculator.Slenderness(num, result, double.Parse(attributrs[StringDecoder.cet("o3kw")].Value));
 				}
 				break;
 			}
@@ -231,11 +231,11 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int num = items[26].selectedIndex + 1;
 				if (num == 1)
 				{
-					empty = SectionCalculator.bzi(num, double.Parse(attributrs[StringDecoder.cet("g3g=")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
+					empty = SectionCalculator.EulerCriticalStress(num, double.Parse(attributrs[StringDecoder.cet("g3g=")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
 				}
 				else
 				{
-					empty = SectionCalculator.bzi(num, double.Parse(attributrs[StringDecoder.cet("g3kw")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
+					empty = SectionCalculator.EulerCriticalStress(num, double.Parse(attributrs[StringDecoder.cet("g3kw")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
 				}
 				break;
 			}

@@ -285,28 +285,28 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 case 1:
                     int i= items[30].selectedIndex+1;
                     if(i==1){
-                        result = SectionCalculator.bzg(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHg=")].Value));
+                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHg=")].Value));
                     }
                     else if(i==2){
-                        result = SectionCalculator.bzg(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHk=")].Value));
+                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHk=")].Value));
                     }
                     else{ 
-                        result = SectionCalculator.bzg(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHU=")].Value));
+                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHU=")].Value));
                     }
                     break;
                  case 2:
                     int j = items[30].selectedIndex+1;
                     double l=double.Parse(attributrs[StringDecoder.cfk("uA==")].Value); 
                     if(j==1){
-                        result = SectionCalculator.bzi(j,double.Parse(attributrs[StringDecoder.cfk("sHg=")].Value),
+                        result = SectionCalculator.EulerCriticalStress(j,double.Parse(attributrs[StringDecoder.cfk("sHg=")].Value),
                         l,inputVal); 
                     }
                     else if(j==2){
-                         result = SectionCalculator.bzi(j,double.Parse(attributrs[StringDecoder.cfk("sHk=")].Value),
+                         result = SectionCalculator.EulerCriticalStress(j,double.Parse(attributrs[StringDecoder.cfk("sHk=")].Value),
                         l,inputVal); 
                     }
                     else{
-                         result = SectionCalculator.bzi(j,double.Parse(attributrs[StringDecoder.cfk("sHU=")].Value),
+                         result = SectionCalculator.EulerCriticalStress(j,double.Parse(attributrs[StringDecoder.cfk("sHU=")].Value),
                         l,inputVal); 
                     }    
                     break;                    

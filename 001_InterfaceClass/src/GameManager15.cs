@@ -181,13 +181,13 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 double output1 = System.Math.Sqrt(double.Parse(node.Attributes[StringDecoder.cga("tHg=")].Value) / double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value));
                 int index = items[19].selectedIndex + 1;
                 if (index == 1) {
-                    temp = Algorithm.SectionCalculator.bzg(index, afterUnit, output1);
+                    temp = Algorithm.SectionCalculator.Slenderness(index, afterUnit, output1);
                 }
                 break;
             case 2:
                 int index1 = items[19].selectedIndex + 1;
                 if (index1 == 1) {
-                    temp = Algorithm.SectionCalculator.bzi(index1, double.Parse(attributrs[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
+                    temp = Algorithm.SectionCalculator.EulerCriticalStress(index1, double.Parse(attributrs[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
                 }
                 break;
             }
@@ -275,13 +275,13 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 double output1 = System.Math.Sqrt(double.Parse(node.Attributes[StringDecoder.cga("tHg=")].Value) / double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value));
                 int index = items[19].selectedIndex + 1;
                 if (index == 1) {
-                    temp = Algorithm.SectionCalculator.bzg(index, afterUnit, output1);
+                    temp = Algorithm.SectionCalculator.Slenderness(index, afterUnit, output1);
                 }
                 break;
             case 2:
                 int index1 = items[19].selectedIndex + 1;
                 if (index1 == 1) {
-                    temp = Algorithm.SectionCalculator.bzi(index1, double.Parse(attributrs[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
+                    temp = Algorithm.SectionCalculator.EulerCriticalStress(index1, double.Parse(attributrs[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
                 }
                 break;
             }

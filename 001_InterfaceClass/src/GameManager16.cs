@@ -167,22 +167,22 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     
                     if (thisiCondition == 1)
                     {
-                        result = SectionCalculator.bzg(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hg=")].Value));
+                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hg=")].Value));
                     }
                     else 
                     {
-                        result = SectionCalculator.bzg(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hk=")].Value));
+                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hk=")].Value));
                     }
                     break;
                 case 2:
                     int coditions = items[23].selectedIndex + 1;
                     if (coditions == 1)
                     {
-                        result = SectionCalculator.bzi(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     else
                     {
-                        result = SectionCalculator.bzi(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     break;
             }

@@ -196,18 +196,18 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
                 {
                     int tension1Mode = items[26].selectedIndex + 1;
                     if (tension1Mode == 1)
-                        sResult = SectionCalculator.bzg(tension1Mode, value, double.Parse(attributrs[ConstCode.hw].Value));
+                        sResult = SectionCalculator.Slenderness(tension1Mode, value, double.Parse(attributrs[ConstCode.hw].Value));
                     else
-                        sResult = SectionCalculator.bzg(tension1Mode, value, double.Parse(attributrs[ConstCode.iH].Value));
+                        sResult = SectionCalculator.Slenderness(tension1Mode, value, double.Parse(attributrs[ConstCode.iH].Value));
                     break;
                 }
             case 2:
                 {
                     int tension2Mode = items[26].selectedIndex + 1;
                     if (tension2Mode == 1)
-                        sResult = SectionCalculator.bzi(tension2Mode, double.Parse(attributrs[ConstCode.kw].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                        sResult = SectionCalculator.EulerCriticalStress(tension2Mode, double.Parse(attributrs[ConstCode.kw].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
                     else
-                        sResult = SectionCalculator.bzi(tension2Mode, double.Parse(attributrs[ConstCode.kH].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                        sResult = SectionCalculator.EulerCriticalStress(tension2Mode, double.Parse(attributrs[ConstCode.kH].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
                     break;
                 }
 

@@ -404,19 +404,19 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 				int ddex = items[23].selectedIndex + 1;
 				if(ddex == 1)
 				{
-					result = SectionCalculator.bzg(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xg=")].Value));
+					result = SectionCalculator.Slenderness(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xg=")].Value));
 				}else{
-					result = SectionCalculator.bzg(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xk=")].Value));
+					result = SectionCalculator.Slenderness(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xk=")].Value));
 				}
 				break;
 			case 2:
 				int jdex = items[23].selectedIndex + 1;
 				if(jdex == 1)
 				{
-					result = SectionCalculator.bzi(jdex,double.Parse (attributrs [StringDecoder.chv("9Xg=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
+					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (attributrs [StringDecoder.chv("9Xg=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
 				}else
 				{
-					result = SectionCalculator.bzi(jdex,double.Parse (attributrs [StringDecoder.chv("9Xk=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
+					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (attributrs [StringDecoder.chv("9Xk=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
 				}
 				break;
 		}

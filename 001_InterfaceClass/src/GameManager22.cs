@@ -115,7 +115,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		this.items[5].FitUnitText();
 		double size = double.Parse(attributes[StringDecoder.cjw("BQ==")].Value) / 10;
 		A = size * size;
-		Ix = Iy = Algorithm.SectionCalculator.bzy(size);
+		Ix = Iy = Algorithm.SectionCalculator.SquareBarInertia(size);
 
 		ix = iy = Algorithm.SectionCalculator.RadiusOfGyration(Ix, A);
 		Wx = Wy = Ix * 2 / size;
@@ -296,16 +296,16 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		} else if (mode == 1) {
 			int axis = this.items[16].selectedIndex + 1;
 			if (axis == 1) {
-				result = Algorithm.SectionCalculator.bzg(axis, input, ix);
+				result = Algorithm.SectionCalculator.Slenderness(axis, input, ix);
 			} else {
-				result = Algorithm.SectionCalculator.bzg(axis, input, iy);
+				result = Algorithm.SectionCalculator.Slenderness(axis, input, iy);
 			}
 		} else if (mode == 2) {
 			int axis = this.items[16].selectedIndex + 1;
 			if (axis == 1) {
-				result = Algorithm.SectionCalculator.bzi(axis, Ix, A, input);
+				result = Algorithm.SectionCalculator.EulerCriticalStress(axis, Ix, A, input);
 			} else {
-				result = Algorithm.SectionCalculator.bzi(axis, Iy, A, input);
+				result = Algorithm.SectionCalculator.EulerCriticalStress(axis, Iy, A, input);
 			}
 		}
 		resultText.text = "";

@@ -104,8 +104,8 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		A = double.Parse(xmlAttributeCollection[StringDecoder.clc("lQ==")].Value);
 		items[5].FitUnitText();
 		double num = double.Parse(xmlAttributeCollection[StringDecoder.clc("pw==")].Value) / 10;
-		Ix = SectionCalculator.bzz(num);
-		Iy = SectionCalculator.bzz(num);
+		Ix = SectionCalculator.HexagonBarInertia(num);
+		Iy = SectionCalculator.HexagonBarInertia(num);
 		ix = SectionCalculator.RadiusOfGyration(Ix, A);
 		iy = SectionCalculator.RadiusOfGyration(Iy, A);
 		Wx = Ix * 2 / (1.1547 * num);
@@ -309,11 +309,11 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 				int num2 = this.items[16].selectedIndex + 1;
 				if (num2 == 1)
 				{
-					text = SectionCalculator.bzg(num2, num, this.ix);
+					text = SectionCalculator.Slenderness(num2, num, this.ix);
 				}
 				else
 				{
-					text = SectionCalculator.bzg(num2, num, this.iy);
+					text = SectionCalculator.Slenderness(num2, num, this.iy);
 				}
 				break;
 			}
@@ -322,11 +322,11 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 				int num3 = this.items[16].selectedIndex + 1;
 				if (num3 == 1)
 				{
-					text = SectionCalculator.bzi(num3, this.Ix, this.A, num);
+					text = SectionCalculator.EulerCriticalStress(num3, this.Ix, this.A, num);
 				}
 				else
 				{
-					text = SectionCalculator.bzi(num3, this.Iy, this.A, num);
+					text = SectionCalculator.EulerCriticalStress(num3, this.Iy, this.A, num);
 				}
 				break;
 			}

@@ -268,10 +268,10 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			text = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(this.attributrs[StringDecoder.cly("fA==")].Value));
 			break;
 		case 1:
-			text = SectionCalculator.bzg(1, val, this.ix);
+			text = SectionCalculator.Slenderness(1, val, this.ix);
 			break;
 		case 2:
-			text = SectionCalculator.bzi(1, double.Parse(this.attributrs[StringDecoder.cly("WHg=")].Value), this.A, val);
+			text = SectionCalculator.EulerCriticalStress(1, double.Parse(this.attributrs[StringDecoder.cly("WHg=")].Value), this.A, val);
 			break;
 		}
 		this.resultText.text = "";

@@ -123,12 +123,12 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int ListItemIndex = items[27].selectedIndex + 1;//获取规格
                     if (ListItemIndex == 1)
                     {
-                        result = SectionCalculator.bzg(ListItemIndex, Lm, ix);
+                        result = SectionCalculator.Slenderness(ListItemIndex, Lm, ix);
 
                     }
                     else
                     {
-                        result = SectionCalculator.bzg(ListItemIndex, Lm, iy);
+                        result = SectionCalculator.Slenderness(ListItemIndex, Lm, iy);
 
                     }
                     #endregion
@@ -140,11 +140,11 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int ListItemIndex = items[27].selectedIndex + 1;//获取规格
                     if (ListItemIndex == 1)
                     {
-                        result = SectionCalculator.bzi(ListItemIndex, double.Parse(attributrs[StringDecoder.cnc("MXg=")].Value), A, Lm);
+                        result = SectionCalculator.EulerCriticalStress(ListItemIndex, double.Parse(attributrs[StringDecoder.cnc("MXg=")].Value), A, Lm);
                     }
                     else
                     {
-                        result = SectionCalculator.bzi(ListItemIndex, double.Parse(attributrs[StringDecoder.cnc("MXk=")].Value), A, Lm);
+                        result = SectionCalculator.EulerCriticalStress(ListItemIndex, double.Parse(attributrs[StringDecoder.cnc("MXk=")].Value), A, Lm);
                     }
                     #endregion
                 }

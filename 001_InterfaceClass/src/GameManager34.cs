@@ -409,11 +409,11 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 int tensionInfo = items[28].selectedIndex + 1;
                 if (tensionInfo == 1)
                 { 
-                result = SectionCalculator.bzg(tensionInfo, value, this.radiusX);
+                result = SectionCalculator.Slenderness(tensionInfo, value, this.radiusX);
                 }
                 else
                 {
-                    result = SectionCalculator.bzg(tensionInfo, value, this.radiusY);
+                    result = SectionCalculator.Slenderness(tensionInfo, value, this.radiusY);
                 }
 
 
@@ -424,11 +424,11 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
                 if (maxInfo == 1)
                 {
-                    result = SectionCalculator.bzi(maxInfo, double.Parse(this.attributrs[StringDecoder.cnr("OHg=")].Value), this.A, value);
+                    result = SectionCalculator.EulerCriticalStress(maxInfo, double.Parse(this.attributrs[StringDecoder.cnr("OHg=")].Value), this.A, value);
                 }
                 else
                 {
-                    result = SectionCalculator.bzi(maxInfo, double.Parse(this.attributrs[StringDecoder.cnr("OHk=")].Value), this.A, value);
+                    result = SectionCalculator.EulerCriticalStress(maxInfo, double.Parse(this.attributrs[StringDecoder.cnr("OHk=")].Value), this.A, value);
                 }
                 break;
         }

@@ -244,22 +244,22 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 int index1 = items[27].selectedIndex + 1;
                 if (index1 == 1)
                 {
-                    info = SectionCalculator.bzg(index1, A, ix);
+                    info = SectionCalculator.Slenderness(index1, A, ix);
                 }
                 else
                 {
-                    info = SectionCalculator.bzg(index1, A, iy);
+                    info = SectionCalculator.Slenderness(index1, A, iy);
                 }
                 break;
             case 2:
                 int index2 = items[27].selectedIndex + 1;
                 if (index2 == 1)
                 {
-                    info = SectionCalculator.bzi(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
+                    info = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
                 }
                 else
                 {
-                    info = SectionCalculator.bzi(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
+                    info = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
                 }
                 break;
             default:

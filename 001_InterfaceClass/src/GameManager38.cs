@@ -190,10 +190,10 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 answer = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(s, double.Parse(attributrs[StringDecoder.cpz("jw==")].Value));
                 break;
             case 1:
-                answer = Algorithm.SectionCalculator.bzg(1, s, Wx);
+                answer = Algorithm.SectionCalculator.Slenderness(1, s, Wx);
                 break;
             case 2:
-                answer = Algorithm.SectionCalculator.bzi(1, Ix, Ax, s);
+                answer = Algorithm.SectionCalculator.EulerCriticalStress(1, Ix, Ax, s);
                 break;
         }
 

@@ -191,22 +191,22 @@ using System;
 					int gyrationAxis = items[21].selectedIndex + 1;
 					if (gyrationAxis == 1)
 					{
-						result = SectionCalculator.bzg(gyrationAxis, inputValue, ix);
+						result = SectionCalculator.Slenderness(gyrationAxis, inputValue, ix);
 					}
 					else
 					{
-						result = SectionCalculator.bzg(gyrationAxis, inputValue, iy);
+						result = SectionCalculator.Slenderness(gyrationAxis, inputValue, iy);
 					}
 					break;
 				case 2:
 					int inertiaAxis = items[21].selectedIndex + 1;
 					if (inertiaAxis == 1)
 					{
-						result = SectionCalculator.bzi(inertiaAxis, Ix, area, inputValue);
+						result = SectionCalculator.EulerCriticalStress(inertiaAxis, Ix, area, inputValue);
 					}
 					else
 					{
-						result = SectionCalculator.bzi(inertiaAxis, Iy, area, inputValue);
+						result = SectionCalculator.EulerCriticalStress(inertiaAxis, Iy, area, inputValue);
 					}
 					break;
 			}

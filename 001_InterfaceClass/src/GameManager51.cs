@@ -137,22 +137,22 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int lo = items[19].selectedIndex + 1;
                     if (lo == 1)
                     {
-                        inOren = SectionCalculator.bzg(lo, width, ix);  //计算稳定性系数
+                        inOren = SectionCalculator.Slenderness(lo, width, ix);  //计算稳定性系数
                     }
                     else
                     {
-                        inOren = SectionCalculator.bzg(lo, width, iy);  //计算稳定性系数
+                        inOren = SectionCalculator.Slenderness(lo, width, iy);  //计算稳定性系数
                     }
                     break;
                 case 2:
                     int hkk = items[19].selectedIndex + 1;
                     if (hkk == 1)
                     {
-                        inOren = SectionCalculator.bzi(hkk, Ix, sectionArea, width);   //计算lx/A  
+                        inOren = SectionCalculator.EulerCriticalStress(hkk, Ix, sectionArea, width);   //计算lx/A  
                     }
                     else
                     {
-                        inOren = SectionCalculator.bzi(hkk, Iy, sectionArea, width);  //计算ly/A
+                        inOren = SectionCalculator.EulerCriticalStress(hkk, Iy, sectionArea, width);  //计算ly/A
                     }
                     break;
             }
@@ -343,10 +343,10 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         weigth = SteelWeightCalculator.PipeWeightPerMeter(sra, se, size7);          //每米重量
 
         sectionArea = SectionCalculator.getSectionArea(sra, se);  //获得截面积
-        Ix = Iy = SectionCalculator.cad(sra, se);
+        Ix = Iy = SectionCalculator.TubeInertia(sra, se);
 
         ix = iy = Math.Sqrt(Ix / sectionArea);
-        double lfr = SectionCalculator.cae(sra, se);
+        double lfr = SectionCalculator.TubeSectionModulus(sra, se);
 
         items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(sectionArea, LengthUnit.cm), true);  //截面积
         items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(weigth, MassUnit.kg), true);  //每米重量

@@ -109,9 +109,9 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
         double.TryParse(ats[StringDecoder.cth("Hw==")].Value, out weight);
         A = SectionCalculator.getSectionArea(D, E);
-        I = SectionCalculator.cad(D, E);
+        I = SectionCalculator.TubeInertia(D, E);
         BA = System.Math.Sqrt(I / A);
-        W = SectionCalculator.cae(D, E);
+        W = SectionCalculator.TubeSectionModulus(D, E);
         items[13].FitUnitText();
         items[14].FitUnitText();
 

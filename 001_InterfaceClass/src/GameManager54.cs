@@ -112,22 +112,22 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
                 int axis = items[17].selectedIndex + 1;
                 if (axis == 1)
                 {
-                    result = Algorithm.SectionCalculator.bzg(axis, input, ix);
+                    result = Algorithm.SectionCalculator.Slenderness(axis, input, ix);
                 }
                 else
                 {
-                    result = Algorithm.SectionCalculator.bzg(axis, input, iy);
+                    result = Algorithm.SectionCalculator.Slenderness(axis, input, iy);
                 }
                 break;
             case 2:
                 int mode = items[17].selectedIndex + 1;
                 if (mode == 1)
                 {
-                    result = Algorithm.SectionCalculator.bzi(mode, double.Parse(attributrs[StringDecoder.cvf("dQ==")].Value), A, input);
+                    result = Algorithm.SectionCalculator.EulerCriticalStress(mode, double.Parse(attributrs[StringDecoder.cvf("dQ==")].Value), A, input);
                 }
                 else
                 {
-                    result = Algorithm.SectionCalculator.bzi(mode, double.Parse(attributrs[StringDecoder.cvf("dQ==")].Value), A, input);
+                    result = Algorithm.SectionCalculator.EulerCriticalStress(mode, double.Parse(attributrs[StringDecoder.cvf("dQ==")].Value), A, input);
                 }
                 break;
         }

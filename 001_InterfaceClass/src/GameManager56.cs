@@ -290,22 +290,22 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                     int dirIndex = items[18].selectedIndex + 1;
                     if (dirIndex == 1)
                     {
-                        calResultStr = SectionCalculator.bzg(dirIndex, val, ix);
+                        calResultStr = SectionCalculator.Slenderness(dirIndex, val, ix);
                     }
                     else
                     {
-                        calResultStr = SectionCalculator.bzg(dirIndex, val, iy);
+                        calResultStr = SectionCalculator.Slenderness(dirIndex, val, iy);
                     }
                     break;
                 case 2:
                     int dirIndex1 = items[18].selectedIndex + 1;
                     if (dirIndex1 == 1)
                     {
-                        calResultStr = SectionCalculator.bzi(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHg=")].Value), A, val);
+                        calResultStr = SectionCalculator.EulerCriticalStress(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHg=")].Value), A, val);
                     }
                     else
                     {
-                        calResultStr = SectionCalculator.bzi(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHk=")].Value), A, val);
+                        calResultStr = SectionCalculator.EulerCriticalStress(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHk=")].Value), A, val);
                     }
                     break;
             }

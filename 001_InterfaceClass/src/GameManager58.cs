@@ -297,11 +297,11 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int num2 = items[15].selectedIndex + 1;
                     if (num2 == 1)
                     {
-                        result = SectionCalculator.bzg(num2, num, gyrationRadius);
+                        result = SectionCalculator.Slenderness(num2, num, gyrationRadius);
                     }
                     else
                     {
-                        result = SectionCalculator.bzg(num2, num, gyrationRadius);
+                        result = SectionCalculator.Slenderness(num2, num, gyrationRadius);
                     }
 
                     break;
@@ -311,11 +311,11 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int num2 = items[15].selectedIndex + 1;
                     if (num2 == 1)
                     {
-                        result = SectionCalculator.bzi(num2, double.Parse(attributrs[StringDecoder.cxn("3Q==")].Value), area, num);
+                        result = SectionCalculator.EulerCriticalStress(num2, double.Parse(attributrs[StringDecoder.cxn("3Q==")].Value), area, num);
                     }
                     else
                     {
-                        result = SectionCalculator.bzi(num2, double.Parse(attributrs[StringDecoder.cxn("3Q==")].Value), area, num);
+                        result = SectionCalculator.EulerCriticalStress(num2, double.Parse(attributrs[StringDecoder.cxn("3Q==")].Value), area, num);
                     }
 
                     break;

@@ -99,11 +99,11 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int axis = items[16].selectedIndex + 1;
 				if (axis == 1)
 				{
-					result = SectionCalculator.bzg(axis, inputValue, ix1);
+					result = SectionCalculator.Slenderness(axis, inputValue, ix1);
 				}
 				else
 				{
-					result = SectionCalculator.bzg(axis, inputValue, iy1);
+					result = SectionCalculator.Slenderness(axis, inputValue, iy1);
 				}
 				break;
 			}
@@ -112,11 +112,11 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int axis = items[16].selectedIndex + 1;
 				if (axis == 1)
 				{
-					result = SectionCalculator.bzi(axis, Ix1, A, inputValue);
+					result = SectionCalculator.EulerCriticalStress(axis, Ix1, A, inputValue);
 				}
 				else
 				{
-					result = SectionCalculator.bzi(axis, Iy1, A, inputValue);
+					result = SectionCalculator.EulerCriticalStress(axis, Iy1, A, inputValue);
 				}
 				break;
 			}
@@ -154,11 +154,11 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int axis = items[16].selectedIndex + 1;
 				if (axis == 1)
 				{
-					result = SectionCalculator.bzg(axis, inputValue, ix1);
+					result = SectionCalculator.Slenderness(axis, inputValue, ix1);
 				}
 				else
 				{
-					result = SectionCalculator.bzg(axis, inputValue, iy1);
+					result = SectionCalculator.Slenderness(axis, inputValue, iy1);
 				}
 				break;
 			}
@@ -167,11 +167,11 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int axis = items[16].selectedIndex + 1;
 				if (axis == 1)
 				{
-					result = SectionCalculator.bzi(axis, Ix1, A, inputValue);
+					result = SectionCalculator.EulerCriticalStress(axis, Ix1, A, inputValue);
 				}
 				else
 				{
-					result = SectionCalculator.bzi(axis, Iy1, A, inputValue);
+					result = SectionCalculator.EulerCriticalStress(axis, Iy1, A, inputValue);
 				}
 				break;
 			}
@@ -216,7 +216,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		items[5].FitUnitText();
 		double diameter = double.Parse(sectionAttributes[StringDecoder.daz("9w==")].Value) / 10.0;
 		A = Math.PI * diameter * diameter / 4.0;
-		Ix1 = Iy1 = SectionCalculator.bzx(diameter);
+		Ix1 = Iy1 = SectionCalculator.RoundBarInertia(diameter);
 		ix1 = iy1 = SectionCalculator.RadiusOfGyration(Ix1, A);
 		Wx1 = Wy1 = Ix1 * 2.0 / diameter;
 		items[8].FitUnitText();

@@ -158,11 +158,11 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 					int direction = items[24].selectedIndex + 1;
 					if (direction == 1)
                     {
-						result = SectionCalculator.bzg(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHg=")].Value));
+						result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHg=")].Value));
                     }
                     else
                     {
-						result = SectionCalculator.bzg(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHk=")].Value));
+						result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHk=")].Value));
                     }
                     break;
                 case 2:
@@ -170,11 +170,11 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 					int axis = items[24].selectedIndex + 1;
                     if (axis == 1)
                     {						
-						result = SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
+						result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
                     }
                     else
                     {
-						result = SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
+						result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
                     }
                     break;
             }
@@ -224,11 +224,11 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
                     int direction = items[24].selectedIndex + 1;
                     if (direction == 1)
                     {
-                        result = SectionCalculator.bzg(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHg=")].Value));
+                        result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHg=")].Value));
                     }
                     else
                     {
-                        result = SectionCalculator.bzg(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHk=")].Value));
+                        result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHk=")].Value));
                     }
                     break;
                 case 2:
@@ -236,11 +236,11 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
                     int axis = items[24].selectedIndex + 1;
                     if (axis == 1)
                     {
-                        result = SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
+                        result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
                     }
                     else
                     {
-                        result = SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
+                        result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
                     }
                     break;
             }

@@ -58,12 +58,12 @@ public class GameManager74 : MonoBehaviour,
                     if (selectedIndex_2 == 1)
                     {
                         double D = double.Parse(attributrs[ StringDecoder.dcd("T3g=") ].Value);
-                        supporting = SectionCalculator.bzg(selectedIndex_2, GGW, Math.Sqrt(D / A));
+                        supporting = SectionCalculator.Slenderness(selectedIndex_2, GGW, Math.Sqrt(D / A));
                     }
                     else
                     {
                         double ID = double.Parse(attributrs[ StringDecoder.dcd("T3k=") ].Value);
-                        supporting = SectionCalculator.bzg(selectedIndex_2, GGW, Math.Sqrt(ID / A));
+                        supporting = SectionCalculator.Slenderness(selectedIndex_2, GGW, Math.Sqrt(ID / A));
                     }
                     break;
                 }
@@ -73,11 +73,11 @@ public class GameManager74 : MonoBehaviour,
                     
                     if ( selectedIndex_2 == 1 )
                     {
-                        supporting = SectionCalculator.bzi(selectedIndex_2, double.Parse(attributrs[StringDecoder.dcd("T3g=")].Value), A, GGW);
+                        supporting = SectionCalculator.EulerCriticalStress(selectedIndex_2, double.Parse(attributrs[StringDecoder.dcd("T3g=")].Value), A, GGW);
                     }
                     else
                     {
-                        supporting = SectionCalculator.bzi(selectedIndex_2, double.Parse(attributrs[StringDecoder.dcd("T3k=")].Value), A, GGW);
+                        supporting = SectionCalculator.EulerCriticalStress(selectedIndex_2, double.Parse(attributrs[StringDecoder.dcd("T3k=")].Value), A, GGW);
                     }
                 }
                 break;

@@ -190,11 +190,11 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 				break;
 			case 1:
-				rt=SectionCalculator.bzg (items [23].selectedIndex + 1, number, my_h);
+				rt=SectionCalculator.Slenderness (items [23].selectedIndex + 1, number, my_h);
 
 				break;
 			case 2:
-				rt = SectionCalculator.bzi(items [23].selectedIndex + 1,double.Parse(attributrs [StringDecoder.dcs("HA==")].Value) ,my_area,number);
+				rt = SectionCalculator.EulerCriticalStress(items [23].selectedIndex + 1,double.Parse(attributrs [StringDecoder.dcs("HA==")].Value) ,my_area,number);
 
 				break;
 			}

@@ -203,23 +203,23 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				if (type == 1)
 				{
 					double fc = Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value);
-					stext = Algorithm.SectionCalculator.bzg(type,value,Math.Sqrt(fc/v0));
+					stext = Algorithm.SectionCalculator.Slenderness(type,value,Math.Sqrt(fc/v0));
 				}
 				else
 				{
 					double fboltv = Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value);
-					stext = Algorithm.SectionCalculator.bzg(type,value,Math.Sqrt(fboltv/v0));
+					stext = Algorithm.SectionCalculator.Slenderness(type,value,Math.Sqrt(fboltv/v0));
 				}
 				break;
 			case 2:
 				int type2 = items[22].selectedIndex+1;
 				if (type2 == 1)
 				{
-					stext = Algorithm.SectionCalculator.bzi(type2,Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value),v0,value);
+					stext = Algorithm.SectionCalculator.EulerCriticalStress(type2,Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value),v0,value);
 				}
 				else
 				{
-					stext = Algorithm.SectionCalculator.bzi(type2,Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value),v0,value);
+					stext = Algorithm.SectionCalculator.EulerCriticalStress(type2,Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value),v0,value);
 				}
 				break;  
 		}

@@ -220,11 +220,11 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 int index1 = items[26].selectedIndex + 1;
                 if (index1 == 1)
                 {
-                    divide = SectionCalculator.bzg(index1, value, threshold);
+                    divide = SectionCalculator.Slenderness(index1, value, threshold);
                 }
                 else
                 {
-                    divide = SectionCalculator.bzg(index1, value, ratio);
+                    divide = SectionCalculator.Slenderness(index1, value, ratio);
                 }
 
                 break;
@@ -236,13 +236,13 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 if (index2 == 1)
                 {
 
-                    divide = SectionCalculator.bzi(index2, double.Parse(attributrs[StringDecoder.ddw("gXg=")].Value),
+                    divide = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.ddw("gXg=")].Value),
                                               double.Parse(attributrs[StringDecoder.ddw("iQ==")].Value), value);
 
                 }
                 else
                 {
-                    divide = SectionCalculator.bzi(index2, double.Parse(attributrs[StringDecoder.ddw("gXk=")].Value),
+                    divide = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.ddw("gXk=")].Value),
                                                double.Parse(attributrs[StringDecoder.ddw("iQ==")].Value), value);
                 }
 

@@ -184,22 +184,22 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int Yuan1 = items[23].selectedIndex + 1;
                     if (Yuan1 == 1)
                     {
-                        result = Algorithm.SectionCalculator.bzg(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXo=")].Value));
+                        result = Algorithm.SectionCalculator.Slenderness(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXo=")].Value));
                     }
                     else
                     {
-                        result = Algorithm.SectionCalculator.bzg(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXk=")].Value));
+                        result = Algorithm.SectionCalculator.Slenderness(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXk=")].Value));
                     }
                     break;
                 case 2:
                     int Yuan2 = items[23].selectedIndex + 1;
                     if (Yuan2 == 1)
                     {
-                        result = Algorithm.SectionCalculator.bzi(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXo=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
+                        result = Algorithm.SectionCalculator.EulerCriticalStress(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXo=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
                     }
                     else
                     {
-                        result = Algorithm.SectionCalculator.bzi(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXk=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
+                        result = Algorithm.SectionCalculator.EulerCriticalStress(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXk=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
                     }
                     break;
             }

@@ -175,13 +175,13 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
                 case 1:
                     int mode = items[24].selectedIndex + 1;
-                    if (mode == 1) { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
+                    if (mode == 1) { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
                 case 2: int axis = items[24].selectedIndex + 1;
                     if (axis == 1)
                     {
-                        result = Algorithm.SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dne("0no=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input);
+                        result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0no=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input);
                     }
-                    else { result = Algorithm.SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dne("0nk=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); }
+                    else { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0nk=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); }
                     break;
             }
             this.text.text = "";
@@ -224,9 +224,9 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
                 case 1:
                     int mode = items[24].selectedIndex + 1;
-                    if (mode == 1) { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.bzg(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
+                    if (mode == 1) { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
                 case 2: int axis = items[24].selectedIndex + 1;
-                    if (axis == 1) { result = Algorithm.SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dne("0no=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); } else { result = Algorithm.SectionCalculator.bzi(axis, double.Parse(attributrs[StringDecoder.dne("0nk=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); } break;
+                    if (axis == 1) { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0no=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); } else { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0nk=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); } break;
             }
 
             this.text.text = "";

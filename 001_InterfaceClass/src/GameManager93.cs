@@ -126,16 +126,16 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             case 1:
                 int loadType = (items[23].selectedIndex) + 1;
                 if (loadType == 1)
-                    getResult= Algorithm.SectionCalculator.bzg(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qno=")].Value));
+                    getResult= Algorithm.SectionCalculator.Slenderness(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qno=")].Value));
                 else
-                    getResult = Algorithm.SectionCalculator.bzg(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qnk=")].Value));
+                    getResult = Algorithm.SectionCalculator.Slenderness(loadType, vValue, double.Parse(attrs[StringDecoder.DecodeCalcText("qnk=")].Value));
                 break;
             case 2:
                 int typeNumber = (items[23].selectedIndex) + 1;
                 if (typeNumber == 1)
-                    getResult = Algorithm.SectionCalculator.bzi(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ino=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
+                    getResult = Algorithm.SectionCalculator.EulerCriticalStress(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ino=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
                 else
-                    getResult = Algorithm.SectionCalculator.bzi(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ink=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
+                    getResult = Algorithm.SectionCalculator.EulerCriticalStress(typeNumber, double.Parse(attrs[StringDecoder.DecodeCalcText("ink=")].Value), double.Parse(attrs[StringDecoder.DecodeCalcText("gg==")].Value), vValue);
                 break;
         }
 

@@ -11,10 +11,10 @@ namespace Algorithm
 
         public static string FormatNumber(double value, bool addMoreZero)
         {
-            return byg(value, Decimal, addMoreZero);
+            return FormatRounded(value, Decimal, addMoreZero);
         }
 
-        public static string byg(double value, int decimals, bool addMoreZero)
+        public static string FormatRounded(double value, int decimals, bool addMoreZero)
         {
             double rounded = Round(value, decimals);
             if (addMoreZero)

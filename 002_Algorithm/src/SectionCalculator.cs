@@ -23,7 +23,7 @@ namespace Algorithm
         /// <summary>
         /// 圆钢惯性矩 I = πd⁴/64
         /// </summary>
-        public static double bzx(double diameter)
+        public static double RoundBarInertia(double diameter)
         {
             return Math.PI * Math.Pow(diameter, 4) / 64;
         }
@@ -31,7 +31,7 @@ namespace Algorithm
         /// <summary>
         /// 方钢惯性矩 I = a⁴/12
         /// </summary>
-        public static double bzy(double side)
+        public static double SquareBarInertia(double side)
         {
             return Math.Pow(side, 4) / 12;
         }
@@ -39,7 +39,7 @@ namespace Algorithm
         /// <summary>
         /// 六角钢（对边距 s）绕对角线轴的惯性矩 Ix = 5√3/144·s⁴
         /// </summary>
-        public static double bzz(double flats)
+        public static double HexagonBarInertia(double flats)
         {
             return 5 * Math.Sqrt(3) / 144 * Math.Pow(flats, 4);
         }
@@ -47,7 +47,7 @@ namespace Algorithm
         /// <summary>
         /// 长细比 λ = l0 / i（计算长度 l0 单位 m，回转半径 i 单位 cm）
         /// </summary>
-        public static string bzg(int axis, double length, double radius)
+        public static string Slenderness(int axis, double length, double radius)
         {
             return AngleFormatter.FormatNumber(length * 100 / radius, true);
         }
@@ -55,7 +55,7 @@ namespace Algorithm
         /// <summary>
         /// 欧拉临界应力 σcr = π²E / λ²，λ = l0 / √(I/A)（l0 单位 m，结果 N/mm²）
         /// </summary>
-        public static string bzi(int axis, double inertia, double area, double length)
+        public static string EulerCriticalStress(int axis, double inertia, double area, double length)
         {
             double slenderness = length * 100 / RadiusOfGyration(inertia, area);
             return AngleFormatter.FormatNumber(Math.PI * Math.PI * ElasticModulus / (slenderness * slenderness), true);
@@ -72,7 +72,7 @@ namespace Algorithm
         /// <summary>
         /// 圆管惯性矩 (cm⁴)
         /// </summary>
-        public static double cad(double diameter, double thickness)
+        public static double TubeInertia(double diameter, double thickness)
         {
             return SectionFormulas.TubeProperties(diameter, diameter - 2 * thickness)[2] / 10000;
         }
@@ -80,9 +80,9 @@ namespace Algorithm
         /// <summary>
         /// 圆管截面模量 (cm³)
         /// </summary>
-        public static double cae(double diameter, double thickness)
+        public static double TubeSectionModulus(double diameter, double thickness)
         {
-            return cad(diameter, thickness) / (diameter / 20);
+            return TubeInertia(diameter, thickness) / (diameter / 20);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace InterfaceClass
 					if (atts[i - 1] == StringDecoder.ejs("Gw==") && in_node.Attributes[atts[i - 1]] == null)
 					{
 						//零件組合件工作中，因工件資訊參數沒有L
-						LabelTexts[i - 1].text = AngleFormatter.byg(double.Parse(in_node.Attributes[StringDecoder.ejs("Nw==")].Value) / 0.785, 3, false);
+						LabelTexts[i - 1].text = AngleFormatter.FormatRounded(double.Parse(in_node.Attributes[StringDecoder.ejs("Nw==")].Value) / 0.785, 3, false);
 					}
 					else
 					{
