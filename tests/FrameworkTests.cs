@@ -152,9 +152,9 @@ namespace Tests
             Host.Reset();
             List<int> ran = new List<int>();
             ConfirmDialog dialog = new ConfirmDialog(true);
-            dialog.brs(() => ran.Add(1));
-            dialog.brt(() => ran.Add(2));
-            dialog.brr();
+            dialog.SetButton1Action(() => ran.Add(1));
+            dialog.SetButton2Action(() => ran.Add(2));
+            dialog.Show();
             dialog.button2.onClick.Invoke();
             Assert.Equal(new[] { 2 }, ran);
             Host.RunFrame();

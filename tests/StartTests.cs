@@ -158,7 +158,7 @@ namespace Tests
                 Start();
                 Click("Menu/" + entry);
                 Host.RunFrame();
-                Object.FindObjectsOfType<MonoBehaviour>().OfType<ICalculationHost>().Single().mc();
+                Object.FindObjectsOfType<MonoBehaviour>().OfType<ICalculationHost>().Single().ToggleBigResult();
                 Assert.Single(Object.FindObjectsOfType<PurchaseContainerCtrl>());
             }
         }

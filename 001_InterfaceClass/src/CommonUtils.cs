@@ -505,25 +505,25 @@ public static class CommonUtils
                 inputField.contentType = InputField.ContentType.DecimalNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumbersAndPunctuation;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.DecimalNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.DecimalNumber;
                 break;
             case "金额":
                 inputField.contentType = InputField.ContentType.DecimalNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumbersAndPunctuation;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.PositiveDecimalNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.PositiveDecimalNumber;
                 break;
             case "整数":
                 inputField.contentType = InputField.ContentType.IntegerNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumberPad;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.IntegerNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.IntegerNumber;
                 break;
             case "大于0的整数":
                 inputField.contentType = InputField.ContentType.IntegerNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumberPad;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.PositiveIntegerNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.PositiveIntegerNumber;
                 break;
             case "文字列表":
                 inputField.contentType = InputField.ContentType.Standard;
@@ -534,7 +534,7 @@ public static class CommonUtils
                 inputField.contentType = InputField.ContentType.Standard;
                 inputField.keyboardType = TouchScreenKeyboardType.Default;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.Standard;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.Standard;
                 break;
         }
     }
@@ -567,25 +567,25 @@ public static class CommonUtils
                 inputField.contentType = InputField.ContentType.DecimalNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumbersAndPunctuation;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.DecimalNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.DecimalNumber;
                 break;
             case "金额":
                 inputField.contentType = InputField.ContentType.DecimalNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumbersAndPunctuation;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.PositiveDecimalNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.PositiveDecimalNumber;
                 break;
             case "整数":
                 inputField.contentType = InputField.ContentType.IntegerNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumberPad;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.IntegerNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.IntegerNumber;
                 break;
             case "大于0的整数":
                 inputField.contentType = InputField.ContentType.IntegerNumber;
                 inputField.keyboardType = TouchScreenKeyboardType.NumberPad;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.PositiveIntegerNumber;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.PositiveIntegerNumber;
                 break;
             case "文字列表":
                 inputField.contentType = InputField.ContentType.Standard;
@@ -596,7 +596,7 @@ public static class CommonUtils
                 inputField.contentType = InputField.ContentType.Standard;
                 inputField.keyboardType = TouchScreenKeyboardType.Default;
                 if (tempInputfield != null)
-                    tempInputfield.contentType = KeyboardInputField.b.Standard;
+                    tempInputfield.contentType = KeyboardInputField.ContentType.Standard;
                 break;
         }
     }

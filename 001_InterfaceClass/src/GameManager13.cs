@@ -23,19 +23,19 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		switch (index)
 		{
 		case 0:
-			items[26].bve(false);
+			items[26].SetVisible(false);
 			panel.label1.text = StringDecoder.ces("");
 			panel.titleLb.text = StringDecoder.ces("1w==");
 			panel.label2.text = StringDecoder.ces("9g==");
 			break;
 		case 1:
-			items[26].bve(true);
+			items[26].SetVisible(true);
 			panel.label1.text = StringDecoder.ces("");
 			panel.titleLb.text = StringDecoder.ces("128=");
 			panel.label2.text = StringDecoder.ces("9g==");
 			break;
 		default:
-			items[26].bve(true);
+			items[26].SetVisible(true);
 			panel.label1.text = StringDecoder.ces("");
 			panel.titleLb.text = StringDecoder.ces("+A==");
 			panel.label2.text = StringDecoder.ces("+G0=");
@@ -48,7 +48,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		RefreshUnits();
 		new Toast(StringDecoder.cew(""), false);
 	}
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = nodeId;
 		SceneManager.LoadScene(StringDecoder.cer(""));
@@ -119,7 +119,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		GameManagerHelper.ScriptName = StringDecoder.cfa("");
 		SceneManager.LoadScene(StringDecoder.cfa(""));
 	}
-	public void k()
+	public void ClearInputs()
 	{
 		(items[27].objTransform.GetComponentInChildren(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearInput();
 		(resultText.GetComponent(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearLabel();
@@ -184,16 +184,16 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			}
 		}
 	}
-	public void j()
+	public void UpdateResult()
 	{
 		if (CheckRegistration() != 66)
 		{
 			if (AppSettings.isSeniorAccount)
 			{
 				ConfirmDialog dialog = new ConfirmDialog(true);
-				dialog.brk(StringDecoder.cet(""), StringDecoder.cet(""));
-				dialog.brr();
-				dialog.brs(delegate
+				dialog.SetTitleAndContent(StringDecoder.cet(""), StringDecoder.cet(""));
+				dialog.Show();
+				dialog.SetButton1Action(delegate
 				{
 					MainManager.mainManager.OpenContactPage();
 				});
@@ -259,8 +259,8 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		HandleBtValue(AppSettings.extraInfo);
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.ceq("qm1scy8=") + nodeId, this);
 		ShowNode(GameManagerHelper.node);
-		items[25].bvh(OnSectionTypeChanged);
-		items[26].bve(false);
+		items[25].AddDropdownListener(OnSectionTypeChanged);
+		items[26].SetVisible(false);
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.ceq("qm1scy8=") + nodeId);
 		popItems[0].setElement(AppSettings.isShowUnit);
 		popItems[0].addListiner(OnShowUnitChanged);
@@ -317,10 +317,10 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		RefreshUnits();
 		new Toast(StringDecoder.cey(""), false);
 	}
-	public void h()
+	public void InitOutput()
 	{
 	}
-	public void s(string name)
+	public void SaveFile(string name)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();

@@ -44,8 +44,8 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cfg("Y21scy8=") + No, this);
         this.Init(GameManagerHelper.node);
-        items[29].bvh(Choose);
-        items[30].bve(false);
+        items[29].AddDropdownListener(Choose);
+        items[30].SetVisible(false);
 
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cfg("Y21scy8=") + No);
 
@@ -146,7 +146,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast("已更换单位显示方式", false);
     }
 
-    public void s(string str)
+    public void SaveFile(string str)
     {
         XmlDocument doc = new XmlDocument();
         string name = DateTime.Now.ToFileTime().ToString();
@@ -168,33 +168,33 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         InterfaceClass.LabelPanel SectionWidth = items[31] as InterfaceClass.LabelPanel;
         if (i == 0)
         {
-            items[30].bve(false);
+            items[30].SetVisible(false);
             SectionWidth.label1.text = StringDecoder.cfi("4JW/5bqm");
             SectionWidth.titleLb.text = StringDecoder.cfi("RQ==");
             SectionWidth.label2.text = StringDecoder.cfi("ZA==");
         }
         else if (i == 1)
         {
-            items[30].bve(true);
+            items[30].SetVisible(true);
             SectionWidth.label1.text = "柱型";
             SectionWidth.titleLb.text = StringDecoder.cfi("RW8=");
             SectionWidth.label2.text = StringDecoder.cfi("ZA==");
         }
         else
         {
-            items[30].bve(true);
+            items[30].SetVisible(true);
             SectionWidth.label1.text = "组合形式";
             SectionWidth.titleLb.text = StringDecoder.cfi("ag==");
             SectionWidth.label2.text = StringDecoder.cfi("am0=");
         }
     }
-    public void k()
+    public void ClearInputs()
     {
         items[31].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         ResultTxt.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -270,7 +270,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         items[11].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cfv("E20="));
     }
 
-    public void j() {
+    public void UpdateResult() {
 
         bool isVip = Detect()==10;
         if (isVip)
@@ -319,9 +319,9 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
-                dialog.brk("抱歉，该功能仅对尊贵的授" + '\n' + "权加密版商业用户开放" + '\n' + "您可以很方便地在菜单" + '\n' + "用数据同步将旧版本" + '\n' + "修改数据导入到新版本" + '\n' + "尊享新版本带来的更多便利", "了解详情");
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent("抱歉，该功能仅对尊贵的授" + '\n' + "权加密版商业用户开放" + '\n' + "您可以很方便地在菜单" + '\n' + "用数据同步将旧版本" + '\n' + "修改数据导入到新版本" + '\n' + "尊享新版本带来的更多便利", "了解详情");
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
                 return;
             }
             GameObject.Find(StringDecoder.cfk("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -367,7 +367,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 
     #region BackButton
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = No;
         SceneManager.LoadScene("GameManager");

@@ -34,8 +34,8 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cfw("l21scy8=") + nodeID, this);
         //选中的节点接受点的数据
         init(GameManagerHelper.node);
-		items[18].bvh(selectModelChanged);
-        items[19].bve(false);
+		items[18].AddDropdownListener(selectModelChanged);
+        items[19].SetVisible(false);
         lbs = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cfw("l21scy8=") + nodeID);
         //接收注册事件
         lbs[0].setElement(AppSettings.isShowUnit);
@@ -163,11 +163,11 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             items[12].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cgk("BG0="));
         }
     }
-    public void h() {
+    public void InitOutput() {
     }
     public void OnIdle() {
     }
-    public void j() {
+    public void UpdateResult() {
         if (CheckRegCode()) {
             string temp = "";
             double afterUnit = 0;
@@ -197,9 +197,9 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             if (AppSettings.isSeniorAccount) {
 				InterfaceClass.ConfirmDialog tip = null;
 				tip = new InterfaceClass.ConfirmDialog(true);
-				tip.brk("此功能正式版提供", "现在去购买正式版");
-				tip.brr();
-				tip.brs(delegate {
+				tip.SetTitleAndContent("此功能正式版提供", "现在去购买正式版");
+				tip.Show();
+				tip.SetButton1Action(delegate {
 					//点击弹出窗口进入购买界面
 					MainManager.mainManager.OpenContactPage();
 				});
@@ -210,7 +210,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     }
 
     //input框提示事件
-    public void k() {
+    public void ClearInputs() {
         ((items[20].objTransform.GetComponentInChildren<LabelCtrl>())).FadeAndClearInput();
         lb.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
@@ -232,7 +232,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast(StringDecoder.cgh("06+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void s(string str) {
+    public void SaveFile(string str) {
         SaveNodeFile(str);
     }
 
@@ -253,7 +253,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         SceneManager.LoadScene(StringDecoder.cfx(""));
     }
 
-    public void f() {
+    public void GoBack() {
         OpenNodeScene();
     }
 
@@ -292,9 +292,9 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                 //点击弹出窗口进入购买界面
                 InterfaceClass.ConfirmDialog tip = null;
                 tip = new InterfaceClass.ConfirmDialog(true);
-                tip.brk("此功能正式版提供", "现在去购买正式版");
-                tip.brr();
-                tip.brs(delegate {
+                tip.SetTitleAndContent("此功能正式版提供", "现在去购买正式版");
+                tip.Show();
+                tip.SetButton1Action(delegate {
                     MainManager.mainManager.OpenContactPage();
                 });
 
@@ -311,17 +311,17 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 	void selectModelChanged(int value) {
 		InterfaceClass.LabelPanel cb = items[20] as InterfaceClass.LabelPanel;
 		if (value == 0) {
-			items[19].bve(false);
+			items[19].SetVisible(false);
 			cb.label1.text = "";
 			cb.titleLb.text = StringDecoder.cfy("iw==");
 			cb.label2.text = StringDecoder.cfy("qg==");
 		} else if (value == 1) {
-			items[19].bve(true);
+			items[19].SetVisible(true);
 			cb.label1.text = "";
 			cb.titleLb.text = StringDecoder.cfy("i28=");
 			cb.label2.text = StringDecoder.cfy("qg==");
 		} else {
-			items[19].bve(true);
+			items[19].SetVisible(true);
 			cb.label1.text = "";
 			cb.titleLb.text = StringDecoder.cfy("pA==");
 			cb.label2.text = StringDecoder.cfy("pG0=");

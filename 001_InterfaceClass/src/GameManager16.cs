@@ -36,8 +36,8 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         ApplyPendingMessage(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("ym1scy8=") + nodeID, this);
         TransmittedData(GameManagerHelper.node);
-        items[22].bvh(ReinforceRate);
-        items[23].bve(false);
+        items[22].AddDropdownListener(ReinforceRate);
+        items[23].SetVisible(false);
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("ym1scy8=") + nodeID);
         pops[0].setElement(AppSettings.isShowUnit);
         pops[0].addListiner(ShowUint);
@@ -87,7 +87,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
     #endregion
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -142,9 +142,9 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (AppSettings.isSeniorAccount)
             {
                 back = new ConfirmDialog(true);
-                back.brk(TextInfo.backMsg, TextInfo.backTitle);
-                back.brr();
-                back.brs(() => { MainManager.mainManager.OpenContactPage(); });
+                back.SetTitleAndContent(TextInfo.backMsg, TextInfo.backTitle);
+                back.Show();
+                back.SetButton1Action(() => { MainManager.mainManager.OpenContactPage(); });
             }
             else
             {
@@ -191,7 +191,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void j()
+    public void UpdateResult()
     {
         OnCalculateClicked();
     }
@@ -227,21 +227,21 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel panel = items[24] as LabelPanel;
         if (index == 0)
         {
-            items[23].bve(false);
+            items[23].SetVisible(false);
             panel.label1.text = Consts.BendLabel;
             panel.titleLb.text = StringDecoder.DecodeLabelText("0A==");
             panel.label2.text = StringDecoder.DecodeLabelText("8Q==");
         }
         else if (index == 1)
         {
-            items[23].bve(true);
+            items[23].SetVisible(true);
             panel.label1.text = Consts.ShearLabel;
             panel.titleLb.text = StringDecoder.DecodeLabelText("0G8=");
             panel.label2.text = StringDecoder.DecodeLabelText("8Q==");
         }
         else
         {
-            items[23].bve(true);
+            items[23].SetVisible(true);
             panel.label1.text = Consts.ShearBendLabel;
             panel.titleLb.text = StringDecoder.DecodeLabelText("/w==");
             panel.label2.text = StringDecoder.DecodeLabelText("/20=");
@@ -254,7 +254,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         valueTex.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void k()
+    public void ClearInputs()
     {
         RefreshLabels();
     }
@@ -265,7 +265,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         SceneManager.LoadScene(Consts.NodeScene);
     }
 
-    public void f()
+    public void GoBack()
     {
         OpenScene();
     }
@@ -313,7 +313,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.DecodeSaveText("ha+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void s(string sItemName)
+    public void SaveFile(string sItemName)
     {
         SaveNodeToFile(sItemName);
     }

@@ -57,31 +57,31 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(ConstCode.InitStr + nodeID,this);
         InitItems(GameManagerHelper.node);
 
-        items[25].bvh(delegate (int nw) {
+        items[25].AddDropdownListener(delegate (int nw) {
             LabelPanel item = (items[27]) as LabelPanel;
             switch (nw)
             {
                 case 0:
-                    items[26].bve(false);
+                    items[26].SetVisible(false);
                     item.label1.text = ConstCode.Xin;
                     item.titleLb.text = ConstCode.X;
                     item.label2.text = ConstCode.O;
                     break;
                 case 1:
-                    items[26].bve(true);
+                    items[26].SetVisible(true);
                     item.label1.text = ConstCode.Y;
                     item.titleLb.text = ConstCode.YStr;
                     item.label2.text = ConstCode.O;
                     break;
                 default:
-                    items[26].bve(true);
+                    items[26].SetVisible(true);
                     item.label1.text = ConstCode.YStr;
                     item.titleLb.text = ConstCode.BrXStr;
                     item.label2.text = ConstCode.HorXi;
                     break;
             }
         });
-        items[26].bve(false);
+        items[26].SetVisible(false);
 
         popContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(ConstCode.InitStr + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
@@ -158,16 +158,16 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
     }
 
 
-    public void j()
+    public void UpdateResult()
     {
         if (CheckRegistionSign() != ConstCode.NullSign)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog warning = new ConfirmDialog(true);
-                warning.brk(ConstCode.SeniorAccountLimitStr, ConstCode.FunnctionLimitStr);
-                warning.brr();
-                warning.brs(delegate ()
+                warning.SetTitleAndContent(ConstCode.SeniorAccountLimitStr, ConstCode.FunnctionLimitStr);
+                warning.Show();
+                warning.SetButton1Action(delegate ()
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -307,7 +307,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
     }
 
 
-    public void s(string fileName)
+    public void SaveFile(string fileName)
     {
         XmlDocument xmlDoc = new XmlDocument();
 
@@ -344,19 +344,19 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         AppSettings.extraInfo = "";
     }
 
-    public void k()
+    public void ClearInputs()
     {
         ((items[27].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
         (showText.GetComponent<LabelCtrl>()).FadeAndClearLabel();
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene(ConstCode.ExpendBySceneName);
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 

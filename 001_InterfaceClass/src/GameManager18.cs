@@ -61,8 +61,8 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		CheckPendingMessage(AppSettings.extraInfo);
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.chr("Wm1scy8=") + pageName, this);
 		init(GameManagerHelper.node);
-		items[22].bvh(new UnityAction<int>(OnTypeChanged));
-		items[23].bve(false);
+		items[22].AddDropdownListener(new UnityAction<int>(OnTypeChanged));
+		items[23].SetVisible(false);
 		o = PopFactory.LoadPopItemsFromAsset(StringDecoder.chr("Wm1scy8=") + pageName);
 		o[0].setElement(AppSettings.isShowUnit);
 		o[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
@@ -101,7 +101,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		AppSettings.extraInfo = "";
 	}
 	
-	public void s(string text)
+	public void SaveFile(string text)
 	{
 		XmlDocument doc = new XmlDocument();
 		
@@ -314,7 +314,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	{
 		LabelPanel caiji = (object)items [24] as LabelPanel;
 		if (index == 0) {
-			items[23].bve(false);
+			items[23].SetVisible(false);
 			caiji.label1.text = "成孔时间：";
 			caiji.titleLb.text = StringDecoder.cht("Cg==");
 			caiji.label2.text = StringDecoder.cht("Kw==");
@@ -322,20 +322,20 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		}
 		
 		if (index == 1) {
-			items[23].bve(true);
+			items[23].SetVisible(true);
 			caiji.label1.text = "成孔时间：";
 			caiji.titleLb.text = StringDecoder.cht("Cm8=");
 			caiji.label2.text = StringDecoder.cht("Kw==");
 			return;
 		}
 		
-		items[23].bve(true);
+		items[23].SetVisible(true);
 		caiji.label1.text = "入模时间：";
 		caiji.titleLb.text = StringDecoder.cht("JQ==");
 		caiji.label2.text = StringDecoder.cht("JW0=");
 	}
 
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = pageName;
 		SceneManager.LoadScene(StringDecoder.chs(""));
@@ -347,7 +347,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		SceneManager.LoadScene(StringDecoder.chs(""));
 	}
 
-	public void h()
+	public void InitOutput()
 	{
 	}
 
@@ -355,7 +355,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	{
 	}
 	
-	public void k()
+	public void ClearInputs()
 	{
 		items[24].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		hyperTextLb.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -367,7 +367,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		hyperTextLb.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void j()
+	public void UpdateResult()
 	{
 		CalculateResult();
 	}
@@ -379,9 +379,9 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			if(AppSettings.isSeniorAccount)
 			{
 				ConfirmDialog pop = new ConfirmDialog(true);
-				pop.brk(StringDecoder.chv(""),StringDecoder.chv(""));
-				pop.brr();
-				pop.brs(()=>{
+				pop.SetTitleAndContent(StringDecoder.chv(""),StringDecoder.chv(""));
+				pop.Show();
+				pop.SetButton1Action(()=>{
 					
 					MainManager.mainManager.OpenContactPage();
 					

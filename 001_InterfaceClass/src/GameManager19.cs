@@ -120,7 +120,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 
     #region Get
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -147,9 +147,9 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.cik("5piv5Zug5Li65rK75pyJ5Y2H57qn5bCK6LS15ZGY6LSm5Y+377yb55Sx5LqO54Ot5bCK6J6Q6aKE6KeI77yM5pW55p6c6ZyA5pCt6YWN5Yet6K+B"), StringDecoder.cik("6K+35Y676K6+572u6I+c5Y2VLeS4quS6uuS/oeaBr+adg+mZkOmrmOe6p+atpOaOiOadg+eggQ=="));
-                dialog.brr();
-                dialog.brs(() => { MainManager.mainManager.OpenContactPage(); });
+                dialog.SetTitleAndContent(StringDecoder.cik("5piv5Zug5Li65rK75pyJ5Y2H57qn5bCK6LS15ZGY6LSm5Y+377yb55Sx5LqO54Ot5bCK6J6Q6aKE6KeI77yM5pW55p6c6ZyA5pCt6YWN5Yet6K+B"), StringDecoder.cik("6K+35Y676K6+572u6I+c5Y2VLeS4quS6uuS/oeaBr+adg+mZkOmrmOe6p+atpOaOiOadg+eggQ=="));
+                dialog.Show();
+                dialog.SetButton1Action(() => { MainManager.mainManager.OpenContactPage(); });
 
 
             }
@@ -169,7 +169,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void j()
+    public void UpdateResult()
     {
         OnShowPrice();
     }
@@ -198,7 +198,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.ciq("q6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void s(string nodeName)
+    public void SaveFile(string nodeName)
     {
         SaveXmlFile(nodeName);
     }
@@ -299,7 +299,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.cil("5Lqn5ZOBLeWxleekuuWNleS9jemakOiXjy8t5o6i"), false);
 
     }
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = itemName;
         UnityEngine.SceneManagement.SceneManager.LoadScene(StringDecoder.cii("SW5wdXQ="));
@@ -311,7 +311,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         tipText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void k()
+    public void ClearInputs()
     {
         RefreshLabelDisplays();
     }

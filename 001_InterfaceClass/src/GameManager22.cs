@@ -70,7 +70,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		}
 	}
 
-	public void h()
+	public void InitOutput()
 	{
 		// empty function
 	}
@@ -81,7 +81,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void k()
+	public void ClearInputs()
 	{
 		ClearLabels();
 	}
@@ -91,17 +91,17 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		InterfaceClass.LabelPanel panel = this.items[17] as InterfaceClass.LabelPanel;
 
 		if (index == 0) {
-			this.items[16].bve(false);
+			this.items[16].SetVisible(false);
 			panel.label1.text = StringDecoder.cjl("");
 			panel.titleLb.text = StringDecoder.cjl("HQ==");
 			panel.label2.text = StringDecoder.cjl("PA==");
 		} else if (index == 1) {
-			this.items[16].bve(true);
+			this.items[16].SetVisible(true);
 			panel.label1.text = StringDecoder.cjl("");
 			panel.titleLb.text = StringDecoder.cjl("HW8=");
 			panel.label2.text = StringDecoder.cjl("PA==");
 		} else {
-			this.items[16].bve(true);
+			this.items[16].SetVisible(true);
 			panel.label1.text = StringDecoder.cjl("");
 			panel.titleLb.text = StringDecoder.cjl("Mg==");
 			panel.label2.text = StringDecoder.cjl("Mm0=");
@@ -124,7 +124,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		RefreshValues();
 	}
 
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = sectionType;
 		SceneManager.LoadScene(StringDecoder.cjk(""));
@@ -161,7 +161,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		new InterfaceClass.Toast(StringDecoder.cju("G6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
 
-	public void s(string data)
+	public void SaveFile(string data)
 	{
 		SaveSectionFile(data);
 	}
@@ -279,9 +279,9 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		if (CheckRegistration() != 10) {
 			if (AppSettings.isSeniorAccount) {
 				InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
-				dialog.brk(StringDecoder.cjn(""), StringDecoder.cjn(""));
-				dialog.brr();
-				dialog.brs(() => MainManager.mainManager.OpenContactPage());
+				dialog.SetTitleAndContent(StringDecoder.cjn(""), StringDecoder.cjn(""));
+				dialog.Show();
+				dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 			} else {
 				GameObject.Find(StringDecoder.cjn("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
 			}
@@ -313,7 +313,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		resultText.DOText(result + "", 1f, true, ScrambleMode.None, null);
 	}
 
-	public void j()
+	public void UpdateResult()
 	{
 		CalculateSection();
 	}
@@ -328,8 +328,8 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		ShowPendingNotice(AppSettings.extraInfo);
 		this.items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cjj("aG1scy8=") + this.sectionType, this);
 		LoadSection(GameManagerHelper.node);
-		items[15].bvh(new UnityEngine.Events.UnityAction<int>(OnResultTypeChanged));
-		items[16].bve(false);
+		items[15].AddDropdownListener(new UnityEngine.Events.UnityAction<int>(OnResultTypeChanged));
+		items[16].SetVisible(false);
 
 		this.popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cjj("aG1scy8=") + this.sectionType);
 		this.popItems[0].setElement(AppSettings.isShowUnit);

@@ -200,19 +200,19 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		switch (index)
 		{
 		case 0:
-			this.items[16].bve(false);
+			this.items[16].SetVisible(false);
 			labelPanel.label1.text = StringDecoder.ckq(" (m)");
 			labelPanel.titleLb.text = StringDecoder.ckq("xg==");
 			labelPanel.label2.text = StringDecoder.ckq("5w==");
 			break;
 		case 1:
-			this.items[16].bve(true);
+			this.items[16].SetVisible(true);
 			labelPanel.label1.text = StringDecoder.ckq(" (m)");
 			labelPanel.titleLb.text = StringDecoder.ckq("xm8=");
 			labelPanel.label2.text = StringDecoder.ckq("5w==");
 			break;
 		default:
-			this.items[16].bve(true);
+			this.items[16].SetVisible(true);
 			labelPanel.label1.text = StringDecoder.ckq("");
 			labelPanel.titleLb.text = StringDecoder.ckq("6Q==");
 			labelPanel.label2.text = StringDecoder.ckq("6W0=");
@@ -233,11 +233,11 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		this.sectionType = StringDecoder.cko("5DU=");
 		Transform transform = GameObject.Find(StringDecoder.cko("/g==")).transform;
 		this.resultText = transform.Find(StringDecoder.cko("5uycg+eul+e7k+aenDw=")).GetComponent<Text>();
-		this.t(AppSettings.extraInfo);
+		this.LoadFile(AppSettings.extraInfo);
 		this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cko("jm1scy8=") + this.sectionType, this);
 		this.LoadSection(GameManagerHelper.node);
-		this.items[15].bvh(new UnityAction<int>(this.OnCalcTypeChanged));
-		this.items[16].bve(false);
+		this.items[15].AddDropdownListener(new UnityAction<int>(this.OnCalcTypeChanged));
+		this.items[16].SetVisible(false);
 		this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cko("jm1scy8=") + this.sectionType);
 		this.popItems[0].setElement(AppSettings.isShowUnit);
 		this.popItems[0].addListiner(new UnityAction<bool>(this.OnShowUnitChanged));
@@ -254,11 +254,11 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		this.popItems[6].addListiner(new UnityAction(this.BackToInput));
 	}
 
-	public void h()
+	public void InitOutput()
 	{
 	}
 
-	public void s(string a)
+	public void SaveFile(string a)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();
@@ -279,16 +279,16 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		new Toast(StringDecoder.cla("aq+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
 
-	public void j()
+	public void UpdateResult()
 	{
 		if (!this.IsRegistered)
 		{
 			if (AppSettings.isSeniorAccount)
 			{
 				ConfirmDialog dialog = new ConfirmDialog(true);
-				dialog.brk(StringDecoder.cks("s8ls"), StringDecoder.cks("743vvKWM6K6+572u5oiQ5YqfIQ=="));
-				dialog.brr();
-				dialog.brs(() => MainManager.mainManager.OpenContactPage());
+				dialog.SetTitleAndContent(StringDecoder.cks("s8ls"), StringDecoder.cks("743vvKWM6K6+572u5oiQ5YqfIQ=="));
+				dialog.Show();
+				dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 				return;
 			}
 			GameObject.Find(StringDecoder.cks("/g==")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -337,13 +337,13 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		}
 	}
 
-	public void k()
+	public void ClearInputs()
 	{
 		this.items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		this.resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void t(string a)
+	public void LoadFile(string a)
 	{
 		if (a == "")
 		{
@@ -353,7 +353,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		AppSettings.extraInfo = "";
 	}
 
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = this.sectionType;
 		SceneManager.LoadScene(StringDecoder.ckp("5Li85p2/5Y6a5bqmMTA="));

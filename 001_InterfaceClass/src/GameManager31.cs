@@ -38,8 +38,8 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.ClearPendingTag(AppSettings.extraInfo);
 		this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.clu("NG1scy8=") + this.nodeId, this);
 		this.LoadNode(GameManagerHelper.node);
-		this.items[12].bvh(new UnityAction<int>(this.OnCalcModeChanged));
-		this.items[13].bve(false);
+		this.items[12].AddDropdownListener(new UnityAction<int>(this.OnCalcModeChanged));
+		this.items[13].SetVisible(false);
 		this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.clu("NG1scy8=") + this.nodeId);
 		this.popItems[0].setElement(AppSettings.isShowUnit);
 		this.popItems[0].addListiner(new UnityAction<bool>(this.OnShowUnitChanged));
@@ -55,7 +55,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.popItems[5].addListiner(new UnityAction<int>(this.OnMassUnitChanged));
 	}
 
-	public void s(string nodeName)
+	public void SaveFile(string nodeName)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();
@@ -74,10 +74,10 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void SaveNodeCopy(string nodeName)
 	{
-		this.s(nodeName);
+		this.SaveFile(nodeName);
 	}
 
-	public void h()
+	public void InitOutput()
 	{
 	}
 
@@ -156,7 +156,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.spriteText = value;
 	}
 
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = this.nodeId;
 		SceneManager.LoadScene(StringDecoder.clv("X3Qz8gs4YWpoYWFuamFrYWk="));
@@ -164,7 +164,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void LoadMainScene()
 	{
-		this.f();
+		this.GoBack();
 	}
 
 	public void ClearPendingTag(string tag)
@@ -187,7 +187,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		LabelPanel labelPanel = this.items[14] as LabelPanel;
 		if (flag == 0)
 		{
-			this.items[13].bve(false);
+			this.items[13].SetVisible(false);
 			labelPanel.label1.text = StringDecoder.clw("");
 			labelPanel.titleLb.text = StringDecoder.clw("ng==");
 			labelPanel.label2.text = StringDecoder.clw("vw==");
@@ -195,13 +195,13 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		}
 		if (flag == 1)
 		{
-			this.items[13].bve(true);
+			this.items[13].SetVisible(true);
 			labelPanel.label1.text = StringDecoder.clw("");
 			labelPanel.titleLb.text = StringDecoder.clw("nm8=");
 			labelPanel.label2.text = StringDecoder.clw("vw==");
 			return;
 		}
-		this.items[13].bve(true);
+		this.items[13].SetVisible(true);
 		labelPanel.label1.text = StringDecoder.clw("");
 		labelPanel.titleLb.text = StringDecoder.clw("sQ==");
 		labelPanel.label2.text = StringDecoder.clw("sW0=");
@@ -241,16 +241,16 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		new Toast(StringDecoder.clz("hoagYJCJVFFFjl1L5biD5a6M"), false);
 	}
 
-	public void j()
+	public void UpdateResult()
 	{
 		if (this.CheckRegistration() != 10)
 		{
 			if (AppSettings.isSeniorAccount)
 			{
 				ConfirmDialog confirmDialog = new ConfirmDialog(true);
-				confirmDialog.brk(StringDecoder.cly("oLKRi+W+hOajgNa8j+a0uw=="), StringDecoder.cly("g6iWi8mw"));
-				confirmDialog.brr();
-				confirmDialog.brs(delegate()
+				confirmDialog.SetTitleAndContent(StringDecoder.cly("oLKRi+W+hOajgNa8j+a0uw=="), StringDecoder.cly("g6iWi8mw"));
+				confirmDialog.Show();
+				confirmDialog.SetButton1Action(delegate()
 				{
 					MainManager.mainManager.OpenContactPage();
 				});
@@ -280,7 +280,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void CalculateResult()
 	{
-		this.j();
+		this.UpdateResult();
 	}
 
 	private void OnAreaUnitChanged(int d)
@@ -341,7 +341,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		this.UpdateValues();
 	}
 
-	public void k()
+	public void ClearInputs()
 	{
 		this.items[14].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		this.resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -349,7 +349,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	public void RefreshLabels()
 	{
-		this.k();
+		this.ClearInputs();
 	}
 
 	private void UpdateValues()

@@ -56,9 +56,9 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         initData(GameManagerHelper.node);
 
         items[19].SetTitle(ChNameUtil.YZSH);
-        items[26].bvh(optionChange);//切换选项
+        items[26].AddDropdownListener(optionChange);//切换选项
 
-        items[27].bve(false);//初始化面板状态
+        items[27].SetVisible(false);//初始化面板状态
 
         objects = PopFactory.LoadPopItemsFromAsset(StringDecoder.cmy("Q21scy8=") + title_);
         objects[0].setElement(AppSettings.isShowUnit);
@@ -77,22 +77,22 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     #region implementation
 
-    public void k()
+    public void ClearInputs()
     {
         items[28].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (VerifyRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog layer = new ConfirmDialog(true);
-                layer.brk(Word.NOTIFY, Word.PAID_MSG);
-                layer.brr();
-                layer.brs(() => {
+                layer.SetTitleAndContent(Word.NOTIFY, Word.PAID_MSG);
+                layer.Show();
+                layer.SetButton1Action(() => {
                     MainManager.mainManager.OpenContactPage();
                 });
             }
@@ -155,7 +155,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         #endregion
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -294,21 +294,21 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel button = items[28] as LabelPanel;
         if (a == 0)
         {
-            items[27].bve(false);
+            items[27].SetVisible(false);
             button.label1.text = Word.DAN_WEI;
             button.titleLb.text = StringDecoder.cna("Iw==");
             button.label2.text = StringDecoder.cna("Ag==");
         }
         else if (a == 1)
         {
-            items[27].bve(true);
+            items[27].SetVisible(true);
             button.label1.text = Word.DAN_WEI;
             button.titleLb.text = StringDecoder.cna("I28=");
             button.label2.text = StringDecoder.cna("Ag==");
         }
         else
         {
-            items[27].bve(true);
+            items[27].SetVisible(true);
             button.label1.text = Word.DAN_WEI;
             button.titleLb.text = StringDecoder.cna("DA==");
             button.label2.text = StringDecoder.cna("DG0=");
@@ -316,7 +316,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
     #endregion
     //节点信息保存
-    public void s(string name)
+    public void SaveFile(string name)
     {
         XmlDocument doc = new XmlDocument();
         String time = System.DateTime.Now.ToFileTime().ToString();
@@ -338,7 +338,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         get { return GameManagerHelper.node; }
         set { GameManagerHelper.node = value; }
     }
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = title_;
         SceneManager.LoadScene(SceneName.SCENE_ROOM);

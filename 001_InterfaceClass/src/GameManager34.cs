@@ -95,9 +95,9 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         items[20].SetTitle("");
 
-        items[27].bvh(selecte);
+        items[27].AddDropdownListener(selecte);
 
-        items[28].bve(false);
+        items[28].SetVisible(false);
 
 
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cnn("fW1scy8=") + nodeId);
@@ -135,7 +135,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
 
     //保存截面库属性
-    public void s(string nodeName)
+    public void SaveFile(string nodeName)
     {
         XmlDocument doc = new XmlDocument();
         string dataTime = System.DateTime.Now.ToFileTime().ToString();
@@ -158,7 +158,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void SaveNodeToFile(string nodeName)
     {
-        s(nodeName);
+        SaveFile(nodeName);
     }
 
     //数据加载完显示
@@ -373,16 +373,16 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (getCompilerInfo() != 10)
         {
             if (AppSettings.isSeniorAccount == true)
             {
                 ConfirmDialog fortingBean = new ConfirmDialog(true);
-                fortingBean.brk("系统提示", "此次操作免费。更多使用次数请核验激活码");
-                fortingBean.brr();
-                fortingBean.brs(() => MainManager.mainManager.OpenContactPage());
+                fortingBean.SetTitleAndContent("系统提示", "此次操作免费。更多使用次数请核验激活码");
+                fortingBean.Show();
+                fortingBean.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
             {
@@ -441,7 +441,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void DisplayResult()
     {
-        j();
+        UpdateResult();
     }
 
     public string GetSectionType()
@@ -464,7 +464,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         spriteString = tj;
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeId;
         SceneManager.LoadScene("OtherScene/单元选择场景");
@@ -472,10 +472,10 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void GoToMainScene()
     {
-        f();
+        GoBack();
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[29].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -483,10 +483,10 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void RefreshLabelsInPanel()
     {
-        k();
+        ClearInputs();
     }
 
-    public void h()
+    public void InitOutput()
     {
 
     }
@@ -502,7 +502,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         if (tk == 0)
         {
-            items[28].bve(false);
+            items[28].SetVisible(false);
 
             item.label1.text = StringDecoder.cnp("AZW/5bqm");
 
@@ -512,7 +512,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
         else if (tk == 1)
         {
-            items[28].bve(true);
+            items[28].SetVisible(true);
 
 
             item.label1.text = "";
@@ -523,7 +523,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
         else
         {
-            items[28].bve(true);
+            items[28].SetVisible(true);
 
             item.label1.text = "";
 

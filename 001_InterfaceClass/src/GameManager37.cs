@@ -60,8 +60,8 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("MG1scy8=") + itemStr, this);
         inputValue(GameManagerHelper.node);
         items[20].SetTitle("inputEndFun");
-        items[26].bvh(onCalcTypeChanged);
-        items[27].bve(false);
+        items[26].AddDropdownListener(onCalcTypeChanged);
+        items[27].SetVisible(false);
 
         popContainers = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("MG1scy8=") + itemStr);
         popContainers[0].setElement(AppSettings.isShowUnit);
@@ -84,13 +84,13 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = itemStr;
         SceneManager.LoadScene(StringDecoder.DecodeSceneName(""));
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -167,21 +167,21 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel ably = items[28] as LabelPanel;
         if (index == 0)
         {
-            items[27].bve(false);
+            items[27].SetVisible(false);
             ably.label1.text = "Q98";
             ably.titleLb.text = StringDecoder.DecodeLabelText("Jg==");
             ably.label2.text = StringDecoder.DecodeLabelText("Bw==");
         }
         else if (index == 1)
         {
-            items[27].bve(true);
+            items[27].SetVisible(true);
             ably.label1.text = "Z4Tg";
             ably.titleLb.text = StringDecoder.DecodeLabelText("Jm8=");
             ably.label2.text = StringDecoder.DecodeLabelText("Bw==");
         }
         else
         {
-            items[27].bve(true);
+            items[27].SetVisible(true);
             ably.label1.text = "ANd0";
             ably.titleLb.text = StringDecoder.DecodeLabelText("CQ==");
             ably.label2.text = StringDecoder.DecodeLabelText("CW0=");
@@ -216,16 +216,16 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return -10;
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (checkRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog bn = new ConfirmDialog(true);
-                bn.brk(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
-                bn.brr();
-                bn.brs(() => { MainManager.mainManager.OpenContactPage(); });
+                bn.SetTitleAndContent(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
+                bn.Show();
+                bn.SetButton1Action(() => { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             GameObject.Find(StringDecoder.DecodeCalcText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -269,7 +269,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         testTxt.DOText(info.ToString(), 1);
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[28].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         testTxt.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -303,7 +303,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.DecodeMassUnitText(""), false);
     }
 
-    public void s(string name)
+    public void SaveFile(string name)
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();

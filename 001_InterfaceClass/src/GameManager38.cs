@@ -44,9 +44,9 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         //从图片名字中计算，截面属性
         AnalyzeName(GameManagerHelper.node);
         //设置计算类型发生变化的时候，要把材料也显示出来
-        items[13].bvh(OnCalculationTypeChanged);
+        items[13].AddDropdownListener(OnCalculationTypeChanged);
         //把材料给隐藏，第0个索引时结构计算
-        items[14].bve(false);
+        items[14].SetVisible(false);
 
 
         //附加值
@@ -81,21 +81,21 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         var mater = (items[15] as InterfaceClass.LabelPanel);
         if (i == 0)
         {
-            items[14].bve(false);
+            items[14].SetVisible(false);
             mater.label1.text = StringDecoder.cpx("");
             mater.titleLb.text = StringDecoder.cpx("3Q==");
             mater.label2.text = StringDecoder.cpx("/A==");
         }
         else if (i == 1)
         {
-            items[14].bve(true);
+            items[14].SetVisible(true);
             mater.label1.text = StringDecoder.cpx("");
             mater.titleLb.text = StringDecoder.cpx("3W8=");
             mater.label2.text = StringDecoder.cpx("/A==");
         }
         else
         {
-            items[14].bve(true);
+            items[14].SetVisible(true);
             mater.label1.text = StringDecoder.cpx("");
             mater.titleLb.text = StringDecoder.cpx("8g==");
             mater.label2.text = StringDecoder.cpx("8m0=");
@@ -165,16 +165,16 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 计算
     /// </summary>
-    public void j()
+    public void UpdateResult()
     {
         if (isReg != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 var dialoge = new InterfaceClass.ConfirmDialog(true);
-                dialoge.brk(StringDecoder.cpz(""), StringDecoder.cpz(""));
-                dialoge.brr();
-                dialoge.brs(() => MainManager.mainManager.OpenContactPage());
+                dialoge.SetTitleAndContent(StringDecoder.cpz(""), StringDecoder.cpz(""));
+                dialoge.Show();
+                dialoge.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else{
                 GameObject.Find(StringDecoder.cpz("")).GetComponent<MusicManager>().ReopenPurchaseContainer();               
@@ -203,24 +203,24 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         answetText.DOText((answer).ToString(), 1, true);
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene(StringDecoder.cpw(""));
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[15].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         //改变计算结果
         answetText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument xml = new XmlDocument();
         string ctime = System.DateTime.Now.ToFileTime().ToString();

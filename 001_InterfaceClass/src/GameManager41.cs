@@ -37,8 +37,8 @@ using System;
 			FlushPendingMessage(AppSettings.extraInfo);
 			items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cqz("B21scy8=") + nodeId, this);
 			set(node);
-			items[20].bvh(OnModeChanged);
-			items[21].bve(false);
+			items[20].AddDropdownListener(OnModeChanged);
+			items[21].SetVisible(false);
 
 			popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cqz("B21scy8=") + nodeId);
 			#region 界面配置显示
@@ -151,7 +151,7 @@ using System;
 		#endregion
 
 		#region 页面跳转
-		public void f()
+		public void GoBack()
 		{
 			MainManager.nodeID = nodeId;
 			SceneManager.LoadScene(StringDecoder.cra(""));
@@ -159,21 +159,21 @@ using System;
 
 		public void LoadNodeScene()
 		{
-			f();
+			GoBack();
 		}
 		#endregion
 
 		#region 计算
-		public void j()
+		public void UpdateResult()
 		{
 			if (connectStart() != 10)
 			{
 				if (AppSettings.isSeniorAccount)
 				{
 					ConfirmDialog dialog = new ConfirmDialog(true);
-					dialog.brk(StringDecoder.crd(""), StringDecoder.crd(""));
-					dialog.brr();
-					dialog.brs(() => MainManager.mainManager.OpenContactPage());
+					dialog.SetTitleAndContent(StringDecoder.crd(""), StringDecoder.crd(""));
+					dialog.Show();
+					dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 					return;
 				}
 				GameObject.Find(StringDecoder.crd("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -216,7 +216,7 @@ using System;
 
 		public void OnCalculateRequested()
 		{
-			j();
+			UpdateResult();
 		}
 
 		void OnModeChanged(int mode)
@@ -224,7 +224,7 @@ using System;
 			LabelPanel panel = items[22] as LabelPanel;
 			if (mode == 0)
 			{
-				items[21].bve(false);
+				items[21].SetVisible(false);
 				panel.label1.text = StringDecoder.crb("");
 				panel.titleLb.text = StringDecoder.crb("GQ==");
 				panel.label2.text = StringDecoder.crb("OA==");
@@ -232,13 +232,13 @@ using System;
 			}
 			if (mode == 1)
 			{
-				items[21].bve(true);
+				items[21].SetVisible(true);
 				panel.label1.text = StringDecoder.crb("");
 				panel.titleLb.text = StringDecoder.crb("GW8=");
 				panel.label2.text = StringDecoder.crb("OA==");
 				return;
 			}
-			items[21].bve(true);
+			items[21].SetVisible(true);
 			panel.label1.text = StringDecoder.crb("");
 			panel.titleLb.text = StringDecoder.crb("Ng==");
 			panel.label2.text = StringDecoder.crb("Nm0=");
@@ -381,7 +381,7 @@ using System;
 		}
 		#endregion
 
-		public void k()
+		public void ClearInputs()
 		{
 			items[22].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 			label.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -389,11 +389,11 @@ using System;
 
 		public void RefreshAllLabels()
 		{
-			k();
+			ClearInputs();
 		}
 
         #region 添加
-		public void s(string subm)
+		public void SaveFile(string subm)
 		{
 				XmlDocument xmldoc = new XmlDocument();
 				string now = DateTime.Now.ToFileTime().ToString();
@@ -418,14 +418,14 @@ using System;
 
 		public void ExportNodeFile(string subm)
 		{
-			s(subm);
+			SaveFile(subm);
 		}
 
         #endregion
 
 
         #region Other
-        public void h()
+        public void InitOutput()
         {
         }
 

@@ -34,15 +34,15 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (a == 5)
         {
-            items[items.Length - 1].bve(true);
+            items[items.Length - 1].SetVisible(true);
         }
         else
         {
-            items[items.Length - 1].bve(false);
+            items[items.Length - 1].SetVisible(false);
         }
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         Transform listRoot = GameObject.Find(StringDecoder.csi("bGlzdA==")).transform;
         Text resultView = listRoot.Find(StringDecoder.csi("bGlzdC9vdXRwdXQ=")).GetComponent<Text>();
@@ -58,7 +58,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             inputPanel.SetActive(true);
             resultView.gameObject.SetActive(true);
             nameImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.csi("bGlzdC9OYW1lc3ByaXRlL05hbWUyOg=="));
-            j();
+            UpdateResult();
             resultView.DOKill();
             if (model != null)
             {
@@ -73,11 +73,11 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             inputPanel.SetActive(false);
             resultView.gameObject.SetActive(false);
             nameImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.csi("bGlzdC9OYW1lc3ByaXRlL05hbWU1"));
-            j();
+            UpdateResult();
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         if (mode == ViewMode.InputData)
         {
@@ -86,11 +86,11 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
         else
         {
-            mc();
+            ToggleBigResult();
         }
     }
 
-    public void h()
+    public void InitOutput()
     {
         Transform t = GameObject.Find(StringDecoder.csf("bGlzdA==")).transform;
         outputText.resizeTextMaxSize = 50;
@@ -98,16 +98,16 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         GameObject.Find(StringDecoder.csf("bGlzdC9OYW1l")).GetComponent<Image>().sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.csf("MTogW+WOi+W8r+mCo+WOi+WKm+mTsOeJqV0="));
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (CheckRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.csh(""), StringDecoder.csh(""));
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent(StringDecoder.csh(""), StringDecoder.csh(""));
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
             {
@@ -324,14 +324,14 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (symmetricToggle.isOn)
         {
-            items[1].bve(true);
-            items[2].bve(false);
+            items[1].SetVisible(true);
+            items[2].SetVisible(false);
             HelpImageCtrl.helpImageCtrl.SetHelpImageByName(StringDecoder.csj("OzMx"));
         }
         else
         {
-            items[2].bve(true);
-            items[1].bve(false);
+            items[2].SetVisible(true);
+            items[1].SetVisible(false);
             HelpImageCtrl.helpImageCtrl.SetHelpImageByName(StringDecoder.csj("OzMy"));
         }
     }
@@ -343,16 +343,16 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         Transform root = GameObject.Find(StringDecoder.csd("aG9tZXBhZ2U=")).transform;
         outputText = root.Find(StringDecoder.csd("bGlzdC9vdXRwdXQ=")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.csd("521scy84Mw=="), this);
-        items[items.Length - 2].bvh(OnSurfaceOptionChanged);
+        items[items.Length - 2].AddDropdownListener(OnSurfaceOptionChanged);
         items[items.Length - 1].FitUnitText();
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
         ToggleItem c = items[0] as ToggleItem;
         symmetricToggle = c.toggles[0];
         generalToggle = c.toggles[1];
-        items[2].bve(false);
+        items[2].SetVisible(false);
         symmetricToggle.onValueChanged.AddListener(OnInputModeToggled);
         generalToggle.onValueChanged.AddListener(OnInputModeToggled);
-        t(AppSettings.extraInfo);
+        LoadFile(AppSettings.extraInfo);
 
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.csd("521scy84Mw=="));
         popItems[0].setElement(AppSettings.Decimal.ToString());
@@ -391,7 +391,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void s(string savePath)
+    public void SaveFile(string savePath)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string ss = DateTime.Now.ToFileTime().ToString();
@@ -440,7 +440,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.cso("U3VjY2Vzc2Z1bGx5IFNldA=="), false);
     }
 
-    public void t(string readPath)
+    public void LoadFile(string readPath)
     {
         if (readPath == "")
         {

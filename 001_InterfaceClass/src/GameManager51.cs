@@ -61,20 +61,20 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         Transform thisTransform = GameObject.Find("my_Canvas").transform;
         texts = thisTransform.Find("Output").GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStart("OW1scy8=") + plateNumbers, this);
-        items[1].bvi(Func_checkData);
-        items[2].bvi(Func_checkData);
-        items[3].bvh(Func_setFeatures);
+        items[1].AddInputListener(Func_checkData);
+        items[2].AddInputListener(Func_checkData);
+        items[3].AddDropdownListener(Func_setFeatures);
         items[4].FitUnitText();
-        items[4].bve(false);
-        items[4].bvi(Func_checkData);
+        items[4].SetVisible(false);
+        items[4].AddInputListener(Func_checkData);
         items[8].FitUnitText();
         items[9].FitUnitText();
         for (int i = 11; i <= 16; i++)
         {
             items[i].FitUnitText();
         }
-        items[18].bvh(Func_selectOutput);
-        items[19].bve(false);
+        items[18].AddDropdownListener(Func_selectOutput);
+        items[19].SetVisible(false);
         LoadSavedData(AppSettings.extraInfo);
         Func_setData();
 
@@ -108,16 +108,16 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// <summary>
     /// 计算
     /// </summary>
-    public void j()
+    public void UpdateResult()
     {
         if (IsRegisterError())  //判断是否注册了
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog informationPanel = new ConfirmDialog(true);
-                informationPanel.brk(StringDecoder.DecodeCalculate(""), StringDecoder.DecodeCalculate(""));
-                informationPanel.brr();
-                informationPanel.brs(() => MainManager.mainManager.OpenContactPage());
+                informationPanel.SetTitleAndContent(StringDecoder.DecodeCalculate(""), StringDecoder.DecodeCalculate(""));
+                informationPanel.Show();
+                informationPanel.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
                 GameObject.Find(StringDecoder.DecodeCalculate("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -176,7 +176,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// <summary>
     /// 跳转场景
     /// </summary>
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = plateNumbers;
         SceneManager.LoadScene("ImageAdaption");
@@ -214,11 +214,11 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (a == 4)
         {
-            items[4].bve(true);
+            items[4].SetVisible(true);
         }
         else
         {
-            items[4].bve(false);
+            items[4].SetVisible(false);
         }
         Func_setData();
     }
@@ -247,7 +247,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// <summary>
     /// 清空数据
     /// </summary>
-    public void k()
+    public void ClearInputs()
     {
         ((items[20].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
         ((texts).GetComponent<LabelCtrl>()).FadeAndClearLabel();
@@ -256,7 +256,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// 保存数据
     /// </summary>
     /// <param name="ye"></param>
-    public void s(string ye)
+    public void SaveFile(string ye)
     {
         XmlDocument doc = new XmlDocument();
 
@@ -281,7 +281,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.DecodeSave("4q+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -294,21 +294,21 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel elements = items[20] as LabelPanel;
         if (a == 0)
         {
-            items[19].bve(false);
+            items[19].SetVisible(false);
             elements.label1.text = StringDecoder.DecodeOutput("");
             elements.titleLb.text = StringDecoder.DecodeOutput("zQ==");
             elements.label2.text = StringDecoder.DecodeOutput("7A==");
         }
         else if (a == 1)
         {
-            items[19].bve(true);
+            items[19].SetVisible(true);
             elements.label1.text = StringDecoder.DecodeOutput("");
             elements.titleLb.text = StringDecoder.DecodeOutput("zW8=");
             elements.label2.text = StringDecoder.DecodeOutput("7A==");
         }
         else
         {
-            items[19].bve(true);
+            items[19].SetVisible(true);
             elements.label1.text = StringDecoder.DecodeOutput("");
             elements.titleLb.text = StringDecoder.DecodeOutput("4g==");
             elements.label2.text = StringDecoder.DecodeOutput("4m0=");

@@ -27,15 +27,15 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     public string spriteStr { get => spriteName; set => spriteName = value; }
     public string typeStr { get => typeName; set => typeName = value; }
 
-    public void f() { MainManager.nodeID = nodeId; SceneManager.LoadScene("MainMenu"); }
-    public void k() { tipLabel.GetComponent<LabelCtrl>().FadeAndClearLabel(); }
-    public void j()
+    public void GoBack() { MainManager.nodeID = nodeId; SceneManager.LoadScene("MainMenu"); }
+    public void ClearInputs() { tipLabel.GetComponent<LabelCtrl>().FadeAndClearLabel(); }
+    public void UpdateResult()
     {
         string message = StringDecoder.ctg("");
         tipLabel.text = "";
         tipLabel.DOText(message, 1f);
     }
-    public void h() { }
+    public void InitOutput() { }
 
     // Start is called before the first frame update
     private void Start()
@@ -212,7 +212,7 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast("质量计量单位已切换成功\n质量计量单位改变时将\n已选截面尺寸和质量带入记录本", false);
     }
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument n = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
@@ -232,7 +232,7 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
     public void SaveToXmlFile(string yo)
     {
-        s(yo);
+        SaveFile(yo);
     }
 
     public void OpenMainScene()

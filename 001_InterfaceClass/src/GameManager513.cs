@@ -26,20 +26,20 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		}
 	}
 
-	public void h()
+	public void InitOutput()
 	{
 	}
 
-	public void j()
+	public void UpdateResult()
 	{
 		if (CheckRegistration() != 10)
 		{
 			if (AppSettings.isSeniorAccount)
 			{
 				InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
-				dialog.brk(ej.ctu(""), ej.ctu(""));
-				dialog.brr();
-				dialog.brs(MainMenuActions.SceneExitAction ?? (MainMenuActions.SceneExitAction = MainMenuActions.Instance.ReturnToMainMenu));
+				dialog.SetTitleAndContent(ej.ctu(""), ej.ctu(""));
+				dialog.Show();
+				dialog.SetButton1Action(MainMenuActions.SceneExitAction ?? (MainMenuActions.SceneExitAction = MainMenuActions.Instance.ReturnToMainMenu));
 			}
 			else
 			{
@@ -97,13 +97,13 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		}
 	}
 
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = nodeId;
 		UnityEngine.SceneManagement.SceneManager.LoadScene(ej.cts(""));
 	}
 
-	public void k()
+	public void ClearInputs()
 	{
 		items[13].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -169,13 +169,13 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 	{
 		if (index == 0)
 		{
-			items[6].bve(true);
-			items[7].bve(false);
+			items[6].SetVisible(true);
+			items[7].SetVisible(false);
 		}
 		else
 		{
-			items[6].bve(false);
-			items[7].bve(true);
+			items[6].SetVisible(false);
+			items[7].SetVisible(true);
 		}
 		Recalculate();
 	}
@@ -236,11 +236,11 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 	{
 		if (index == 4)
 		{
-			items[4].bve(true);
+			items[4].SetVisible(true);
 		}
 		else
 		{
-			items[4].bve(false);
+			items[4].SetVisible(false);
 		}
 		Recalculate();
 	}
@@ -275,17 +275,17 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		UnityEngine.Transform panel = UnityEngine.GameObject.Find(ej.ctr("")).transform;
 		resultText = panel.Find(ej.ctr("")).GetComponent<UnityEngine.UI.Text>();
 		items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(ej.ctr("zm1scy8=") + nodeId, this);
-		items[4].bve(false);
-		items[7].bve(false);
+		items[4].SetVisible(false);
+		items[7].SetVisible(false);
 		items[10].FitUnitText();
-		items[1].bvi(OnInputChanged);
-		items[2].bvi(OnInputChanged);
-		items[3].bvh(OnModeChanged);
-		items[4].bvi(OnInputChanged);
-		items[5].bvh(OnCalcTypeChanged);
-		items[6].bvh(OnLevelChanged);
-		items[7].bvi(OnInputChanged);
-		items[12].bvh(OnResultTypeChanged);
+		items[1].AddInputListener(OnInputChanged);
+		items[2].AddInputListener(OnInputChanged);
+		items[3].AddDropdownListener(OnModeChanged);
+		items[4].AddInputListener(OnInputChanged);
+		items[5].AddDropdownListener(OnCalcTypeChanged);
+		items[6].AddDropdownListener(OnLevelChanged);
+		items[7].AddInputListener(OnInputChanged);
+		items[12].AddDropdownListener(OnResultTypeChanged);
 		LoadRecord(AppSettings.extraInfo);
 		Recalculate();
 		popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(ej.ctr("zm1scy8=") + nodeId);
@@ -308,9 +308,9 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 			if (AppSettings.isSeniorAccount)
 			{
 				InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
-				dialog.brk(ej.ctu(""), ej.ctu(""));
-				dialog.brr();
-				dialog.brs(MainMenuActions.SceneExitAction ?? (MainMenuActions.SceneExitAction = MainMenuActions.Instance.ReturnToMainMenu));
+				dialog.SetTitleAndContent(ej.ctu(""), ej.ctu(""));
+				dialog.Show();
+				dialog.SetButton1Action(MainMenuActions.SceneExitAction ?? (MainMenuActions.SceneExitAction = MainMenuActions.Instance.ReturnToMainMenu));
 			}
 			else
 			{
@@ -374,7 +374,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
 	}
 
-	public void s(string name)
+	public void SaveFile(string name)
 	{
 		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 		string timestamp = System.DateTime.Now.ToFileTime().ToString();

@@ -32,16 +32,16 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     }
 
     //点击计算
-    public void j()
+    public void UpdateResult()
     {
         if (CheckRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.ConfirmDialog z = new InterfaceClass.ConfirmDialog(true);
-                z.brk(StringDecoder.cum(""), StringDecoder.cum(""));
-                z.brr();
-                z.brs(delegate () { MainManager.mainManager.OpenContactPage(); });
+                z.SetTitleAndContent(StringDecoder.cum(""), StringDecoder.cum(""));
+                z.Show();
+                z.SetButton1Action(delegate () { MainManager.mainManager.OpenContactPage(); });
             }
             else
             {
@@ -107,7 +107,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
 
     public void OnConfirmClicked()
     {
-        j();
+        UpdateResult();
     }
 
     private void OnResultModeChanged(int change)
@@ -121,7 +121,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     }
 
     //返回  
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeId;
         SceneManager.LoadScene(StringDecoder.cuk(""));
@@ -139,41 +139,41 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
 
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cuj("") + nodeId, this);
 
-        items[4].bve(false);
-        items[7].bve(false);
+        items[4].SetVisible(false);
+        items[7].SetVisible(false);
         items[10].FitUnitText();
 
-        items[1].bvi(delegate (string change)
+        items[1].AddInputListener(delegate (string change)
         {
             OnInputChanged(change);
         });
-        items[2].bvi(delegate (string change)
+        items[2].AddInputListener(delegate (string change)
         {
             OnInputChanged(change);
         });
-        items[3].bvh(delegate (int change)
+        items[3].AddDropdownListener(delegate (int change)
         {
             OnRateOptionChanged(change);
         });
-        items[4].bvi(delegate (string change)
+        items[4].AddInputListener(delegate (string change)
         {
             OnInputChanged(change);
         });
-        items[5].bvh(delegate (int change)
+        items[5].AddDropdownListener(delegate (int change)
         {
             OnModeChanged(change);
         });
-        items[6].bvh(delegate (int change)
+        items[6].AddDropdownListener(delegate (int change)
         {
             OnUnitChanged(change);
         });
 
-        items[12].bvh(delegate (int change)
+        items[12].AddDropdownListener(delegate (int change)
         {
             OnResultModeChanged(change);
         });
 
-        items[7].bvi(delegate (string change)
+        items[7].AddInputListener(delegate (string change)
         {
             OnInputChanged(change);
         });
@@ -197,7 +197,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     }
 
     //保存
-    public void s(string zv)
+    public void SaveFile(string zv)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -233,7 +233,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
 
     }
 
-    public void h()
+    public void InitOutput()
     {
 
     }
@@ -300,7 +300,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         new InterfaceClass.Toast(StringDecoder.cur(""), false);
     }
 
-    public void k()
+    public void ClearInputs()
     {
        
         items[13].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
@@ -446,11 +446,11 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     {
         if (change == 4)
         {
-            items[4].bve(true);
+            items[4].SetVisible(true);
         }
         else
         {
-            items[4].bve(false);
+            items[4].SetVisible(false);
         }
         Recalculate();
     }
@@ -460,13 +460,13 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     {
         if (change == 0)
         {
-            items[6].bve(true);
-            items[7].bve(false);
+            items[6].SetVisible(true);
+            items[7].SetVisible(false);
         }
         else
         {
-            items[6].bve(false);
-            items[7].bve(true);
+            items[6].SetVisible(false);
+            items[7].SetVisible(true);
         }
         Recalculate();
     }

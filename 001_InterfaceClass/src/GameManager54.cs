@@ -34,7 +34,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         InterfaceClass.LabelPanel panel = (object)items[18] as InterfaceClass.LabelPanel;
         if (index == 0)
         {
-            items[17].bve(false);
+            items[17].SetVisible(false);
             panel.label1.text = StringDecoder.cvd("UJW/5bqm");
             panel.titleLb.text = StringDecoder.cvd("9Q==");
             panel.label2.text = StringDecoder.cvd("1A==");
@@ -42,18 +42,18 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         }
         if (index == 1)
         {
-            items[17].bve(true);
+            items[17].SetVisible(true);
             panel.label1.text = StringDecoder.cvd("");
             panel.titleLb.text = StringDecoder.cvd("9W8=");
             panel.label2.text = StringDecoder.cvd("1A==");
             return;
         }
-        items[17].bve(true);
+        items[17].SetVisible(true);
         panel.label1.text = StringDecoder.cvd("");
         panel.titleLb.text = StringDecoder.cvd("2g==");
         panel.label2.text = StringDecoder.cvd("2m0=");
     }
-    public void s(string name)
+    public void SaveFile(string name)
     {
         System.Xml.XmlDocument document = new System.Xml.XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -78,20 +78,20 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         get { return spriteText; }
         set { spriteText = value; }
     }
-    public void h()
+    public void InitOutput()
     {
     }
-    public void j()
+    public void UpdateResult()
     {
         if (CheckRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
-                dialog.brk(StringDecoder.cvf(""),
+                dialog.SetTitleAndContent(StringDecoder.cvf(""),
                     StringDecoder.cvf(""));
-                dialog.brr();
-                dialog.brs(delegate { MainManager.mainManager.OpenContactPage(); });
+                dialog.Show();
+                dialog.SetButton1Action(delegate { MainManager.mainManager.OpenContactPage(); });
             }
             else
             {
@@ -197,8 +197,8 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cvb("SW1scy8=") + sectionType,
             this);
         LoadNode(GameManagerHelper.node);
-        items[16].bvh(new UnityEngine.Events.UnityAction<int>(OnCalcTypeChanged));
-        items[17].bve(false);
+        items[16].AddDropdownListener(new UnityEngine.Events.UnityAction<int>(OnCalcTypeChanged));
+        items[17].SetVisible(false);
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cvb("SW1scy8=") + sectionType);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
@@ -238,7 +238,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
             }
         }
     }
-    public void k()
+    public void ClearInputs()
     {
         ((UnityEngine.Component)items[18].objTransform).GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -303,7 +303,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         items[10].FitUnitText();
         RefreshValues();
     }
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = sectionType;
         UnityEngine.SceneManagement.SceneManager.LoadScene(StringDecoder.cvc(""));

@@ -41,8 +41,8 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         setIntroduceParam(GameManagerHelper.node);
 
         #region 执行回调函数
-        items[17].bvh(onTypeChanged);
-        items[18].bve(false);
+        items[17].AddDropdownListener(onTypeChanged);
+        items[18].SetVisible(false);
         #endregion
 
         poupContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStart("j21scy8=") + btn_NodeId);
@@ -111,7 +111,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     }
     #endregion
     #region 计算函数的回调函数
-    public void k()
+    public void ClearInputs()
     {
         items[19].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         outputText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -130,21 +130,21 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         InterfaceClass.LabelPanel panel = items[19] as InterfaceClass.LabelPanel;
         if (index == 0)
         {
-            items[18].bve(false);
+            items[18].SetVisible(false);
             panel.label1.text = "数值";
             panel.titleLb.text = StringDecoder.DecodeLabel("2A==");
             panel.label2.text = StringDecoder.DecodeLabel("+Q==");
         }
         else if (index == 1)
         {
-            items[18].bve(true);
+            items[18].SetVisible(true);
             panel.label1.text = "数值";
             panel.titleLb.text = StringDecoder.DecodeLabel("2G8=");
             panel.label2.text = StringDecoder.DecodeLabel("+Q==");
         }
         else
         {
-            items[18].bve(true);
+            items[18].SetVisible(true);
             panel.label1.text = "数值";
             panel.titleLb.text = StringDecoder.DecodeLabel("9w==");
             panel.label2.text = StringDecoder.DecodeLabel("920=");
@@ -155,7 +155,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 配筋-保存参数到暂存
     /// </summary>
-    public void s(string text)
+    public void SaveFile(string text)
     {
         XmlDocument doc = new XmlDocument();
         String timeName = DateTime.Now.ToFileTime().ToString();
@@ -182,9 +182,9 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     public void ExportSectionFile(string text)
     {
-        s(text);
+        SaveFile(text);
     }
-    public void h()
+    public void InitOutput()
     {
     }
     public void OnEmptyAction()
@@ -257,7 +257,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 计算
     /// </summary>
-    public void j()
+    public void UpdateResult()
     {
         if (checkFondDate() != 10)
         {
@@ -265,9 +265,9 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             {
                 InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
                 //设置对话框按钮
-                dialog.brk(MainManager.langDict["btn_exittip"], MainManager.langDict["btn_exittip"]);
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent(MainManager.langDict["btn_exittip"], MainManager.langDict["btn_exittip"]);
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
             {
@@ -318,7 +318,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     public void OnCalculate()
     {
-        j();
+        UpdateResult();
     }
     /// <summary>
     /// 视图-设置是否显示单位栏
@@ -400,7 +400,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <summary>
     /// 返回菜单
     /// </summary>
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = btn_NodeId;
         SceneManager.LoadScene("Menu");

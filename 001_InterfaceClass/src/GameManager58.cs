@@ -73,7 +73,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -81,7 +81,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
     }
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string text = DateTime.Now.ToFileTime().ToString();
@@ -98,7 +98,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.cxu("FK+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeType;
         SceneManager.LoadScene("SuanchuanView");
@@ -150,8 +150,8 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         ShowPendingMessage(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.cxj("gW1scy8=") + nodeType, this);
         LoadSection(GameManagerHelper.node);
-        items[14].bvh(OnFormulaChanged);//计算公式
-        items[15].bve(false);//能力
+        items[14].AddDropdownListener(OnFormulaChanged);//计算公式
+        items[15].SetVisible(false);//能力
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cxj("gW1scy8=") + nodeType);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(onChangeParamsShowUnit);
@@ -232,7 +232,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void OnCalculateClicked()
     {
-        j();
+        UpdateResult();
     }
 
     private void onSectionAreaUnitChange(int a)
@@ -262,19 +262,19 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void SaveSectionFileAs(string bcs)
     {
-        s(bcs);
+        SaveFile(bcs);
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (ValidateRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk("此功能需要", "高级专业用户才能使用");
-                dialog.brr();
-                dialog.brs(delegate
+                dialog.SetTitleAndContent("此功能需要", "高级专业用户才能使用");
+                dialog.Show();
+                dialog.SetButton1Action(delegate
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -330,7 +330,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return spriteStrValue;
     }
 
-    public void k()
+    public void ClearInputs()
     {
         ((Component)items[16].objTransform).GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         ((Component)resultText).GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -343,7 +343,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void RefreshLabelControls()
     {
-        k();
+        ClearInputs();
     }
 
     private void OnFormulaChanged(int a)
@@ -351,21 +351,21 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel cb2 = items[16] as LabelPanel;
         if (a == 0)
         {
-            items[15].bve(false);
+            items[15].SetVisible(false);
             cb2.label1.text = StringDecoder.cxl("5ZW/5bqm");
             cb2.titleLb.text = StringDecoder.cxl("QA==");
             cb2.label2.text = StringDecoder.cxl("YQ==");
         }
         else if (a == 1)
         {
-            items[15].bve(true);
+            items[15].SetVisible(true);
             cb2.label1.text = "";
             cb2.titleLb.text = StringDecoder.cxl("QG8=");
             cb2.label2.text = StringDecoder.cxl("YQ==");
         }
         else
         {
-            items[15].bve(true);
+            items[15].SetVisible(true);
             cb2.label1.text = "";
             cb2.titleLb.text = StringDecoder.cxl("bw==");
             cb2.label2.text = StringDecoder.cxl("b20=");

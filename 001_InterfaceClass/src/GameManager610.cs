@@ -50,7 +50,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         catch (Exception e) { thekye = -10; }
         return thekye;
     }
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene("54ID");
@@ -64,7 +64,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         ClearBoundText(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout("221scy8=" + nodeID, this);
         InitXML(GameManagerHelper.node);
-        items[16].bvh(GradeEvent);
+        items[16].AddDropdownListener(GradeEvent);
         popItem = PopFactory.LoadPopItemsFromAsset("221scy8=" + nodeID);
         popItem[0].setElement(AppSettings.isShowUnit);
         popItem[0].addListiner(new UnityAction<bool>(ToggleEvent));
@@ -157,16 +157,16 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
 
     }
-    public void j()
+    public void UpdateResult()
     {
         if (TestKey() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog pUp = new ConfirmDialog(true);
-                pUp.brk(0.7311f.ToString(), 0.4547f.ToString());
-                pUp.brr();
-                pUp.brs(() =>
+                pUp.SetTitleAndContent(0.7311f.ToString(), 0.4547f.ToString());
+                pUp.Show();
+                pUp.SetButton1Action(() =>
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -192,12 +192,12 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         CalText.text = "";
         CalText.DOText(theMF, 1);
     }
-    public void k()
+    public void ClearInputs()
     {
         items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         CalText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
-    public void h()
+    public void InitOutput()
     {
     }
     private XmlNode node
@@ -217,7 +217,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         if (testStr != "") { new Toast("", false); AppSettings.extraInfo = ""; }
     }
     //用来保存数据吧
-    public void s(string str)
+    public void SaveFile(string str)
     {
         XmlDocument doc = new XmlDocument();
         string today = System.DateTime.Now.ToFileTime().ToString();

@@ -40,7 +40,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         ClearPendingText(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.daa("uG1scy8=") + nodeID, this);
         UpdateData(this.node);
-        items[13].bvh(EventCtrl);
+        items[13].AddDropdownListener(EventCtrl);
         //(parameter) 组件实例化 
         elements = PopFactory.LoadPopItemsFromAsset(StringDecoder.daa("uG1scy8=") + nodeID);
 
@@ -59,7 +59,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         elements[3].addListiner(delegate (int val) { ShowUnitMassCtrl(val); });
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[14].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         priceLabel.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -89,17 +89,17 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return -10;
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (GetVestedCount() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog uIWarningin = new ConfirmDialog(true);
-                uIWarningin.brk("高级账户\n切割成本估算功能", "");
+                uIWarningin.SetTitleAndContent("高级账户\n切割成本估算功能", "");
 
-                uIWarningin.brr();
-                uIWarningin.brs(delegate { MainManager.mainManager.OpenContactPage(); });
+                uIWarningin.Show();
+                uIWarningin.SetButton1Action(delegate { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             GameObject.Find("Manager").GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -197,11 +197,11 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
     #endregion
 
-    public void h()
+    public void InitOutput()
     {
     }
 
-    public void s(string name)
+    public void SaveFile(string name)
     {
         XmlDocument doc = new XmlDocument();
         string preTime = DateTime.Now.ToFileTime().ToString();
@@ -219,7 +219,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dai("Ua+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene("CalculationCost");

@@ -81,7 +81,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	{
 		spriteValue = value;
 	}
-	public void j()
+	public void UpdateResult()
 	{
 		if (GetRegistrationState() == 10)
 		{
@@ -127,9 +127,9 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		else if (AppSettings.isSeniorAccount)
 		{
 			ConfirmDialog dialog = new ConfirmDialog(true);
-			dialog.brk(StringDecoder.daq(""), StringDecoder.daq(""));
-			dialog.brr();
-			dialog.brs(() => MainManager.mainManager.OpenContactPage());
+			dialog.SetTitleAndContent(StringDecoder.daq(""), StringDecoder.daq(""));
+			dialog.Show();
+			dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 		}
 		else
 		{
@@ -182,9 +182,9 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		else if (AppSettings.isSeniorAccount)
 		{
 			ConfirmDialog dialog = new ConfirmDialog(true);
-			dialog.brk(StringDecoder.daq(""), StringDecoder.daq(""));
-			dialog.brr();
-			dialog.brs(() => MainManager.mainManager.OpenContactPage());
+			dialog.SetTitleAndContent(StringDecoder.daq(""), StringDecoder.daq(""));
+			dialog.Show();
+			dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 		}
 		else
 		{
@@ -273,8 +273,8 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		ShowAndClearMessage(AppSettings.extraInfo);
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dam("tm1scy8=") + id, this);
 		LoadSection(GameManagerHelper.node);
-		items[15].bvh(new UnityAction<int>(OnCheckTypeChanged));
-		items[16].bve(false);
+		items[15].AddDropdownListener(new UnityAction<int>(OnCheckTypeChanged));
+		items[16].SetVisible(false);
 		popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dam("tm1scy8=") + id);
 		popContainerItems[0].setElement(AppSettings.isShowUnit);
 		popContainerItems[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
@@ -294,27 +294,27 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		LabelPanel panel = items[17] as LabelPanel;
 		if (checkType == 0)
 		{
-			items[16].bve(false);
+			items[16].SetVisible(false);
 			panel.label1.text = StringDecoder.dao("\u00f1");
 			panel.titleLb.text = StringDecoder.dao("LA==");
 			panel.label2.text = StringDecoder.dao("DQ==");
 		}
 		else if (checkType == 1)
 		{
-			items[16].bve(true);
+			items[16].SetVisible(true);
 			panel.label1.text = StringDecoder.dao("\u00d5");
 			panel.titleLb.text = StringDecoder.dao("LG8=");
 			panel.label2.text = StringDecoder.dao("DQ==");
 		}
 		else
 		{
-			items[16].bve(true);
+			items[16].SetVisible(true);
 			panel.label1.text = StringDecoder.dao("\u00d4");
 			panel.titleLb.text = StringDecoder.dao("Aw==");
 			panel.label2.text = StringDecoder.dao("A20=");
 		}
 	}
-	public void k()
+	public void ClearInputs()
 	{
 		items[17].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		label.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -329,12 +329,12 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		MainManager.nodeID = id;
 		SceneManager.LoadScene(StringDecoder.dan("\u00b8"));
 	}
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = id;
 		SceneManager.LoadScene(StringDecoder.dan("\u00b8"));
 	}
-	public void s(string name)
+	public void SaveFile(string name)
 	{
 		XmlDocument document = new XmlDocument();
 		string fileTime = System.DateTime.Now.ToFileTime().ToString();
@@ -366,7 +366,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		document.Save(filePath);
 		new Toast(StringDecoder.dax("E6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
-	public void h()
+	public void InitOutput()
 	{
 	}
 	public void EmptyHandler()

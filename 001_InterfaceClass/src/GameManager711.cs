@@ -88,8 +88,8 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
         ShowPendingMessage(AppSettings.extraInfo);
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dbb("OG1scy8=") + itemName, this);
         ShowNode(GameManagerHelper.node);
-		items[23].bvh(OnCalcTypeChanged);
-		items[24].bve(false);
+		items[23].AddDropdownListener(OnCalcTypeChanged);
+		items[24].SetVisible(false);
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dbb("OG1scy8=") + itemName);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(OnShowUnitChanged);
@@ -106,7 +106,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
     }
 
 	//保存文件
-	public void s(string bfz)
+	public void SaveFile(string bfz)
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = System.DateTime.Now.ToFileTime().ToString();
@@ -141,7 +141,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 		new Toast(StringDecoder.dbm("已保存到"), false);
 	}
 
-    public void j()
+    public void UpdateResult()
     {
 		if (CheckRegistration() == 10)
         {
@@ -184,9 +184,9 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 			if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.dbf("5collOW3nui3mg=="), StringDecoder.dbf("5bCG6Lez6L2s6auY57qn54mI"));
-                dialog.brr();
-                dialog.brs(delegate
+                dialog.SetTitleAndContent(StringDecoder.dbf("5collOW3nui3mg=="), StringDecoder.dbf("5bCG6Lez6L2s6auY57qn54mI"));
+                dialog.Show();
+                dialog.SetButton1Action(delegate
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -197,12 +197,12 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             }
 		}  
     }
-    public void k()
+    public void ClearInputs()
     {
         items[25].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
-    public void h()
+    public void InitOutput()
     {
        
     }
@@ -252,9 +252,9 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.dbf("5collOW3nui3mg=="), StringDecoder.dbf("5bCG6Lez6L2s6auY57qn54mI"));
-                dialog.brr();
-                dialog.brs(delegate
+                dialog.SetTitleAndContent(StringDecoder.dbf("5collOW3nui3mg=="), StringDecoder.dbf("5bCG6Lez6L2s6auY57qn54mI"));
+                dialog.Show();
+                dialog.SetButton1Action(delegate
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -399,28 +399,28 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
         LabelPanel c = (LabelPanel)items[25];
         if (a == 0)
         {
-            items[24].bve(false);
+            items[24].SetVisible(false);
             c.label1.text = StringDecoder.dbd("");
             c.titleLb.text = StringDecoder.dbd("Bg==");
             c.label2.text = StringDecoder.dbd("Jw==");
         }
         else if (a == 1)
         {
-            items[24].bve(true);
+            items[24].SetVisible(true);
             c.label1.text = StringDecoder.dbd("");
             c.titleLb.text = StringDecoder.dbd("Bm8=");
             c.label2.text = StringDecoder.dbd("Jw==");
         }
         else
         {
-            items[24].bve(true);
+            items[24].SetVisible(true);
             c.label1.text = StringDecoder.dbd("");
             c.titleLb.text = StringDecoder.dbd("KQ==");
             c.label2.text = StringDecoder.dbd("KW0=");
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = itemName;
         SceneManager.LoadScene(StringDecoder.dbc("泸5sLIzg="));

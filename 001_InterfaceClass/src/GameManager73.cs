@@ -25,11 +25,11 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         this.nodeID = StringDecoder.dbq("VTM=");
         UnityEngine.Transform transform = GameObject.Find(StringDecoder.dbq("")).transform;
         this.resultText = transform.Find(StringDecoder.dbq("")).GetComponent<UnityEngine.UI.Text>();
-        this.t(AppSettings.extraInfo);
+        this.LoadFile(AppSettings.extraInfo);
         this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dbq("Om1scy8=") + this.nodeID, this);
         this.LoadNode(GameManagerHelper.node);
-        this.items[7].bvh(new UnityAction<int>(this.OnStrengthChanged));
-        this.items[8].bve(false);
+        this.items[7].AddDropdownListener(new UnityAction<int>(this.OnStrengthChanged));
+        this.items[8].SetVisible(false);
         List<string> list = new List<string>();
         string[] array = null;
         switch (this.ID)
@@ -237,24 +237,24 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = this.nodeID;
         SceneManager.LoadScene(StringDecoder.dbr("om5xcC+byMXkvJw5"));
     }
 
-    public void k()
+    public void ClearInputs()
     {
         this.items[5].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         this.items[8].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         this.resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
-    public void t(string a)
+    public void LoadFile(string a)
     {
         if (a == "")
         {
@@ -264,7 +264,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         AppSettings.extraInfo = "";
     }
 
-    public void j()
+    public void UpdateResult()
     {
         double dou = 0d;
         double.TryParse(this.items[5].value, out dou);
@@ -349,7 +349,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         ShortcutExtensions46.DOText(this.resultText, text.ToString(), 1f, true, ScrambleMode.None, null);
     }
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string text = DateTime.Now.ToFileTime().ToString();
@@ -370,10 +370,10 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
     {
         if ((this.items[7] as IValueControl).value == StringDecoder.dbs(""))
         {
-            this.items[8].bve(true);
+            this.items[8].SetVisible(true);
             return;
         }
-        this.items[8].bve(false);
+        this.items[8].SetVisible(false);
     }
 
     private void LoadNode(System.Xml.XmlNode xmlNode)

@@ -22,16 +22,16 @@ public class GameManager74 : MonoBehaviour,
     double A;
     double reducedValue;
 
-    public void j()
+    public void UpdateResult()
     {
         if (CheckRegistration() != 10)
         {
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.ConfirmDialog dialog = new InterfaceClass.ConfirmDialog(true);
-                dialog.brk( "文件过多", "测试版只允许保存十个文件。" );
-                dialog.brr();
-                dialog.brs(new UnityEngine.Events.UnityAction(()=>{MainManager.mainManager.OpenContactPage();}));
+                dialog.SetTitleAndContent( "文件过多", "测试版只允许保存十个文件。" );
+                dialog.Show();
+                dialog.SetButton1Action(new UnityEngine.Events.UnityAction(()=>{MainManager.mainManager.OpenContactPage();}));
             }
             else
             {
@@ -149,21 +149,21 @@ public class GameManager74 : MonoBehaviour,
         InterfaceClass.LabelPanel s = items[23] as InterfaceClass.LabelPanel;
         if (a == 0)
         {
-            items[22].bve(false);
+            items[22].SetVisible(false);
             s.label1.text = "";
             s.titleLb.text = StringDecoder.dcb("PA==");
             s.label2.text = StringDecoder.dcb("HQ==");
         }
         else if (a == 1)
         {
-            items[22].bve(true);
+            items[22].SetVisible(true);
             s.label1.text = "";
             s.titleLb.text = StringDecoder.dcb("PG8=");
             s.label2.text = StringDecoder.dcb("HQ==");
         }
         else
         {
-            items[22].bve(true);
+            items[22].SetVisible(true);
             s.label1.text = "";
             s.titleLb.text = StringDecoder.dcb("Ew==");
             s.label2.text = StringDecoder.dcb("E20=");
@@ -263,7 +263,7 @@ public class GameManager74 : MonoBehaviour,
         new InterfaceClass.Toast("截面质量单位已经改变", false);
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[23].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -282,8 +282,8 @@ public class GameManager74 : MonoBehaviour,
 
         LoadNode(GameManagerHelper.node);
 
-        items[ 21 ].bvh( OnForceTypeChanged );
-        items[ 22 ].bve( false );
+        items[ 21 ].AddDropdownListener( OnForceTypeChanged );
+        items[ 22 ].SetVisible( false );
 
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset( "Tittle/Result/PopManager/" + typeName );
         popItems[ 0 ].setElement( AppSettings.isShowUnit );
@@ -331,7 +331,7 @@ public class GameManager74 : MonoBehaviour,
         RefreshSectionValues();
     }
 
-    public void s( string fileName )
+    public void SaveFile( string fileName )
     {
         XmlDocument document = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -348,13 +348,13 @@ public class GameManager74 : MonoBehaviour,
         new InterfaceClass.Toast( StringDecoder.dck("y6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false );
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = typeName;
         SceneManager.LoadScene( "Activity1" );
     }
 
-    public void h()
+    public void InitOutput()
     {
 
     }

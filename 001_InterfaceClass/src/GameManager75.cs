@@ -123,9 +123,9 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dco("SW1scy8=")+optionid,this);
 		getDataFromNode (GameManagerHelper.node);
 
-		items [22].bvh (itemContainerValueChanged);
+		items [22].AddDropdownListener (itemContainerValueChanged);
 
-		items [23].bve (false);
+		items [23].SetVisible (false);
 
 		optionItem = PopFactory.LoadPopItemsFromAsset (StringDecoder.dco("SW1scy8=")+optionid);
 		optionItem [0].setElement (AppSettings.isShowUnit);
@@ -146,19 +146,19 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		LabelPanel panel = items [24] as LabelPanel;
 		switch (index) {
 		case 0:
-			items [23].bve (false);
+			items [23].SetVisible (false);
 			panel.label1.text = "";
 			panel.titleLb.text = StringDecoder.dcq("1w==");
 			panel.label2.text = StringDecoder.dcq("9g==");
 			break;
 		case 1:
-			items [23].bve (true);
+			items [23].SetVisible (true);
 			panel.label1.text = "";
 			panel.titleLb.text = StringDecoder.dcq("128=");
 			panel.label2.text = StringDecoder.dcq("9g==");
 			break;
 		default:
-			items [23].bve (true);
+			items [23].SetVisible (true);
 			panel.label1.text = "";
 			panel.titleLb.text = StringDecoder.dcq("+A==");
 			panel.label2.text = StringDecoder.dcq("+G0=");
@@ -166,14 +166,14 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		}
 	}
 
-	public void j ()
+	public void UpdateResult ()
 	{
 		if (CheckCode() != 10) {
 			if (AppSettings.isSeniorAccount) {
 				ConfirmDialog dialog = new ConfirmDialog (true);
-				dialog.brk ("计算需授权激活","高级授权账户即可激活");
-				dialog.brr ();
-				dialog.brs (()=>{
+				dialog.SetTitleAndContent ("计算需授权激活","高级授权账户即可激活");
+				dialog.Show ();
+				dialog.SetButton1Action (()=>{
 					MainManager.mainManager.OpenContactPage ();
 				});
 			} else {
@@ -205,7 +205,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	public void CalculateResult ()
 	{
-		j ();
+		UpdateResult ();
 	}
 
 	void getMassFactor(int value){
@@ -227,7 +227,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		ShowPendingMessage (text);
 	}
 
-	public void f ()
+	public void GoBack ()
 	{
 		MainManager.nodeID = optionid;
 		UnityEngine.SceneManagement.SceneManager.LoadScene (itemModePath);
@@ -239,16 +239,16 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		UnityEngine.SceneManagement.SceneManager.LoadScene (itemModePath);
 	}
 
-	public void k(){
+	public void ClearInputs(){
 		items [24].objTransform.GetComponentInChildren<LabelCtrl> ().FadeAndClearInput ();
 		resultText.GetComponent<LabelCtrl> ().FadeAndClearLabel ();
 	}
 
 	public void RefreshLabelControls(){
-		k ();
+		ClearInputs ();
 	}
 
-	public void h(){
+	public void InitOutput(){
 	}
 
 	public void Noop(){
@@ -325,7 +325,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		return -10;
 	}
 
-	public void s(string text){
+	public void SaveFile(string text){
 		XmlDocument doc = new XmlDocument ();
 		string filename = System.DateTime.Now.ToFileTime ().ToString ();
 		string path = Application.persistentDataPath + "/" + optionid + StringDecoder.dcz("pQ==") + filename + ".xml";
@@ -343,6 +343,6 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	}
 
 	public void SaveSectionXml(string text){
-		s (text);
+		SaveFile (text);
 	}
 }

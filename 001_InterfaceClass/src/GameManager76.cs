@@ -73,7 +73,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	}
 	
 	
-	public void k()
+	public void ClearInputs()
 	{
 		items[23].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
 		text.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -89,8 +89,8 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.ddd("qm1scy8=")+nodeID, this);
 	UpdateNodeUI(GameManagerHelper.node);
-    items[21].bvh (ChangeWelding);
-	items[22].bve(false);
+    items[21].AddDropdownListener (ChangeWelding);
+	items[22].SetVisible(false);
 
 	pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.ddd("qm1scy8=")+nodeID);
 	pops[0].setElement(AppSettings.isShowUnit);
@@ -145,21 +145,21 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		LabelPanel item = (object)items[23] as LabelPanel;
 		if (i == 0)
 		{
-			items[22].bve(false);
+			items[22].SetVisible(false);
 			item.label1.text = "厚度";
 			item.titleLb.text = StringDecoder.ddf("7w==");
 			item.label2.text = StringDecoder.ddf("zg==");
 		}
 		else if(i == 1)
 		{
-			items[22].bve(true);
+			items[22].SetVisible(true);
 			item.label1.text = "厚度";
 			item.titleLb.text = StringDecoder.ddf("728=");
 			item.label2.text = StringDecoder.ddf("zg==");
 		}
 		else
 		{
-			items[22].bve(true);
+			items[22].SetVisible(true);
 			item.label1.text = "焊缝高度";
 			item.titleLb.text = StringDecoder.ddf("wA==");
 			item.label2.text = StringDecoder.ddf("wG0=");
@@ -174,7 +174,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
 
 	
-    public void j()
+    public void UpdateResult()
     {
         if(CheckRegistration() != 10)
 		{
@@ -184,9 +184,9 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				return;
 			}
 			ConfirmDialog item = new ConfirmDialog(true);
-			item.brk("次数已用完","VIP已到期");
-			item.brr();
-			item.brs(()=>{MainManager.mainManager.OpenContactPage();});
+			item.SetTitleAndContent("次数已用完","VIP已到期");
+			item.Show();
+			item.SetButton1Action(()=>{MainManager.mainManager.OpenContactPage();});
 			return;
 		}
 		string stext = "";
@@ -228,7 +228,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		text.DOText(stext.ToString(), 1);
 		return;
 	}
-	public void f()
+	public void GoBack()
 	{
 		MainManager.nodeID = nodeID;
 		SceneManager.LoadScene("Section");
@@ -239,7 +239,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		set{typeString = value;}
 	}
 
-	public void s(string name)
+	public void SaveFile(string name)
 	{
 		XmlDocument xmldoc = new XmlDocument();            
 		String datePStr = System.DateTime.Now.ToFileTime().ToString();
@@ -274,7 +274,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		new Toast("重新计算属性成功", false);
 	}
 
-	public void h()
+	public void InitOutput()
 	{
 	}
 

@@ -156,8 +156,8 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[18].SetTitle(StringDecoder.dds(""));
         items[19].SetTitle(StringDecoder.dds(""));
 
-        items[25].bvh(getSpinner);
-        items[26].bve(false);
+        items[25].AddDropdownListener(getSpinner);
+        items[26].SetVisible(false);
 
         popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dds("Hm1scy8=") + nodeID);
 
@@ -180,7 +180,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         popContainerItems[5].addListiner(setMassUnit);
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (readUserInfoV2() != 10)
         {
@@ -188,9 +188,9 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog rcodeCtrl = new ConfirmDialog(true);
-                rcodeCtrl.brk(Language.AccountPwd, Language.as_hode);
-                rcodeCtrl.brr();
-                rcodeCtrl.brs(() => { MainManager.mainManager.OpenContactPage(); });
+                rcodeCtrl.SetTitleAndContent(Language.AccountPwd, Language.as_hode);
+                rcodeCtrl.Show();
+                rcodeCtrl.SetButton1Action(() => { MainManager.mainManager.OpenContactPage(); });
             }
             else
             {
@@ -257,7 +257,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         this.value.DOText(divide + "", 1.0f);
     }
 
-    public void k()
+    public void ClearInputs()
     {
 
         items[27].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
@@ -265,7 +265,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -284,7 +284,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel sx = items[27] as LabelPanel;
         if (value == 0)
         {
-            items[26].bve(false);
+            items[26].SetVisible(false);
             sx.label1.text = StringDecoder.ddu("");
             sx.titleLb.text = StringDecoder.ddu("Yw==");
             sx.label2.text = StringDecoder.ddu("Qg==");
@@ -292,7 +292,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
         else if (value == 1)
         {
-            items[26].bve(true);
+            items[26].SetVisible(true);
             sx.label1.text = StringDecoder.ddu("");
             sx.titleLb.text = StringDecoder.ddu("Y28=");
             sx.label2.text = StringDecoder.ddu("Qg==");
@@ -300,7 +300,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
         else
         {
-            items[26].bve(true);
+            items[26].SetVisible(true);
             sx.label1.text = StringDecoder.ddu("");
             sx.titleLb.text = StringDecoder.ddu("TA==");
             sx.label2.text = StringDecoder.ddu("TG0=");
@@ -366,13 +366,13 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dec("5o+C5pWw6K6+572u5oiQ5Yqf"), false);
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeID;
         SceneManager.LoadScene("MainEntrance");
     }
 
-    public void s(string emsg)
+    public void SaveFile(string emsg)
     {
         XmlDocument docum = new XmlDocument();
         string fileName = DateTime.Now.ToFileTime().ToString();

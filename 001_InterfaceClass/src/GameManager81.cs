@@ -61,9 +61,9 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		resultText = k.Find(StringDecoder.dei("")).GetComponent<Text>(); 
 
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dei("") + nodeId, this); 
-		items[items.Length - 2].bvh(OnShapeChanged); 
+		items[items.Length - 2].AddDropdownListener(OnShapeChanged); 
 		items[items.Length - 1].FitUnitText(); 
-		items[items.Length - 1].bve(false); 
+		items[items.Length - 1].SetVisible(false); 
 		LoadRecordFromPath(AppSettings.extraInfo);
 
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dei("")+nodeId);
@@ -87,7 +87,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		spriteText = value; 
 	} 
 
-	public void mc() {
+	public void ToggleBigResult() {
 		Transform k = GameObject.Find(StringDecoder.dem("")).transform;
 		Text text = k.Find(StringDecoder.dem("")).GetComponent<Text>();
 		GameObject gameObject = k.Find(StringDecoder.dem("")).gameObject;
@@ -150,7 +150,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		set {typeText = value;}
 	} 
 
-	public void s(string name) {
+	public void SaveFile(string name) {
 		XmlDocument n = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();
 		string text2 = Application.persistentDataPath + StringDecoder.des("") + nodeId + StringDecoder.des("7w==") + text + StringDecoder.des("");
@@ -303,9 +303,9 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		} else {
 			if (AppSettings.isSeniorAccount) {
 				ConfirmDialog obj = new ConfirmDialog(true);
-				obj.brk(StringDecoder.del("oauY57qn5Yqf6IO95Zyo57q/6aqM6K+B5aSx6LSlCuegtOino+eJiOeUqOaIt+ivt+aUvuW8g+W5u+aDswrlpoLlt7Lku5jotLnkvYbml6Dms5Xop6PplIHvvIzlj6/ogZTns7vkvZzogIU="), StringDecoder.del("oIGU57O75L2c6ICF"));
-				obj.brr();
-				obj.brs(delegate {
+				obj.SetTitleAndContent(StringDecoder.del("oauY57qn5Yqf6IO95Zyo57q/6aqM6K+B5aSx6LSlCuegtOino+eJiOeUqOaIt+ivt+aUvuW8g+W5u+aDswrlpoLlt7Lku5jotLnkvYbml6Dms5Xop6PplIHvvIzlj6/ogZTns7vkvZzogIU="), StringDecoder.del("oIGU57O75L2c6ICF"));
+				obj.Show();
+				obj.SetButton1Action(delegate {
 					MainManager.mainManager.OpenContactPage();
 				});
 			} else {
@@ -319,7 +319,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		typeText = value;
 	}
 
-	public void f() {
+	public void GoBack() {
 		if (CurrentMode == ViewMode.InputData) {
 			MainManager.nodeID = nodeId;
 			SceneManager.LoadScene(StringDecoder.dej(""));
@@ -345,7 +345,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		return spriteText;
 	} 
 
-	public void j() {
+	public void UpdateResult() {
 		if (CheckRegistration() == StringDecoder.del("PHR0")) {
 			string str = ""; 
 			bool fo = true; //上一步是否通行
@@ -411,9 +411,9 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		} else {
 			if (AppSettings.isSeniorAccount) {
 				ConfirmDialog obj = new ConfirmDialog(true);
-				obj.brk(StringDecoder.del("oauY57qn5Yqf6IO95Zyo57q/6aqM6K+B5aSx6LSlCuegtOino+eJiOeUqOaIt+ivt+aUvuW8g+W5u+aDswrlpoLlt7Lku5jotLnkvYbml6Dms5Xop6PplIHvvIzlj6/ogZTns7vkvZzogIU="), StringDecoder.del("oIGU57O75L2c6ICF"));
-				obj.brr();
-				obj.brs(delegate {
+				obj.SetTitleAndContent(StringDecoder.del("oauY57qn5Yqf6IO95Zyo57q/6aqM6K+B5aSx6LSlCuegtOino+eJiOeUqOaIt+ivt+aUvuW8g+W5u+aDswrlpoLlt7Lku5jotLnkvYbml6Dms5Xop6PplIHvvIzlj6/ogZTns7vkvZzogIU="), StringDecoder.del("oIGU57O75L2c6ICF"));
+				obj.Show();
+				obj.SetButton1Action(delegate {
 					MainManager.mainManager.OpenContactPage();
 				});
 			} else {
@@ -447,10 +447,10 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	void OnShapeChanged(int index) {
 		if (index == 5) {
-			items[items.Length - 1].bve(true);
+			items[items.Length - 1].SetVisible(true);
 		} 
 		else {
-			items[items.Length - 1].bve(false);
+			items[items.Length - 1].SetVisible(false);
 		} 
 	} 
 
@@ -461,7 +461,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		}
 	} 
 
-	public void h() {
+	public void InitOutput() {
 		Transform k = GameObject.Find(StringDecoder.dek("")).transform; 
 		resultText.resizeTextMaxSize = 50; 
 		resultText.lineSpacing = 1;

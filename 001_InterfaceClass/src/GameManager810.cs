@@ -65,9 +65,9 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         Transform interfaceContainer = GameObject.Find(StringDecoder.DecodeStartText("neF7ZUfQNiUHp8MBSECtxQ==")).transform;
         resultText = interfaceContainer.Find(StringDecoder.DecodeStartText("e4C2TzzBqaasO3Aklj47oQ==")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartText("EG1scy8=") + nodeID, this);
-        items[items.Length - 2].bvh(ChangePanelShow);
+        items[items.Length - 2].AddDropdownListener(ChangePanelShow);
         items[items.Length - 1].FitUnitText();
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
 
 
         RestoreSavedState(AppSettings.extraInfo);
@@ -103,7 +103,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         switch (Mode)
         {
@@ -115,7 +115,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 }
             default:
                 {
-                    mc();
+                    ToggleBigResult();
                     break;
                 }
         }
@@ -150,11 +150,11 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (index == 5)
         {
-            items[items.Length - 1].bve(true);
+            items[items.Length - 1].SetVisible(true);
         }
         else
         {
-            items[items.Length - 1].bve(false);
+            items[items.Length - 1].SetVisible(false);
         }
     }
     #endregion
@@ -163,7 +163,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     /// <summary>
     ///  save the input data to an .xml file
     /// </summary>
-    public void s(string spriteStr)
+    public void SaveFile(string spriteStr)
     {
         XmlDocument xmlDoc = new XmlDocument();
 
@@ -248,16 +248,16 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         return 't';
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (CheckIsMemberAccount() != 'r')
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.DecodeCalculateText(""), StringDecoder.DecodeCalculateText(""));
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent(StringDecoder.DecodeCalculateText(""), StringDecoder.DecodeCalculateText(""));
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
                 return;
             }
             GameObject.Find(StringDecoder.DecodeCalculateText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -329,7 +329,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         resultText.DOText(textResult, 1, false, ScrambleMode.None);
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         Transform interfaceContainer = GameObject.Find(StringDecoder.DecodeToggleText("neF7ZUfQNiUHp8MBSECtxQ==")).transform;
         Text resultText = interfaceContainer.Find(StringDecoder.DecodeToggleText("e4C2TzzBqaasO3Aklj47oQ==")).GetComponent<Text>();
@@ -347,7 +347,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                     activeItem.SetActive(true);
                     resultText.gameObject.SetActive(true);
                     image2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeToggleText("hW/xRFJ1ybFy444XMU5pLw=="));
-                    j();
+                    UpdateResult();
                     resultText.DOKill();
                     if (basicClass != null)
                         resultText.text = CommonUtils.JoinWithDelimiter(basicClass.resultOutput());
@@ -361,13 +361,13 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                     activeItem.SetActive(false);
                     resultText.gameObject.SetActive(false);
                     image2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.DecodeToggleText("RqtHU/zqgD4rzCR26+yDWg=="));
-                    j();
+                    UpdateResult();
                     break;
                 }
         }
     }
 
-    public void h()
+    public void InitOutput()
     {
         resultText.resizeTextMaxSize = 50;
         resultText.lineSpacing = 1f;

@@ -82,9 +82,9 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.Decode1("GW1scy8=") + nodeID, this);
 
-        items[items.Length - 2].bvh(this.OnValueChanged);
+        items[items.Length - 2].AddDropdownListener(this.OnValueChanged);
         items[items.Length - 1].FitUnitText();
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
         LoadFile(AppSettings.extraInfo);
 
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.Decode1("GW1scy8=") + nodeID);
@@ -98,16 +98,16 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         pops[3].addListiner(OnSAreaChanged);
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (GetRegistrationState() != StringDecoder.Decode5("血色"))
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog setting = new ConfirmDialog(true);
-                setting.brk(StringDecoder.Decode5("VXJsOlNVK0UyWkU1MkVBMzBGM0Y="), StringDecoder.Decode5("amctVg=="));
-                setting.brr();
-                setting.brs(delegate { MainManager.mainManager.OpenContactPage(); });
+                setting.SetTitleAndContent(StringDecoder.Decode5("VXJsOlNVK0UyWkU1MkVBMzBGM0Y="), StringDecoder.Decode5("amctVg=="));
+                setting.Show();
+                setting.SetButton1Action(delegate { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             else
@@ -171,7 +171,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         showText.DOText(str, 1, false);
     }
 
-    public void h()
+    public void InitOutput()
     {
         Transform rootT = GameObject.Find(StringDecoder.Decode3("UmVzdWx0")).transform;
         showText.resizeTextMaxSize = 50;
@@ -215,7 +215,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast(StringDecoder.Decode9("1bqW1eq35q2h55Ch6Ze8rN610w=="), false);
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         Transform rootT = GameObject.Find(StringDecoder.Decode6("UmVzdWx0TnVtYmVy")).transform;
         Text showText = rootT.Find(StringDecoder.Decode6("VGV4dA==")).GetComponent<Text>();
@@ -232,7 +232,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             pane.SetActive(true);
             showText.gameObject.SetActive(true);
             rectImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.Decode6("Q2FudmFzL0hpbnRUaXA="));
-            j();
+            UpdateResult();
 
             if (basic != null)
                 showText.text = CommonUtils.JoinWithDelimiter(basic.resultOutput());
@@ -245,11 +245,11 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             pane.SetActive(false);
             showText.gameObject.SetActive(false);
             rectImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.Decode6("Q2FudmFzL0hpbnRfYmc="));
-            j();
+            UpdateResult();
         }
     }
 
-    public void s(string aString)
+    public void SaveFile(string aString)
     {
         XmlDocument dataMap = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime().ToString();
@@ -280,15 +280,15 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (a == 5)
         {
-            items[items.Length - 1].bve(true);
+            items[items.Length - 1].SetVisible(true);
         }
         else
         {
-            items[items.Length - 1].bve(false);
+            items[items.Length - 1].SetVisible(false);
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         if (Mode == ViewMode.InputData)
         {
@@ -297,7 +297,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
         else
         {
-            mc();
+            ToggleBigResult();
         }
     }
 

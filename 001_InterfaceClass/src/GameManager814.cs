@@ -31,7 +31,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     /// 类型字符串
     /// </summary>
     public string typeStr { set { recordKind = value; } get { return recordKind; } }
-    public void h()
+    public void InitOutput()
     {
         Transform transform = GameObject.Find(StringDecoder.DecodeLayout("YWN0aXZlQ29udGFpbmVy")).transform;
         this.resultText.resizeTextMaxSize = 0x32;
@@ -41,7 +41,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
     private string spriteStrValue;
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument document = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
@@ -74,9 +74,9 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         Transform activeContainer = GameObject.Find(StringDecoder.DecodeStartup("YWN0aXZlQ29udGFpbmVy")).transform;
         resultText = activeContainer.Find(StringDecoder.DecodeStartup("YWN0aXZlUmVzdWx0Q29udGFpbmVyL3Jlc3VsdFRleHQ=")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartup("E21scy8=") + nodeId, this);
-        items[items.Length - 2].bvh(OnShapeChanged);
+        items[items.Length - 2].AddDropdownListener(OnShapeChanged);
         items[items.Length - 1].FitUnitText();
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
         LoadRecord(AppSettings.extraInfo);
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartup("E21scy8=") + nodeId);
         popItems[0].setElement(AppSettings.Decimal.ToString());
@@ -97,9 +97,9 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog panel = new ConfirmDialog(true);
-                panel.brk("开启高级版功能", "输入卡密");
-                panel.brr();
-                panel.brs(() => MainManager.mainManager.OpenContactPage());
+                panel.SetTitleAndContent("开启高级版功能", "输入卡密");
+                panel.Show();
+                panel.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
                 return;
             }
             GameObject.Find(StringDecoder.DecodeCalculation("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -225,16 +225,16 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     /// <summary>
     /// 按钮
     /// </summary>
-    public void j()
+    public void UpdateResult()
     {
         if (this.CheckRegistration() != StringDecoder.DecodeCalculation(""))
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog panel = new ConfirmDialog(true);
-                panel.brk(StringDecoder.DecodeCalculation(""), StringDecoder.DecodeCalculation(""));
-                panel.brr();
-                panel.brs(() => MainManager.mainManager.OpenContactPage());
+                panel.SetTitleAndContent(StringDecoder.DecodeCalculation(""), StringDecoder.DecodeCalculation(""));
+                panel.Show();
+                panel.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
             {
@@ -296,7 +296,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         Transform transform2 = GameObject.Find(StringDecoder.DecodeViewToggle("YWN0aXZlQ29udGFpbmVy")).transform;
         Text text = transform2.Find(StringDecoder.DecodeViewToggle("YWN0aXZlUmVzdWx0Q29udGFpbmVyL3Jlc3VsdFRleHQ=")).GetComponent<Text>();
@@ -331,7 +331,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
 
 
-    public void f()
+    public void GoBack()
     {
         if (this.Mode == ViewMode.InputData)
         {
@@ -508,11 +508,11 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (a == 5)
         {
-            this.items[this.items.Length - 1].bve(true);
+            this.items[this.items.Length - 1].SetVisible(true);
         }
         else
         {
-            this.items[this.items.Length - 1].bve(false);
+            this.items[this.items.Length - 1].SetVisible(false);
         }
     }
 

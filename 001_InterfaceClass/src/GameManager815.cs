@@ -65,7 +65,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void h()
+    public void InitOutput()
     {
         _ = GameObject.Find(StringDecoder.dhk("")).transform;
         Text text = this.resultText;
@@ -91,7 +91,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast(StringDecoder.dht(""), false);
     }
 
-    public void s(string bli)
+    public void SaveFile(string bli)
     {
         XmlDocument xmlDocument = new XmlDocument();
         string str1 = DateTime.Now.ToFileTime().ToString();
@@ -120,9 +120,9 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.dhl(""), StringDecoder.dhl(""));
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent(StringDecoder.dhl(""), StringDecoder.dhl(""));
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
                 GameObject.Find(StringDecoder.dhl("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -175,7 +175,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         if (this.CurrentMode == ViewMode.InputData)
         {
@@ -231,9 +231,9 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         Transform transform = GameObject.Find(StringDecoder.dhi("")).transform;
         this.resultText = transform.Find(StringDecoder.dhi("")).GetComponent<Text>();
         this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dhi("Em1scy8=") + this.nodeId, this);
-        this.items[this.items.Length - 2].bvh(new UnityAction<int>(this.OnShapeChanged));
+        this.items[this.items.Length - 2].AddDropdownListener(new UnityAction<int>(this.OnShapeChanged));
         this.items[this.items.Length - 1].FitUnitText();
-        this.items[this.items.Length - 1].bve(false);
+        this.items[this.items.Length - 1].SetVisible(false);
         this.LoadRecord(AppSettings.extraInfo);
         this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dhi("Em1scy8=") + this.nodeId);
         this.popItems[0].setElement(string.Concat(AppSettings.Decimal));
@@ -351,16 +351,16 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         this.viewMode = blb;
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (this.GetRegistrationState() != StringDecoder.dhl(""))
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.dhl(""), StringDecoder.dhl(""));
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent(StringDecoder.dhl(""), StringDecoder.dhl(""));
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else
                 GameObject.Find(StringDecoder.dhl("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -416,12 +416,12 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void OnShapeChanged(int a)
     {
         if (a == 5)
-            this.items[this.items.Length - 1].bve(true);
+            this.items[this.items.Length - 1].SetVisible(true);
         else
-            this.items[this.items.Length - 1].bve(false);
+            this.items[this.items.Length - 1].SetVisible(false);
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         Transform transform = GameObject.Find(StringDecoder.dhm("")).transform;
         Text component = transform.Find(StringDecoder.dhm("")).GetComponent<Text>();

@@ -49,16 +49,16 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         Transform panel = GameObject.Find(StringDecoder.dhu("")).transform;
         resultText = panel.Find(StringDecoder.dhu("")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dhu("FG1scy8=") + nodeId, this);
-        items[items.Length - 2].bvh(new UnityAction<int>(OnSelectionChanged));
+        items[items.Length - 2].AddDropdownListener(new UnityAction<int>(OnSelectionChanged));
         items[items.Length - 1].FitUnitText();
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
         ToggleItem toggleItem = items[0] as ToggleItem;
         firstToggle = toggleItem.toggles[0];
         secondToggle = toggleItem.toggles[1];
-        items[2].bve(false);
+        items[2].SetVisible(false);
         firstToggle.onValueChanged.AddListener(OnToggleChanged);
         secondToggle.onValueChanged.AddListener(OnToggleChanged);
-        t(AppSettings.extraInfo);
+        LoadFile(AppSettings.extraInfo);
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dhu("FG1scy8=") + nodeId);
         popItems[0].setElement(string.Concat(AppSettings.Decimal));
         popItems[0].addListiner(new UnityAction<string>(OnDecimalChanged));
@@ -76,10 +76,10 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     {
         if (index == 5)
         {
-            items[items.Length - 1].bve(true);
+            items[items.Length - 1].SetVisible(true);
             return;
         }
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
     }
 
     private void OnDecimalChanged(string text)
@@ -137,7 +137,7 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         inputs.objTransform.Find(StringDecoder.dia("")).gameObject.SetActive(false);
     }
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument document = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
@@ -160,7 +160,7 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast(StringDecoder.dig("1K+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void t(string a)
+    public void LoadFile(string a)
     {
         if (a == "")
         {
@@ -179,16 +179,16 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         new Toast(StringDecoder.dih(""), false);
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (CheckRegistration() != 7867)
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brk(StringDecoder.dhx(""), StringDecoder.dhx(""));
-                dialog.brr();
-                dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                dialog.SetTitleAndContent(StringDecoder.dhx(""), StringDecoder.dhx(""));
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
                 return;
             }
             GameObject.Find(StringDecoder.dhx("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -270,14 +270,14 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         resultText.DOText(result, 1f, false, ScrambleMode.None, null);
     }
 
-    public void h()
+    public void InitOutput()
     {
         resultText.resizeTextMaxSize = 50;
         resultText.lineSpacing = 1f;
         GameObject.Find(StringDecoder.dhw("")).GetComponent<Image>().sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dhw(""));
     }
 
-    public void f()
+    public void GoBack()
     {
         if (CurrentMode == ViewMode.InputData)
         {
@@ -285,10 +285,10 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             SceneManager.LoadScene(StringDecoder.dhv(""));
             return;
         }
-        mc();
+        ToggleBigResult();
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         Transform panel = GameObject.Find(StringDecoder.dhz("")).transform;
         Text bigResultText = panel.Find(StringDecoder.dhz("")).GetComponent<Text>();
@@ -304,7 +304,7 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             resultPanel.SetActive(true);
             bigResultText.gameObject.SetActive(true);
             switchImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dhz(""));
-            j();
+            UpdateResult();
             if (calculator != null)
                 bigResultText.text = CommonUtils.JoinWithDelimiter(calculator.resultOutput());
             return;
@@ -315,7 +315,7 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         resultPanel.SetActive(false);
         bigResultText.gameObject.SetActive(false);
         switchImage.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.dhz(""));
-        j();
+        UpdateResult();
     }
 
     private int CheckRegistration()

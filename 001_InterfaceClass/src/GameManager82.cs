@@ -23,11 +23,11 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			MainManager.nodeID = id;
 			SceneManager.LoadScene ("newmain");
 		}else {
-			mc ();
+			ToggleBigResult ();
 		}
 	}
 
-    public void f() {
+    public void GoBack() {
 		ContinueOrSwitchMode ();
 	}
 
@@ -64,13 +64,13 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		Transform T = GameObject.Find ("ResultsCanvas").transform;
 		Output = T.Find ("result_text").GetComponent<Text> ();
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dii ("M21scy8=") + id, this);
-		items [items.Length - 2].bvh (CalculationTypefUpdate);
+		items [items.Length - 2].AddDropdownListener (CalculationTypefUpdate);
 		items [items.Length - 1].FitUnitText ();
-		items [items.Length - 1].bve (false);
+		items [items.Length - 1].SetVisible (false);
 		ToggleItem Gc = items [0] as ToggleItem;
 		aT = Gc.toggles[0];
 		aF = Gc.toggles[1];
-		items [2].bve (false);
+		items [2].SetVisible (false);
 		aT.onValueChanged.AddListener (delegate {
 			aSwitchingMethods (aT.isOn);
 		});
@@ -125,13 +125,13 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	{
 		if(aT.isOn)
 		{
-			items [1].bve (true);
-			items [2].bve (false);
+			items [1].SetVisible (true);
+			items [2].SetVisible (false);
 			HelpImageCtrl.helpImageCtrl.SetHelpImageByName (StringDecoder.dio ("uDIx"));
 
 		}else {
-			items [2].bve (true);
-			items [1].bve (false);
+			items [2].SetVisible (true);
+			items [1].SetVisible (false);
 			HelpImageCtrl.helpImageCtrl.SetHelpImageByName (StringDecoder.dio ("uDIy"));
 
 		}
@@ -157,7 +157,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		LoadFromFile (a);
 	}
 
-	public void mc() {
+	public void ToggleBigResult() {
 		Transform T = GameObject.Find ("ResultsCanvas").transform;
 		Text t=T.Find ("result_text").GetComponent<Text>();
 		GameObject t0=T.Find ("ResultsParent1").gameObject;
@@ -227,16 +227,16 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		new Toast (StringDecoder.diu ("aa+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 	}
 
-	public void s(string name) {
+	public void SaveFile(string name) {
 		SaveXml (name);
 	}
 
 	void CalculationTypefUpdate(int a)
 	{
 		if (a == 5) {
-			items [items.Length - 1].bve (true);
+			items [items.Length - 1].SetVisible (true);
 		}else {
-			items [items.Length - 1].bve (false);
+			items [items.Length - 1].SetVisible (false);
 		}
 	}
 
@@ -267,7 +267,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		GameObject.Find (StringDecoder.dik ("")).GetComponent<Image> ().sprite = CommonUtils.LoadSpriteFromResources (StringDecoder.dik (""));
 	}
 
-	public void h() {
+	public void InitOutput() {
 		ApplyTextStyle ();
 	}
 
@@ -299,7 +299,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		}
 	}
 
-	public void j()
+	public void UpdateResult()
 	{
 		Calculate ();
 	}
@@ -311,9 +311,9 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			
 			if (AppSettings.isSeniorAccount) {
 				ConfirmDialog obj = new ConfirmDialog (true);
-				obj.brk (StringDecoder.dil (""), StringDecoder.dil (""));
-				obj.brr ();
-				obj.brs (delegate {
+				obj.SetTitleAndContent (StringDecoder.dil (""), StringDecoder.dil (""));
+				obj.Show ();
+				obj.SetButton1Action (delegate {
 					MainManager.mainManager.OpenContactPage();
 				});
 			}else {

@@ -50,16 +50,16 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.djh(""), false);
     }
 
-    public void j()
+    public void UpdateResult()
 	{
         if (IsPermitted())
         {
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog out_of_limit = new ConfirmDialog(true);
-                out_of_limit.brk(StringDecoder.dja(""), StringDecoder.dja(""));
-                out_of_limit.brr();
-                out_of_limit.brs(() => {
+                out_of_limit.SetTitleAndContent(StringDecoder.dja(""), StringDecoder.dja(""));
+                out_of_limit.Show();
+                out_of_limit.SetButton1Action(() => {
                     MainManager.mainManager.OpenContactPage();
                 });
                 return;
@@ -228,7 +228,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void Recalculate()
     {
-        j();
+        UpdateResult();
     }
     
     
@@ -243,14 +243,14 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         output = father.Find(StringDecoder.diw("")).GetComponent<Text>();
 
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.diw("") + pn, this);
-        items[items.Length - 2].bvh(geometryEleChange);
+        items[items.Length - 2].AddDropdownListener(geometryEleChange);
         items[items.Length - 1].FitUnitText();
-        items[items.Length - 1].bve(false);
+        items[items.Length - 1].SetVisible(false);
 
         ToggleItem tempItem1 = items[0] as ToggleItem;
         toggle1 = tempItem1.toggles[0];
         toggle2 = tempItem1.toggles[1];
-        items[2].bve(false);
+        items[2].SetVisible(false);
         toggle1.onValueChanged.AddListener(changeToggle);
         toggle2.onValueChanged.AddListener(changeToggle);
         LoadData(AppSettings.extraInfo);
@@ -276,9 +276,9 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     void geometryEleChange(int a)
     {
         if (a == 5)
-            items[items.Length - 1].bve(true);
+            items[items.Length - 1].SetVisible(true);
         else
-            items[items.Length - 1].bve(false);
+            items[items.Length - 1].SetVisible(false);
     }
 
     //切换截面形式，显示对应的输入框和帮助图
@@ -286,13 +286,13 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (toggle1.isOn)
         {
-            items[1].bve(true);
-            items[2].bve(false);
+            items[1].SetVisible(true);
+            items[2].SetVisible(false);
             HelpImageCtrl.helpImageCtrl.SetHelpImageByName(StringDecoder.djc("qjMx"));
             return;
         }
-        items[2].bve(true);
-        items[1].bve(false);
+        items[2].SetVisible(true);
+        items[1].SetVisible(false);
         HelpImageCtrl.helpImageCtrl.SetHelpImageByName(StringDecoder.djc("qjMy"));
     }
 
@@ -329,7 +329,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
     //后退切换页面
-    public void f()
+    public void GoBack()
     {
         HandleBack();
     }
@@ -343,7 +343,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         GameObject.Find(StringDecoder.diy("")).GetComponent<Image>().sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.diy(""));
     }
 
-    public void h()
+    public void InitOutput()
     {
         ApplyTextLayout();
     }
@@ -417,7 +417,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dji("S6+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void s(string s)
+    public void SaveFile(string s)
     {
         SaveData(s);
     }
@@ -550,7 +550,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void mc()
+    public void ToggleBigResult()
     {
         ToggleResultView();
     }

@@ -80,10 +80,10 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		{
 			if (index == 5)
 			{
-				this.items[this.items.Length - 1].bve(true);
+				this.items[this.items.Length - 1].SetVisible(true);
 				return;
 			}
-			this.items[this.items.Length - 1].bve(false);
+			this.items[this.items.Length - 1].SetVisible(false);
 		}
 
 		private void OnDecimalChanged(string text)
@@ -135,7 +135,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		
 		private string nodeId;
 
-		public void h()
+		public void InitOutput()
 		{
 			Transform transform = GameObject.Find(StringDecoder.djm("")).transform;
 			this.resultText.resizeTextMaxSize = 50;
@@ -143,7 +143,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			GameObject.Find(StringDecoder.djm("")).GetComponent<Image>().sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.djm(""));
 		}
 		
-		public void mc()
+		public void ToggleBigResult()
 		{
 			Transform transform = GameObject.Find(StringDecoder.djp("")).transform;
 			Text component = transform.Find(StringDecoder.djp("")).GetComponent<Text>();
@@ -159,7 +159,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				gameObject2.SetActive(true);
 				component.gameObject.SetActive(true);
 				component2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.djp(""));
-				this.j();
+				this.UpdateResult();
 				if (this.calculator != null)
 					component.text = CommonUtils.JoinWithDelimiter(this.calculator.resultOutput());
 				return;
@@ -170,12 +170,12 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			gameObject2.SetActive(false);
 			component.gameObject.SetActive(false);
 			component2.sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.djp(""));
-			this.j();
+			this.UpdateResult();
 		}
 		
 		private Algorithm.BasicClass calculator;
 
-		public void f()
+		public void GoBack()
 		{
 			if (this.Mode == ViewMode.InputData)
 			{
@@ -183,19 +183,19 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				SceneManager.LoadScene(StringDecoder.djl(""));
 				return;
 			}
-			this.mc();
+			this.ToggleBigResult();
 		}
 
-		public void j()
+		public void UpdateResult()
 		{
 			if (this.CheckRegistration() != 10)
 			{
 				if (AppSettings.isSeniorAccount)
 				{
 					ConfirmDialog dialog = new ConfirmDialog(true);
-					dialog.brk(StringDecoder.djo(""), StringDecoder.djo(""));
-					dialog.brr();
-					dialog.brs(delegate
+					dialog.SetTitleAndContent(StringDecoder.djo(""), StringDecoder.djo(""));
+					dialog.Show();
+					dialog.SetButton1Action(delegate
 					{
 						MainManager.mainManager.OpenContactPage();
 					});
@@ -277,7 +277,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			}
 		}
 
-		public void s(string a)
+		public void SaveFile(string a)
 		{
 			XmlDocument xmlDocument = new XmlDocument();
 			string fileTime = DateTime.Now.ToFileTime().ToString();
@@ -310,7 +310,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			new Toast(StringDecoder.djv("Ya+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
 		}
 
-		public void t(string a)
+		public void LoadFile(string a)
 		{
 			if (!(a == ""))
 			{
@@ -335,10 +335,10 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			Transform transform = GameObject.Find(StringDecoder.djk("")).transform;
 			this.resultText = transform.Find(StringDecoder.djk("")).GetComponent<Text>();
 			this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.djk("e21scy8=") + this.nodeId, this);
-			this.items[this.items.Length - 2].bvh(new UnityAction<int>(this.OnShapeTypeChanged));
+			this.items[this.items.Length - 2].AddDropdownListener(new UnityAction<int>(this.OnShapeTypeChanged));
 			this.items[this.items.Length - 1].FitUnitText();
-			this.items[this.items.Length - 1].bve(false);
-			this.t(AppSettings.extraInfo);
+			this.items[this.items.Length - 1].SetVisible(false);
+			this.LoadFile(AppSettings.extraInfo);
 			this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.djk("e21scy8=") + this.nodeId);
 			this.popItems[0].setElement(AppSettings.Decimal.ToString());
 			this.popItems[0].addListiner(new UnityAction<string>(this.OnDecimalChanged));

@@ -150,7 +150,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    public void s(string value)
+    public void SaveFile(string value)
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
@@ -167,7 +167,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.dmw("56+l5oiq6Z2i5bey5pS26JeP5oiQ5YqfCuWPr+WcqOaUtuiXj+agj+S4reW/q+mAn+i/m+WFpeivpeaIqumdog=="), false);
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (getAuthority_State() == 'a')
         {
@@ -212,9 +212,9 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog confirmInfoInfo = new ConfirmDialog(true);
-                confirmInfoInfo.brk("您已签退了试算账号，欲进行普通计算需要先注册。<size=18><color=red>插入绿色密钥加密狗并注册或者成功注册后</color></size>", "是否立即登录？");
-                confirmInfoInfo.brr();
-                confirmInfoInfo.brs(() =>
+                confirmInfoInfo.SetTitleAndContent("您已签退了试算账号，欲进行普通计算需要先注册。<size=18><color=red>插入绿色密钥加密狗并注册或者成功注册后</color></size>", "是否立即登录？");
+                confirmInfoInfo.Show();
+                confirmInfoInfo.SetButton1Action(() =>
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -252,7 +252,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         return 'c';
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[24].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText_Calc.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -273,34 +273,34 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         LabelPanel pv = items[24] as LabelPanel;
         if (index == 0)
         {
-            items[23].bve(false);
+            items[23].SetVisible(false);
             pv.label1.text = StringDecoder.dmn("LJW/5bqm");
             pv.titleLb.text = StringDecoder.dmn("iQ==");
             pv.label2.text = StringDecoder.dmn("qA==");
         }
         else if (index == 1)
         {
-            items[23].bve(true);
+            items[23].SetVisible(true);
             pv.label1.text = "";
             pv.titleLb.text = StringDecoder.dmn("iW8=");
             pv.label2.text = StringDecoder.dmn("qA==");
         }
         else
         {
-            items[23].bve(true);
+            items[23].SetVisible(true);
             pv.label1.text = "";
             pv.titleLb.text = StringDecoder.dmn("pg==");
             pv.label2.text = StringDecoder.dmn("pm0=");
         }
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = nodeType;
         SceneManager.LoadScene(StringDecoder.dmm(""));
     }
 
-    public void h()
+    public void InitOutput()
     {
     }
 
@@ -319,8 +319,8 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         items[19].SetTitle("");
         items[20].SetTitle("");
-        items[22].bvh(showListSelectedValue);
-        items[23].bve(false);
+        items[22].AddDropdownListener(showListSelectedValue);
+        items[23].SetVisible(false);
         popItems = PopFactory.LoadPopItemsFromAsset("Set/" + nodeType);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(IsShow);

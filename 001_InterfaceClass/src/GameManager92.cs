@@ -61,8 +61,8 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         items[21].SetTitle(GameManagerData.bvc4);
 
         // 计算类型
-        items[23].bvh(OnCalcTypeChanged);
-        items[24].bve(false);
+        items[23].AddDropdownListener(OnCalcTypeChanged);
+        items[24].SetVisible(false);
 
         popContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.dna("vG1scy8=") + fromIdStr);
 
@@ -145,16 +145,16 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast(GameManagerData.str10, false);
     }
 
-    public void j()
+    public void UpdateResult()
     {
         if (GetRegStatus() != 'a')
         {
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.ConfirmDialog viewButtonClick1 = new InterfaceClass.ConfirmDialog(true);
-                viewButtonClick1.brk(GameManagerData.viewButtonClick1success, GameManagerData.viewButtonClick1message);
-                viewButtonClick1.brr();
-                viewButtonClick1.brs(() =>
+                viewButtonClick1.SetTitleAndContent(GameManagerData.viewButtonClick1success, GameManagerData.viewButtonClick1message);
+                viewButtonClick1.Show();
+                viewButtonClick1.SetButton1Action(() =>
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -189,7 +189,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
     }
 
-    public void h()
+    public void InitOutput()
     {
 
     }
@@ -201,9 +201,9 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.ConfirmDialog saveButtonClick1 = new InterfaceClass.ConfirmDialog(true);
-                saveButtonClick1.brk(GameManagerData.saveButtonClick1success, GameManagerData.saveButtonClick1message);
-                saveButtonClick1.brr();
-                saveButtonClick1.brs(() =>
+                saveButtonClick1.SetTitleAndContent(GameManagerData.saveButtonClick1success, GameManagerData.saveButtonClick1message);
+                saveButtonClick1.Show();
+                saveButtonClick1.SetButton1Action(() =>
                 {
                     MainManager.mainManager.OpenContactPage();
                 });
@@ -337,7 +337,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         if (a == 0)
         {
-            items[24].bve(false);
+            items[24].SetVisible(false);
 
             cb.label1.text = GameManagerData.cb1;
             cb.titleLb.text = StringDecoder.dnc("BQ==");
@@ -346,7 +346,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
         else if (a == 1)
         {
-            items[24].bve(true);
+            items[24].SetVisible(true);
 
             cb.label1.text = GameManagerData.cb1;
             cb.titleLb.text = StringDecoder.dnc("BW8=");
@@ -354,7 +354,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
         else
         {
-            items[24].bve(true);
+            items[24].SetVisible(true);
 
             cb.label1.text = GameManagerData.cb1;
             cb.titleLb.text = StringDecoder.dnc("Kg==");
@@ -378,7 +378,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         UpdateItems();
     }
 
-    public void f()
+    public void GoBack()
     {
         MainManager.nodeID = fromIdStr;
 
@@ -392,7 +392,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         UnityEngine.SceneManagement.SceneManager.LoadScene(GameManagerData.str50);
     }
 
-    public void k()
+    public void ClearInputs()
     {
         items[25].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         text.GetComponent<LabelCtrl>().FadeAndClearLabel();
@@ -428,7 +428,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         AppSettings.extraInfo = "";
     }
 
-    public void s(string a)
+    public void SaveFile(string a)
     {
         XmlDocument xmlDocument = new XmlDocument();
 

@@ -73,8 +73,8 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         loadNodeValues(GameManagerHelper.node);
         items[19].SetTitle(StringDecoder.DecodeSceneText(""));
         items[20].SetTitle(StringDecoder.DecodeSceneText(""));
-        items[22].bvh(CalcTypeChanged);
-        items[23].bve(false);
+        items[22].AddDropdownListener(CalcTypeChanged);
+        items[23].SetVisible(false);
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeSceneText("G21scy8=") + fileTitle);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListiner(ToggleShowUnitState);
@@ -91,23 +91,23 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     }
 
-    public void f() {
+    public void GoBack() {
         MainManager.nodeID = fileTitle;
         SceneManager.LoadScene(StringDecoder.DecodeSceneName(""));
     }
 
-    public void h() {
+    public void InitOutput() {
     }
 
-    public void j() {
+    public void UpdateResult() {
         if(initState() != 'a'){
             if(!AppSettings.isSeniorAccount){
                 GameObject.Find(StringDecoder.DecodeCalcText("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
             }else{
                 var t = new InterfaceClass.ConfirmDialog(true);
-                t.brk(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
-                t.brr();
-                t.brs(() => { MainManager.mainManager.OpenContactPage();});
+                t.SetTitleAndContent(StringDecoder.DecodeCalcText(""), StringDecoder.DecodeCalcText(""));
+                t.Show();
+                t.SetButton1Action(() => { MainManager.mainManager.OpenContactPage();});
             }
             return;
         }
@@ -142,7 +142,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         resultText.text = "";
         resultText.DOText(getResult.ToString(), 1f);
     }
-    public void k(){//还原上一次计算
+    public void ClearInputs(){//还原上一次计算
         ((items[24].objTransform).GetComponentInChildren<LabelCtrl>()).FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
@@ -190,14 +190,14 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         var labelPanel = items[24] as InterfaceClass.LabelPanel;
         if (arg0 == 0)
         {
-            items[23].bve(false);
+            items[23].SetVisible(false);
             labelPanel.label1.text = StringDecoder.DecodeLabelText("");
             labelPanel.titleLb.text = StringDecoder.DecodeLabelText("2g==");
             labelPanel.label2.text = StringDecoder.DecodeLabelText("+w==");
         }
         else if (arg0 == 1)
         {
-            items[23].bve(true);
+            items[23].SetVisible(true);
 
             labelPanel.label1.text = StringDecoder.DecodeLabelText("");
             labelPanel.titleLb.text = StringDecoder.DecodeLabelText("2m8=");
@@ -205,7 +205,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
         else
         {
-            items[23].bve(true);
+            items[23].SetVisible(true);
 
             labelPanel.label1.text = StringDecoder.DecodeLabelText("");
             labelPanel.titleLb.text = StringDecoder.DecodeLabelText("9Q==");
@@ -293,7 +293,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         new InterfaceClass.Toast(StringDecoder.DecodeSizeUnitMsg("1Y+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
     }
 
-    public void s(string fileName){
+    public void SaveFile(string fileName){
         XmlDocument xml = new XmlDocument();
         string fileTime = DateTime.Now.ToFileTime().ToString();
         string savePath = Application.persistentDataPath + StringDecoder.DecodeSaveText("") + fileTitle + StringDecoder.DecodeSaveText("FQ==") + fileTime + StringDecoder.DecodeSaveText("");

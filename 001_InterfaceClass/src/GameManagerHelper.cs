@@ -13,24 +13,24 @@ public class GameManagerHelper : MonoBehaviour
     private void Awake()
     {
         Component c = this.gameObject.AddComponent(Type.GetType(ScriptName));
-        iHaveStart = c as InterfaceClass.IAutoSaver;
-        iUMP = c as InterfaceClass.IUnitPanel;
+        autoSaver = c as InterfaceClass.IAutoSaver;
+        unitPanel = c as InterfaceClass.IUnitPanel;
     }
 
-    private InterfaceClass.IAutoSaver iHaveStart = null;
-    private InterfaceClass.IUnitPanel iUMP = null;
+    private InterfaceClass.IAutoSaver autoSaver = null;
+    private InterfaceClass.IUnitPanel unitPanel = null;
 
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) && iUMP != null) iUMP.f();
+        if (Input.GetKeyDown(KeyCode.Escape) && unitPanel != null) unitPanel.GoBack();
     }
 
     void LateUpdate()
     {
-        if (swipeRtoL() && iUMP != null)
+        if (swipeRtoL() && unitPanel != null)
         {
-            iUMP.f();
+            unitPanel.GoBack();
         }
     }   
 
@@ -38,7 +38,7 @@ public class GameManagerHelper : MonoBehaviour
     {
         if (pause)
         {
-            if (iHaveStart != null && AppSettings.isAutoSave) iHaveStart._IsOtherSceneButton();
+            if (autoSaver != null && AppSettings.isAutoSave) autoSaver.AutoSave();
         }
     }
 

@@ -18,13 +18,13 @@ public class KeyboardInputField : MonoBehaviour
         }
     }
 
-    public b contentType { get; set; }
+    public ContentType contentType { get; set; }
 
     public bool isContentTypeInteger
     {
         get
         {
-            return contentType == b.IntegerNumber || contentType == b.PositiveIntegerNumber;
+            return contentType == ContentType.IntegerNumber || contentType == ContentType.PositiveIntegerNumber;
         }
     }
 
@@ -32,7 +32,7 @@ public class KeyboardInputField : MonoBehaviour
     {
         get
         {
-            return contentType == b.DecimalNumber || contentType == b.PositiveDecimalNumber;
+            return contentType == ContentType.DecimalNumber || contentType == ContentType.PositiveDecimalNumber;
         }
     }
 
@@ -40,11 +40,11 @@ public class KeyboardInputField : MonoBehaviour
     {
         get
         {
-            return contentType == b.PositiveDecimalNumber || contentType == b.PositiveIntegerNumber;
+            return contentType == ContentType.PositiveDecimalNumber || contentType == ContentType.PositiveIntegerNumber;
         }
     }
 
-    public enum b
+    public enum ContentType
     {
         Standard,
         DecimalNumber,

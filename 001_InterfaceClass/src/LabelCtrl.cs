@@ -11,7 +11,7 @@ public class LabelCtrl : MonoBehaviour
 		if (KeyboardInputField.isEnabled)
 		{
 			KeyboardInputField componentInParent = base.transform.GetComponentInParent<KeyboardInputField>();
-			if (componentInParent != null && componentInParent.contentType != KeyboardInputField.b.Standard)
+			if (componentInParent != null && componentInParent.contentType != KeyboardInputField.ContentType.Standard)
 			{
 				componentInParent.Text = "";
 				// The three-argument Color has alpha 1, which restores the text after the fade

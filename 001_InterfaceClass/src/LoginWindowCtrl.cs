@@ -5,7 +5,7 @@ public class LoginWindowCtrl : MonoBehaviour
 {
     public Button cancelBtn;
 
-    public void bku()
+    public void InitializeLoginWindow()
     {
         cancelBtn.onClick.AddListener(InterfaceClass.WindowManager.DismissWindow);
     }

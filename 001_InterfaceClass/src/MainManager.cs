@@ -61,7 +61,7 @@ public class MainManager : MonoBehaviour
 
     public void OpenContactPage()
     {
-        ContactDialog.bto(ContactDialog.ContactItemKind.CollectionsItem);
+        ContactDialog.LoadSavedCards(ContactDialog.ContactItemKind.CollectionsItem);
     }
 
     /// <summary>
@@ -90,8 +90,8 @@ public class MainManager : MonoBehaviour
             {
                 item = new VipPanelButton(child, width);
             }
-            Transform button = item.fv.transform.parent;
-            button.name = item.fv.text;
+            Transform button = item.label.transform.parent;
+            button.name = item.label.text;
             button.SetParent(menu, false);
         }
     }

@@ -5,7 +5,7 @@ public class UpdateWindowCtrl : MonoBehaviour
 {
     public Button cancelBtn;
 
-    public void bne()
+    public void InitializeUpdateWindow()
     {
         cancelBtn.onClick.AddListener(InterfaceClass.WindowManager.DismissWindow);
     }

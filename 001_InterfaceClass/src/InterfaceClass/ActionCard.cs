@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace InterfaceClass
 {
-    public class ActionCard : bm
+    public class ActionCard : Card
     {
         public string ActionCode;
 
@@ -25,7 +25,7 @@ namespace InterfaceClass
             image.sprite =CommonUtils.LoadSpriteFromResources(_0g116dB(351577876075) + xmlNode.Attributes[_0g116dB(284551807012)].Value);
             ActionCode= xmlNode.Attributes[_0g116dB(331802908732)].Value;
         }
-        public override void btw()
+        public override void OnClick()
         {
             Umeng.Analytics.bpv(_0g116dB(9331760006));
             if (ActionCode == _0g116dB(9331765832))

@@ -3,7 +3,7 @@ namespace InterfaceClass
     public interface AutoSaveMarker
     {
         bool isAutoFileExist { get; }
-        void bvo();
-        void bvp();
+        void DeclineAutoFile();
+        void ConfirmAutoFile();
     }
 }

@@ -25,39 +25,39 @@ namespace InterfaceClass
             button2.gameObject.SetActive(false);
         }
 
-        public void brj(string content)
+        public void SetContent(string content)
         {
             contentLb.text = content;
         }
 
-        public void brk(string title, string content)
+        public void SetTitleAndContent(string title, string content)
         {
             titleLb.text = title;
             contentLb.text = content;
         }
 
-        public void brr()
+        public void Show()
         {
             Root.SetActive(true);
         }
 
-        public void brs(UnityAction call)
+        public void SetButton1Action(UnityAction call)
         {
             AddAction(button1, call);
         }
 
-        public void brt(UnityAction call)
+        public void SetButton2Action(UnityAction call)
         {
             button2.gameObject.SetActive(true);
             AddAction(button2, call);
         }
 
-        public void bru()
+        public void ShowButton2()
         {
             button2.gameObject.SetActive(true);
         }
 
-        public void brw()
+        public void Close()
         {
             UnityEngine.Object.Destroy(Root);
         }
@@ -67,7 +67,7 @@ namespace InterfaceClass
             button.onClick.AddListener(call);
             if (closeOnClick)
             {
-                button.onClick.AddListener(brw);
+                button.onClick.AddListener(Close);
             }
         }
     }

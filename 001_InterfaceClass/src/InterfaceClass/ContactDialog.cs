@@ -11,7 +11,7 @@ namespace InterfaceClass
             CollectionsItem
         }
 
-        public static void bto(ContactItemKind kind)
+        public static void LoadSavedCards(ContactItemKind kind)
         {
             Transform list = GameObject.Find(kind.ToString()).transform;
             string folder = Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, kind.ToString())).FullName;

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 namespace InterfaceClass
 {
-    public class FileSceneCard : bm
+    public class FileSceneCard : Card
     {
         public string ItemName;
         public string ItemKey;
@@ -20,7 +20,7 @@ namespace InterfaceClass
             get { return _0g116dB(295255236) + ItemName + _0g116dB(281501132) + ItemKey + _0g116dB(313051328689); }
         }
 
-        public override void btw()
+        public override void OnClick()
         {
             AppSettings.extraInfo = fileName;
             GameManagerHelper.ScriptName = _0g116dB(351327879787) + ItemName;
@@ -30,18 +30,18 @@ namespace InterfaceClass
         public void ShowConfirm()
         {
             var dialog = new ConfirmDialog(true);
-            dialog.bru();
-            dialog.brj(_0g116dB(351327880085));
-            dialog.brr();
+            dialog.ShowButton2();
+            dialog.SetContent(_0g116dB(351327880085));
+            dialog.Show();
             var target = GameObject.Find(_0g116dB(266115335));
             target.SetActive(false);
 
-            dialog.brs(delegate
+            dialog.SetButton1Action(delegate
             {
                 target.SetActive(true);
-                dialog.brw();
+                dialog.Close();
             });
-            dialog.brt(delegate
+            dialog.SetButton2Action(delegate
             {
                 target.SetActive(true);
                 string path = Application.persistentDataPath + _0g116dB(322337468258) + fileName;
@@ -51,7 +51,7 @@ namespace InterfaceClass
                     UnityEngine.Object.Destroy(gc);
                 }
 
-                dialog.brw();
+                dialog.Close();
             });
         }
 

@@ -84,7 +84,7 @@ namespace InterfaceClass
 
             IUnitPanel unitPanel = owner.GetComponent<IUnitPanel>();
             if (unitPanel != null) {
-                root.Find("nextbtn").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(unitPanel.f);
+                root.Find("nextbtn").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(unitPanel.GoBack);
             }
             if (owner.GetComponent<IResettable>() != null)
             {
@@ -100,7 +100,7 @@ namespace InterfaceClass
 
             ICalculationHost calculationHost = owner.GetComponent<ICalculationHost>();
             if(calculationHost != null){
-                GameObject.Find("UICanvas").transform.Find("backbtn").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(calculationHost.mc);
+                GameObject.Find("UICanvas").transform.Find("backbtn").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(calculationHost.ToggleBigResult);
             }
 
             IResultView fileItem = owner.GetComponent<IResultView>();
@@ -122,13 +122,13 @@ namespace InterfaceClass
                     }
                     buttonRoot.gameObject.SetActive(false);
                     panelObject.SetActive(true);
-                    ContactDialog.bto(ContactDialog.ContactItemKind.CollectionsItem);
+                    ContactDialog.LoadSavedCards(ContactDialog.ContactItemKind.CollectionsItem);
                 });
                 resetButton.onClick.AddListener(() =>
                 {
                     buttonRoot.gameObject.SetActive(false);
                     Umeng.Analytics.bpv(StringDecoder.egj("hGF2ZUZpbGU="));
-                    fileItem.s("");
+                    fileItem.SaveFile("");
                 });
                 hideButton.onClick.AddListener(() =>
                 {
@@ -148,9 +148,9 @@ namespace InterfaceClass
                     else if (AppSettings.isSeniorAccount)
                     {
                         ConfirmDialog dialog = new ConfirmDialog(true);
-                        dialog.brk(StringDecoder.egk(""), StringDecoder.egk(""));
-                        dialog.brr();
-                        dialog.brs(() => MainManager.mainManager.OpenContactPage());
+                        dialog.SetTitleAndContent(StringDecoder.egk(""), StringDecoder.egk(""));
+                        dialog.Show();
+                        dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
                     }
                     else
                     {
@@ -163,28 +163,28 @@ namespace InterfaceClass
             if (AppSettings.isAutoSave && saveSlot != null && AppSettings.extraInfo == "" && saveSlot.isAutoFileExist)
             {
                 ConfirmDialog dialog = new ConfirmDialog(true);
-                dialog.brj(StringDecoder.egl(""));
-                dialog.brr();
-                dialog.brt(() =>
+                dialog.SetContent(StringDecoder.egl(""));
+                dialog.Show();
+                dialog.SetButton2Action(() =>
                 {
-                    saveSlot.bvo();
+                    saveSlot.DeclineAutoFile();
                 });
-                dialog.brs(() =>
+                dialog.SetButton1Action(() =>
                 {
-                    saveSlot.bvp();
+                    saveSlot.ConfirmAutoFile();
                 });
             }
 
             INodeSaver ticker = owner.GetComponent<INodeSaver>();
             if(ticker != null){
-                ticker.h();
-                root.Find("collectionBtn").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => ticker.j());
+                ticker.InitOutput();
+                root.Find("collectionBtn").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => ticker.UpdateResult());
             }
 
             IDataView dataView = owner.GetComponent<IDataView>();
             if (dataView != null)
             {
-                root.Find(StringDecoder.egl("")).GetComponent<UnityEngine.UI.Button>().onClick.AddListener(dataView.k);
+                root.Find(StringDecoder.egl("")).GetComponent<UnityEngine.UI.Button>().onClick.AddListener(dataView.ClearInputs);
             }
 
             Transform container = GameObject.Find(StringDecoder.egl("4WFudmFz")).transform.Find("dialogue").transform;

@@ -2,6 +2,6 @@ namespace InterfaceClass
 {
     public interface IAutoSaver
     {
-        void _IsOtherSceneButton();
+        void AutoSave();
     }
 }

@@ -2,6 +2,6 @@ namespace InterfaceClass
 {
     public interface ICalculationHost
     {
-        void mc();
+        void ToggleBigResult();
     }
 }

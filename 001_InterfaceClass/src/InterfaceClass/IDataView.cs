@@ -2,6 +2,6 @@ namespace InterfaceClass
 {
     public interface IDataView
     {
-        void k();
+        void ClearInputs();
     }
 }

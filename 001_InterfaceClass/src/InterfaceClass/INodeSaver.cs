@@ -2,7 +2,7 @@ namespace InterfaceClass
 {
     public interface INodeSaver
     {
-        void h();
-        void j();
+        void InitOutput();
+        void UpdateResult();
     }
 }

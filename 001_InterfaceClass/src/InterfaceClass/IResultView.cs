@@ -4,6 +4,6 @@ namespace InterfaceClass
     {
         string typeStr { get; set; }
         string spriteStr { get; set; }
-        void s(string a);
+        void SaveFile(string a);
     }
 }

@@ -2,6 +2,6 @@ namespace InterfaceClass
 {
     public interface IUnitPanel
     {
-        void f();
+        void GoBack();
     }
 }

@@ -26,17 +26,17 @@ namespace InterfaceClass
             }
         }
 
-        public virtual void bve(bool isShow)
+        public virtual void SetVisible(bool isShow)
         {
             this.gc.SetActive(isShow);
         }
 
-        public virtual void bvh(UnityAction<int> call)
+        public virtual void AddDropdownListener(UnityAction<int> call)
         {
             this.objTransform.GetComponentInChildren<Dropdown>().onValueChanged.AddListener(call);
         }
 
-        public virtual void bvi(UnityAction<string> call)
+        public virtual void AddInputListener(UnityAction<string> call)
         {
             this.objTransform.GetComponentInChildren<InputField>().onValueChanged.AddListener(call);
         }

@@ -178,7 +178,7 @@ namespace InterfaceClass
 
 			if (windowType == StringDecoder.ejv("rG9naW4="))
 			{
-				currentWindow.GetComponent<LoginWindowCtrl>().bku();
+				currentWindow.GetComponent<LoginWindowCtrl>().InitializeLoginWindow();
 			}
 			else if (windowType == StringDecoder.ejv(""))
 			{
@@ -190,7 +190,7 @@ namespace InterfaceClass
 			}
 			else if (windowType == StringDecoder.ejv(""))
 			{
-				currentWindow.GetComponent<UpdateWindowCtrl>().bne();
+				currentWindow.GetComponent<UpdateWindowCtrl>().InitializeUpdateWindow();
 			}
 			else if (windowType == StringDecoder.ejv(""))
 			{
@@ -221,7 +221,7 @@ namespace InterfaceClass
 
 			if (windowType == StringDecoder.ejv("rG9naW4="))
 			{
-				currentWindow.GetComponent<LoginWindowCtrl>().bku();
+				currentWindow.GetComponent<LoginWindowCtrl>().InitializeLoginWindow();
 			}
 			else if (windowType == StringDecoder.ejv(""))
 			{
@@ -233,7 +233,7 @@ namespace InterfaceClass
 			}
 			else if (windowType == StringDecoder.ejv(""))
 			{
-				currentWindow.GetComponent<UpdateWindowCtrl>().bne();
+				currentWindow.GetComponent<UpdateWindowCtrl>().InitializeUpdateWindow();
 			}
 			else if (windowType == StringDecoder.ejv(""))
 			{

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace InterfaceClass
 {
-    public class LinkCard : bm
+    public class LinkCard : Card
     {
         public string Url;
 
@@ -80,7 +80,7 @@ namespace InterfaceClass
             }
         }
 
-        public override void btw()
+        public override void OnClick()
         {
             Umeng.Analytics.bpv(_0g116dB(351594996007));
             Application.OpenURL(Url);

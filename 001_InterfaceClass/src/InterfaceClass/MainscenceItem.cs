@@ -21,7 +21,7 @@ namespace InterfaceClass{
 		public VipSceneButton(XmlNode node, float width) : base(node, width)
 		{
 			Sprite sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.ecg("") + node.Attributes[StringDecoder.ecg("c2lj")].Value);
-			fu.sprite = sprite;
+			image.sprite = sprite;
 			if (node.Attributes[StringDecoder.ecg("e21s")] != null)
 			{
 				PageName = node.Attributes[StringDecoder.ecg("e21s")].Value;
@@ -39,16 +39,16 @@ namespace InterfaceClass{
 				if (AppSettings.isSeniorAccount)
 				{
 					ConfirmDialog dialog = new ConfirmDialog(true);
-					dialog.brk(StringDecoder.ecg(""), StringDecoder.ecg(""));
-					dialog.brr();
-					dialog.brs(() => MainManager.mainManager.OpenContactPage());
+					dialog.SetTitleAndContent(StringDecoder.ecg(""), StringDecoder.ecg(""));
+					dialog.Show();
+					dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 				}
 				vipLb.gameObject.SetActive(true);
 			}
-			if (fv.text.Length > 15)
+			if (label.text.Length > 15)
 			{
-				fv.fontSize = 45;
-				fv.resizeTextMaxSize = 45;
+				label.fontSize = 45;
+				label.resizeTextMaxSize = 45;
 			}
 		}
 
@@ -100,16 +100,16 @@ namespace InterfaceClass{
 		public VipScriptButton(XmlNode node, float width) : base(node, width)
 		{
 			Sprite sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.ecj("") + node.Attributes[StringDecoder.ecj("MGlj")].Value);
-			fu.sprite = sprite;
+			image.sprite = sprite;
 			ScriptId = node.Attributes[StringDecoder.ecj("M2NyaXB0")].Value;
 			if (node.Attributes[StringDecoder.ecj("NklQ")] != null && node.Attributes[StringDecoder.ecj("NklQ")].Value == StringDecoder.ecj("NHJ1ZQ==") && CheckRegistration() != 88)
 			{
 				if (AppSettings.isSeniorAccount)
 				{
 					ConfirmDialog dialog = new ConfirmDialog(true);
-					dialog.brk(StringDecoder.ecj(""), StringDecoder.ecj(""));
-					dialog.brr();
-					dialog.brs(() => MainManager.mainManager.OpenContactPage());
+					dialog.SetTitleAndContent(StringDecoder.ecj(""), StringDecoder.ecj(""));
+					dialog.Show();
+					dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 				}
 				vipLb.gameObject.SetActive(true);
 			}
@@ -165,22 +165,22 @@ namespace InterfaceClass{
 				if (AppSettings.isSeniorAccount)
 				{
 					ConfirmDialog dialog = new ConfirmDialog(true);
-					dialog.brk(StringDecoder.ecm(""), StringDecoder.ecm(""));
-					dialog.brr();
-					dialog.brs(() => MainManager.mainManager.OpenContactPage());
+					dialog.SetTitleAndContent(StringDecoder.ecm(""), StringDecoder.ecm(""));
+					dialog.Show();
+					dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
 				}
 				vipLb.gameObject.SetActive(true);
 			}
 			if (node.Attributes[StringDecoder.ecm("0Glj")] == null)
 			{
-				fu.sprite = MainManager.mainManager.itemAImage;
+				image.sprite = MainManager.mainManager.itemAImage;
 				return;
 			}
 			Sprite sprite = CommonUtils.LoadSpriteFromResources(StringDecoder.ecm("") + node.Attributes[StringDecoder.ecm("0Glj")].Value);
-			fu.sprite = sprite;
+			image.sprite = sprite;
 			if (node.Attributes[StringDecoder.ecm("")] != null)
 			{
-				fu.color = RichTextHelper.ParseColorHex(node.Attributes[StringDecoder.ecm("")].Value);
+				image.color = RichTextHelper.ParseColorHex(node.Attributes[StringDecoder.ecm("")].Value);
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace InterfaceClass{
 		{
 			if (!vipLb.gameObject.activeInHierarchy || CheckRegistration() == 102)
 			{
-				MainManager.mainManager.OpenNodeItems(fr);
+				MainManager.mainManager.OpenNodeItems(node);
 				return;
 			}
 			GameObject.Find(StringDecoder.eco("")).GetComponent<MusicManager>().ReopenPurchaseContainer();
@@ -259,23 +259,23 @@ namespace InterfaceClass{
 				string type = nodelist[i].Attributes[StringDecoder.ecp("")].Value;
 				if (type == StringDecoder.ecp("F3Ru"))
 				{
-					itemList[i] = new v(InstantiatePrefab(container, type));
+					itemList[i] = new PopContainerButton(InstantiatePrefab(container, type));
 				}
 				else if (type == StringDecoder.ecp("AW9nZ2xl"))
 				{
-					itemList[i] = new w(InstantiatePrefab(container, type));
+					itemList[i] = new PopContainerToggle(InstantiatePrefab(container, type));
 				}
 				else if (type == StringDecoder.ecp(""))
 				{
-					itemList[i] = new x(InstantiatePrefab(container, type));
+					itemList[i] = new PopContainerDropdown(InstantiatePrefab(container, type));
 				}
 				else if (type == StringDecoder.ecp("HG5wdXQy"))
 				{
-					itemList[i] = new y(InstantiatePrefab(container, type));
+					itemList[i] = new PopContainerInputField(InstantiatePrefab(container, type));
 				}
 				else if (type == StringDecoder.ecp(""))
 				{
-					itemList[i] = new z(InstantiatePrefab(container, type));
+					itemList[i] = new PopContainerText(InstantiatePrefab(container, type));
 				}
 
 				itemList[i].setElements(nodelist[i]);

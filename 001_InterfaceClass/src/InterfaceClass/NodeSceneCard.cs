@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 namespace InterfaceClass
 {
-    public class NodeSceneCard : bm
+    public class NodeSceneCard : Card
     {
         public string ItemName;
         public string ItemKey;
@@ -48,17 +48,17 @@ namespace InterfaceClass
         public void ShowConfirm()
         {
             ConfirmDialog dialog = new ConfirmDialog(true);
-            dialog.bru();
-            dialog.brj(_0g116dB(532118619927));
-            dialog.brr();
+            dialog.ShowButton2();
+            dialog.SetContent(_0g116dB(532118619927));
+            dialog.Show();
             GameObject target = GameObject.Find(_0g116dB(37797410));
             target.SetActive(false);
-            dialog.brs(delegate
+            dialog.SetButton1Action(delegate
             {
                 target.SetActive(true);
-                dialog.brw();
+                dialog.Close();
             });
-            dialog.brt(delegate
+            dialog.SetButton2Action(delegate
             {
                 target.SetActive(true);
                 string path = Application.persistentDataPath + _0g116dB(36568542) + fileName;
@@ -68,11 +68,11 @@ namespace InterfaceClass
                     UnityEngine.Object.Destroy(gc);
                 }
 
-                dialog.brw();
+                dialog.Close();
             });
         }
 
-        public override void btw()
+        public override void OnClick()
         {
             AppSettings.extraInfo = fileName;
             GameManagerHelper.ScriptName = _0g116dB(351299154260) + ItemName;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace InterfaceClass
 {
-    public class UrlCard : bm
+    public class UrlCard : Card
     {
         public string Url;
 
@@ -28,7 +28,7 @@ namespace InterfaceClass
             Url = xmlNode.Attributes[_0g116dB(527430001564)].Value;
         }
 
-        public override void btw()
+        public override void OnClick()
         {
             Umeng.Analytics.bpv(_0g116dB(9330504214));
             Application.OpenURL(Url);

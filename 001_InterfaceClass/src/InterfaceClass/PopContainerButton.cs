@@ -3,11 +3,11 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace InterfaceClass{
-	public class v : PopContainerItem
+	public class PopContainerButton : PopContainerItem
 	{
 		private Button button;
 
-		public v(GameObject gameObject) : base(gameObject)
+		public PopContainerButton(GameObject gameObject) : base(gameObject)
 		{
 			button = gameObject.GetComponent<Button>();
 		}

@@ -3,23 +3,23 @@ using UnityEngine.UI;
 
 namespace InterfaceClass
 {
-    public class bm
+    public class Card
     {
         public GameObject gc;
         public Text titleLb;
         public Text contentLb;
         public Image image;
 
-        public bm(GameObject gameObject)
+        public Card(GameObject gameObject)
         {
             gc = gameObject;
             titleLb = gameObject.transform.Find("titleLb").GetComponent<Text>();
             contentLb = gameObject.transform.Find("contentLb").GetComponent<Text>();
             image = gameObject.transform.Find("image").GetComponent<Image>();
-            gameObject.GetComponent<Button>().onClick.AddListener(btw);
+            gameObject.GetComponent<Button>().onClick.AddListener(OnClick);
         }
 
-        public virtual void btw()
+        public virtual void OnClick()
         {
         }
 

@@ -3,11 +3,11 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace InterfaceClass{
-	public class w : PopContainerItem
+	public class PopContainerToggle : PopContainerItem
 	{
 		private Toggle toggle;
 
-		public w(GameObject gameObject) : base(gameObject)
+		public PopContainerToggle(GameObject gameObject) : base(gameObject)
 		{
 			toggle = gameObject.GetComponent<Toggle>();
 		}

@@ -3,11 +3,11 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace InterfaceClass{
-	public class y : PopContainerItem
+	public class PopContainerInputField : PopContainerItem
 	{
 		private InputField inputField;
 
-		public y(GameObject gameObject) : base(gameObject)
+		public PopContainerInputField(GameObject gameObject) : base(gameObject)
 		{
 			inputField = gameObject.GetComponent<InputField>();
 		}

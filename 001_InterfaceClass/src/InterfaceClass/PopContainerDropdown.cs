@@ -3,11 +3,11 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace InterfaceClass{
-	public class x : PopContainerItem
+	public class PopContainerDropdown : PopContainerItem
 	{
 		private Dropdown dropdown;
 
-		public x(GameObject gameObject) : base(gameObject)
+		public PopContainerDropdown(GameObject gameObject) : base(gameObject)
 		{
 			dropdown = gameObject.GetComponent<Dropdown>();
 		}

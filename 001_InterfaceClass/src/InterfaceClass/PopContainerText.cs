@@ -2,11 +2,11 @@ using UnityEngine;
 using UnityEngine.UI;
 
 namespace InterfaceClass{
-	public class z : PopContainerItem
+	public class PopContainerText : PopContainerItem
 	{
 		private Text label;
 
-		public z(GameObject gameObject) : base(gameObject)
+		public PopContainerText(GameObject gameObject) : base(gameObject)
 		{
 			label = gameObject.GetComponent<Text>();
 		}
