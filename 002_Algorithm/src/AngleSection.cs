@@ -99,9 +99,9 @@ namespace Algorithm {
 
         public virtual List<string> BuildAreaSummaryAngle() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr.ToString() + StringLookup.DecryptWithKey76("1LI="));
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr + StringLookup.DecryptWithKey76("1LI="));
             lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey76("OW0="));
             lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey76("1LIvbQ=="));
             return lines;
@@ -115,16 +115,16 @@ namespace Algorithm {
 
         public override List<string> resultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
             lines.Add(StringLookup.DecryptWithKey186(""));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey186("ULI="));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey186("vW0="));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey186("ULIvbQ=="));
             lines.Add(StringLookup.DecryptWithKey186("mOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             lines.Add(StringLookup.DecryptWithKey186(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.MomentOfInertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey186("zDQ="));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey186("ULM="));
@@ -141,9 +141,9 @@ namespace Algorithm {
 
         public override List<string> simpleResultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr.ToString() + StringLookup.DecryptWithKey76("1LI="));
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr + StringLookup.DecryptWithKey76("1LI="));
             lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey76("OW0="));
             lines.Add(StringLookup.DecryptWithKey76("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey76("1LIvbQ=="));
             return lines;
@@ -151,16 +151,16 @@ namespace Algorithm {
 
         public virtual List<string> BuildFullSummaryAngle() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
             lines.Add(StringLookup.DecryptWithKey186(""));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey186("ULI="));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey186("vW0="));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey186("ULIvbQ=="));
             lines.Add(StringLookup.DecryptWithKey186("mOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             lines.Add(StringLookup.DecryptWithKey186(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.MomentOfInertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey186("zDQ="));
             lines.Add(StringLookup.DecryptWithKey186("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey186("ULM="));

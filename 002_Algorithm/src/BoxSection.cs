@@ -81,26 +81,26 @@
 			public override List<string> resultOutput()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
 				list.Add(StringLookup.DecryptWithKey63(""));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey63("UbI="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey63("vG0="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey63("UbIvbQ=="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey63("UbI="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey63("vG0="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey63("UbIvbQ=="));
 				list.Add(StringLookup.DecryptWithKey63("meKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
 				list.Add(StringLookup.DecryptWithKey63(""));
-				string text4 = UnitConversion.SectionPropertyUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("zTQ="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("UbM="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.EdgeDistanceY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("zTQ="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY1, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("UbM="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY2, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("UbM="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + text4);
+				string propertyUnit = UnitConversion.SectionPropertyUnitStr;
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("zTQ="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("UbM="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.EdgeDistanceY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("zTQ="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY1, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("UbM="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY2, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("UbM="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + propertyUnit);
 				list.Add(StringLookup.DecryptWithKey63("meWKm+WtpueJueaAp+WQq+S5ieWPr+eCueWHu+W4ruWKqeWbvueJh+afpeeciw=="));
 				return list;
 			}
@@ -108,24 +108,24 @@
 			public override List<string> simpleResultOutput()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey241("mbI="));
-				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey241("dG0="));
-				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey241("mbIvbQ=="));
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
+				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey241("mbI="));
+				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey241("dG0="));
+				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey241("mbIvbQ=="));
 				return list;
 			}
 			
 			public virtual List<string> BuildSimpleResultList()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey241("mbI="));
-				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey241("dG0="));
-				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey241("mbIvbQ=="));
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
+				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey241("mbI="));
+				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey241("dG0="));
+				list.Add(StringLookup.DecryptWithKey241("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey241("mbIvbQ=="));
 				return list;
 			}
 			
@@ -155,26 +155,26 @@
 			public virtual List<string> BuildFullResultList()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
 				list.Add(StringLookup.DecryptWithKey63(""));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey63("UbI="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey63("vG0="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey63("UbIvbQ=="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey63("UbI="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey63("vG0="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey63("UbIvbQ=="));
 				list.Add(StringLookup.DecryptWithKey63("meKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
 				list.Add(StringLookup.DecryptWithKey63(""));
-				string text4 = UnitConversion.SectionPropertyUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("zTQ="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("UbM="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.EdgeDistanceY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("zTQ="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY1, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("UbM="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY2, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey63("UbM="));
-				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + text4);
+				string propertyUnit = UnitConversion.SectionPropertyUnitStr;
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("zTQ="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("UbM="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.EdgeDistanceY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("zTQ="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY1, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("UbM="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY2, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey63("UbM="));
+				list.Add(StringLookup.DecryptWithKey63("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + propertyUnit);
 				list.Add(StringLookup.DecryptWithKey63("meWKm+WtpueJueaAp+WQq+S5ieWPr+eCueWHu+W4ruWKqeWbvueJh+afpeeciw=="));
 				return list;
 			}

@@ -67,9 +67,9 @@ namespace Algorithm {
 
         public virtual List<string> BuildAreaSummary() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr.ToString() + StringLookup.DecryptWithKey141("irI="));
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr + StringLookup.DecryptWithKey141("irI="));
             lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey141("Z20="));
             lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey141("irIvbQ=="));
             return lines;
@@ -83,16 +83,16 @@ namespace Algorithm {
 
         public virtual List<string> BuildFullSummary() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
             lines.Add(StringLookup.DecryptWithKey8(""));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey8("8rI="));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey8("H20="));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey8("8rIvbQ=="));
             lines.Add(StringLookup.DecryptWithKey8("OuKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             lines.Add(StringLookup.DecryptWithKey8(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.MomentOfInertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey8("bjQ="));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey8("8rM="));
@@ -113,16 +113,16 @@ namespace Algorithm {
 
         public override List<string> resultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
             lines.Add(StringLookup.DecryptWithKey8(""));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey8("8rI="));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey8("H20="));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey8("8rIvbQ=="));
             lines.Add(StringLookup.DecryptWithKey8("OuKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             lines.Add(StringLookup.DecryptWithKey8(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.MomentOfInertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey8("bjQ="));
             lines.Add(StringLookup.DecryptWithKey8("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey8("8rM="));
@@ -137,9 +137,9 @@ namespace Algorithm {
 
         public override List<string> simpleResultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
-            lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr.ToString() + StringLookup.DecryptWithKey141("irI="));
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.Area, LengthUnit.cm), false) + UnitConversion.SectionAreaUnitStr + StringLookup.DecryptWithKey141("irI="));
             lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey141("Z20="));
             lines.Add(StringLookup.DecryptWithKey141("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey141("irIvbQ=="));
             return lines;

@@ -43,16 +43,16 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> lines = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey360(""));
             lines.Add(StringLookup.DecryptWithKey360("正常槽钢主体参数结果：") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(CrossSectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey360("C7I="));
             lines.Add(StringLookup.DecryptWithKey360("正常槽钢主体参数结果：") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey360("5m0="));
             lines.Add(StringLookup.DecryptWithKey360("正常槽钢主体参数结果：") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey360("C7IvbQ=="));
             lines.Add(StringLookup.DecryptWithKey360("w+KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             lines.Add(StringLookup.DecryptWithKey360(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             lines.Add(StringLookup.DecryptWithKey360("C轴距离    y1 为：") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(NeutralAxisX1, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey360("C轴距离外侧 y1 为：") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(NeutralAxisX2, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey360("——") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey360("lzQ="));
@@ -123,9 +123,9 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> lines = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey51("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(CrossSectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey51("J7I="));
             lines.Add(StringLookup.DecryptWithKey51("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey51("ym0="));
             lines.Add(StringLookup.DecryptWithKey51("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey51("J7IvbQ=="));

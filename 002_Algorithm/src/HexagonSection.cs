@@ -28,9 +28,9 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> lines = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey77("") +AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(CrossSectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey77("DrI="));
             lines.Add(StringLookup.DecryptWithKey77("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey77("420="));
             lines.Add(StringLookup.DecryptWithKey77("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey77("DrIvbQ=="));
@@ -71,16 +71,16 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> lines = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey220(""));
             lines.Add(StringLookup.DecryptWithKey220("小T型钢主体参数结果：") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(CrossSectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey220("/bI="));
             lines.Add(StringLookup.DecryptWithKey220("小T型钢主体参数结果：") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey220("EG0="));
             lines.Add(StringLookup.DecryptWithKey220("小T型钢主体参数结果：") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey220("/bIvbQ=="));
             lines.Add(StringLookup.DecryptWithKey220("NeKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             lines.Add(StringLookup.DecryptWithKey220(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             lines.Add(StringLookup.DecryptWithKey220("Cx距离 y:") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(CentroidY, LengthUnit.cm), false) + propertyUnit);
             lines.Add(StringLookup.DecryptWithKey220("—— Ix:") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX, LengthUnit.cm), false)+ propertyUnit + StringLookup.DecryptWithKey220("YTQ="));
             lines.Add(StringLookup.DecryptWithKey220("Cx距离 Wx:") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey220("/bM="));

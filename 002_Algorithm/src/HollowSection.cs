@@ -48,25 +48,25 @@
 			public virtual List<string> BuildFullHollowList()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
 				list.Add(StringLookup.DecryptWithKey72(""));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey72("Y7I="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey72("jm0="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey72("Y7IvbQ=="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey72("Y7IvbQ=="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey72("Y7I="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey72("jm0="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey72("Y7IvbQ=="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey72("Y7IvbQ=="));
 				list.Add(StringLookup.DecryptWithKey72("q+KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
 				list.Add(StringLookup.DecryptWithKey72(""));
-				string text4 = UnitConversion.SectionPropertyUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("/zQ="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("Y7M="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("/zQ="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("Y7M="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + text4);
+				string propertyUnit = UnitConversion.SectionPropertyUnitStr;
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("/zQ="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("Y7M="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("/zQ="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("Y7M="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + propertyUnit);
 				list.Add(StringLookup.DecryptWithKey72(""));
 				return list;
 			}
@@ -104,25 +104,25 @@
 			public override List<string> resultOutput()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
 				list.Add(StringLookup.DecryptWithKey72(""));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey72("Y7I="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey72("jm0="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey72("Y7IvbQ=="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey72("Y7IvbQ=="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey72("Y7I="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey72("jm0="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey72("Y7IvbQ=="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey72("Y7IvbQ=="));
 				list.Add(StringLookup.DecryptWithKey72("q+KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
 				list.Add(StringLookup.DecryptWithKey72(""));
-				string text4 = UnitConversion.SectionPropertyUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("/zQ="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("Y7M="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("/zQ="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey72("Y7M="));
-				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + text4);
+				string propertyUnit = UnitConversion.SectionPropertyUnitStr;
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("/zQ="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("Y7M="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("/zQ="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey72("Y7M="));
+				list.Add(StringLookup.DecryptWithKey72("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + propertyUnit);
 				list.Add(StringLookup.DecryptWithKey72(""));
 				return list;
 			}
@@ -138,24 +138,24 @@
 			public override List<string> simpleResultOutput()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey438("/7I="));
-				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey438("Em0="));
-				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey438("/7IvbQ=="));
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
+				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey438("/7I="));
+				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey438("Em0="));
+				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey438("/7IvbQ=="));
 				return list;
 			}
 			
 			public virtual List<string> BuildSimpleHollowList()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey438("/7I="));
-				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey438("Em0="));
-				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey438("/7IvbQ=="));
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
+				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey438("/7I="));
+				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey438("Em0="));
+				list.Add(StringLookup.DecryptWithKey438("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey438("/7IvbQ=="));
 				return list;
 			}
 			

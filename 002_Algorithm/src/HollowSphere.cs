@@ -16,8 +16,8 @@ namespace Algorithm {
 
         public virtual List<string> BuildHollowSphereSummary() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey119("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey119("euS4qg=="));
             lines.Add(StringLookup.DecryptWithKey119("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey119("l7Iv5Liq"));
             return lines;
@@ -25,8 +25,8 @@ namespace Algorithm {
 
         public override List<string> simpleResultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey119("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey119("euS4qg=="));
             lines.Add(StringLookup.DecryptWithKey119("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey119("l7Iv5Liq"));
             return lines;
@@ -37,7 +37,7 @@ namespace Algorithm {
             double innerRadius = this.D / 2 - this.t;
             double volume = 4.1887902047863905 * (this.D * this.D * this.D / 8 - innerRadius * innerRadius * innerRadius) / 1000000000;
             this.Mass = this.Density * volume;
-            this.SurfaceArea = 3.1415926535897931 * this.D * this.D / 1000000;
+            this.SurfaceArea = System.Math.PI * this.D * this.D / 1000000;
         }
 
         public virtual List<string> GetSimpleOutput() {
@@ -53,7 +53,7 @@ namespace Algorithm {
             double innerRadius = this.D / 2 - this.t;
             double volume = 4.1887902047863905 * (this.D * this.D * this.D / 8 - innerRadius * innerRadius * innerRadius) / 1000000000;
             this.Mass = this.Density * volume;
-            this.SurfaceArea = 3.1415926535897931 * this.D * this.D / 1000000;
+            this.SurfaceArea = System.Math.PI * this.D * this.D / 1000000;
         }
 
         public double D = 500;

@@ -28,12 +28,12 @@ namespace Algorithm
         public virtual List<string> BuildBasicReport()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
-            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey29("xLI="));
-            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey29("KW0="));
-            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey29("xLIvbQ=="));
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey29("xLI="));
+            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey29("KW0="));
+            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey29("xLIvbQ=="));
             return list;
         }
 
@@ -74,17 +74,17 @@ namespace Algorithm
         public virtual List<string> BuildDetailedReport()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             list.Add(StringLookup.DecryptWithKey109(""));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey109("M7I="));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey109("3m0="));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey109("M7IvbQ=="));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey109("M7IvbQ=="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey109("M7I="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey109("3m0="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey109("M7IvbQ=="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey109("M7IvbQ=="));
             list.Add(StringLookup.DecryptWithKey109("++KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             list.Add(StringLookup.DecryptWithKey109(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey109("rzQ="));
             list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.ModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey109("M7M="));
@@ -108,17 +108,17 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             list.Add(StringLookup.DecryptWithKey109(""));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey109("M7I="));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey109("3m0="));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey109("M7IvbQ=="));
-            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey109("M7IvbQ=="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey109("M7I="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey109("3m0="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey109("M7IvbQ=="));
+            list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey109("M7IvbQ=="));
             list.Add(StringLookup.DecryptWithKey109("++KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             list.Add(StringLookup.DecryptWithKey109(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey109("rzQ="));
             list.Add(StringLookup.DecryptWithKey109("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.ModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey109("M7M="));
@@ -157,12 +157,12 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
-            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey29("xLI="));
-            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey29("KW0="));
-            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey29("xLIvbQ=="));
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey29("xLI="));
+            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey29("KW0="));
+            list.Add(StringLookup.DecryptWithKey29("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey29("xLIvbQ=="));
             return list;
         }
     }

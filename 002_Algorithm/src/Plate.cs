@@ -22,8 +22,8 @@ namespace Algorithm {
 
         public virtual List<string> BuildPlateSummary() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey29B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey29B(""));
             lines.Add(StringLookup.DecryptWithKey29B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey29B("xLIv5Z2X"));
             return lines;
@@ -31,8 +31,8 @@ namespace Algorithm {
 
         public override List<string> simpleResultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey29B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey29B(""));
             lines.Add(StringLookup.DecryptWithKey29B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey29B("xLIv5Z2X"));
             return lines;

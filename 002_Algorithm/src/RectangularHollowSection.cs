@@ -94,25 +94,25 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> dataSource = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();          // 面积的单位
-            string surfaceAreaUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();  // 表面积的单位
-            string weightUnit = UnitConversion.MassUnitStr.ToString();               // 重量的单位
+            string areaUnit = UnitConversion.SectionAreaUnitStr;          // 面积的单位
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;  // 表面积的单位
+            string massUnit = UnitConversion.MassUnitStr;               // 重量的单位
             dataSource.Add(@"【截面属性】");
             dataSource.Add(@"截面面积      A = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey159("qLI="));
-            dataSource.Add(@"截面重量      m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + weightUnit + StringLookup.DecryptWithKey159("RW0="));
-            dataSource.Add(@"截面外周长    S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceAreaUnit + StringLookup.DecryptWithKey159("qLIvbQ=="));
-            dataSource.Add(@"截面内周长    hx = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(InnerSurfaceArea, LengthUnit.m), false) + surfaceAreaUnit + StringLookup.DecryptWithKey159("qLIvbQ=="));
+            dataSource.Add(@"截面重量      m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey159("RW0="));
+            dataSource.Add(@"截面外周长    S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey159("qLIvbQ=="));
+            dataSource.Add(@"截面内周长    hx = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey159("qLIvbQ=="));
             dataSource.Add(StringLookup.DecryptWithKey159("YOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             dataSource.Add(@"");
-            string PropertyUnit = UnitConversion.SectionPropertyUnitStr.ToString(); // 截面属性图的单位
-            dataSource.Add(@"截面的形心至外半径的距离   y = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(CentroidDistanceY, LengthUnit.cm), false) + PropertyUnit);
-            dataSource.Add(@"截面惯性矩                 Ix = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey159("NDQ="));
-            dataSource.Add(@"截面抗弯模量               Wx = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(SectionModulusX, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey159("qLM="));
-            dataSource.Add(@"截面的回转半径             ix = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationX, LengthUnit.cm), false) + PropertyUnit);
-            dataSource.Add(@"截面的形心至外半径的距离   x = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(CentroidDistanceX, LengthUnit.cm), false) + PropertyUnit);
-            dataSource.Add(@"截面惯性矩                 Iy = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaY, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey159("NDQ="));
-            dataSource.Add(@"截面抗弯模量               Wy = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(SectionModulusY, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey159("qLM="));
-            dataSource.Add(@"截面的回转半径             iy = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationY, LengthUnit.cm), false) + PropertyUnit);
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr; // 截面属性图的单位
+            dataSource.Add(@"截面的形心至外半径的距离   y = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(CentroidDistanceY, LengthUnit.cm), false) + propertyUnit);
+            dataSource.Add(@"截面惯性矩                 Ix = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey159("NDQ="));
+            dataSource.Add(@"截面抗弯模量               Wx = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey159("qLM="));
+            dataSource.Add(@"截面的回转半径             ix = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationX, LengthUnit.cm), false) + propertyUnit);
+            dataSource.Add(@"截面的形心至外半径的距离   x = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(CentroidDistanceX, LengthUnit.cm), false) + propertyUnit);
+            dataSource.Add(@"截面惯性矩                 Iy = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey159("NDQ="));
+            dataSource.Add(@"截面抗弯模量               Wy = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(SectionModulusY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey159("qLM="));
+            dataSource.Add(@"截面的回转半径             iy = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationY, LengthUnit.cm), false) + propertyUnit);
             dataSource.Add(StringLookup.DecryptWithKey159("YOWKm+WtpueJueaAp+WQq+S5ieWPr+eCueWHu+W4ruWKqeWbvueJh+afpeeciw=="));
             return dataSource;
         }
@@ -143,12 +143,12 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> dataSource = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();          // 面积的单位
-            string surfaceAreaUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();  // 表面积的单位
-            string weightUnit = UnitConversion.MassUnitStr.ToString();               // 重量的单位
+            string areaUnit = UnitConversion.SectionAreaUnitStr;          // 面积的单位
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;  // 表面积的单位
+            string massUnit = UnitConversion.MassUnitStr;               // 重量的单位
             dataSource.Add(@"截面面积    A = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey397("IrI="));
-            dataSource.Add(@"截面重量    m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + weightUnit + StringLookup.DecryptWithKey397("z20="));
-            dataSource.Add(@"截面外周长  S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceAreaUnit + StringLookup.DecryptWithKey397("IrIvbQ=="));
+            dataSource.Add(@"截面重量    m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey397("z20="));
+            dataSource.Add(@"截面外周长  S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey397("IrIvbQ=="));
             return dataSource;
         }
 

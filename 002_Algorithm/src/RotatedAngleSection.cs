@@ -40,24 +40,24 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> dataSource = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();          // 面积的单位
-            string surfaceAreaUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();  // 表面积的单位
-            string weightUnit = UnitConversion.MassUnitStr.ToString();               // 重量的单位
+            string areaUnit = UnitConversion.SectionAreaUnitStr;          // 面积的单位
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;  // 表面积的单位
+            string massUnit = UnitConversion.MassUnitStr;               // 重量的单位
             dataSource.Add(@"【截面属性】");
             dataSource.Add(@"截面面积      A = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey120("+7I="));
-            dataSource.Add(@"截面重量      m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + weightUnit + StringLookup.DecryptWithKey120("Fm0="));
-            dataSource.Add(@"截面外周长    S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceAreaUnit + StringLookup.DecryptWithKey120("+7IvbQ=="));
+            dataSource.Add(@"截面重量      m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey120("Fm0="));
+            dataSource.Add(@"截面外周长    S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey120("+7IvbQ=="));
             dataSource.Add(StringLookup.DecryptWithKey120("M+KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             dataSource.Add(@"");
-            string PropertyUnit = UnitConversion.SectionPropertyUnitStr.ToString(); // 截面属性图的单位
-            dataSource.Add(@"截面绕自身x轴的惯性矩          Ix1 = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX1, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
-            dataSource.Add(@"截面绕自身y轴的惯性矩          Iy1 = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaY1, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
-            dataSource.Add(@"惯性积                         Ix1y1 = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(ProductOfInertia, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr; // 截面属性图的单位
+            dataSource.Add(@"截面绕自身x轴的惯性矩          Ix1 = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX1, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
+            dataSource.Add(@"截面绕自身y轴的惯性矩          Iy1 = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaY1, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
+            dataSource.Add(@"惯性积                         Ix1y1 = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(ProductOfInertia, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
             dataSource.Add(@"截面主轴与x轴的夹角            ia = " + AngleFormatter.FormatNumber(PrincipalAngle, false) + StringLookup.DecryptWithKey120("+7A="));
-            dataSource.Add(@"截面惯性矩                     Ix = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
-            dataSource.Add(@"截面的回转半径                 ix = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationX, LengthUnit.cm), false) + PropertyUnit);
-            dataSource.Add(@"截面惯性矩                     Iy = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaY, LengthUnit.cm), false) + PropertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
-            dataSource.Add(@"截面的回转半径                 iy = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationY, LengthUnit.cm), false) + PropertyUnit);
+            dataSource.Add(@"截面惯性矩                     Ix = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
+            dataSource.Add(@"截面的回转半径                 ix = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationX, LengthUnit.cm), false) + propertyUnit);
+            dataSource.Add(@"截面惯性矩                     Iy = " + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey120("ZzQ="));
+            dataSource.Add(@"截面的回转半径                 iy = " + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(RadiusOfGyrationY, LengthUnit.cm), false) + propertyUnit);
             dataSource.Add(@"");
             return dataSource;
         }
@@ -69,13 +69,13 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> dataSource = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();          // 面积的单位
-            string surfaceAreaUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();  // 表面积的单位
-            string weightUnit = UnitConversion.MassUnitStr.ToString();               // 重量的单位
+            string areaUnit = UnitConversion.SectionAreaUnitStr;          // 面积的单位
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;  // 表面积的单位
+            string massUnit = UnitConversion.MassUnitStr;               // 重量的单位
 
             dataSource.Add(@"截面面积    A = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(Area, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey55("EbI="));
-            dataSource.Add(@"截面重量    m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + weightUnit + StringLookup.DecryptWithKey55("/G0="));
-            dataSource.Add(@"截面外周长  S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceAreaUnit + StringLookup.DecryptWithKey55("EbIvbQ=="));
+            dataSource.Add(@"截面重量    m = " + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey55("/G0="));
+            dataSource.Add(@"截面外周长  S = " + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey55("EbIvbQ=="));
             return dataSource;
 
         }

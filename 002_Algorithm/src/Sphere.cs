@@ -4,8 +4,8 @@ namespace Algorithm {
     public class Sphere : BasicClass {
         public override List<string> simpleResultOutput() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey187("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey187("aOS4qg=="));
             lines.Add(StringLookup.DecryptWithKey187("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey187("hbIv5Liq"));
             return lines;
@@ -29,8 +29,8 @@ namespace Algorithm {
 
         public virtual List<string> BuildSolidSphereSummary() {
             List<string> lines = new List<string>();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey187("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey187("aOS4qg=="));
             lines.Add(StringLookup.DecryptWithKey187("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey187("hbIv5Liq"));
             return lines;
@@ -40,7 +40,7 @@ namespace Algorithm {
             this.parameterCalculate();
             double volume = 4.1887902047863905 * (this.D * this.D * this.D / 8) / 1000000000;
             this.Mass = this.Density * volume;
-            this.SurfaceArea = 3.1415926535897931 * this.D * this.D / 1000000;
+            this.SurfaceArea = System.Math.PI * this.D * this.D / 1000000;
         }
 
         public override List<string> resultOutput() {
@@ -51,7 +51,7 @@ namespace Algorithm {
             this.parameterCalculate();
             double volume = 4.1887902047863905 * (this.D * this.D * this.D / 8) / 1000000000;
             this.Mass = this.Density * volume;
-            this.SurfaceArea = 3.1415926535897931 * this.D * this.D / 1000000;
+            this.SurfaceArea = System.Math.PI * this.D * this.D / 1000000;
         }
 
         public virtual void UpdateDensity() {

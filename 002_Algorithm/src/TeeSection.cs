@@ -47,16 +47,16 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             list.Add(StringLookup.DecryptWithKey67(""));
-            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey67("A7I="));
-            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey67("7m0="));
-            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey67("A7IvbQ=="));
+            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey67("A7I="));
+            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey67("7m0="));
+            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey67("A7IvbQ=="));
             list.Add(StringLookup.DecryptWithKey67("y+KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             list.Add(StringLookup.DecryptWithKey67(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidYTop, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidYBottom, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey67("nzQ="));
@@ -74,28 +74,28 @@ namespace Algorithm
         public virtual List<string> BuildBasicReport()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
-            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey461("QLI="));
-            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey461("rW0="));
-            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey461("QLIvbQ=="));
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey461("QLI="));
+            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey461("rW0="));
+            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey461("QLIvbQ=="));
             return list;
         }
 
         public virtual List<string> BuildDetailedReport()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             list.Add(StringLookup.DecryptWithKey67(""));
-            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey67("A7I="));
-            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey67("7m0="));
-            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey67("A7IvbQ=="));
+            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey67("A7I="));
+            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey67("7m0="));
+            list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey67("A7IvbQ=="));
             list.Add(StringLookup.DecryptWithKey67("y+KAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             list.Add(StringLookup.DecryptWithKey67(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidYTop, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidYBottom, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey67("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey67("nzQ="));
@@ -113,12 +113,12 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
-            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey461("QLI="));
-            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey461("rW0="));
-            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey461("QLIvbQ=="));
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey461("QLI="));
+            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey461("rW0="));
+            list.Add(StringLookup.DecryptWithKey461("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey461("QLIvbQ=="));
             return list;
         }
 

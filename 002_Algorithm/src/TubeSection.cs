@@ -47,9 +47,9 @@
 				double[] array = SectionFormulas.TubeProperties(this.Diameter, this.Diameter - this.Thickness * 2.0);
 				this.SectionArea = array[0] / 100.0;
 				this.Mass = this.Density / 10000.0 * this.SectionArea;
-				this.OuterSurfaceArea = 3.141592653589793 * this.Diameter;
+				this.OuterSurfaceArea = Math.PI * this.Diameter;
 				this.OuterSurfaceArea /= 1000.0;
-				this.InnerSurfaceArea = 3.141592653589793 * (this.Diameter - 2.0 * this.Thickness);
+				this.InnerSurfaceArea = Math.PI * (this.Diameter - 2.0 * this.Thickness);
 				this.InnerSurfaceArea /= 1000.0;
 				this.CentroidX = (this.CentroidY = this.Diameter / 2.0 / 10.0);
 				this.InertiaX = (this.InertiaY = array[2] / 10000.0);
@@ -61,25 +61,25 @@
 			public override List<string> resultOutput()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
 				list.Add(StringLookup.DecryptWithKey116(""));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey116("dbI="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey116("mG0="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey116("dbIvbQ=="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey116("dbIvbQ=="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey116("dbI="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey116("mG0="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey116("dbIvbQ=="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey116("dbIvbQ=="));
 				list.Add(StringLookup.DecryptWithKey116("veKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
 				list.Add(StringLookup.DecryptWithKey116(""));
-				string text4 = UnitConversion.SectionPropertyUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("6TQ="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("dbM="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("6TQ="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("dbM="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + text4);
+				string propertyUnit = UnitConversion.SectionPropertyUnitStr;
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("6TQ="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("dbM="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("6TQ="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("dbM="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + propertyUnit);
 				list.Add(StringLookup.DecryptWithKey116("veWKm+WtpueJueaAp+WQq+S5ieWPr+eCueWHu+W4ruWKqeWbvueJh+afpeeciw=="));
 				return list;
 			}
@@ -90,9 +90,9 @@
 				double[] array = SectionFormulas.TubeProperties(this.Diameter, this.Diameter - this.Thickness * 2.0);
 				this.SectionArea = array[0] / 100.0;
 				this.Mass = this.Density / 10000.0 * this.SectionArea;
-				this.OuterSurfaceArea = 3.141592653589793 * this.Diameter;
+				this.OuterSurfaceArea = Math.PI * this.Diameter;
 				this.OuterSurfaceArea /= 1000.0;
-				this.InnerSurfaceArea = 3.141592653589793 * (this.Diameter - 2.0 * this.Thickness);
+				this.InnerSurfaceArea = Math.PI * (this.Diameter - 2.0 * this.Thickness);
 				this.InnerSurfaceArea /= 1000.0;
 				this.CentroidX = (this.CentroidY = this.Diameter / 2.0 / 10.0);
 				this.InertiaX = (this.InertiaY = array[2] / 10000.0);
@@ -104,12 +104,12 @@
 			public virtual List<string> BuildSimpleTubeList()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey334B("krI="));
-				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey334B("f20="));
-				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey334B("krIvbQ=="));
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
+				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey334B("krI="));
+				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey334B("f20="));
+				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey334B("krIvbQ=="));
 				return list;
 			}
 			
@@ -124,25 +124,25 @@
 			public virtual List<string> BuildFullTubeList()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
 				list.Add(StringLookup.DecryptWithKey116(""));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey116("dbI="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey116("mG0="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey116("dbIvbQ=="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey116("dbIvbQ=="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey116("dbI="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey116("mG0="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey116("dbIvbQ=="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.InnerSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey116("dbIvbQ=="));
 				list.Add(StringLookup.DecryptWithKey116("veKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
 				list.Add(StringLookup.DecryptWithKey116(""));
-				string text4 = UnitConversion.SectionPropertyUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("6TQ="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("dbM="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + text4);
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("6TQ="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + text4 + StringLookup.DecryptWithKey116("dbM="));
-				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + text4);
+				string propertyUnit = UnitConversion.SectionPropertyUnitStr;
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("6TQ="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("dbM="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidX, LengthUnit.cm), false) + propertyUnit);
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("6TQ="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.SectionModulusY, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey116("dbM="));
+				list.Add(StringLookup.DecryptWithKey116("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.RadiusY, LengthUnit.cm), false) + propertyUnit);
 				list.Add(StringLookup.DecryptWithKey116("veWKm+WtpueJueaAp+WQq+S5ieWPr+eCueWHu+W4ruWKqeWbvueJh+afpeeciw=="));
 				return list;
 			}
@@ -150,12 +150,12 @@
 			public override List<string> simpleResultOutput()
 			{
 				List<string> list = new List<string>();
-				string text = UnitConversion.SectionAreaUnitStr.ToString();
-				string text2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-				string text3 = UnitConversion.MassUnitStr.ToString();
-				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + text + StringLookup.DecryptWithKey334B("krI="));
-				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + text3 + StringLookup.DecryptWithKey334B("f20="));
-				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + text2 + StringLookup.DecryptWithKey334B("krIvbQ=="));
+				string areaUnit = UnitConversion.SectionAreaUnitStr;
+				string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+				string massUnit = UnitConversion.MassUnitStr;
+				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey334B("krI="));
+				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey334B("f20="));
+				list.Add(StringLookup.DecryptWithKey334B("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.OuterSurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey334B("krIvbQ=="));
 				return list;
 			}
 			

@@ -25,9 +25,9 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> lines = new List<string>();
-            string areaUnit = UnitConversion.SectionAreaUnitStr.ToString();
-            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string massUnit = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             lines.Add(StringLookup.DecryptWithKey395("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(CrossSectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey395("v7I="));
             lines.Add(StringLookup.DecryptWithKey395("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey395("Um0="));
             lines.Add(StringLookup.DecryptWithKey395("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey395("v7IvbQ=="));

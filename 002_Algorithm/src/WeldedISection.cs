@@ -57,12 +57,12 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
-            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey139("ZbI="));
-            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey139("iG0="));
-            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey139("ZbIvbQ=="));
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey139("ZbI="));
+            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey139("iG0="));
+            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey139("ZbIvbQ=="));
             return list;
         }
 
@@ -109,16 +109,16 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             list.Add(StringLookup.DecryptWithKey59(""));
-            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey59("PLI="));
-            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey59("0W0="));
-            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey59("PLIvbQ=="));
+            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey59("PLI="));
+            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey59("0W0="));
+            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey59("PLIvbQ=="));
             list.Add(StringLookup.DecryptWithKey59("9OKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             list.Add(StringLookup.DecryptWithKey59(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey59("oDQ="));
             list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.ModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey59("PLM="));
@@ -134,28 +134,28 @@ namespace Algorithm
         public virtual List<string> BuildBasicReport()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
-            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey139("ZbI="));
-            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey139("iG0="));
-            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey139("ZbIvbQ=="));
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
+            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey139("ZbI="));
+            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey139("iG0="));
+            list.Add(StringLookup.DecryptWithKey139("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey139("ZbIvbQ=="));
             return list;
         }
 
         public virtual List<string> BuildDetailedReport()
         {
             List<string> list = new List<string>();
-            string str = UnitConversion.SectionAreaUnitStr.ToString();
-            string str2 = UnitConversion.SectionSurfaceAreaUnitStr.ToString();
-            string str3 = UnitConversion.MassUnitStr.ToString();
+            string areaUnit = UnitConversion.SectionAreaUnitStr;
+            string surfaceUnit = UnitConversion.SectionSurfaceAreaUnitStr;
+            string massUnit = UnitConversion.MassUnitStr;
             list.Add(StringLookup.DecryptWithKey59(""));
-            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + str + StringLookup.DecryptWithKey59("PLI="));
-            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + str3 + StringLookup.DecryptWithKey59("0W0="));
-            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + str2 + StringLookup.DecryptWithKey59("PLIvbQ=="));
+            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.SectionArea, LengthUnit.cm), false) + areaUnit + StringLookup.DecryptWithKey59("PLI="));
+            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(this.Mass, MassUnit.kg), false) + massUnit + StringLookup.DecryptWithKey59("0W0="));
+            list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertAreaToSurfaceUnit(this.SurfaceArea, LengthUnit.m), false) + surfaceUnit + StringLookup.DecryptWithKey59("PLIvbQ=="));
             list.Add(StringLookup.DecryptWithKey59("9OKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlOKAlA=="));
             list.Add(StringLookup.DecryptWithKey59(""));
-            string propertyUnit = UnitConversion.SectionPropertyUnitStr.ToString();
+            string propertyUnit = UnitConversion.SectionPropertyUnitStr;
             list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(this.CentroidY, LengthUnit.cm), false) + propertyUnit);
             list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(this.InertiaX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey59("oDQ="));
             list.Add(StringLookup.DecryptWithKey59("") + AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.ModulusX, LengthUnit.cm), false) + propertyUnit + StringLookup.DecryptWithKey59("PLM="));
