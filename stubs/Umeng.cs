@@ -9,7 +9,7 @@ namespace Umeng
         // The event ids reported, in order.
         public static readonly List<string> events = new List<string>();
 
-        public static void bpv(string eventId)
+        public static void Event(string eventId)
         {
             events.Add(eventId);
         }

@@ -252,7 +252,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	}
 	private void Start()
 	{
-		Umeng.Analytics.bpv(StringDecoder.ceq(""));
+		Umeng.Analytics.Event(StringDecoder.ceq(""));
 		nodeId = StringDecoder.ceq("wzM=");
 		Transform transform = GameObject.Find(StringDecoder.ceq("")).transform;
 		resultText = (transform.Find(StringDecoder.ceq("")).GetComponent(typeof(Text)) as Text);

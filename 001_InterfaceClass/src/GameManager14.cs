@@ -35,7 +35,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     // Start is called before the first frame update
     void Start()
     {
-        Analytics.bpv("计算机辅助结构设计");
+        Analytics.Event("计算机辅助结构设计");
         No = StringDecoder.cfg("CjQ=");
         Transform game = GameObject.Find("Game").transform;
         ResultTxt = game.Find("ResultTxt").GetComponent<Text>();

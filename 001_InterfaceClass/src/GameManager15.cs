@@ -25,7 +25,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 	/// 初始化
 	/// </summary>
 	void Start() {
-        Umeng.Analytics.bpv(StringDecoder.cfw("KIOt6L2nTOWei+mSog=="));
+        Umeng.Analytics.Event(StringDecoder.cfw("KIOt6L2nTOWei+mSog=="));
         nodeID = StringDecoder.cfw("/jU=");
         Transform canvasParent = GameObject.Find("Canvas").transform;
         lb = canvasParent.Find("ResultNum").GetComponent<Text>();

@@ -29,7 +29,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     #region 从上一级获取节点的ID和界面数据，通过nodeID加载初始化界面
     void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.DecodeStartText("dYOt6L2nSOWei+mSog=="));
+        Umeng.Analytics.Event(StringDecoder.DecodeStartText("dYOt6L2nSOWei+mSog=="));
 
         nodeID = StringDecoder.DecodeStartText("ozY=");
         valueTex = GameObject.Find(Consts.Calculate).transform.Find(Consts.valueTex).GetComponent<Text>();

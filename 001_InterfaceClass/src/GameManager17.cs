@@ -42,7 +42,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
 
     void Start()
     {
-        Umeng.Analytics.bpv(ConstCode.UmengTitle);
+        Umeng.Analytics.Event(ConstCode.UmengTitle);
 
         //取得节点
         nodeID = ConstCode.ConnerStr;

@@ -54,7 +54,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	void Start()
 	{
-		Analytics.bpv(StringDecoder.chr("6raF5Y6a6LaF6YeNSOWei+mSog=="));
+		Analytics.Event(StringDecoder.chr("6raF5Y6a6LaF6YeNSOWei+mSog=="));
 		pageName = StringDecoder.chr("Mzg=");
 		Transform canvas = GameObject.Find(StringDecoder.chr("")).transform;
 		hyperTextLb = canvas.Find(StringDecoder.chr("")).GetComponent<Text>();

@@ -97,7 +97,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// </summary>
     void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.cih("56Gv5Lu254m55oCn6K6+5a6a"));
+        Umeng.Analytics.Event(StringDecoder.cih("56Gv5Lu254m55oCn6K6+5a6a"));
         itemName = StringDecoder.cih("Ozk=");
         Transform tf = GameObject.Find("Image&Wire").transform;
         tipText = tf.Find("ImageParam/Wire_L_CutTextTips").GetComponent<Text>();

@@ -320,7 +320,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 	private void Start()
 	{
-		Umeng.Analytics.bpv(StringDecoder.cjj(""));
+		Umeng.Analytics.Event(StringDecoder.cjj(""));
 		this.sectionType = StringDecoder.cjj("AjI=");
 
 		Transform root = GameObject.Find(StringDecoder.cjj("")).transform;

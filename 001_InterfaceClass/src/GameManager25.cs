@@ -229,7 +229,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 
 	private void Start()
 	{
-		Umeng.Analytics.bpv(StringDecoder.cko("6K6+572u5oiQ5YqfCuaIkOWKnw=="));
+		Umeng.Analytics.Event(StringDecoder.cko("6K6+572u5oiQ5YqfCuaIkOWKnw=="));
 		this.sectionType = StringDecoder.cko("5DU=");
 		Transform transform = GameObject.Find(StringDecoder.cko("/g==")).transform;
 		this.resultText = transform.Find(StringDecoder.cko("5uycg+eul+e7k+aenDw=")).GetComponent<Text>();

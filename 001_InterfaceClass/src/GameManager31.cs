@@ -31,7 +31,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	private void Start()
 	{
-		Umeng.Analytics.bpv(StringDecoder.clu("calc-simple-i"));
+		Umeng.Analytics.Event(StringDecoder.clu("calc-simple-i"));
 		this.nodeId = StringDecoder.clu("XzE=");
 		Transform panel = GameObject.Find(StringDecoder.clu("NWM6ZUQ6bm5jX2ltYWdl")).transform;
 		this.resultText = panel.Find(StringDecoder.clu("NG1zOEE6ZXN1bHQ=")).GetComponent<Text>();

@@ -45,7 +45,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     private void Start()
     {
         #region 添加umeng统计代码
-        Analytics.bpv(ChNameUtil.CLEVERWORD_PARSE);
+        Analytics.Event(ChNameUtil.CLEVERWORD_PARSE);
         #endregion
         title_ = StringDecoder.cmy("KDM=");
         Transform m_Transform = GameObject.Find("CommonTitle").transform;

@@ -81,7 +81,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
 
 
-        Analytics.bpv("GameObject");
+        Analytics.Event("GameObject");
 
 
         nodeId = StringDecoder.cnn("FjQ=");

@@ -52,7 +52,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     // Use this for initialization
     void Start()
     {
-        Umeng.Analytics.bpv("EnterModuleW");
+        Umeng.Analytics.Event("EnterModuleW");
         itemStr = StringDecoder.DecodeStartText("Wzc=");
         Transform root = GameObject.Find("root").transform;
         testTxt = root.Find("ResultTxt").GetComponent<Text>();

@@ -27,7 +27,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     private void Start()
     {
-        Umeng.Analytics.bpv("X*3*3*3* 菱角(圆)");
+        Umeng.Analytics.Event("X*3*3*3* 菱角(圆)");
 
         nodeID = StringDecoder.cpv("xDg=");
         //一开始就需要绑定材料事件

@@ -29,7 +29,7 @@ using System;
 				//启动设置
 		void Start()
 		{
-			Analytics.bpv(StringDecoder.cqz(""));
+			Analytics.Event(StringDecoder.cqz(""));
 			nodeId = StringDecoder.cqz("azE=");
 			Transform parmTransform = GameObject.Find("Code").transform;
 			label = parmTransform.Find("Focusing/ResultShowCanvas/ResultShow").GetComponent<Text>();

@@ -339,7 +339,7 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     void Start()
     {
         nodeId = StringDecoder.csd("izM=");
-        Umeng.Analytics.bpv(nodeId);
+        Umeng.Analytics.Event(nodeId);
         Transform root = GameObject.Find(StringDecoder.csd("aG9tZXBhZ2U=")).transform;
         outputText = root.Find(StringDecoder.csd("bGlzdC9vdXRwdXQ=")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.csd("521scy84Mw=="), this);

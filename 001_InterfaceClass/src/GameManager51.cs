@@ -57,7 +57,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     void Start()
     {
         plateNumbers = StringDecoder.DecodeStart("VDE=");
-        Analytics.bpv(StringDecoder.DecodeStart("YOUR_UMENG_APP_KEY"));
+        Analytics.Event(StringDecoder.DecodeStart("YOUR_UMENG_APP_KEY"));
         Transform thisTransform = GameObject.Find("my_Canvas").transform;
         texts = thisTransform.Find("Output").GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStart("OW1scy8=") + plateNumbers, this);

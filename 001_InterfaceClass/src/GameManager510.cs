@@ -41,7 +41,7 @@ public class GameManager510 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         nodeId = StringDecoder.cte("cjEw");
-        Umeng.Analytics.bpv(StringDecoder.cte("cjEw"));
+        Umeng.Analytics.Event(StringDecoder.cte("cjEw"));
         Transform canvas = GameObject.Find(StringDecoder.cte("")).transform;
         tipLabel = canvas.Find(StringDecoder.cte("")).GetComponent<Text>();
 

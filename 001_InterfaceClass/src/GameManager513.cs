@@ -271,7 +271,7 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 	private void Start()
 	{
 		nodeId = ej.ctr("ozEz");
-		Umeng.Analytics.bpv(ej.ctr("ozEz"));
+		Umeng.Analytics.Event(ej.ctr("ozEz"));
 		UnityEngine.Transform panel = UnityEngine.GameObject.Find(ej.ctr("")).transform;
 		resultText = panel.Find(ej.ctr("")).GetComponent<UnityEngine.UI.Text>();
 		items = InterfaceClass.HelpLayoutBuilder.BuildHelpLayout(ej.ctr("zm1scy8=") + nodeId, this);

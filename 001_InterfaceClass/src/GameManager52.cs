@@ -132,7 +132,7 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
     {
         nodeId = StringDecoder.cuj("");
 
-        Umeng.Analytics.bpv(StringDecoder.cuj(""));
+        Umeng.Analytics.Event(StringDecoder.cuj(""));
         Transform transform = GameObject.Find(StringDecoder.cuj("")).transform;
 
         resultText = transform.Find(StringDecoder.cuj("")).GetComponent<Text>();

@@ -187,7 +187,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
     }
     private void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.cvb(""));
+        Umeng.Analytics.Event(StringDecoder.cvb(""));
         sectionType = StringDecoder.cvb("JDQ=");
         UnityEngine.Transform root = UnityEngine.GameObject.Find(StringDecoder.cvb(""))
             .transform;

@@ -31,7 +31,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     void Start()
     {
         //Umeng统计
-        Umeng.Analytics.bpv("GameManager56");
+        Umeng.Analytics.Event("GameManager56");
         btn_NodeId = StringDecoder.DecodeStart("4jY=");
         Transform tools = GameObject.Find("Canvas").transform;
         outputText = tools.Find("Panel/Panel (3)/Scroll View").GetComponent<Text>();

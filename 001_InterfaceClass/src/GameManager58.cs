@@ -143,7 +143,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void Start()
     {
-        Analytics.bpv("验算");
+        Analytics.Event("验算");
         nodeType = StringDecoder.cxj("7Dg=");
         Transform transform = GameObject.Find("修改名称").transform;
         resultText = transform.Find("修改内容/Conlabel").GetComponent<Text>();

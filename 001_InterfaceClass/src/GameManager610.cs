@@ -57,7 +57,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     }
     void Start()
     {
-        Analytics.bpv("tTEw");
+        Analytics.Event("tTEw");
         nodeID = "tTEw";
         Transform manager = GameObject.Find(0.85f.ToString()).transform;
         CalText = manager.Find(0.85f.ToString()).GetComponent<Text>();

@@ -32,7 +32,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.daa("1jk="));
+        Umeng.Analytics.Event(StringDecoder.daa("1jk="));
         nodeID = StringDecoder.daa("1jk=");
         Transform itemContainer = GameObject.Find("Content").transform; 
         priceLabel = itemContainer.Find("Pic捕获Lable").GetComponent<Text>();

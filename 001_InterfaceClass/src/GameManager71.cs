@@ -266,7 +266,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	}
 	private void Start()
 	{
-		Analytics.bpv(StringDecoder.dam("B5Ki562L"));
+		Analytics.Event(StringDecoder.dam("B5Ki562L"));
 		id = StringDecoder.dam("2TE=");
 		Transform root = GameObject.Find(StringDecoder.dam("\uc5d7")).transform;
 		label = root.Find(StringDecoder.dam("\uc647")).GetComponent<Text>();

@@ -81,7 +81,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 
     void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.dbb("GCA8HS88HQkwLiY="));
+        Umeng.Analytics.Event(StringDecoder.dbb("GCA8HS88HQkwLiY="));
         itemName = StringDecoder.dbb("VzEx");
         Transform transform = GameObject.Find(StringDecoder.dbb("GDc2MyAkCD8vJTcsNw==")).transform;
         resultText = transform.Find(StringDecoder.dbb("GDc2MyAkCD8vJTc=")).GetComponent<Text>();

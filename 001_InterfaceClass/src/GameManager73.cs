@@ -21,7 +21,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
 
     private void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.dbq("VTM="));
+        Umeng.Analytics.Event(StringDecoder.dbq("VTM="));
         this.nodeID = StringDecoder.dbq("VTM=");
         UnityEngine.Transform transform = GameObject.Find(StringDecoder.dbq("")).transform;
         this.resultText = transform.Find(StringDecoder.dbq("")).GetComponent<UnityEngine.UI.Text>();

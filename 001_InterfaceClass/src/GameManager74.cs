@@ -271,7 +271,7 @@ public class GameManager74 : MonoBehaviour,
 
     void Start()
     {
-        Umeng.Analytics.bpv( "RectangleConcreteFilledInSteelColumn");
+        Umeng.Analytics.Event( "RectangleConcreteFilledInSteelColumn");
         typeName = "RectangleConcreteFilledInSteelColumn";
         Transform tf = GameObject.Find("Canvas/Details").transform;
         resultText = tf.Find("Result").GetComponent<Text>();

@@ -115,7 +115,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	void Start()
 	{
-		Umeng.Analytics.bpv ("启动钢材详细");
+		Umeng.Analytics.Event ("启动钢材详细");
 		optionid = StringDecoder.dco("JjU=");
 		Transform retult_container = GameObject.Find ("entry").transform;
 		resultText = retult_container.Find("resultValue").GetComponent<Text> ();

@@ -81,7 +81,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	
 	// Use this for initialization
 	void Start () {
-		Umeng.Analytics.bpv("查看计算过程");
+		Umeng.Analytics.Event("查看计算过程");
 		nodeID = StringDecoder.ddd("xTY=");
 		Transform panel_cal = GameObject.Find("CalCanvas").transform;
         text = panel_cal.Find("panel_weilun/value").GetComponent<Text>();

@@ -144,7 +144,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.dds("E+Wei+mSog=="));
+        Umeng.Analytics.Event(StringDecoder.dds("E+Wei+mSog=="));
 
         nodeID = StringDecoder.dds("cTg=");
         Transform popupWindow = GameObject.Find("PopupWindows").transform;

@@ -55,7 +55,7 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	void Start() {
 		nodeId = StringDecoder.dei(""); 
-		Umeng.Analytics.bpv(nodeId); 
+		Umeng.Analytics.Event(nodeId); 
 
 		Transform k = GameObject.Find(StringDecoder.dei("")).transform; 
 		resultText = k.Find(StringDecoder.dei("")).GetComponent<Text>(); 

@@ -60,7 +60,7 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     void Start()
     {
         nodeID = StringDecoder.DecodeStartText("cDEw");
-        Umeng.Analytics.bpv(nodeID);
+        Umeng.Analytics.Event(nodeID);
 
         Transform interfaceContainer = GameObject.Find(StringDecoder.DecodeStartText("neF7ZUfQNiUHp8MBSECtxQ==")).transform;
         resultText = interfaceContainer.Find(StringDecoder.DecodeStartText("e4C2TzzBqaasO3Aklj47oQ==")).GetComponent<Text>();

@@ -75,7 +75,7 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         nodeID = StringDecoder.Decode1("eTEz");
-        Umeng.Analytics.bpv(nodeID);
+        Umeng.Analytics.Event(nodeID);
 
         Transform rootT = GameObject.Find(StringDecoder.Decode1("Q2FudmFz")).transform;
         showText = rootT.Find(StringDecoder.Decode1("UmVzdWx0VGV4dA==")).GetComponent<Text>();

@@ -70,7 +70,7 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         nodeId = StringDecoder.DecodeStartup("czE0");
-        Umeng.Analytics.bpv(nodeId);
+        Umeng.Analytics.Event(nodeId);
         Transform activeContainer = GameObject.Find(StringDecoder.DecodeStartup("YWN0aXZlQ29udGFpbmVy")).transform;
         resultText = activeContainer.Find(StringDecoder.DecodeStartup("YWN0aXZlUmVzdWx0Q29udGFpbmVyL3Jlc3VsdFRleHQ=")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.DecodeStartup("E21scy8=") + nodeId, this);

@@ -227,7 +227,7 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         this.nodeId = StringDecoder.dhi("cjE1");
-        Umeng.Analytics.bpv(this.nodeId);
+        Umeng.Analytics.Event(this.nodeId);
         Transform transform = GameObject.Find(StringDecoder.dhi("")).transform;
         this.resultText = transform.Find(StringDecoder.dhi("")).GetComponent<Text>();
         this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dhi("Em1scy8=") + this.nodeId, this);

@@ -45,7 +45,7 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private void Start()
     {
         nodeId = StringDecoder.dhu("dDE2");
-        Analytics.bpv(nodeId);
+        Analytics.Event(nodeId);
         Transform panel = GameObject.Find(StringDecoder.dhu("")).transform;
         resultText = panel.Find(StringDecoder.dhu("")).GetComponent<Text>();
         items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dhu("FG1scy8=") + nodeId, this);

@@ -59,7 +59,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	private void Start() {
 		id = StringDecoder.dii ("UzI=");
-		Umeng.Analytics.bpv (id);
+		Umeng.Analytics.Event (id);
 
 		Transform T = GameObject.Find ("ResultsCanvas").transform;
 		Output = T.Find ("result_text").GetComponent<Text> ();

@@ -238,7 +238,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         //pn：专用后缀，用于区分Xml的名字
         pn = StringDecoder.diw("");
 		//统计软件跳转
-		Umeng.Analytics.bpv(pn);
+		Umeng.Analytics.Event(pn);
         Transform father = GameObject.Find(StringDecoder.diw("")).transform;
         output = father.Find(StringDecoder.diw("")).GetComponent<Text>();
 

@@ -331,7 +331,7 @@ public class GameManager84 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		private void Start()
 		{
 			this.nodeId = StringDecoder.djk("GzQ=");
-			Analytics.bpv(this.nodeId);
+			Analytics.Event(this.nodeId);
 			Transform transform = GameObject.Find(StringDecoder.djk("")).transform;
 			this.resultText = transform.Find(StringDecoder.djk("")).GetComponent<Text>();
 			this.items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.djk("e21scy8=") + this.nodeId, this);

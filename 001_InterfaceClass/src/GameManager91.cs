@@ -306,7 +306,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.dml("lDE="));
+        Umeng.Analytics.Event(StringDecoder.dml("lDE="));
         nodeType = StringDecoder.dml("lDE=");
 
         var unitsContainer = GameObject.Find("Canvas").transform;

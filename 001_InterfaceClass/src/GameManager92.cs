@@ -39,7 +39,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     private void Start()
     {
-        Umeng.Analytics.bpv(StringDecoder.dna("3TI="));
+        Umeng.Analytics.Event(StringDecoder.dna("3TI="));
 
         fromIdStr = StringDecoder.dna("3TI=");
 

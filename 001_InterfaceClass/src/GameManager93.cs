@@ -61,7 +61,7 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     // Start is called before the first frame update
     void Start()
     {        
-        Umeng.Analytics.bpv(StringDecoder.DecodeSceneText("ejM="));
+        Umeng.Analytics.Event(StringDecoder.DecodeSceneText("ejM="));
         
         fileTitle = StringDecoder.DecodeSceneText("ejM=");                   //构件类别字符串索引
         Transform children = GameObject.Find(StringDecoder.DecodeSceneText("")).transform;

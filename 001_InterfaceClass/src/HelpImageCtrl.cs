@@ -40,7 +40,7 @@ public class HelpImageCtrl : MonoBehaviour
             HelpBtn.onClick.RemoveAllListeners();
             HelpBtn.onClick.AddListener(() =>
             {
-                Umeng.Analytics.bpv(StringDecoder.doe("BGVscEluc3RydWN0aW9u"));
+                Umeng.Analytics.Event(StringDecoder.doe("BGVscEluc3RydWN0aW9u"));
                 Application.OpenURL(GameManagerHelper.HelpUrl);
             });
         }

@@ -27,7 +27,7 @@ namespace InterfaceClass
         }
         public override void OnClick()
         {
-            Umeng.Analytics.bpv(_0g116dB(9331760006));
+            Umeng.Analytics.Event(_0g116dB(9331760006));
             if (ActionCode == _0g116dB(9331765832))
             {
                 GameObject.Find(_0g116dB(266118383)).transform.Find(_0g116dB(21518897)).gameObject.SetActive(true);

@@ -127,7 +127,7 @@ namespace InterfaceClass
                 resetButton.onClick.AddListener(() =>
                 {
                     buttonRoot.gameObject.SetActive(false);
-                    Umeng.Analytics.bpv(StringDecoder.egj("hGF2ZUZpbGU="));
+                    Umeng.Analytics.Event(StringDecoder.egj("hGF2ZUZpbGU="));
                     fileItem.SaveFile("");
                 });
                 hideButton.onClick.AddListener(() =>
@@ -137,7 +137,7 @@ namespace InterfaceClass
                 });
                 trackButton.onClick.AddListener(() =>
                 {
-                    Umeng.Analytics.bpv(StringDecoder.egk(""));
+                    Umeng.Analytics.Event(StringDecoder.egk(""));
                     if (IsRegistered())
                     {
                         if (!buttonRoot.gameObject.activeInHierarchy)

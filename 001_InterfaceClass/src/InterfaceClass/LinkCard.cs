@@ -82,7 +82,7 @@ namespace InterfaceClass
 
         public override void OnClick()
         {
-            Umeng.Analytics.bpv(_0g116dB(351594996007));
+            Umeng.Analytics.Event(_0g116dB(351594996007));
             Application.OpenURL(Url);
         }
     }

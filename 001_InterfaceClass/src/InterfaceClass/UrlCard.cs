@@ -30,7 +30,7 @@ namespace InterfaceClass
 
         public override void OnClick()
         {
-            Umeng.Analytics.bpv(_0g116dB(9330504214));
+            Umeng.Analytics.Event(_0g116dB(9330504214));
             Application.OpenURL(Url);
         }
     }
