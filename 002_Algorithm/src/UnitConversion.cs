@@ -23,8 +23,7 @@ namespace Algorithm
 		{
 			get
 			{
-				String str = MassUnit.ToString();
-				return str;
+				return MassUnit.ToString();
 			}
 		}
 
@@ -103,8 +102,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertLengthToSizeValue(double value, LengthUnit notation = LengthUnit.mm)
 		{
-			var pro = ConvertUnitToDb(value, notation);
-			return ConvertDbToSizeUnit(pro);
+			return ConvertDbToSizeUnit(ConvertUnitToDb(value, notation));
 		}
 		/// <summary>
 		/// 转换为毫米(mm)下的值
@@ -224,8 +222,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ToPropertyUnitFromCm(double value, LengthUnit notation = LengthUnit.cm)
 		{
-			var pro = ConvertUnitToDb(value, notation);
-			return ConvertDbToPropertyUnit(pro);
+			return ConvertDbToPropertyUnit(ConvertUnitToDb(value, notation));
 		}
 
 		private static double ConvertDbToPropertyUnit(double value)
@@ -259,8 +256,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertAreaUnits(double value, LengthUnit notation = LengthUnit.cm)
 		{
-			var pro = ConvertUnitToDb_Pow2(value, notation);
-			return ConvertDbToAreaUnit(pro);
+			return ConvertDbToAreaUnit(ConvertUnitToDb_Pow2(value, notation));
 		}
 		/// <summary>
 		/// Divides twice by the chosen length factor to turn mm² into the display unit squared. For
@@ -315,8 +311,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertAreaToSurfaceUnit(double value, LengthUnit notation = LengthUnit.m)
 		{
-			var pro = ConvertUnitToDb_Pow2(value, notation);
-			return ConvertDbToUnit_SurfaceArea(pro);
+			return ConvertDbToUnit_SurfaceArea(ConvertUnitToDb_Pow2(value, notation));
 		}
 		/// <summary>
 		/// Same two-step division as for area, but it uses SectionSurfaceUnit. With m, 1 m² (1 000
@@ -371,8 +366,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertLengthToPropertyScale(double value, LengthUnit notation = LengthUnit.cm)
 		{
-			var pro = ConvertUnitToDb_Pow3(value, notation);
-			return ConvertDbToUnit_Property3(pro);
+			return ConvertDbToUnit_Property3(ConvertUnitToDb_Pow3(value, notation));
 		}
 
 		/// <summary>
@@ -395,8 +389,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertLengthToPropertyUnitQuad(double value, LengthUnit notation = LengthUnit.cm)
 		{
-			var pro = ConvertUnitToDb_Pow4(value, notation);
-			return ConvertDbToUnit_Property(pro);
+			return ConvertDbToUnit_Property(ConvertUnitToDb_Pow4(value, notation));
 		}
 
 		/// <summary>
@@ -419,8 +412,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertVolumeUnits(double value, LengthUnit notation = LengthUnit.cm)
 		{
-			var pro = ConvertUnitToDb_Pow6(value, notation);
-			return ConvertDbToUnit_Property6(pro);
+			return ConvertDbToUnit_Property6(ConvertUnitToDb_Pow6(value, notation));
 		}
 
 		/// <summary>
@@ -472,8 +464,7 @@ namespace Algorithm
 		/// <returns></returns>
 		public static double ConvertMass(double value, MassUnit notation = MassUnit.kg)
 		{
-			var pro = ConvertUnitToDb_Mass(value, notation);
-			return ConvertDbToUnit_Mass(pro);
+			return ConvertDbToUnit_Mass(ConvertUnitToDb_Mass(value, notation));
 		}
 		/// <summary>
 		/// This divides by the same gram factors that ConvertUnitToDb_Mass multiplies by, so
