@@ -154,7 +154,7 @@ public class AccountWindowCtrl : MonoBehaviour
 				}
 				if (purchasedKey != "")
 				{
-					uri = string.Format(StringDecoder.dts(""), AppSettings.serverHttp, purchasedKey, AppSettings.plafromCode);
+					uri = string.Format(StringDecoder.dts(""), AppSettings.serverHttp, purchasedKey, AppSettings.platformCode);
 					myReq.Dispose();
 					myReq = UnityWebRequest.Get(uri);
 					myReq.timeout = 10;

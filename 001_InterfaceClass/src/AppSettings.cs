@@ -577,7 +577,7 @@ public static class AppSettings
 		get
 		{
 			string text = AppSettings.productAbbr + StringDecoder.dph("dA==");
-			int plafromCode = AppSettings.plafromCode;
+			int plafromCode = AppSettings.platformCode;
 			if (plafromCode != 1)
 			{
 				if (plafromCode != 2 && plafromCode != 4)
@@ -604,7 +604,7 @@ public static class AppSettings
 	public static string GetProductDetailStr()
 	{
 		string detail = AppSettings.productAbbr + StringDecoder.dph("dA==");
-		switch (AppSettings.plafromCode)
+		switch (AppSettings.platformCode)
 		{
 			case 1:
 				return detail + StringDecoder.dph("fA==");
@@ -959,7 +959,7 @@ public static class AppSettings
 		return StringDecoder.dpb("");
 	}
 
-	public static int plafromCode
+	public static int platformCode
 	{
 		get
 		{

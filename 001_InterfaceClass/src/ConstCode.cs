@@ -1,7 +1,7 @@
 public static class ConstCode
 {
     public static string UmengTitle = "";
-    public static string ConnerStr = "";
+    public static string CornerStr = "";
     public static string showResultStr = "";
     public static string resultStr = "";
     public static string InitStr = "";
@@ -13,8 +13,8 @@ public static class ConstCode
     public static string BrXStr = "";
     public static string HorXi = "";
     public static string UnitStr = "";
-    public static string ChangeDecialStr = "";
-    public static string DecialStr = "";
+    public static string ChangeDecimalStr = "";
+    public static string DecimalStr = "";
     public static string RestrictionStr = "";
     public static string ChangeSizeStr = "";
     public static string ChangeAreaStr = "";
@@ -23,7 +23,7 @@ public static class ConstCode
     public static string Prograss36Or37Or36 = "";
     public static string NullSign = "";
     public static string SeniorAccountLimitStr = "";
-    public static string FunnctionLimitStr = "";
+    public static string FunctionLimitStr = "";
     public static string MusicObjectName = "";
     public static string j2 = "";
     public static string hw = "";

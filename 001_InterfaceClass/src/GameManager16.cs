@@ -40,7 +40,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[23].SetVisible(false);
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("ym1scy8=") + nodeID);
         pops[0].setElement(AppSettings.isShowUnit);
-        pops[0].addListiner(ShowUint);
+        pops[0].addListiner(ShowUnit);
         pops[1].setElement(AppSettings.Decimal + "");
         pops[1].addListiner(SetDecimal);
         pops[2].setElement((int)AppSettings.sizeUnit);
@@ -61,7 +61,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     void SetAreaUnit(int s)
     {
         AppSettings.areaUnit = (LengthUnit)s;
-        Updateuint();
+        RefreshUnits();
         new Toast(TextInfo.OK, false);
     }
 
@@ -73,7 +73,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[10].FitUnitText();
         items[12].FitUnitText();
         items[15].FitUnitText();
-        items[16].FitUnitText(); Updateuint();
+        items[16].FitUnitText(); RefreshUnits();
     }
 
     public void ApplyPendingMessage(string str)
@@ -328,7 +328,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (index >= 0 && index <= 10)
             {
                 AppSettings.Decimal = index;
-                Updateuint();
+                RefreshUnits();
                 new Toast(StringDecoder.DecodeDecimalText("ML+C5pWw5bey6K6+572u5oiQ5YqfCuS9oOW9k+WJjeinhuWbvuaYvuekuueahOWwj+aVsOaVsOWtl+W3sumHjeaWsOiuvue9ruS4uiA=") + AppSettings.Decimal + StringDecoder.DecodeDecimalText("Qw=="), false);
             }
             else
@@ -341,22 +341,22 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     void SetSizeUnit(int s)
     {
         AppSettings.sizeUnit = (LengthUnit)s;
-        Updateuint();
+        RefreshUnits();
         new Toast(StringDecoder.DecodeSizeUnitText("/o+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
     }
     void SetpropertyUnit(int s)
     {
         AppSettings.propertyUnit = (LengthUnit)s;
-        Updateuint();
+        RefreshUnits();
         new Toast(StringDecoder.DecodePropertyUnitText("9rKh6L6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
     }
     void SetMassUnit(int s)
     {
         AppSettings.massUnit = (MassUnit)s;
-        Updateuint();
+        RefreshUnits();
         new Toast(StringDecoder.DecodeMassUnitText("5bqm6YeP6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
     }
-    void ShowUint(bool b)
+    void ShowUnit(bool b)
     {
         AppSettings.isShowUnit = b;
         foreach (InputItem item in items)
@@ -370,7 +370,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 
     #region private
-    private void Updateuint()
+    private void RefreshUnits()
     {
         items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zA==")].Value), LengthUnit.mm), true);
         items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xg==")].Value), LengthUnit.mm), true);

@@ -45,7 +45,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         Umeng.Analytics.Event(ConstCode.UmengTitle);
 
         //取得节点
-        nodeID = ConstCode.ConnerStr;
+        nodeID = ConstCode.CornerStr;
 
         //取得角点值
         Transform group = GameObject.Find(ConstCode.showResultStr).transform;
@@ -103,7 +103,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
                 {
                     AppSettings.Decimal = decimalValue;
                     ChangeType();
-                    new Toast(ConstCode.ChangeDecialStr + AppSettings.Decimal + ConstCode.DecialStr, false);
+                    new Toast(ConstCode.ChangeDecimalStr + AppSettings.Decimal + ConstCode.DecimalStr, false);
                 }
                 else
                 {
@@ -165,7 +165,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
             if (AppSettings.isSeniorAccount)
             {
                 ConfirmDialog warning = new ConfirmDialog(true);
-                warning.SetTitleAndContent(ConstCode.SeniorAccountLimitStr, ConstCode.FunnctionLimitStr);
+                warning.SetTitleAndContent(ConstCode.SeniorAccountLimitStr, ConstCode.FunctionLimitStr);
                 warning.Show();
                 warning.SetButton1Action(delegate ()
                 {

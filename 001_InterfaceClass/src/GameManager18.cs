@@ -13,7 +13,7 @@ using Algorithm;
 public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,IResultView,INodeSaver,IDataView
 {
 	InputItem[] items;
-	PopContainerItem[] o;
+	PopContainerItem[] popItems;
 	private Text hyperTextLb;
 
 	string pageName;
@@ -63,20 +63,20 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		init(GameManagerHelper.node);
 		items[22].AddDropdownListener(new UnityAction<int>(OnTypeChanged));
 		items[23].SetVisible(false);
-		o = PopFactory.LoadPopItemsFromAsset(StringDecoder.chr("Wm1scy8=") + pageName);
-		o[0].setElement(AppSettings.isShowUnit);
-		o[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
-		o[1].setElement("" + AppSettings.Decimal);
-		o[1].addListiner(new UnityAction<string>(OnDecimalChanged));
-		o[2].setElement((int)AppSettings.sizeUnit);
-		o[2].addListiner(new UnityAction<int>(OnSizeUnitChanged));
-		o[3].setElement((int)AppSettings.areaUnit);
-		o[3].addListiner(new UnityAction<int>(OnAreaUnitChanged));
-		o[4].setElement((int)AppSettings.propertyUnit);
-		o[4].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
-		o[5].setElement((int)AppSettings.massUnit);
-		o[5].addListiner(new UnityAction<int>(OnMassUnitChanged));
-		o[6].addListiner(new UnityAction(OnReset));
+		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.chr("Wm1scy8=") + pageName);
+		popItems[0].setElement(AppSettings.isShowUnit);
+		popItems[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
+		popItems[1].setElement("" + AppSettings.Decimal);
+		popItems[1].addListiner(new UnityAction<string>(OnDecimalChanged));
+		popItems[2].setElement((int)AppSettings.sizeUnit);
+		popItems[2].addListiner(new UnityAction<int>(OnSizeUnitChanged));
+		popItems[3].setElement((int)AppSettings.areaUnit);
+		popItems[3].addListiner(new UnityAction<int>(OnAreaUnitChanged));
+		popItems[4].setElement((int)AppSettings.propertyUnit);
+		popItems[4].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
+		popItems[5].setElement((int)AppSettings.massUnit);
+		popItems[5].addListiner(new UnityAction<int>(OnMassUnitChanged));
+		popItems[6].addListiner(new UnityAction(OnReset));
 	}
 	
 	public void CheckPendingMessage(string buttonKeyValue)
@@ -271,7 +271,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 				return;
 			}
 			new Toast(StringDecoder.chx(""), true);
-			o[1].setElement("" + AppSettings.Decimal);
+			popItems[1].setElement("" + AppSettings.Decimal);
 		}
 	}
 

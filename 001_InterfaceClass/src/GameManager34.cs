@@ -95,7 +95,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         items[20].SetTitle("");
 
-        items[27].AddDropdownListener(selecte);
+        items[27].AddDropdownListener(OnSelectionChanged);
 
         items[28].SetVisible(false);
 
@@ -496,7 +496,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     }
 
-     void selecte(int tk)
+     void OnSelectionChanged(int tk)
     {
         LabelPanel item = items[29] as LabelPanel;
 

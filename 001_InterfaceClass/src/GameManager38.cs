@@ -32,7 +32,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         nodeID = StringDecoder.cpv("xDg=");
         //一开始就需要绑定材料事件
         Transform t = GameObject.Find(StringDecoder.cpv("")).transform;
-        answetText = t.Find(StringDecoder.cpv("")).GetComponent<Text>();
+        answerText = t.Find(StringDecoder.cpv("")).GetComponent<Text>();
 
 
         //初始化项目名称
@@ -104,7 +104,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     //一些ui
     InterfaceClass.PopContainerItem[] popList;
-    Text answetText;
+    Text answerText;
     //是否显示单位
     void isShowUnit(bool vl)
     {
@@ -198,9 +198,9 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
 
         //改变计算结果
-        answetText.text = "";
+        answerText.text = "";
 
-        answetText.DOText((answer).ToString(), 1, true);
+        answerText.DOText((answer).ToString(), 1, true);
     }
 
     public void GoBack()
@@ -213,7 +213,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     {
         items[15].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         //改变计算结果
-        answetText.GetComponent<LabelCtrl>().FadeAndClearLabel();
+        answerText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
     public void InitOutput()

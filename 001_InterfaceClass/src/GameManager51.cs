@@ -21,7 +21,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     private string spritePath;  //图片的路径
 
     private double sectionArea;  //截面积，用于其它扩展计算
-    private double weigth;  //每米重量
+    private double weight;  //每米重量
     private double Ix;//截面惯性矩   
     private double Iy;
     private double ix;   //截面回转半径
@@ -131,7 +131,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             switch (num_out)
             {
                 case 0:
-                    inOren = SteelWeightCalculator.DescribeSteelPlateMass(width, AngleFormatter.Round(weigth, AngleFormatter.Decimal));  //计算抗压
+                    inOren = SteelWeightCalculator.DescribeSteelPlateMass(width, AngleFormatter.Round(weight, AngleFormatter.Decimal));  //计算抗压
                     break;
                 case 1:
                     int lo = items[19].selectedIndex + 1;
@@ -340,7 +340,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             double.TryParse(items[4].value, out size7);      //设计密度
         }
 
-        weigth = SteelWeightCalculator.PipeWeightPerMeter(sra, se, size7);          //每米重量
+        weight = SteelWeightCalculator.PipeWeightPerMeter(sra, se, size7);          //每米重量
 
         sectionArea = SectionCalculator.getSectionArea(sra, se);  //获得截面积
         Ix = Iy = SectionCalculator.TubeInertia(sra, se);
@@ -349,7 +349,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         double lfr = SectionCalculator.TubeSectionModulus(sra, se);
 
         items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(sectionArea, LengthUnit.cm), true);  //截面积
-        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(weigth, MassUnit.kg), true);  //每米重量
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(weight, MassUnit.kg), true);  //每米重量
         items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix, LengthUnit.cm), true);  //惯性矩
         items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy, LengthUnit.cm), true);
         items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);   //回转半径

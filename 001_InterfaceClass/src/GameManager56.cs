@@ -9,7 +9,7 @@ using Algorithm;
 public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, InterfaceClass.ISectionView, InterfaceClass.IResettable, InterfaceClass.IResultView, InterfaceClass.INodeSaver, InterfaceClass.IDataView
 {
     InterfaceClass.InputItem[] items;
-    InterfaceClass.PopContainerItem[] poupContainerItems;
+    InterfaceClass.PopContainerItem[] popContainerItems;
     Text outputText;
     /// <summary>
     /// 构件ID
@@ -45,31 +45,31 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         items[18].SetVisible(false);
         #endregion
 
-        poupContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStart("j21scy8=") + btn_NodeId);
+        popContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStart("j21scy8=") + btn_NodeId);
 
         //设置是否显示单位
-        poupContainerItems[0].setElement(AppSettings.isShowUnit);
-        poupContainerItems[0].addListiner(setIsShowUnit);
+        popContainerItems[0].setElement(AppSettings.isShowUnit);
+        popContainerItems[0].addListiner(setIsShowUnit);
 
         //设置小数位数
-        poupContainerItems[1].setElement(AppSettings.Decimal + "");
-        poupContainerItems[1].addListiner(setDecimal);
+        popContainerItems[1].setElement(AppSettings.Decimal + "");
+        popContainerItems[1].addListiner(setDecimal);
 
         //设置截面特性-长度默认单位
-        poupContainerItems[2].setElement((int)AppSettings.sizeUnit);
-        poupContainerItems[2].addListiner(setLengthUnit);
+        popContainerItems[2].setElement((int)AppSettings.sizeUnit);
+        popContainerItems[2].addListiner(setLengthUnit);
 
         //设置截面特性-面积默认单位
-        poupContainerItems[3].setElement((int)AppSettings.areaUnit);
-        poupContainerItems[3].addListiner(setAreaUnit);
+        popContainerItems[3].setElement((int)AppSettings.areaUnit);
+        popContainerItems[3].addListiner(setAreaUnit);
 
         //设置截面特性-惯性矩默认单位
-        poupContainerItems[4].setElement((int)AppSettings.propertyUnit);
-        poupContainerItems[4].addListiner(setInertiaUnit);
+        popContainerItems[4].setElement((int)AppSettings.propertyUnit);
+        popContainerItems[4].addListiner(setInertiaUnit);
 
         //设置截面特性-质量默认单位
-        poupContainerItems[5].setElement((int)AppSettings.massUnit);
-        poupContainerItems[5].addListiner(setMassUnit);
+        popContainerItems[5].setElement((int)AppSettings.massUnit);
+        popContainerItems[5].addListiner(setMassUnit);
 
     }
 
@@ -386,7 +386,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             if (dec < 0 || dec > 10)
             {
                 new InterfaceClass.Toast(MainManager.decimal810, true);
-                poupContainerItems[1].setElement(AppSettings.Decimal + "");
+                popContainerItems[1].setElement(AppSettings.Decimal + "");
             }
             else
             {

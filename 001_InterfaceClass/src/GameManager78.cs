@@ -328,11 +328,11 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 AppSettings.Decimal = v;
 
                 change();
-                new Toast(Language.Decimal_palces_set_to + AppSettings.Decimal + Language.plach, false);
+                new Toast(Language.Decimal_places_set_to + AppSettings.Decimal + Language.plach, false);
             }
             else
             {
-                new Toast(Language.Decimal_palces_range, true);
+                new Toast(Language.Decimal_places_range, true);
                 popContainerItems[1].setElement(AppSettings.Decimal + "");
             }
         }

@@ -74,18 +74,18 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
         popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("EG1scy8=") + nodeID);
         popContainerItems[0].setElement(AppSettings.Decimal.ToString());
-        popContainerItems[0].addListiner(Listiner0);
+        popContainerItems[0].addListiner(OnDecimalChanged);
         popContainerItems[1].setElement(((int)(AppSettings.areaUnit)));
-        popContainerItems[1].addListiner(Listiner1);
+        popContainerItems[1].addListiner(OnAreaUnitChanged);
         popContainerItems[2].setElement(((int)(AppSettings.propertyUnit)));
-        popContainerItems[2].addListiner(Listiner2);
+        popContainerItems[2].addListiner(OnPropertyUnitChanged);
         popContainerItems[3].setElement(((int)(AppSettings.massUnit)));
-        popContainerItems[3].addListiner(Listiner3);
+        popContainerItems[3].addListiner(OnMassUnitChanged);
         popContainerItems[4].setElement(((int)(AppSettings.sAreaUnit)));
-        popContainerItems[4].addListiner(Listiner4);
+        popContainerItems[4].addListiner(OnSurfaceAreaUnitChanged);
     }
 
-    private void Listiner0(string s)
+    private void OnDecimalChanged(string s)
     {
         int value = 0;
         if (Int32.TryParse(s, out value))
@@ -121,25 +121,25 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
     }
 
-    private void Listiner1(int a)
+    private void OnAreaUnitChanged(int a)
     {
         AppSettings.areaUnit = (LengthUnit)(a);
         new Toast(StringDecoder.DecodeAreaUnitText("zPNu5rLhbu1/jRsaUDRk6Q=="), false);
     }
 
-    private void Listiner2(int a)
+    private void OnPropertyUnitChanged(int a)
     {
         AppSettings.propertyUnit = (LengthUnit)(a);
         new Toast(StringDecoder.DecodePropertyUnitText("O6WyqA/xpVUP2rP+ZeI/8Q=="), false);
     }
 
-    private void Listiner3(int a)
+    private void OnMassUnitChanged(int a)
     {
         AppSettings.massUnit = (MassUnit)(a);
         new Toast(StringDecoder.DecodeMassUnitText("HnEeYoYc1oHdC0DVak6WoQ=="), false);
     }
 
-    private void Listiner4(int a)
+    private void OnSurfaceAreaUnitChanged(int a)
     {
         AppSettings.sAreaUnit = (LengthUnit)(a);
         new Toast(StringDecoder.DecodeSurfaceUnitText("sOqyhseLjmF9ha7Kzyq8CQ=="), false);

@@ -12,8 +12,8 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	PopContainerItem[] selectControl;
 	Text Output;
 	string id;
-	Toggle aT;
-	Toggle aF;
+	Toggle firstToggle;
+	Toggle secondToggle;
     public string typeStr { get; set; }
     public string spriteStr { get; set; }
 	BasicClass mathClass;
@@ -64,18 +64,18 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		Transform T = GameObject.Find ("ResultsCanvas").transform;
 		Output = T.Find ("result_text").GetComponent<Text> ();
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dii ("M21scy8=") + id, this);
-		items [items.Length - 2].AddDropdownListener (CalculationTypefUpdate);
+		items [items.Length - 2].AddDropdownListener (OnCalculationTypeChanged);
 		items [items.Length - 1].FitUnitText ();
 		items [items.Length - 1].SetVisible (false);
 		ToggleItem Gc = items [0] as ToggleItem;
-		aT = Gc.toggles[0];
-		aF = Gc.toggles[1];
+		firstToggle = Gc.toggles[0];
+		secondToggle = Gc.toggles[1];
 		items [2].SetVisible (false);
-		aT.onValueChanged.AddListener (delegate {
-			aSwitchingMethods (aT.isOn);
+		firstToggle.onValueChanged.AddListener (delegate {
+			OnMethodToggled (firstToggle.isOn);
 		});
-		aF.onValueChanged.AddListener (delegate {
-			aSwitchingMethods (aT.isOn);
+		secondToggle.onValueChanged.AddListener (delegate {
+			OnMethodToggled (firstToggle.isOn);
 		});
 		LoadFromFile (AppSettings.extraInfo);
 
@@ -121,9 +121,9 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		return -123;
 	}
 
-	void aSwitchingMethods(bool a)
+	void OnMethodToggled(bool a)
 	{
-		if(aT.isOn)
+		if(firstToggle.isOn)
 		{
 			items [1].SetVisible (true);
 			items [2].SetVisible (false);
@@ -149,7 +149,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		for (int i = 0; i < items.Length; i++) {
 			items [i].LoadXml (nodeLst [i]);
 		}
-		CalculationTypefUpdate (items [items.Length - 2].selectedIndex);
+		OnCalculationTypeChanged (items [items.Length - 2].selectedIndex);
 		new Toast (StringDecoder.div ("N5aH5Lu25bey5Yqg6L295oiQ5Yqf"), false);
 	}
 
@@ -206,7 +206,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		XmlElement root = doc.CreateElement (StringDecoder.diu ("0mF2ZUZpbGU="));
 		string S = "";
 		InputFieldItem fields = null;
-		if (aT.isOn) {
+		if (firstToggle.isOn) {
 			fields = items [1] as InputFieldItem;
 			S = StringDecoder.diu ("") + fields.GetInputValue (0) + StringDecoder.diu ("Qpc=") + fields.GetInputValue (1) + StringDecoder.diu ("Qpc=") + fields.GetInputValue (2);
 		} else {
@@ -231,7 +231,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		SaveXml (name);
 	}
 
-	void CalculationTypefUpdate(int a)
+	void OnCalculationTypeChanged(int a)
 	{
 		if (a == 5) {
 			items [items.Length - 1].SetVisible (true);
@@ -324,7 +324,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	    }
 		string S = "";
 		bool flag = true;
-		if (aT.isOn) {
+		if (firstToggle.isOn) {
 			
 			InputFieldItem Gc = items [1] as InputFieldItem;
 			double A;

@@ -14,10 +14,10 @@ using CodeStage.AntiCheat.Storage;
 public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettable, IResultView, INodeSaver, ICalculationHost
 {
     private InputItem[] items;
-    private PopContainerItem[] o;
+    private PopContainerItem[] popItems;
 
     private Text output;
-    private string pn;
+    private string pageName;
 
     private Toggle toggle1;
     private Toggle toggle2;
@@ -235,14 +235,14 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     //========================= 以下是固定格式 ==========================
 
     void Start () {
-        //pn：专用后缀，用于区分Xml的名字
-        pn = StringDecoder.diw("");
+        //pageName：专用后缀，用于区分Xml的名字
+        pageName = StringDecoder.diw("");
 		//统计软件跳转
-		Umeng.Analytics.Event(pn);
+		Umeng.Analytics.Event(pageName);
         Transform father = GameObject.Find(StringDecoder.diw("")).transform;
         output = father.Find(StringDecoder.diw("")).GetComponent<Text>();
 
-		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.diw("") + pn, this);
+		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.diw("") + pageName, this);
         items[items.Length - 2].AddDropdownListener(geometryEleChange);
         items[items.Length - 1].FitUnitText();
         items[items.Length - 1].SetVisible(false);
@@ -255,21 +255,21 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         toggle2.onValueChanged.AddListener(changeToggle);
         LoadData(AppSettings.extraInfo);
 
-		o = PopFactory.LoadPopItemsFromAsset(StringDecoder.diw("") + pn);
-        o[0].setElement(AppSettings.Decimal + "");
-        o[0].addListiner(changeAngle);
+		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.diw("") + pageName);
+        popItems[0].setElement(AppSettings.Decimal + "");
+        popItems[0].addListiner(changeAngle);
 
-        o[1].setElement((int)(AppSettings.areaUnit));
-        o[1].addListiner(ChangeAreaUnit);
+        popItems[1].setElement((int)(AppSettings.areaUnit));
+        popItems[1].addListiner(ChangeAreaUnit);
 
-        o[2].setElement((int)(AppSettings.propertyUnit));
-        o[2].addListiner(SetSuctionHeadUnit);
+        popItems[2].setElement((int)(AppSettings.propertyUnit));
+        popItems[2].addListiner(SetSuctionHeadUnit);
 
-        o[3].setElement((int)(AppSettings.massUnit));
-        o[3].addListiner(ChangeMassUnit);
+        popItems[3].setElement((int)(AppSettings.massUnit));
+        popItems[3].addListiner(ChangeMassUnit);
 
-        o[4].setElement((int)(AppSettings.sAreaUnit));
-        o[4].addListiner(SetRunningLifeUnit);
+        popItems[4].setElement((int)(AppSettings.sAreaUnit));
+        popItems[4].addListiner(SetRunningLifeUnit);
     }
 
     //监听Drop组件，选项改变只各个实例不一样，可以刷新输入窗口，在此改变输入框状态
@@ -305,7 +305,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             if (!(value >= 0 && value <= 10))
             {
                 new Toast(StringDecoder.djd(""), true);
-                o[0].setElement(AppSettings.Decimal + "");
+                popItems[0].setElement(AppSettings.Decimal + "");
             }
             else
             {
@@ -320,7 +320,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         if (Mode == ViewMode.InputData)
         {
-            MainManager.nodeID = pn;
+            MainManager.nodeID = pageName;
             SceneManager.LoadScene(StringDecoder.dix(""));
         }
         else
@@ -379,7 +379,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         XmlDocument doc = new XmlDocument();
         string dateTicks = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecoder.dji("") + pn +
+        string path = Application.persistentDataPath + StringDecoder.dji("") + pageName +
             StringDecoder.dji("jQ==") + dateTicks +
 			StringDecoder.dji("");
 
@@ -402,7 +402,7 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				StringDecoder.dji("YJc=") + toogleItem.GetInputValue(1);
         }
         Root.SetAttribute(StringDecoder.dji("5WlsZU5hbWU="), projectName);
-        Root.SetAttribute(StringDecoder.dji("93lwZQ=="), pn);
+        Root.SetAttribute(StringDecoder.dji("93lwZQ=="), pageName);
         Root.SetAttribute(StringDecoder.dji("93lwZVN0cg=="), sp);
         Root.SetAttribute(StringDecoder.dji("8HByaXRlU3Ry"), spriteName);
         Root.SetAttribute(StringDecoder.dji("52F0ZQ=="), dateTicks);

@@ -28,7 +28,7 @@ public class GameManagerHelper : MonoBehaviour
 
     void LateUpdate()
     {
-        if (swipeRtoL() && unitPanel != null)
+        if (swipeFromLeftEdge() && unitPanel != null)
         {
             unitPanel.GoBack();
         }
@@ -55,16 +55,16 @@ public class GameManagerHelper : MonoBehaviour
             return Screen.width;
         }
     }
-    float RlengKMin = 10.0f;
+    float leftEdgeDivisor = 10.0f;
     float verticalLeng = Screen.height / 8.0f;
-    private bool swipeRtoL()
+    private bool swipeFromLeftEdge()
     {
         if (Input.touchCount == 1)
         {
             if (Input.touches[0].phase == TouchPhase.Began)
             {
                 screenEndPos = Input.touches[0].position;
-                if (screenEndPos.x < screenWidth / RlengKMin)
+                if (screenEndPos.x < screenWidth / leftEdgeDivisor)
                 {
                     stateQuitHelp = true;
                 }
