@@ -17,7 +17,7 @@ namespace Algorithm
         /// <summary>
         /// T形截面（翼缘在上，即无下翼缘的工字形截面）：{截面积 mm², 形心到顶边距离 mm, 形心轴惯性矩 mm⁴}
         /// </summary>
-        public static double[] SkewedSectionProperties(double width, double height, double webThickness, double flangeThickness)
+        public static double[] TeeProperties(double width, double height, double webThickness, double flangeThickness)
         {
             HSectionProperties tee = new HSectionProperties();
             tee.FlangeWidthTop = width;

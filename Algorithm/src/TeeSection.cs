@@ -125,7 +125,7 @@ namespace Algorithm
         public virtual void RecalculateProperties()
         {
             this.parameterCalculate();
-            double[] arr = SectionFormulas.SkewedSectionProperties(this.Width, this.Height, this.WebThickness, this.FlangeThickness);
+            double[] arr = SectionFormulas.TeeProperties(this.Width, this.Height, this.WebThickness, this.FlangeThickness);
             this.SectionArea = arr[0] / 100;
             this.Mass = (this.Density / 10000) * this.SectionArea;
             this.SurfaceArea = 2 * (this.Width + this.Height);
@@ -148,7 +148,7 @@ namespace Algorithm
         public override void calculation()
         {
             this.parameterCalculate();
-            double[] arr = SectionFormulas.SkewedSectionProperties(this.Width, this.Height, this.WebThickness, this.FlangeThickness);
+            double[] arr = SectionFormulas.TeeProperties(this.Width, this.Height, this.WebThickness, this.FlangeThickness);
             this.SectionArea = arr[0] / 100;
             this.Mass = (this.Density / 10000) * this.SectionArea;
             this.SurfaceArea = 2 * (this.Width + this.Height);
