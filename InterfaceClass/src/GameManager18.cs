@@ -312,7 +312,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	void OnTypeChanged(int index)
 	{
-		LabelPanel caiji = (object)items [24] as LabelPanel;
+		LabelPanel caiji = items [24] as LabelPanel;
 		if (index == 0) {
 			items[23].SetVisible(false);
 			caiji.label1.text = "成孔时间：";

@@ -196,7 +196,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 
 	private void OnCalcTypeChanged(int index)
 	{
-		LabelPanel labelPanel = (object)this.items[17] as LabelPanel;
+		LabelPanel labelPanel = this.items[17] as LabelPanel;
 		switch (index)
 		{
 		case 0:

@@ -31,7 +31,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
     }
     private void OnCalcTypeChanged(int index)
     {
-        InterfaceClass.LabelPanel panel = (object)items[18] as InterfaceClass.LabelPanel;
+        InterfaceClass.LabelPanel panel = items[18] as InterfaceClass.LabelPanel;
         if (index == 0)
         {
             items[17].SetVisible(false);
@@ -240,7 +240,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
     }
     public void ClearInputs()
     {
-        ((UnityEngine.Component)items[18].objTransform).GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+        items[18].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
         resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
     private System.Xml.XmlNode node

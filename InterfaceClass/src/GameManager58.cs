@@ -322,7 +322,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 }
         }
         resultText.text = "";
-        resultText.DOText(result + "".ToString(), 1f);
+        resultText.DOText(result, 1f);
     }
 
     public string GetSpriteStr()
@@ -332,8 +332,8 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     public void ClearInputs()
     {
-        ((Component)items[16].objTransform).GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
-        ((Component)resultText).GetComponent<LabelCtrl>().FadeAndClearLabel();
+        items[16].objTransform.GetComponentInChildren<LabelCtrl>().FadeAndClearInput();
+        resultText.GetComponent<LabelCtrl>().FadeAndClearLabel();
     }
 
     public string GetTypeStr()

@@ -142,7 +142,7 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	void ChangeWelding(int i)
 	{
-		LabelPanel item = (object)items[23] as LabelPanel;
+		LabelPanel item = items[23] as LabelPanel;
 		if (i == 0)
 		{
 			items[22].SetVisible(false);

@@ -90,7 +90,7 @@ namespace InterfaceClass
         }
         public override void InitializeItem(XmlNode attribute)
         {
-            this.image.sprite = CommonUtils.LoadSpriteByKind(XmlManager.pathUrl + ((XmlNode)attribute.Attributes["imagePath"]).Value,AppResources.SectionImage);
+            this.image.sprite = CommonUtils.LoadSpriteByKind(XmlManager.pathUrl + attribute.Attributes["imagePath"].Value,AppResources.SectionImage);
         }
 
         public Image FindImage()
@@ -119,7 +119,7 @@ namespace InterfaceClass
 
         public virtual void ApplyImage(XmlNode attribute)
         {
-            this.image.sprite = CommonUtils.LoadSpriteByKind(XmlManager.pathUrl + ((XmlNode)attribute.Attributes["imagePath"]).Value,AppResources.SectionImage);
+            this.image.sprite = CommonUtils.LoadSpriteByKind(XmlManager.pathUrl + attribute.Attributes["imagePath"].Value,AppResources.SectionImage);
         }
         public string GetNumericInputText(int index)
         {

@@ -82,20 +82,20 @@ namespace InterfaceClass
             }
             if (attribute.Attributes["title"] != null)
             {
-                ((Component)this.image).gameObject.SetActive(false);
-                ((Component)this.titleLb).gameObject.SetActive(true);
-                this.titleLb.text = ((XmlNode)attribute.Attributes["title"]).Value;
+                this.image.gameObject.SetActive(false);
+                this.titleLb.gameObject.SetActive(true);
+                this.titleLb.text = attribute.Attributes["title"].Value;
             }
             else
             {
-                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + ((XmlNode)attribute.Attributes["Picture"]).Value);
+                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + attribute.Attributes["Picture"].Value);
             }
             if (attribute.Attributes[StringDecoder.eis("XWV4dA==")] != null)
             {
                 this.label.text = ((XmlNode)attribute.Attributes[StringDecoder.eis("XWV4dA==")]).Value;
             }
             if (!AppSettings.isShowUnit)
-                ((Component)this.label2).gameObject.SetActive(false);
+                this.label2.gameObject.SetActive(false);
         }
         public override string value
         {
@@ -134,7 +134,7 @@ namespace InterfaceClass
         }
         public virtual void SetLabel2Active(bool temp_bool)
         {
-            ((Component)this.label2).gameObject.SetActive(temp_bool);
+            this.label2.gameObject.SetActive(temp_bool);
         }
         public virtual string GetValueText()
         {
@@ -200,20 +200,20 @@ namespace InterfaceClass
             }
             if (attribute.Attributes["title"] != null)
             {
-                ((Component)this.image).gameObject.SetActive(false);
-                ((Component)this.titleLb).gameObject.SetActive(true);
-                this.titleLb.text = ((XmlNode)attribute.Attributes["title"]).Value;
+                this.image.gameObject.SetActive(false);
+                this.titleLb.gameObject.SetActive(true);
+                this.titleLb.text = attribute.Attributes["title"].Value;
             }
             else
             {
-                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + ((XmlNode)attribute.Attributes["Picture"]).Value);
+                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + attribute.Attributes["Picture"].Value);
             }
             if (attribute.Attributes[StringDecoder.eis("XWV4dA==")] != null)
             {
                 this.label.text = ((XmlNode)attribute.Attributes[StringDecoder.eis("XWV4dA==")]).Value;
             }
             if (!AppSettings.isShowUnit)
-                ((Component)this.label2).gameObject.SetActive(false);
+                this.label2.gameObject.SetActive(false);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace InterfaceClass
         }
         public override void InitializeItem(XmlNode attribute)
         {
-            this.label1.text = ((XmlNode)attribute.Attributes["label"]).Value;
+            this.label1.text = attribute.Attributes["label"].Value;
             if (this.label1.text.Length > 7)
             {
                 this.label1.fontSize = 40;
@@ -82,20 +82,20 @@ namespace InterfaceClass
             }
             if (attribute.Attributes["title"] != null)
             {
-                ((Component)this.image).gameObject.SetActive(false);
-                ((Component)this.titleLb).gameObject.SetActive(true);
-                this.titleLb.text = ((XmlNode)attribute.Attributes["title"]).Value;
+                this.image.gameObject.SetActive(false);
+                this.titleLb.gameObject.SetActive(true);
+                this.titleLb.text = attribute.Attributes["title"].Value;
             }
             else
             {
-                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + ((XmlNode)attribute.Attributes["imagePath"]).Value);
+                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + attribute.Attributes["imagePath"].Value);
             }
             if (attribute.Attributes["value"] != null)
             {
-                this.label.text = ((XmlNode)attribute.Attributes["value"]).Value;
+                this.label.text = attribute.Attributes["value"].Value;
             }
             if (!AppSettings.isShowUnit)
-                ((Component)this.label2).gameObject.SetActive(false);
+                this.label2.gameObject.SetActive(false);
         }
         public override string value
         {
@@ -139,7 +139,7 @@ namespace InterfaceClass
         }
         public virtual void SetLabel2Active(bool temp_bool)
         {
-            ((Component)this.label2).gameObject.SetActive(temp_bool);
+            this.label2.gameObject.SetActive(temp_bool);
         }
         public virtual string GetValueText()
         {
@@ -186,7 +186,7 @@ namespace InterfaceClass
 
         public virtual void LoadFromNode(XmlNode attribute)
         {
-            this.label1.text = ((XmlNode)attribute.Attributes["label"]).Value;
+            this.label1.text = attribute.Attributes["label"].Value;
             if (this.label1.text.Length > 7)
             {
                 this.label1.fontSize = 40;
@@ -198,20 +198,20 @@ namespace InterfaceClass
             }
             if (attribute.Attributes["title"] != null)
             {
-                ((Component)this.image).gameObject.SetActive(false);
-                ((Component)this.titleLb).gameObject.SetActive(true);
-                this.titleLb.text = ((XmlNode)attribute.Attributes["title"]).Value;
+                this.image.gameObject.SetActive(false);
+                this.titleLb.gameObject.SetActive(true);
+                this.titleLb.text = attribute.Attributes["title"].Value;
             }
             else
             {
-                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + ((XmlNode)attribute.Attributes["imagePath"]).Value);
+                this.image.sprite = CommonUtils.LoadSpriteFromResources(XmlManager.pathUrl + attribute.Attributes["imagePath"].Value);
             }
             if (attribute.Attributes["value"] != null)
             {
-                this.label.text = ((XmlNode)attribute.Attributes["value"]).Value;
+                this.label.text = attribute.Attributes["value"].Value;
             }
             if (!AppSettings.isShowUnit)
-                ((Component)this.label2).gameObject.SetActive(false);
+                this.label2.gameObject.SetActive(false);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace InterfaceClass
 
         public override XmlElement SaveXml(XmlElement element)
         {
-            if (((Component)this.toggles[0]).gameObject.activeInHierarchy)
+            if (this.toggles[0].gameObject.activeInHierarchy)
             {
                 if (this.toggles[0].isOn)
                 {
@@ -59,12 +59,12 @@ namespace InterfaceClass
             this.toggles[1] = objTransform.Find("Toggle2").GetComponent<Toggle>();
             if (attribute.Attributes["value"] == null)
             {
-                ((Component)this.toggles[0]).gameObject.SetActive(false);
-                ((Component)this.toggles[1]).gameObject.SetActive(false);
+                this.toggles[0].gameObject.SetActive(false);
+                this.toggles[1].gameObject.SetActive(false);
             }
             else
             {
-                string[] temp = ((XmlNode)attribute.Attributes["value"]).Value.Split('|');
+                string[] temp = attribute.Attributes["value"].Value.Split('|');
                 this.label1.text = temp[0];
                 this.label2.text = temp[1];
             }
@@ -72,7 +72,7 @@ namespace InterfaceClass
             {
                 return;
             }
-            this.label.text = ((XmlNode)attribute.Attributes["title"]).Value;
+            this.label.text = attribute.Attributes["title"].Value;
         }
 
         public Text FindLabelText()
@@ -95,12 +95,12 @@ namespace InterfaceClass
             this.toggles[1] = objTransform.Find("Toggle2").GetComponent<Toggle>();
             if (attribute.Attributes["value"] == null)
             {
-                ((Component)this.toggles[0]).gameObject.SetActive(false);
-                ((Component)this.toggles[1]).gameObject.SetActive(false);
+                this.toggles[0].gameObject.SetActive(false);
+                this.toggles[1].gameObject.SetActive(false);
             }
             else
             {
-                string[] temp = ((XmlNode)attribute.Attributes["value"]).Value.Split('|');
+                string[] temp = attribute.Attributes["value"].Value.Split('|');
                 this.label1.text = temp[0];
                 this.label2.text = temp[1];
             }
@@ -108,19 +108,19 @@ namespace InterfaceClass
             {
                 return;
             }
-            this.label.text = ((XmlNode)attribute.Attributes["title"]).Value;
+            this.label.text = attribute.Attributes["title"].Value;
         }
 
         public virtual void ApplyToggleState(XmlNode node)
         {
             if (node.Attributes["inputValue"] == null)
             {
-                ((Component)this.toggles[0]).gameObject.SetActive(false);
-                ((Component)this.toggles[1]).gameObject.SetActive(false);
+                this.toggles[0].gameObject.SetActive(false);
+                this.toggles[1].gameObject.SetActive(false);
             }
             else
             {
-                if (((XmlNode)node.Attributes["inputValue"]).Value == StringDecoder.eje("4Q=="))
+                if (node.Attributes["inputValue"].Value == StringDecoder.eje("4Q=="))
                 {
                     this.toggles[0].isOn = true;
                 }
@@ -133,7 +133,7 @@ namespace InterfaceClass
 
         public virtual XmlElement SaveToggleState(XmlElement element)
         {
-            if (((Component)this.toggles[0]).gameObject.activeInHierarchy)
+            if (this.toggles[0].gameObject.activeInHierarchy)
             {
                 if (this.toggles[0].isOn)
                 {
@@ -151,12 +151,12 @@ namespace InterfaceClass
         {
             if (node.Attributes["inputValue"] == null)
             {
-                ((Component)this.toggles[0]).gameObject.SetActive(false);
-                ((Component)this.toggles[1]).gameObject.SetActive(false);
+                this.toggles[0].gameObject.SetActive(false);
+                this.toggles[1].gameObject.SetActive(false);
             }
             else
             {
-                if (((XmlNode)node.Attributes["inputValue"]).Value == StringDecoder.eje("4Q=="))
+                if (node.Attributes["inputValue"].Value == StringDecoder.eje("4Q=="))
                 {
                     this.toggles[0].isOn = true;
                 }
