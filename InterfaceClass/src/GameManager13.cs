@@ -55,22 +55,22 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	}
 	private void RefreshUnits()
 	{
-		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cfe("SA==")].Value), LengthUnit.mm), true);
-		items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cfe("Tg==")].Value), LengthUnit.mm), true);
-		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cfe("WA==")].Value), LengthUnit.mm), true);
-		items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.cfe("aw==")].Value), LengthUnit.cm), true);
-		items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3g=")].Value), LengthUnit.cm), true);
-		items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3gx")].Value), LengthUnit.cm), true);
-		items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3gw")].Value), LengthUnit.cm), true);
-		items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cfe("Y3kw")].Value), LengthUnit.cm), true);
-		items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("Q3g=")].Value), LengthUnit.cm), true);
-		items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("Q3gw")].Value), LengthUnit.cm), true);
-		items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("Q3kw")].Value), LengthUnit.cm), true);
-		items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cfe("fXg=")].Value), LengthUnit.cm), true);
-		items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cfe("fXgw")].Value), LengthUnit.cm), true);
-		items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cfe("fXkw")].Value), LengthUnit.cm), true);
-		items[23].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cfe("cDA=")].Value), LengthUnit.cm), true);
-		items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cfe("Rw==")].Value), MassUnit.t), true);
+		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cfe("SA==")].Value), LengthUnit.mm), true);
+		items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cfe("Tg==")].Value), LengthUnit.mm), true);
+		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cfe("WA==")].Value), LengthUnit.mm), true);
+		items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.cfe("aw==")].Value), LengthUnit.cm), true);
+		items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cfe("Y3g=")].Value), LengthUnit.cm), true);
+		items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cfe("Y3gx")].Value), LengthUnit.cm), true);
+		items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cfe("Y3gw")].Value), LengthUnit.cm), true);
+		items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cfe("Y3kw")].Value), LengthUnit.cm), true);
+		items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cfe("Q3g=")].Value), LengthUnit.cm), true);
+		items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cfe("Q3gw")].Value), LengthUnit.cm), true);
+		items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cfe("Q3kw")].Value), LengthUnit.cm), true);
+		items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.cfe("fXg=")].Value), LengthUnit.cm), true);
+		items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.cfe("fXgw")].Value), LengthUnit.cm), true);
+		items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.cfe("fXkw")].Value), LengthUnit.cm), true);
+		items[23].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cfe("cDA=")].Value), LengthUnit.cm), true);
+		items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cfe("Rw==")].Value), MassUnit.t), true);
 		for (int i = 3; i <= 7; i++)
 		{
 			items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
@@ -124,7 +124,7 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		(items[27].objTransform.GetComponentInChildren(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearInput();
 		(resultText.GetComponent(typeof(LabelCtrl)) as LabelCtrl).FadeAndClearLabel();
 	}
-	private XmlAttributeCollection attributrs
+	private XmlAttributeCollection nodeAttributes
 	{
 		get
 		{
@@ -211,18 +211,18 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			switch (items[25].selectedIndex)
 			{
 			case 0:
-				empty = SteelWeightCalculator.DescribeSteelPlateMass(result, double.Parse(attributrs[StringDecoder.cet("pw==")].Value));
+				empty = SteelWeightCalculator.DescribeSteelPlateMass(result, double.Parse(nodeAttributes[StringDecoder.cet("pw==")].Value));
 				break;
 			case 1:
 			{
 				int num = items[26].selectedIndex + 1;
 				if (num == 1)
 				{
-					empty = SectionCalculator.Slenderness(num, result, double.Parse(attributrs[StringDecoder.cet("o3g=")].Value));
+					empty = SectionCalculator.Slenderness(num, result, double.Parse(nodeAttributes[StringDecoder.cet("o3g=")].Value));
 				}
 				else
 				{
-					empty = SectionCalculator.Slenderness(num, result, double.Parse(attributrs[StringDecoder.cet("o3kw")].Value));
+					empty = SectionCalculator.Slenderness(num, result, double.Parse(nodeAttributes[StringDecoder.cet("o3kw")].Value));
 				}
 				break;
 			}
@@ -231,11 +231,11 @@ public class GameManager13 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int num = items[26].selectedIndex + 1;
 				if (num == 1)
 				{
-					empty = SectionCalculator.EulerCriticalStress(num, double.Parse(attributrs[StringDecoder.cet("g3g=")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
+					empty = SectionCalculator.EulerCriticalStress(num, double.Parse(nodeAttributes[StringDecoder.cet("g3g=")].Value), double.Parse(nodeAttributes[StringDecoder.cet("iw==")].Value), result);
 				}
 				else
 				{
-					empty = SectionCalculator.EulerCriticalStress(num, double.Parse(attributrs[StringDecoder.cet("g3kw")].Value), double.Parse(attributrs[StringDecoder.cet("iw==")].Value), result);
+					empty = SectionCalculator.EulerCriticalStress(num, double.Parse(nodeAttributes[StringDecoder.cet("g3kw")].Value), double.Parse(nodeAttributes[StringDecoder.cet("iw==")].Value), result);
 				}
 				break;
 			}

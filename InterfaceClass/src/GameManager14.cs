@@ -226,7 +226,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     private void ReSetUnit()
     {
-        double Value(string key) => double.Parse(attributrs[key].Value);
+        double Value(string key) => double.Parse(nodeAttributes[key].Value);
 
         items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(Value(StringDecoder.cfv("fg==")), LengthUnit.mm), true);
         items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(Value(StringDecoder.cfv("Xg==")), LengthUnit.mm), true);
@@ -280,33 +280,33 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             double.TryParse(items[31].value,out inputVal);
             switch(items[29].selectedIndex){
                 case 0:
-                    result=SteelWeightCalculator.DescribeSteelPlateMass(inputVal,double.Parse(attributrs[StringDecoder.cfk("lA==")].Value));
+                    result=SteelWeightCalculator.DescribeSteelPlateMass(inputVal,double.Parse(nodeAttributes[StringDecoder.cfk("lA==")].Value));
                     break;
                 case 1:
                     int i= items[30].selectedIndex+1;
                     if(i==1){
-                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHg=")].Value));
+                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(nodeAttributes[StringDecoder.cfk("kHg=")].Value));
                     }
                     else if(i==2){
-                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHk=")].Value));
+                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(nodeAttributes[StringDecoder.cfk("kHk=")].Value));
                     }
                     else{ 
-                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(attributrs[StringDecoder.cfk("kHU=")].Value));
+                        result = SectionCalculator.Slenderness(i,inputVal,double.Parse(nodeAttributes[StringDecoder.cfk("kHU=")].Value));
                     }
                     break;
                  case 2:
                     int j = items[30].selectedIndex+1;
-                    double l=double.Parse(attributrs[StringDecoder.cfk("uA==")].Value); 
+                    double l=double.Parse(nodeAttributes[StringDecoder.cfk("uA==")].Value); 
                     if(j==1){
-                        result = SectionCalculator.EulerCriticalStress(j,double.Parse(attributrs[StringDecoder.cfk("sHg=")].Value),
+                        result = SectionCalculator.EulerCriticalStress(j,double.Parse(nodeAttributes[StringDecoder.cfk("sHg=")].Value),
                         l,inputVal); 
                     }
                     else if(j==2){
-                         result = SectionCalculator.EulerCriticalStress(j,double.Parse(attributrs[StringDecoder.cfk("sHk=")].Value),
+                         result = SectionCalculator.EulerCriticalStress(j,double.Parse(nodeAttributes[StringDecoder.cfk("sHk=")].Value),
                         l,inputVal); 
                     }
                     else{
-                         result = SectionCalculator.EulerCriticalStress(j,double.Parse(attributrs[StringDecoder.cfk("sHU=")].Value),
+                         result = SectionCalculator.EulerCriticalStress(j,double.Parse(nodeAttributes[StringDecoder.cfk("sHU=")].Value),
                         l,inputVal); 
                     }    
                     break;                    
@@ -328,7 +328,7 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         }
     }
 
-    private XmlAttributeCollection attributrs { get { return node.Attributes; } }
+    private XmlAttributeCollection nodeAttributes { get { return node.Attributes; } }
 
     int Detect()
     {

@@ -16,8 +16,8 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 	/// <summary>
 	/// xml
 	/// </summary>
-	/// <value>The attributrs.</value>
-	XmlAttributeCollection attributrs {
+	/// <value>The nodeAttributes.</value>
+	XmlAttributeCollection nodeAttributes {
 		get { return node.Attributes; }
 
 	}
@@ -128,10 +128,10 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     /// <param name="_node">Node.</param>
     void init(XmlNode _node) {
-        XmlAttributeCollection attributrs = _node.Attributes;
-        items[0].value = StringDecoder.cgj("QA==") + attributrs[StringDecoder.cgj("Tg==")].Value + StringDecoder.cgj("z5c=") + attributrs[StringDecoder.cgj("bg==")].Value + StringDecoder.cgj("z5c=") + attributrs[StringDecoder.cgj("SA==")].Value + StringDecoder.cgj("z5c=") + attributrs[StringDecoder.cgj("aA==")].Value;
-		items[7].value=attributrs[StringDecoder.cgj("fg==")].Value;
-		items[8].value=attributrs[StringDecoder.cgj("fjE=")].Value;
+        XmlAttributeCollection nodeAttributes = _node.Attributes;
+        items[0].value = StringDecoder.cgj("QA==") + nodeAttributes[StringDecoder.cgj("Tg==")].Value + StringDecoder.cgj("z5c=") + nodeAttributes[StringDecoder.cgj("bg==")].Value + StringDecoder.cgj("z5c=") + nodeAttributes[StringDecoder.cgj("SA==")].Value + StringDecoder.cgj("z5c=") + nodeAttributes[StringDecoder.cgj("aA==")].Value;
+		items[7].value=nodeAttributes[StringDecoder.cgj("fg==")].Value;
+		items[8].value=nodeAttributes[StringDecoder.cgj("fjE=")].Value;
 
 
         items[12].FitUnitText();
@@ -142,18 +142,18 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 	/// 更新数值
 	/// </summary>
     void UpdateValue() {
-        items[3].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("aQ==")].Value), LengthUnit.mm), true);
-        items[4].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("SQ==")].Value), LengthUnit.mm), true);
-        items[5].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("bw==")].Value), LengthUnit.mm), true);
-        items[6].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("Tw==")].Value), LengthUnit.mm), true);
-        items[7].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("WQ==")].Value), LengthUnit.mm), true);
-        items[8].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cgk("WTE=")].Value), LengthUnit.mm), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cgk("aQ==")].Value), LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cgk("SQ==")].Value), LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cgk("bw==")].Value), LengthUnit.mm), true);
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cgk("Tw==")].Value), LengthUnit.mm), true);
+        items[7].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cgk("WQ==")].Value), LengthUnit.mm), true);
+        items[8].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cgk("WTE=")].Value), LengthUnit.mm), true);
 
 
         items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(node.Attributes[StringDecoder.cgk("ag==")].Value), LengthUnit.cm), true);
-        items[15].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cgk("Yng=")].Value), LengthUnit.cm), true);
-        items[16].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cgk("cjA=")].Value), LengthUnit.cm), true);
-        items[12].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cgk("Rg==")].Value), MassUnit.kg), true);
+        items[15].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cgk("Yng=")].Value), LengthUnit.cm), true);
+        items[16].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cgk("cjA=")].Value), LengthUnit.cm), true);
+        items[12].value = Algorithm.AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cgk("Rg==")].Value), MassUnit.kg), true);
 
         for (int i = 3; i <= 8; i++) {
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
@@ -175,7 +175,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             int selectIndex = items[18].selectedIndex;
             switch (selectIndex) {
             case 0:
-                temp = SteelWeightCalculator.DescribeSteelPlateMass(afterUnit, double.Parse(attributrs[StringDecoder.cga("kA==")].Value));
+                temp = SteelWeightCalculator.DescribeSteelPlateMass(afterUnit, double.Parse(nodeAttributes[StringDecoder.cga("kA==")].Value));
                 break;
             case 1:
                 double output1 = System.Math.Sqrt(double.Parse(node.Attributes[StringDecoder.cga("tHg=")].Value) / double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value));
@@ -187,7 +187,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             case 2:
                 int index1 = items[19].selectedIndex + 1;
                 if (index1 == 1) {
-                    temp = Algorithm.SectionCalculator.EulerCriticalStress(index1, double.Parse(attributrs[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
+                    temp = Algorithm.SectionCalculator.EulerCriticalStress(index1, double.Parse(nodeAttributes[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
                 }
                 break;
             }
@@ -269,7 +269,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             int selectIndex = items[18].selectedIndex;
             switch (selectIndex) {
             case 0:
-                temp = SteelWeightCalculator.DescribeSteelPlateMass(afterUnit, double.Parse(attributrs[StringDecoder.cga("kA==")].Value));
+                temp = SteelWeightCalculator.DescribeSteelPlateMass(afterUnit, double.Parse(nodeAttributes[StringDecoder.cga("kA==")].Value));
                 break;
             case 1:
                 double output1 = System.Math.Sqrt(double.Parse(node.Attributes[StringDecoder.cga("tHg=")].Value) / double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value));
@@ -281,7 +281,7 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             case 2:
                 int index1 = items[19].selectedIndex + 1;
                 if (index1 == 1) {
-                    temp = Algorithm.SectionCalculator.EulerCriticalStress(index1, double.Parse(attributrs[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
+                    temp = Algorithm.SectionCalculator.EulerCriticalStress(index1, double.Parse(nodeAttributes[StringDecoder.cga("tHg=")].Value), double.Parse(node.Attributes[StringDecoder.cga("vA==")].Value), afterUnit);
                 }
                 break;
             }

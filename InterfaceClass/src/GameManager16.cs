@@ -123,7 +123,7 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 
     #region XmlNode Property
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -160,29 +160,29 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             switch (selectedDownIndex)
             {
                 case 0:
-                    result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("1A==")].Value));
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("1A==")].Value));
                     break;
                 case 1:
                     int thisiCondition = items[23].selectedIndex + 1;
                     
                     if (thisiCondition == 1)
                     {
-                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hg=")].Value));
+                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("0Hg=")].Value));
                     }
                     else 
                     {
-                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(attributrs[StringDecoder.DecodeCalculateText("0Hk=")].Value));
+                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("0Hk=")].Value));
                     }
                     break;
                 case 2:
                     int coditions = items[23].selectedIndex + 1;
                     if (coditions == 1)
                     {
-                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     else
                     {
-                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(attributrs[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(attributrs[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     break;
             }
@@ -372,30 +372,30 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     #region private
     private void RefreshUnits()
     {
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zA==")].Value), LengthUnit.mm), true);
-        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xg==")].Value), LengthUnit.mm), true);
-        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8DE=")].Value), LengthUnit.mm), true);
-        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8DI=")].Value), LengthUnit.mm), true);
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("9g==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("zA==")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("xg==")].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8DE=")].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8DI=")].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("9g==")].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 7; i++)
         {
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
-        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.DecodeUnitKey("xQ==")].Value), LengthUnit.cm), true);
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("xQ==")].Value), LengthUnit.cm), true);
         items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("RrI="));
-        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zXg=")].Value), LengthUnit.cm), true);
-        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zXk=")].Value), LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("zXg=")].Value), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("zXk=")].Value), LengthUnit.cm), true);
         items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("2jQ="));
         items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("2jQ="));
-        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7Xg=")].Value), LengthUnit.cm), true);
-        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7Xk=")].Value), LengthUnit.cm), true);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("7Xg=")].Value), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("7Xk=")].Value), LengthUnit.cm), true);
         items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
         items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
-        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.DecodeUnitKey("03g=")].Value), LengthUnit.cm), true);
-        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.DecodeUnitKey("03k=")].Value), LengthUnit.cm), true);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("03g=")].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("03k=")].Value), LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("RrM="));
         items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("RrM="));
-        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("6Q==")].Value), MassUnit.kg), true);
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("6Q==")].Value), MassUnit.kg), true);
         items[12].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeUnitKey("q20="));
     }
 

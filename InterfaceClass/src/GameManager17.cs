@@ -21,7 +21,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
             GameManagerHelper.node = value;
         }
     }
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -189,25 +189,25 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         {
             case 0: // 极限强度
                 {
-                    sResult = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(attributrs[ConstCode.j2].Value));
+                    sResult = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(nodeAttributes[ConstCode.j2].Value));
                     break;
                 }
             case 1: // 单位强度
                 {
                     int tension1Mode = items[26].selectedIndex + 1;
                     if (tension1Mode == 1)
-                        sResult = SectionCalculator.Slenderness(tension1Mode, value, double.Parse(attributrs[ConstCode.hw].Value));
+                        sResult = SectionCalculator.Slenderness(tension1Mode, value, double.Parse(nodeAttributes[ConstCode.hw].Value));
                     else
-                        sResult = SectionCalculator.Slenderness(tension1Mode, value, double.Parse(attributrs[ConstCode.iH].Value));
+                        sResult = SectionCalculator.Slenderness(tension1Mode, value, double.Parse(nodeAttributes[ConstCode.iH].Value));
                     break;
                 }
             case 2:
                 {
                     int tension2Mode = items[26].selectedIndex + 1;
                     if (tension2Mode == 1)
-                        sResult = SectionCalculator.EulerCriticalStress(tension2Mode, double.Parse(attributrs[ConstCode.kw].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                        sResult = SectionCalculator.EulerCriticalStress(tension2Mode, double.Parse(nodeAttributes[ConstCode.kw].Value), double.Parse(nodeAttributes[ConstCode.iz].Value), value);
                     else
-                        sResult = SectionCalculator.EulerCriticalStress(tension2Mode, double.Parse(attributrs[ConstCode.kH].Value), double.Parse(attributrs[ConstCode.iz].Value), value);
+                        sResult = SectionCalculator.EulerCriticalStress(tension2Mode, double.Parse(nodeAttributes[ConstCode.kH].Value), double.Parse(nodeAttributes[ConstCode.iz].Value), value);
                     break;
                 }
 
@@ -271,38 +271,38 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
 
     private void ChangeType()
     {
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j0].Value), LengthUnit.mm), true);
-        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j4].Value), LengthUnit.mm), true);
-        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j6].Value), LengthUnit.mm), true);
-        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j7].Value), LengthUnit.mm), true);
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[ConstCode.j8].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[ConstCode.j0].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[ConstCode.j4].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[ConstCode.j6].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[ConstCode.j7].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[ConstCode.j8].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 7; i++)
         {             
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);        
         }
 
-        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[ConstCode.j5].Value), LengthUnit.cm), true);
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[ConstCode.j5].Value), LengthUnit.cm), true);
         items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + "²");
 
-        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ConstCode.k2].Value), LengthUnit.cm), true);
-        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ConstCode.k3].Value), LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[ConstCode.k2].Value), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[ConstCode.k3].Value), LengthUnit.cm), true);
         items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + "⁴");
         items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + "⁴");
 
-        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ConstCode.k4].Value), LengthUnit.cm), true);
-        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ConstCode.k5].Value), LengthUnit.cm), true);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[ConstCode.k4].Value), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[ConstCode.k5].Value), LengthUnit.cm), true);
         items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
         items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ConstCode.k6].Value), LengthUnit.cm), true);
-        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ConstCode.k7].Value), LengthUnit.cm), true);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[ConstCode.k6].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[ConstCode.k7].Value), LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + "³");
         items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + "³");
 
-        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ConstCode.k8].Value), LengthUnit.cm), true);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[ConstCode.k8].Value), LengthUnit.cm), true);
         items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[ConstCode.iA].Value), MassUnit.kg), true);
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[ConstCode.iA].Value), MassUnit.kg), true);
         items[12].SetUnitText(UnitConversion.MassUnitStr + "/m");
     }
 

@@ -127,7 +127,7 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		set{ GameManagerHelper.node = value;}	
 	}
 
-	private XmlAttributeCollection attributrs
+	private XmlAttributeCollection nodeAttributes
 	{
 		get {return node.Attributes;}
 	}
@@ -211,39 +211,39 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	void commonFunc()
 	{
-		items [3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("XA==")].Value),LengthUnit.mm), true);
-		items [4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("Vg==")].Value),LengthUnit.mm), true);
-		items [5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("YDE=")].Value),LengthUnit.mm), true);
-		items [6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("YDI=")].Value),LengthUnit.mm), true);
-		items [7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.cig("Zg==")].Value),LengthUnit.mm), true);
+		items [3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.cig("XA==")].Value),LengthUnit.mm), true);
+		items [4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.cig("Vg==")].Value),LengthUnit.mm), true);
+		items [5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.cig("YDE=")].Value),LengthUnit.mm), true);
+		items [6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.cig("YDI=")].Value),LengthUnit.mm), true);
+		items [7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.cig("Zg==")].Value),LengthUnit.mm), true);
 		for(int i =3;i<=7;i++)
 		{
 			items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		}
-		items [9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits (double.Parse (attributrs [StringDecoder.cig("VQ==")].Value),LengthUnit.cm), true);
+		items [9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits (double.Parse (nodeAttributes [StringDecoder.cig("VQ==")].Value),LengthUnit.cm), true);
 		items[9].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cig("1rI="));
 
-		items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (attributrs [StringDecoder.cig("XXg=")].Value),LengthUnit.cm), true);	
-		items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (attributrs [StringDecoder.cig("XXk=")].Value),LengthUnit.cm), true);
+		items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (nodeAttributes [StringDecoder.cig("XXg=")].Value),LengthUnit.cm), true);	
+		items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (nodeAttributes [StringDecoder.cig("XXk=")].Value),LengthUnit.cm), true);
 		
 
 		items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
 		items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("SjQ="));
 
-		items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (attributrs [StringDecoder.cig("fXg=")].Value),LengthUnit.cm), true );	
-		items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (attributrs [StringDecoder.cig("fXk=")].Value),LengthUnit.cm), true);
+		items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (nodeAttributes [StringDecoder.cig("fXg=")].Value),LengthUnit.cm), true );	
+		items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (nodeAttributes [StringDecoder.cig("fXk=")].Value),LengthUnit.cm), true);
 
 
 		items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 		items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-		items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale (double.Parse (attributrs [StringDecoder.cig("Q3g=")].Value),LengthUnit.cm), true);	
-		items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale (double.Parse (attributrs [StringDecoder.cig("Q3k=")].Value),LengthUnit.cm), true);
+		items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale (double.Parse (nodeAttributes [StringDecoder.cig("Q3g=")].Value),LengthUnit.cm), true);	
+		items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale (double.Parse (nodeAttributes [StringDecoder.cig("Q3k=")].Value),LengthUnit.cm), true);
 
 		items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
 		items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cig("1rM="));
 
-		items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass (double.Parse (attributrs [StringDecoder.cig("eQ==")].Value),MassUnit.kg), true);
+		items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass (double.Parse (nodeAttributes [StringDecoder.cig("eQ==")].Value),MassUnit.kg), true);
 		items[12].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cig("O20="));
 
 	}
@@ -398,25 +398,25 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		switch(index)
 		{
 			case 0:
-				result = SteelWeightCalculator.DescribeSteelPlateMass(num,double.Parse (attributrs [StringDecoder.chv("0Q==")].Value));
+				result = SteelWeightCalculator.DescribeSteelPlateMass(num,double.Parse (nodeAttributes [StringDecoder.chv("0Q==")].Value));
 				break;
 			case 1:
 				int ddex = items[23].selectedIndex + 1;
 				if(ddex == 1)
 				{
-					result = SectionCalculator.Slenderness(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xg=")].Value));
+					result = SectionCalculator.Slenderness(ddex, num, double.Parse (nodeAttributes [StringDecoder.chv("1Xg=")].Value));
 				}else{
-					result = SectionCalculator.Slenderness(ddex, num, double.Parse (attributrs [StringDecoder.chv("1Xk=")].Value));
+					result = SectionCalculator.Slenderness(ddex, num, double.Parse (nodeAttributes [StringDecoder.chv("1Xk=")].Value));
 				}
 				break;
 			case 2:
 				int jdex = items[23].selectedIndex + 1;
 				if(jdex == 1)
 				{
-					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (attributrs [StringDecoder.chv("9Xg=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
+					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (nodeAttributes [StringDecoder.chv("9Xg=")].Value),double.Parse (nodeAttributes [StringDecoder.chv("/Q==")].Value),num);
 				}else
 				{
-					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (attributrs [StringDecoder.chv("9Xk=")].Value),double.Parse (attributrs [StringDecoder.chv("/Q==")].Value),num);
+					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (nodeAttributes [StringDecoder.chv("9Xk=")].Value),double.Parse (nodeAttributes [StringDecoder.chv("/Q==")].Value),num);
 				}
 				break;
 		}

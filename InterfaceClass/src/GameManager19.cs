@@ -24,7 +24,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     string spriteName = null;
     #endregion
     #region properties
-    XmlAttributeCollection attributrs
+    XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -163,7 +163,7 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             string str = "";
             double res = 0f;
             double.TryParse(items[13].value, out res);
-            str = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(res, double.Parse(attributrs[StringDecoder.cik("8A==")].Value));
+            str = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(res, double.Parse(nodeAttributes[StringDecoder.cik("8A==")].Value));
             tipText.text = "";
             tipText.DOText("" + str.ToString(), 1f);
         }
@@ -209,15 +209,15 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// <param name="node">Node.</param>
     private void ShowData(XmlNode node)
     {
-        XmlAttributeCollection attributrs = node.Attributes;
+        XmlAttributeCollection nodeAttributes = node.Attributes;
 
-        items[0].value = StringDecoder.cis("w7275bel") + attributrs[StringDecoder.cis("f3lwZQ==")].Value;
-        items[3].value = attributrs[StringDecoder.cis("Qw==")].Value;
-        items[4].value = attributrs[StringDecoder.cis("SQ==")].Value;
-        items[5].value = attributrs[StringDecoder.cis("Tw==")].Value;
-        items[6].value = attributrs[StringDecoder.cis("Xw==")].Value;
-        items[8].value = attributrs[StringDecoder.cis("ag==")].Value;
-        items[10].value = attributrs[StringDecoder.cis("Rg==")].Value;
+        items[0].value = StringDecoder.cis("w7275bel") + nodeAttributes[StringDecoder.cis("f3lwZQ==")].Value;
+        items[3].value = nodeAttributes[StringDecoder.cis("Qw==")].Value;
+        items[4].value = nodeAttributes[StringDecoder.cis("SQ==")].Value;
+        items[5].value = nodeAttributes[StringDecoder.cis("Tw==")].Value;
+        items[6].value = nodeAttributes[StringDecoder.cis("Xw==")].Value;
+        items[8].value = nodeAttributes[StringDecoder.cis("ag==")].Value;
+        items[10].value = nodeAttributes[StringDecoder.cis("Rg==")].Value;
         items[10].FitUnitText();
 
         RefreshContent();
@@ -230,12 +230,12 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// </summary>
     void RefreshContent()
     {
-        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("CQ==")].Value), LengthUnit.mm), true);
-        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("Aw==")].Value), LengthUnit.mm), true);
-        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("BQ==")].Value), LengthUnit.mm), true);
-        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cit("FQ==")].Value), LengthUnit.mm), true);
-        items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.cit("IA==")].Value), LengthUnit.cm), true);
-        items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cit("DA==")].Value), MassUnit.kg), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cit("CQ==")].Value), LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cit("Aw==")].Value), LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cit("BQ==")].Value), LengthUnit.mm), true);
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cit("FQ==")].Value), LengthUnit.mm), true);
+        items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.cit("IA==")].Value), LengthUnit.cm), true);
+        items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cit("DA==")].Value), MassUnit.kg), true);
 
         for (int i = 3; i <= 6; i++)
         {

@@ -45,7 +45,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		}
 	}
 
-	private XmlAttributeCollection attributrs
+	private XmlAttributeCollection nodeAttributes
 	{
 		get {
 			return this.node.Attributes;
@@ -150,7 +150,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		string time = DateTime.Now.ToFileTime().ToString();
 		string path = Application.persistentDataPath + StringDecoder.cju("") + this.sectionType + StringDecoder.cju("3Q==") + time + StringDecoder.cju("");
 		XmlElement element = document.CreateElement(StringDecoder.cju("oGF2ZUZpbGU="));
-		element.SetAttribute(StringDecoder.cju(""), StringDecoder.cju("") + this.attributrs[StringDecoder.cju("kg==")].Value);
+		element.SetAttribute(StringDecoder.cju(""), StringDecoder.cju("") + this.nodeAttributes[StringDecoder.cju("kg==")].Value);
 		element.SetAttribute(StringDecoder.cju("p3lwZQ=="), this.sectionType);
 		element.SetAttribute(StringDecoder.cju("p3lwZVN0cg=="), this.typeString);
 		element.SetAttribute(StringDecoder.cju("oHByaXRlU3Ry"), this.spriteString);
@@ -228,11 +228,11 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 	private void RefreshValues()
 	{
-		this.items[1].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cjx("FA==")].Value), Algorithm.LengthUnit.mm), true);
+		this.items[1].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cjx("FA==")].Value), Algorithm.LengthUnit.mm), true);
 		this.items[1].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
 		this.items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(this.A, Algorithm.LengthUnit.cm), true);
 		this.items[3].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.cjx("t7I="));
-		this.items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cjx("GA==")].Value), Algorithm.MassUnit.kg), true);
+		this.items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(this.nodeAttributes[StringDecoder.cjx("GA==")].Value), Algorithm.MassUnit.kg), true);
 		this.items[5].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cjx("Wm0="));
 		this.items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(this.Ix, Algorithm.LengthUnit.cm), true);
 		this.items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(this.Iy, Algorithm.LengthUnit.cm), true);
@@ -292,7 +292,7 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 		double.TryParse(this.items[17].value, out input);
 		int mode = this.items[15].selectedIndex;
 		if (mode == 0) {
-			result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(this.attributrs[StringDecoder.cjn("tg==")].Value));
+			result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(this.nodeAttributes[StringDecoder.cjn("tg==")].Value));
 		} else if (mode == 1) {
 			int axis = this.items[16].selectedIndex + 1;
 			if (axis == 1) {

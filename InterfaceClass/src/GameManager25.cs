@@ -53,7 +53,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
         }
     }
 
-    private System.Xml.XmlAttributeCollection attributrs
+    private System.Xml.XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -117,11 +117,11 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 
 	private void RefreshValues()
 	{
-		items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cld("2g==")].Value), LengthUnit.mm), true);
+		items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cld("2g==")].Value), LengthUnit.mm), true);
 		items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.A, LengthUnit.cm), true);
 		items[3].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cld("a7I="));
-		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cld("xA==")].Value), MassUnit.kg), true);
+		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.nodeAttributes[StringDecoder.cld("xA==")].Value), MassUnit.kg), true);
 		items[5].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cld("hm0="));
 		items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix, LengthUnit.cm), true);
 		items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy, LengthUnit.cm), true);
@@ -267,7 +267,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		xmlElement.SetAttribute(StringDecoder.cla(""), string.Concat(new object[]
 		{
 			StringDecoder.cla(""),
-			this.attributrs[StringDecoder.cla("8Q==")].Value
+			this.nodeAttributes[StringDecoder.cla("8Q==")].Value
 		}));
 		xmlElement.SetAttribute(StringDecoder.cla("1nlwZQ=="), this.sectionType);
 		xmlElement.SetAttribute(StringDecoder.cla("1nlwZVN0cg=="), this.typeStr);
@@ -302,7 +302,7 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 			switch (this.items[15].selectedIndex)
 			{
 			case 0:
-				text = SteelWeightCalculator.DescribeSteelPlateMass(num, double.Parse(this.attributrs[StringDecoder.cks("0Q==")].Value));
+				text = SteelWeightCalculator.DescribeSteelPlateMass(num, double.Parse(this.nodeAttributes[StringDecoder.cks("0Q==")].Value));
 				break;
 			case 1:
 			{

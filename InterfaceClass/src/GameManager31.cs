@@ -61,7 +61,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		string text = DateTime.Now.ToFileTime().ToString();
 		string filename = Application.persistentDataPath + StringDecoder.cmf("bw==") + this.nodeId + StringDecoder.cmf("Tg==") + text + StringDecoder.cmf("Lnht6Zupf2Vua+absg==");
 		XmlElement xmlElement = xmlDocument.CreateElement(StringDecoder.cmf("M2F2ZUZpbGU="));
-		xmlElement.SetAttribute(StringDecoder.cmf("Lmz6c3M="), StringDecoder.cmf("UHT4ZXM=") + this.attributrs[StringDecoder.cmf("CA==")].Value + StringDecoder.cmf("o5c=") + this.attributrs[StringDecoder.cmf("FA==")].Value);
+		xmlElement.SetAttribute(StringDecoder.cmf("Lmz6c3M="), StringDecoder.cmf("UHT4ZXM=") + this.nodeAttributes[StringDecoder.cmf("CA==")].Value + StringDecoder.cmf("o5c=") + this.nodeAttributes[StringDecoder.cmf("FA==")].Value);
 		xmlElement.SetAttribute(StringDecoder.cmf("NHk="), this.nodeId);
 		xmlElement.SetAttribute(StringDecoder.cmf("IHR5XA=="), this.typeText);
 		xmlElement.SetAttribute(StringDecoder.cmf("M3ByaXRlU3Ry"), this.spriteText);
@@ -104,7 +104,7 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		}
 	}
 
-	private XmlAttributeCollection attributrs
+	private XmlAttributeCollection nodeAttributes
 	{
 		get
 		{
@@ -265,13 +265,13 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		switch (this.items[12].selectedIndex)
 		{
 		case 0:
-			text = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(this.attributrs[StringDecoder.cly("fA==")].Value));
+			text = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(this.nodeAttributes[StringDecoder.cly("fA==")].Value));
 			break;
 		case 1:
 			text = SectionCalculator.Slenderness(1, val, this.ix);
 			break;
 		case 2:
-			text = SectionCalculator.EulerCriticalStress(1, double.Parse(this.attributrs[StringDecoder.cly("WHg=")].Value), this.A, val);
+			text = SectionCalculator.EulerCriticalStress(1, double.Parse(this.nodeAttributes[StringDecoder.cly("WHg=")].Value), this.A, val);
 			break;
 		}
 		this.resultText.text = "";
@@ -354,17 +354,17 @@ public class GameManager31 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	private void UpdateValues()
 	{
-		this.items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cmi("+w==")].Value), LengthUnit.mm), true);
-		this.items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cmi("5w==")].Value), LengthUnit.mm), true);
+		this.items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cmi("+w==")].Value), LengthUnit.mm), true);
+		this.items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cmi("5w==")].Value), LengthUnit.mm), true);
 		this.items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		this.items[2].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		this.items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(this.A, LengthUnit.cm), true);
 		this.items[4].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cmi("UbI="));
-		this.items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cmi("2ng=")].Value), LengthUnit.cm), true);
+		this.items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.nodeAttributes[StringDecoder.cmi("2ng=")].Value), LengthUnit.cm), true);
 		this.items[9].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cmi("zTQ="));
 		this.items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(this.Wx, LengthUnit.cm), true);
 		this.items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cmi("UbM="));
-		this.items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cmi("/g==")].Value), MassUnit.kg), true);
+		this.items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.nodeAttributes[StringDecoder.cmi("/g==")].Value), MassUnit.kg), true);
 		this.items[6].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cmi("vG0="));
 	}
 }

@@ -113,7 +113,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             case 0:
                 {
                     #region
-                    result = SteelWeightCalculator.DescribeSteelPlateMass(Lm, double.Parse(attributrs[StringDecoder.cnc("FQ==")].Value));
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(Lm, double.Parse(nodeAttributes[StringDecoder.cnc("FQ==")].Value));
                     #endregion
                 }
                 break;
@@ -140,11 +140,11 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int ListItemIndex = items[27].selectedIndex + 1;//获取规格
                     if (ListItemIndex == 1)
                     {
-                        result = SectionCalculator.EulerCriticalStress(ListItemIndex, double.Parse(attributrs[StringDecoder.cnc("MXg=")].Value), A, Lm);
+                        result = SectionCalculator.EulerCriticalStress(ListItemIndex, double.Parse(nodeAttributes[StringDecoder.cnc("MXg=")].Value), A, Lm);
                     }
                     else
                     {
-                        result = SectionCalculator.EulerCriticalStress(ListItemIndex, double.Parse(attributrs[StringDecoder.cnc("MXk=")].Value), A, Lm);
+                        result = SectionCalculator.EulerCriticalStress(ListItemIndex, double.Parse(nodeAttributes[StringDecoder.cnc("MXk=")].Value), A, Lm);
                     }
                     #endregion
                 }
@@ -225,9 +225,9 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void initData()
     {
-        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cnm("uQ==")].Value), LengthUnit.mm), true);
-        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cnm("sw==")].Value), LengthUnit.mm), true);
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cnm("pQ==")].Value), LengthUnit.mm), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cnm("uQ==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cnm("sw==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cnm("pQ==")].Value), LengthUnit.mm), true);
         for (int i = 1; i <= 3; i++)
         {
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);//单位
@@ -235,15 +235,15 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         //计算截面积
         items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
         items[5].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cnm("E7I="));//单位
-        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cnm("qTA=")].Value), LengthUnit.cm), true);
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cnm("qTA=")].Value), LengthUnit.cm), true);
         items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
-        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("mHg=")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cnm("mHg=")].Value), LengthUnit.cm), true);
         items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
         items[12].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
         items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
         items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
         items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
-        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("mHk=")].Value), LengthUnit.cm), true);
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cnm("mHk=")].Value), LengthUnit.cm), true);
         items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
         items[15].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
         items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
@@ -253,20 +253,20 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("E7M="));//单位
         items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy1, LengthUnit.cm), true);
         items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
-        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.cnm("tDA=")].Value), LengthUnit.cm), true);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.cnm("tDA=")].Value), LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr);//单位
-        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("mHQ=")].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cnm("mHQ=")].Value), LengthUnit.cm), true);
         items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
-        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(attributrs[StringDecoder.cnm("mHc=")].Value), LengthUnit.cm), true);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(nodeAttributes[StringDecoder.cnm("mHc=")].Value), LengthUnit.cm), true);
         items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzY="));//单位
 
-        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("hncx")].Value), LengthUnit.cm), true);
+        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cnm("hncx")].Value), LengthUnit.cm), true);
         items[23].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
 
-        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cnm("hncy")].Value), LengthUnit.cm), true);
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cnm("hncy")].Value), LengthUnit.cm), true);
         items[24].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cnm("jzQ="));//单位
 
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cnm("vA==")].Value), MassUnit.kg), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cnm("vA==")].Value), MassUnit.kg), true);
         items[7].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cnm("/m0="));//单位
     }
     //选择单位 单位选项
@@ -277,7 +277,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         new Toast(StringDecoder.cnf("go+C5pWw6K6+572u5oiQ5YqfCuaIqumdouWwuuWvuOWNleS9jeW3suWIh+aNog=="), false);
     }
 
-    private System.Xml.XmlAttributeCollection attributrs { get { return node.Attributes; } }
+    private System.Xml.XmlAttributeCollection nodeAttributes { get { return node.Attributes; } }
 
     private void onShowUnitBox(bool a)
     {
@@ -322,7 +322,7 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         String time = System.DateTime.Now.ToFileTime().ToString();
         String path = Application.persistentDataPath + "/" + title_ + StringDecoder.cnj("4g==") + time + ".xml";
         XmlElement ele = doc.CreateElement(StringDecoder.cnj("n2F2ZUZpbGU="));//创建节点
-        ele.SetAttribute(StringDecoder.cnj("imlsZU5hbWU="), StringDecoder.cnj("") + attributrs[StringDecoder.cnj("pA==")].Value + StringDecoder.cnj("D5c=") + attributrs[StringDecoder.cnj("rg==")].Value);
+        ele.SetAttribute(StringDecoder.cnj("imlsZU5hbWU="), StringDecoder.cnj("") + nodeAttributes[StringDecoder.cnj("pA==")].Value + StringDecoder.cnj("D5c=") + nodeAttributes[StringDecoder.cnj("rg==")].Value);
         ele.SetAttribute("nodeID", title_);
         ele.SetAttribute("typeStr", typeStr_);
         ele.SetAttribute(StringDecoder.cnj("n3ByaXRlU3Ry"), spriteStr_);

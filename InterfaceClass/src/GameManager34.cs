@@ -69,7 +69,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
 
 
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -145,7 +145,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 
         XmlElement ele = doc.CreateElement("NodeTemplate");
-        ele.SetAttribute(StringDecoder.cny("q2lsZU5hbWU="), "(" + attributrs[StringDecoder.cny("hQ==")].Value + StringDecoder.cny("Lpc=") + attributrs[StringDecoder.cny("jw==")].Value);
+        ele.SetAttribute(StringDecoder.cny("q2lsZU5hbWU="), "(" + nodeAttributes[StringDecoder.cny("hQ==")].Value + StringDecoder.cny("Lpc=") + nodeAttributes[StringDecoder.cny("jw==")].Value);
         ele.SetAttribute("clsID", nodeId);
         ele.SetAttribute("clsName", nodeType);
         ele.SetAttribute(StringDecoder.cny("vnByaXRlU3Ry"), spriteString);
@@ -299,10 +299,10 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     private void updateUI()
     {
 
-        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("6g==")].Value), LengthUnit.mm), true);
-        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("4A==")].Value), LengthUnit.mm), true);
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("4w==")].Value), LengthUnit.mm), true);
-        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.attributrs[StringDecoder.cob("9g==")].Value), LengthUnit.mm), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cob("6g==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cob("4A==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cob("4w==")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(this.nodeAttributes[StringDecoder.cob("9g==")].Value), LengthUnit.mm), true);
 
         for (int i = 1; i <= 4; i++)
         {
@@ -312,11 +312,11 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
         items[6].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cob("QLI="));
 
-        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(this.attributrs[StringDecoder.cob("+jA=")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(this.nodeAttributes[StringDecoder.cob("+jA=")].Value), LengthUnit.cm), true);
         items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
 
-        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("y3g=")].Value), LengthUnit.cm), true);
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.nodeAttributes[StringDecoder.cob("y3g=")].Value), LengthUnit.cm), true);
         items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
         items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(radiusX, LengthUnit.cm), true);
@@ -325,7 +325,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(Wx, LengthUnit.cm), true);
         items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("QLM="));
 
-        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("y3k=")].Value), LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.nodeAttributes[StringDecoder.cob("y3k=")].Value), LengthUnit.cm), true);
         items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
         items[16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(radiusY, LengthUnit.cm), true);
@@ -340,22 +340,22 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy1, LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(this.attributrs[StringDecoder.cob("5zA=")].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(this.nodeAttributes[StringDecoder.cob("5zA=")].Value), LengthUnit.cm), true);
         items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("y3Q=")].Value), LengthUnit.cm), true);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.nodeAttributes[StringDecoder.cob("y3Q=")].Value), LengthUnit.cm), true);
         items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(this.attributrs[StringDecoder.cob("y3c=")].Value), LengthUnit.cm), true);
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(this.nodeAttributes[StringDecoder.cob("y3c=")].Value), LengthUnit.cm), true);
         items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DY="));
 
-        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("1Xcx")].Value), LengthUnit.cm), true);
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.nodeAttributes[StringDecoder.cob("1Xcx")].Value), LengthUnit.cm), true);
         items[24].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[25].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.attributrs[StringDecoder.cob("1Xcy")].Value), LengthUnit.cm), true);
+        items[25].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(this.nodeAttributes[StringDecoder.cob("1Xcy")].Value), LengthUnit.cm), true);
         items[25].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cob("3DQ="));
 
-        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.attributrs[StringDecoder.cob("7w==")].Value), MassUnit.kg), true);
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(this.nodeAttributes[StringDecoder.cob("7w==")].Value), MassUnit.kg), true);
         items[8].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cob("rW0="));
 
     }
@@ -402,7 +402,7 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selected)
         {
             case 0://拉杆
-                result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(this.attributrs[StringDecoder.cnr("HA==")].Value));
+                result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(this.nodeAttributes[StringDecoder.cnr("HA==")].Value));
                 break;
 
             case 1://压杆稳定
@@ -424,11 +424,11 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
                 if (maxInfo == 1)
                 {
-                    result = SectionCalculator.EulerCriticalStress(maxInfo, double.Parse(this.attributrs[StringDecoder.cnr("OHg=")].Value), this.A, value);
+                    result = SectionCalculator.EulerCriticalStress(maxInfo, double.Parse(this.nodeAttributes[StringDecoder.cnr("OHg=")].Value), this.A, value);
                 }
                 else
                 {
-                    result = SectionCalculator.EulerCriticalStress(maxInfo, double.Parse(this.attributrs[StringDecoder.cnr("OHk=")].Value), this.A, value);
+                    result = SectionCalculator.EulerCriticalStress(maxInfo, double.Parse(this.nodeAttributes[StringDecoder.cnr("OHk=")].Value), this.A, value);
                 }
                 break;
         }

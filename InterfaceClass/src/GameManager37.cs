@@ -35,7 +35,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     private double ix;
     private double iy;
     private double Ix1;
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -238,7 +238,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selfIndex)
         {
             case 0:
-                info = SteelWeightCalculator.DescribeSteelPlateMass(A, double.Parse(attributrs[StringDecoder.DecodeCalcText("ew==")].Value));
+                info = SteelWeightCalculator.DescribeSteelPlateMass(A, double.Parse(nodeAttributes[StringDecoder.DecodeCalcText("ew==")].Value));
                 break;
             case 1:
                 int index1 = items[27].selectedIndex + 1;
@@ -255,11 +255,11 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 int index2 = items[27].selectedIndex + 1;
                 if (index2 == 1)
                 {
-                    info = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
+                    info = SectionCalculator.EulerCriticalStress(index2, double.Parse(nodeAttributes[StringDecoder.DecodeCalcText("X3g=")].Value), this.A, A);
                 }
                 else
                 {
-                    info = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
+                    info = SectionCalculator.EulerCriticalStress(index2, double.Parse(nodeAttributes[StringDecoder.DecodeCalcText("X3k=")].Value), this.A, A);
                 }
                 break;
             default:
@@ -309,7 +309,7 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         string time = DateTime.Now.ToFileTime().ToString();
         string path = Application.persistentDataPath + StringDecoder.DecodeSaveText("") + itemStr + StringDecoder.DecodeSaveText("OA==") + time + StringDecoder.DecodeSaveText("");
         XmlElement element = doc.CreateElement(StringDecoder.DecodeSaveText("RWF2ZUZpbGU="));
-        element.SetAttribute(StringDecoder.DecodeSaveText(""), StringDecoder.DecodeSaveText("") + attributrs[StringDecoder.DecodeSaveText("dA==")].Value + StringDecoder.DecodeSaveText("1Zc=") + attributrs[StringDecoder.DecodeSaveText("dw==")].Value);
+        element.SetAttribute(StringDecoder.DecodeSaveText(""), StringDecoder.DecodeSaveText("") + nodeAttributes[StringDecoder.DecodeSaveText("dA==")].Value + StringDecoder.DecodeSaveText("1Zc=") + nodeAttributes[StringDecoder.DecodeSaveText("dw==")].Value);
         element.SetAttribute(StringDecoder.DecodeSaveText(""), itemStr);
         element.SetAttribute(StringDecoder.DecodeSaveText(""), typeValue);
         element.SetAttribute(StringDecoder.DecodeSaveText("RXByaXRlU3Ry"), spriteValue);
@@ -349,18 +349,18 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     #region - 单位转换 --
     void refreshValues()
     {
-        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("0Q==")].Value), LengthUnit.mm), true);
-        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("2w==")].Value), LengthUnit.mm), true);
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnitKey("zQ==")].Value), LengthUnit.mm), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("0Q==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("2w==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("zQ==")].Value), LengthUnit.mm), true);
         for (int i = 1; i <= 3; i++)
         {
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
         items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
         items[5].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeUnitKey("e7I="));
-        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("wDA=")].Value), LengthUnit.cm), true);
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("wDA=")].Value), LengthUnit.cm), true);
         items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);
-        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hgw")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8Hgw")].Value), LengthUnit.cm), true);
         items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
         items[12].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix0, LengthUnit.cm), true);
         items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr);
@@ -371,25 +371,25 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("e7M="));
 
 
-        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hg=")].Value), LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8Hg=")].Value), LengthUnit.cm), true);
         items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
         items[16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
         items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr);
-        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hk=")].Value), LengthUnit.cm), true);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8Hk=")].Value), LengthUnit.cm), true);
         items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
         items[18].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(iy, LengthUnit.cm), true);
         items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr);
         items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix1, LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.DecodeUnitKey("3DA=")].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("3DA=")].Value), LengthUnit.cm), true);
         items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr);
-        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8HQ=")].Value), LengthUnit.cm), true);
+        items[21].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8HQ=")].Value), LengthUnit.cm), true);
         items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(attributrs[StringDecoder.DecodeUnitKey("8Hc=")].Value), LengthUnit.cm), true);
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertVolumeUnits(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("8Hc=")].Value), LengthUnit.cm), true);
         items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zY="));
-        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnitKey("7nc=")].Value), LengthUnit.cm), true);
+        items[24].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("7nc=")].Value), LengthUnit.cm), true);
         items[24].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnitKey("5zQ="));
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnitKey("1A==")].Value), MassUnit.kg), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.DecodeUnitKey("1A==")].Value), MassUnit.kg), true);
         items[7].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeUnitKey("lm0="));
     }
 

@@ -19,7 +19,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         set { GameManagerHelper.node = value; }
     }
 
-    XmlAttributeCollection attributrs
+    XmlAttributeCollection nodeAttributes
     {
         get { return node.Attributes; }
     }
@@ -187,7 +187,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         switch (items[13].selectedIndex){
             case 0:
-                answer = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(s, double.Parse(attributrs[StringDecoder.cpz("jw==")].Value));
+                answer = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(s, double.Parse(nodeAttributes[StringDecoder.cpz("jw==")].Value));
                 break;
             case 1:
                 answer = Algorithm.SectionCalculator.Slenderness(1, s, Wx);
@@ -226,7 +226,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         string ctime = System.DateTime.Now.ToFileTime().ToString();
         string path = Application.persistentDataPath + StringDecoder.cqg("") + nodeID + StringDecoder.cqg("+w==") + ctime + StringDecoder.cqg("");
         XmlElement root = xml.CreateElement(StringDecoder.cqg(""));
-        root.SetAttribute(StringDecoder.cqg("k2lsZU5hbWU="), StringDecoder.cqg("") + attributrs[StringDecoder.cqg("sQ==")].Value + StringDecoder.cqg("Fpc=") + attributrs[StringDecoder.cqg("oQ==")].Value);
+        root.SetAttribute(StringDecoder.cqg("k2lsZU5hbWU="), StringDecoder.cqg("") + nodeAttributes[StringDecoder.cqg("sQ==")].Value + StringDecoder.cqg("Fpc=") + nodeAttributes[StringDecoder.cqg("oQ==")].Value);
         root.SetAttribute(StringDecoder.cqg(""), nodeID);
         root.SetAttribute(StringDecoder.cqg(""), typeStr);
         root.SetAttribute(StringDecoder.cqg("hnByaXRlU3Ry"), spriteStr);
@@ -280,8 +280,8 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     void CalculateInformation()
     {
         //面积
-        items[1].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cqj("oQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[2].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cqj("sQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[1].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cqj("oQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[2].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cqj("sQ==")].Value), Algorithm.LengthUnit.mm), true);
         items[1].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
         items[2].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
 
@@ -297,7 +297,7 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(gm, Algorithm.LengthUnit.cm), true);
         items[11].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cqj("B7M="));
 
-        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cqj("qA==")].Value), Algorithm.MassUnit.kg), true);
+        items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cqj("qA==")].Value), Algorithm.MassUnit.kg), true);
         items[6].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cqj("6m0="));
     }
 

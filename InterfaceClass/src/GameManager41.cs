@@ -185,7 +185,7 @@ using System;
 			switch (items[20].selectedIndex)
 			{
 				case 0:
-					result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.crd("Xw==")].Value));
+					result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(nodeAttributes[StringDecoder.crd("Xw==")].Value));
 					break;
 				case 1:
 					int gyrationAxis = items[21].selectedIndex + 1;
@@ -348,10 +348,10 @@ using System;
         #region set 辅助方法;
         private void init()
         {
-			items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("wg==")].Value), LengthUnit.mm), true);
-			items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("yA==")].Value), LengthUnit.mm), true);
-			items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("/nc=")].Value), LengthUnit.mm), true);
-			items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.crn("/mY=")].Value), LengthUnit.mm), true);
+			items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.crn("wg==")].Value), LengthUnit.mm), true);
+			items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.crn("yA==")].Value), LengthUnit.mm), true);
+			items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.crn("/nc=")].Value), LengthUnit.mm), true);
+			items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.crn("/mY=")].Value), LengthUnit.mm), true);
 
 			for (int i = 3; i <= 6; i++)
 			{
@@ -376,7 +376,7 @@ using System;
 			items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.crn("SLM="));
 
 			//理论重量
-			items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.crn("5w==")].Value), MassUnit.kg), true);
+			items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.crn("5w==")].Value), MassUnit.kg), true);
 			items[10].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.crn("pW0="));
 		}
 		#endregion
@@ -443,7 +443,7 @@ using System;
             get { return GameManagerHelper.node; }
             set { GameManagerHelper.node = value; }
         }
-		XmlAttributeCollection attributrs
+		XmlAttributeCollection nodeAttributes
         {
             get { return node.Attributes; }
         }

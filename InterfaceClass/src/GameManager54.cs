@@ -61,9 +61,9 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
                    + sectionType + StringDecoder.cvm("NQ==") + time + StringDecoder.cvm("");
         System.Xml.XmlElement element = document.CreateElement(StringDecoder.cvm("SGF2ZUZpbGU="));
         element.SetAttribute(StringDecoder.cvm(""), StringDecoder.cvm("/Za56ZKi566h")
-                                   + attributrs[StringDecoder.cvm("eg==")].Value +
+                                   + nodeAttributes[StringDecoder.cvm("eg==")].Value +
                                    StringDecoder.cvm("2Jc=") +
-                                   attributrs[StringDecoder.cvm("aA==")].Value);
+                                   nodeAttributes[StringDecoder.cvm("aA==")].Value);
         element.SetAttribute(StringDecoder.cvm("T3lwZQ=="), sectionType);
         element.SetAttribute(StringDecoder.cvm("T3lwZVN0cg=="), typeText);
         element.SetAttribute(StringDecoder.cvm("SHByaXRlU3Ry"), spriteText);
@@ -106,7 +106,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         switch (calcType)
         {
             case 0:
-                result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.cvf("UQ==")].Value));
+                result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(nodeAttributes[StringDecoder.cvf("UQ==")].Value));
                 break;
             case 1:
                 int axis = items[17].selectedIndex + 1;
@@ -123,11 +123,11 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
                 int mode = items[17].selectedIndex + 1;
                 if (mode == 1)
                 {
-                    result = Algorithm.SectionCalculator.EulerCriticalStress(mode, double.Parse(attributrs[StringDecoder.cvf("dQ==")].Value), A, input);
+                    result = Algorithm.SectionCalculator.EulerCriticalStress(mode, double.Parse(nodeAttributes[StringDecoder.cvf("dQ==")].Value), A, input);
                 }
                 else
                 {
-                    result = Algorithm.SectionCalculator.EulerCriticalStress(mode, double.Parse(attributrs[StringDecoder.cvf("dQ==")].Value), A, input);
+                    result = Algorithm.SectionCalculator.EulerCriticalStress(mode, double.Parse(nodeAttributes[StringDecoder.cvf("dQ==")].Value), A, input);
                 }
                 break;
         }
@@ -149,26 +149,26 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
     {
         items[1].value =
             Algorithm.AngleFormatter.FormatNumber(
-                Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cvp("wg==")].Value), Algorithm.LengthUnit.mm), true);
+                Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cvp("wg==")].Value), Algorithm.LengthUnit.mm), true);
         items[2].value =
             Algorithm.AngleFormatter.FormatNumber(
-                Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cvp("0A==")].Value), Algorithm.LengthUnit.mm), true);
+                Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cvp("0A==")].Value), Algorithm.LengthUnit.mm), true);
         items[1].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
         items[2].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
         items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(A, Algorithm.LengthUnit.cm), true);
         items[4].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr + StringDecoder.cvp("YbI="));
         items[6].value =
             Algorithm.AngleFormatter.FormatNumber(
-                Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cvp("zg==")].Value), Algorithm.MassUnit.kg),
+                Algorithm.UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cvp("zg==")].Value), Algorithm.MassUnit.kg),
                 true);
         items[6].SetUnitText(Algorithm.UnitConversion.MassUnitStr + StringDecoder.cvp("jG0="));
         items[9].value =
             Algorithm.AngleFormatter.FormatNumber(
-                Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.cm),
+                Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.cm),
                 true);
         items[10].value =
             Algorithm.AngleFormatter.FormatNumber(
-                Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.cm),
+                Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cvp("6g==")].Value), Algorithm.LengthUnit.cm),
                 true);
         items[9].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("/TQ="));
         items[10].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("/TQ="));
@@ -181,7 +181,7 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("YbM="));
         items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr + StringDecoder.cvp("YbM="));
     }
-    private System.Xml.XmlAttributeCollection attributrs
+    private System.Xml.XmlAttributeCollection nodeAttributes
     {
         get { return node.Attributes; }
     }

@@ -89,7 +89,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         get { return GameManagerHelper.node; }
         set { GameManagerHelper.node = value; }
     }
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get { return node.Attributes; }
     }
@@ -164,9 +164,9 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         //构建节点
         XmlElement nodeNode = doc.CreateElement(StringDecoder.DecodeSave("C2F2ZUZpbGU="));
         nodeNode.SetAttribute("name", StringDecoder.DecodeSave("vqSt5ZyG566h")
-            + attributrs[StringDecoder.DecodeSave("OQ==")].Value + StringDecoder.DecodeSave("m5c=")
-            + attributrs[StringDecoder.DecodeSave("Og==")].Value + StringDecoder.DecodeSave("m5c=")
-            + attributrs[StringDecoder.DecodeSave("Kw==")].Value);
+            + nodeAttributes[StringDecoder.DecodeSave("OQ==")].Value + StringDecoder.DecodeSave("m5c=")
+            + nodeAttributes[StringDecoder.DecodeSave("Og==")].Value + StringDecoder.DecodeSave("m5c=")
+            + nodeAttributes[StringDecoder.DecodeSave("Kw==")].Value);
         nodeNode.SetAttribute("NodeID", btn_NodeId);
         nodeNode.SetAttribute("TypeStr", typeName);
         nodeNode.SetAttribute(StringDecoder.DecodeSave("C3ByaXRlU3Ry"), spriteName);
@@ -198,19 +198,19 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// <param name="node">节点</param>
     private void setIntroduceParam(XmlNode node)
     {
-        XmlAttributeCollection attributrs = node.Attributes;
+        XmlAttributeCollection nodeAttributes = node.Attributes;
 
         //计算截面面积
-        double dA = double.Parse(attributrs[StringDecoder.DecodeAttribute("0g==")].Value);
+        double dA = double.Parse(nodeAttributes[StringDecoder.DecodeAttribute("0g==")].Value);
         A = AngleFormatter.Round(dA / 0.785, 3);
         items[7].FitUnitText();
         //截面尺寸
-        double dB = double.Parse(attributrs[StringDecoder.DecodeAttribute("3g==")].Value);
-        double dH = double.Parse(attributrs[StringDecoder.DecodeAttribute("3Q==")].Value);
+        double dB = double.Parse(nodeAttributes[StringDecoder.DecodeAttribute("3g==")].Value);
+        double dH = double.Parse(nodeAttributes[StringDecoder.DecodeAttribute("3Q==")].Value);
 
         //计算惯性矩
-        double dIx = double.Parse(attributrs[StringDecoder.DecodeAttribute("9ng=")].Value);
-        double dIy = double.Parse(attributrs[StringDecoder.DecodeAttribute("9nk=")].Value);
+        double dIx = double.Parse(nodeAttributes[StringDecoder.DecodeAttribute("9ng=")].Value);
+        double dIy = double.Parse(nodeAttributes[StringDecoder.DecodeAttribute("9nk=")].Value);
         ix = SectionCalculator.RadiusOfGyration(dIx, A);
         iy = SectionCalculator.RadiusOfGyration(dIy, A);
 
@@ -230,18 +230,18 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     /// </summary>
     private void setIntersectionVal()
     {
-        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnit("qA==")].Value), LengthUnit.mm), true);
-        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnit("qw==")].Value), LengthUnit.mm), true);
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.DecodeUnit("ug==")].Value), LengthUnit.mm), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnit("qA==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnit("qw==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.DecodeUnit("ug==")].Value), LengthUnit.mm), true);
         items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
         items[2].SetUnitText(UnitConversion.SectionSizeUnitStr);
         items[3].SetUnitText(UnitConversion.SectionSizeUnitStr);
         items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
         items[5].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.DecodeUnit("C7I="));
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.DecodeUnit("pA==")].Value), MassUnit.kg), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.DecodeUnit("pA==")].Value), MassUnit.kg), true);
         items[7].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.DecodeUnit("5m0="));
-        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnit("gHg=")].Value), LengthUnit.cm), true);
-        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.DecodeUnit("gHk=")].Value), LengthUnit.cm), true);
+        items[10].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnit("gHg=")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.DecodeUnit("gHk=")].Value), LengthUnit.cm), true);
         items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnit("lzQ="));
         items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.DecodeUnit("lzQ="));
         items[12].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ix, LengthUnit.cm), true);
@@ -284,7 +284,7 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             switch (tag)
             {
                 case 0:
-                    calResultStr = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(attributrs[StringDecoder.DecodeCalc("pA==")].Value));
+                    calResultStr = SteelWeightCalculator.DescribeSteelPlateMass(val, double.Parse(nodeAttributes[StringDecoder.DecodeCalc("pA==")].Value));
                     break;
                 case 1:
                     int dirIndex = items[18].selectedIndex + 1;
@@ -301,11 +301,11 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
                     int dirIndex1 = items[18].selectedIndex + 1;
                     if (dirIndex1 == 1)
                     {
-                        calResultStr = SectionCalculator.EulerCriticalStress(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHg=")].Value), A, val);
+                        calResultStr = SectionCalculator.EulerCriticalStress(dirIndex1, double.Parse(nodeAttributes[StringDecoder.DecodeCalc("gHg=")].Value), A, val);
                     }
                     else
                     {
-                        calResultStr = SectionCalculator.EulerCriticalStress(dirIndex1, double.Parse(attributrs[StringDecoder.DecodeCalc("gHk=")].Value), A, val);
+                        calResultStr = SectionCalculator.EulerCriticalStress(dirIndex1, double.Parse(nodeAttributes[StringDecoder.DecodeCalc("gHk=")].Value), A, val);
                     }
                     break;
             }

@@ -29,7 +29,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private Text resultText;
 
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -87,7 +87,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         string text = DateTime.Now.ToFileTime().ToString();
         string text2 = Application.persistentDataPath + "/com.//file///" + nodeType + StringDecoder.cxu("0g==") + text + ".xml";
         XmlElement xmlElement = xmlDocument.CreateElement(StringDecoder.cxu("r2F2ZUZpbGU="));
-        xmlElement.SetAttribute(StringDecoder.cxu("umlsZU5hbWU="), StringDecoder.cxu("GYWt6KeS566h") + attributrs[StringDecoder.cxu("ng==")].Value + StringDecoder.cxu("P5c=") + attributrs[StringDecoder.cxu("jw==")].Value);
+        xmlElement.SetAttribute(StringDecoder.cxu("umlsZU5hbWU="), StringDecoder.cxu("GYWt6KeS566h") + nodeAttributes[StringDecoder.cxu("ng==")].Value + StringDecoder.cxu("P5c=") + nodeAttributes[StringDecoder.cxu("jw==")].Value);
         xmlElement.SetAttribute("type", nodeType);
         xmlElement.SetAttribute("typeStr", typeStrValue);
         xmlElement.SetAttribute(StringDecoder.cxu("r3ByaXRlU3Ry"), spriteStrValue);
@@ -194,20 +194,20 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void RefreshValues()
     {
-        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cxx("ZA==")].Value), LengthUnit.mm), true);
-        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.cxx("dQ==")].Value), LengthUnit.mm), true);
+        items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cxx("ZA==")].Value), LengthUnit.mm), true);
+        items[2].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.cxx("dQ==")].Value), LengthUnit.mm), true);
         items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
         items[2].SetUnitText(UnitConversion.SectionSizeUnitStr);
         items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(area, LengthUnit.cm), true);
         items[4].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.cxx("xLI="));
-        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.cxx("aw==")].Value), MassUnit.kg), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.cxx("aw==")].Value), MassUnit.kg), true);
         items[6].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.cxx("KW0="));
-        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.cxx("Tw==")].Value), LengthUnit.cm), true);
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.cxx("Tw==")].Value), LengthUnit.cm), true);
         items[9].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cxx("WDQ="));
         items[10].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(gyrationRadius, LengthUnit.cm), true);
         items[10].SetUnitText(UnitConversion.SectionPropertyUnitStr);
-        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cxx("UXg=")].Value), LengthUnit.cm), true);
-        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.cxx("UXk=")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.cxx("UXg=")].Value), LengthUnit.cm), true);
+        items[12].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.cxx("UXk=")].Value), LengthUnit.cm), true);
         items[11].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cxx("xLM="));
         items[12].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.cxx("xLM="));
     }
@@ -290,7 +290,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selectedIndex)
         {
             case 0:
-                result = SteelWeightCalculator.DescribeSteelPlateMass(num, double.Parse(attributrs[StringDecoder.cxn("+Q==")].Value));
+                result = SteelWeightCalculator.DescribeSteelPlateMass(num, double.Parse(nodeAttributes[StringDecoder.cxn("+Q==")].Value));
                 break;
             case 1:
                 {
@@ -311,11 +311,11 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     int num2 = items[15].selectedIndex + 1;
                     if (num2 == 1)
                     {
-                        result = SectionCalculator.EulerCriticalStress(num2, double.Parse(attributrs[StringDecoder.cxn("3Q==")].Value), area, num);
+                        result = SectionCalculator.EulerCriticalStress(num2, double.Parse(nodeAttributes[StringDecoder.cxn("3Q==")].Value), area, num);
                     }
                     else
                     {
-                        result = SectionCalculator.EulerCriticalStress(num2, double.Parse(attributrs[StringDecoder.cxn("3Q==")].Value), area, num);
+                        result = SectionCalculator.EulerCriticalStress(num2, double.Parse(nodeAttributes[StringDecoder.cxn("3Q==")].Value), area, num);
                     }
 
                     break;

@@ -21,7 +21,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     private string spriteName;
     public string typeStr { get { return itemType; } set { itemType = value; } }
     public string spriteStr { get { return spriteName; } set { spriteName = value; } }
-    private XmlAttributeCollection attributrs { get { return node.Attributes; } }
+    private XmlAttributeCollection nodeAttributes { get { return node.Attributes; } }
     private int TestKey()
     {
         string reg = "";
@@ -121,17 +121,17 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
     }
     void changeText()
     {
-        items[0].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs["aw=="].Value), LengthUnit.mm), true);
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs["XHc="].Value), LengthUnit.mm), true);
-        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs["Q3c="].Value), LengthUnit.mm), true);
-        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs["Xw=="].Value), LengthUnit.mm), true);
-        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs["Wg=="].Value), LengthUnit.mm), true);
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs["Ww=="].Value), LengthUnit.mm), true);
-        items[10].value = attributrs["TQ=="].Value;
-        items[11].value = attributrs["Qw=="].Value;
+        items[0].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes["aw=="].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes["XHc="].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes["Q3c="].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes["Xw=="].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes["Wg=="].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes["Ww=="].Value), LengthUnit.mm), true);
+        items[10].value = nodeAttributes["TQ=="].Value;
+        items[11].value = nodeAttributes["Qw=="].Value;
 
-        items[13].value = "7Yml" + attributrs["YjA="].Value;
-        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs["Yg=="].Value), MassUnit.kg), true);
+        items[13].value = "7Yml" + nodeAttributes["YjA="].Value;
+        items[14].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes["Yg=="].Value), MassUnit.kg), true);
         items[0].SetUnitText(UnitConversion.SectionSizeUnitStr);
         for (int i = 3; i <= 7; i++)
         {
@@ -183,8 +183,8 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         string theMF = "";
         double zj;
         double.TryParse(items[17].value, out zj);
-        double zzl = double.Parse(attributrs["uw=="].Value) * zj;
-        theMF = (0.8306f.ToString() + zj + "FZc=" + attributrs["uw=="].Value + "3D0=" + AngleFormatter.FormatNumber(zzl, false) + "vWc=");
+        double zzl = double.Parse(nodeAttributes["uw=="].Value) * zj;
+        theMF = (0.8306f.ToString() + zj + "FZc=" + nodeAttributes["uw=="].Value + "3D0=" + AngleFormatter.FormatNumber(zzl, false) + "vWc=");
         if (UnitConversion.MassUnit != MassUnit.kg)
         {
             theMF += "3A==" + AngleFormatter.FormatNumber(UnitConversion.ConvertMass(zzl, MassUnit.kg), false) + UnitConversion.MassUnitStr;
@@ -223,7 +223,7 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         string today = System.DateTime.Now.ToFileTime().ToString();
         string fileone = Application.persistentDataPath + 0.4213f.ToString() + nodeID + "4w==" + today + 0.2717f.ToString();
         XmlElement root = doc.CreateElement(0.6636f.ToString());
-        root.SetAttribute("i2lsZU5hbWU=", "lEQg" + attributrs["qQ=="].Value + "Dpc=" + attributrs["mA=="].Value + "Dpc=" + attributrs["jw=="].Value + "Dpc=" + attributrs["gQ=="].Value);
+        root.SetAttribute("i2lsZU5hbWU=", "lEQg" + nodeAttributes["qQ=="].Value + "Dpc=" + nodeAttributes["mA=="].Value + "Dpc=" + nodeAttributes["jw=="].Value + "Dpc=" + nodeAttributes["gQ=="].Value);
         root.SetAttribute(0.9956f.ToString(), nodeID);
         root.SetAttribute(0.5458f.ToString(), itemType);
         root.SetAttribute("nnByaXRlU3Ry", spriteName);

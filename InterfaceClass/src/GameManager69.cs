@@ -109,8 +109,8 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         string all = "";
         double count = 0;
         double.TryParse(items[14].value, out count);
-        double price = double.Parse(attributrs[StringDecoder.dad("Ng==")].Value) * count;
-        all = "数量：" + count + StringDecoder.dad("mJc=") + attributrs[StringDecoder.dad("Ng==")].Value + StringDecoder.dad("UT0=") + Algorithm.AngleFormatter.FormatNumber(price, false) + StringDecoder.dad("MGc=");
+        double price = double.Parse(nodeAttributes[StringDecoder.dad("Ng==")].Value) * count;
+        all = "数量：" + count + StringDecoder.dad("mJc=") + nodeAttributes[StringDecoder.dad("Ng==")].Value + StringDecoder.dad("UT0=") + Algorithm.AngleFormatter.FormatNumber(price, false) + StringDecoder.dad("MGc=");
         if (Algorithm.UnitConversion.MassUnit != Algorithm.MassUnit.g)
         {
             all += StringDecoder.dad("UQ==") + Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(price, Algorithm.MassUnit.g), false) + Algorithm.UnitConversion.MassUnitStr;
@@ -126,13 +126,13 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     /// </summary>
     private void updatePricePreview()
     {
-        items[0].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dal("FQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dal("JUw=")].Value), Algorithm.LengthUnit.mm), true);
-        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dal("JUI=")].Value), Algorithm.LengthUnit.mm), true);
-        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.dal("Ew==")].Value), Algorithm.LengthUnit.cm), true);
-        items[8].value = attributrs[StringDecoder.dal("Mw==")].Value;
-        items[9].value = attributrs[StringDecoder.dal("PQ==")].Value;
-        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dal("HA==")].Value), Algorithm.MassUnit.g), true);
+        items[0].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dal("FQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dal("JUw=")].Value), Algorithm.LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dal("JUI=")].Value), Algorithm.LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.dal("Ew==")].Value), Algorithm.LengthUnit.cm), true);
+        items[8].value = nodeAttributes[StringDecoder.dal("Mw==")].Value;
+        items[9].value = nodeAttributes[StringDecoder.dal("PQ==")].Value;
+        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.dal("HA==")].Value), Algorithm.MassUnit.g), true);
 
         items[3].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
         items[0].SetUnitText((Algorithm.UnitConversion.SectionSizeUnitStr));
@@ -208,7 +208,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         string fileName = Application.persistentDataPath + @"/" + nodeID + StringDecoder.dai("lw==") + preTime + ".xml";
 
         XmlElement rootFile = doc.CreateElement(StringDecoder.dai("6mF2ZUZpbGU="));
-        rootFile.SetAttribute(StringDecoder.dai("/2lsZU5hbWU="), StringDecoder.dai("6UIg") + attributrs[StringDecoder.dai("3Q==")].Value + StringDecoder.dai("epc=") + attributrs[StringDecoder.dai("7Uw=")].Value + StringDecoder.dai("epc=") + attributrs[StringDecoder.dai("+w==")].Value);
+        rootFile.SetAttribute(StringDecoder.dai("/2lsZU5hbWU="), StringDecoder.dai("6UIg") + nodeAttributes[StringDecoder.dai("3Q==")].Value + StringDecoder.dai("epc=") + nodeAttributes[StringDecoder.dai("7Uw=")].Value + StringDecoder.dai("epc=") + nodeAttributes[StringDecoder.dai("+w==")].Value);
         rootFile.SetAttribute(StringDecoder.dai("7XlwZQ=="), nodeID);
         rootFile.SetAttribute(StringDecoder.dai("7XlwZVN0cg=="), technology);
         rootFile.SetAttribute(StringDecoder.dai("6nByaXRlU3Ry"), picPath);
@@ -240,7 +240,7 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
     }
 
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get
         {

@@ -58,7 +58,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			GameManagerHelper.node = value;
 		}
 	}
-	private XmlAttributeCollection attributrs
+	private XmlAttributeCollection nodeAttributes
 	{
 		get
 		{
@@ -92,7 +92,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			switch (checkType)
 			{
 			case 0:
-				result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
+				result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(nodeAttributes[StringDecoder.daq("zw==")].Value));
 				break;
 			case 1:
 			{
@@ -147,7 +147,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 			switch (checkType)
 			{
 			case 0:
-				result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.daq("zw==")].Value));
+				result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(nodeAttributes[StringDecoder.daq("zw==")].Value));
 				break;
 			case 1:
 			{
@@ -225,11 +225,11 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 	}
 	private void RefreshValues()
 	{
-		items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dba("sg==")].Value), LengthUnit.mm), true);
+		items[1].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dba("sg==")].Value), LengthUnit.mm), true);
 		items[1].SetUnitText(UnitConversion.SectionSizeUnitStr);
 		items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true);
 		items[3].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.dba("NLI="));
-		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dba("mw==")].Value), MassUnit.kg), true);
+		items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.dba("mw==")].Value), MassUnit.kg), true);
 		items[5].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.dba("2W0="));
 		items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Ix1, LengthUnit.cm), true);
 		items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(Iy1, LengthUnit.cm), true);
@@ -340,7 +340,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		string fileTime = System.DateTime.Now.ToFileTime().ToString();
 		string filePath = Application.persistentDataPath + StringDecoder.dax("\u00a8") + id + StringDecoder.dax("1Q==") + fileTime + StringDecoder.dax("\u00a9");
 		XmlElement element = document.CreateElement(StringDecoder.dax("qGF2ZUZpbGU="));
-		element.SetAttribute(StringDecoder.dax("\u00d6"), StringDecoder.dax("EpKi562LZD0=") + attributrs[StringDecoder.dax("vw==")].Value);
+		element.SetAttribute(StringDecoder.dax("\u00d6"), StringDecoder.dax("EpKi562LZD0=") + nodeAttributes[StringDecoder.dax("vw==")].Value);
 		element.SetAttribute(StringDecoder.dax("r3lwZQ=="), id);
 		element.SetAttribute(StringDecoder.dax("r3lwZVN0cg=="), typeValue);
 		element.SetAttribute(StringDecoder.dax("qHByaXRlU3Ry"), spriteValue);
@@ -356,7 +356,7 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		string fileTime = System.DateTime.Now.ToFileTime().ToString();
 		string filePath = Application.persistentDataPath + StringDecoder.dax("\u00a8") + id + StringDecoder.dax("1Q==") + fileTime + StringDecoder.dax("\u00a9");
 		XmlElement element = document.CreateElement(StringDecoder.dax("qGF2ZUZpbGU="));
-		element.SetAttribute(StringDecoder.dax("\u00d6"), StringDecoder.dax("EpKi562LZD0=") + attributrs[StringDecoder.dax("vw==")].Value);
+		element.SetAttribute(StringDecoder.dax("\u00d6"), StringDecoder.dax("EpKi562LZD0=") + nodeAttributes[StringDecoder.dax("vw==")].Value);
 		element.SetAttribute(StringDecoder.dax("r3lwZQ=="), id);
 		element.SetAttribute(StringDecoder.dax("r3lwZVN0cg=="), typeValue);
 		element.SetAttribute(StringDecoder.dax("qHByaXRlU3Ry"), spriteValue);

@@ -40,7 +40,7 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             popItems[1].setElement("" + AppSettings.Decimal);
         }
     }
-    XmlAttributeCollection attributrs
+    XmlAttributeCollection nodeAttributes
     {
         get { return node.Attributes; }
     }
@@ -152,29 +152,29 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             switch (calcType)
             {			
                 case 0:
-					result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.dbf("DA==")].Value));
+					result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(nodeAttributes[StringDecoder.dbf("DA==")].Value));
                     break;
                 case 1:
 					int direction = items[24].selectedIndex + 1;
 					if (direction == 1)
                     {
-						result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHg=")].Value));
+						result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(nodeAttributes[StringDecoder.dbf("CHg=")].Value));
                     }
                     else
                     {
-						result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHk=")].Value));
+						result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(nodeAttributes[StringDecoder.dbf("CHk=")].Value));
                     }
                     break;
                 case 2:
-					double baseValue = double.Parse(attributrs[StringDecoder.dbf("IA==")].Value);
+					double baseValue = double.Parse(nodeAttributes[StringDecoder.dbf("IA==")].Value);
 					int axis = items[24].selectedIndex + 1;
                     if (axis == 1)
                     {						
-						result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
+						result = SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
                     }
                     else
                     {
-						result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
+						result = SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
                     }
                     break;
             }
@@ -218,29 +218,29 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
             switch (calcType)
             {
                 case 0:
-                    result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(attributrs[StringDecoder.dbf("DA==")].Value));
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(inputValue, double.Parse(nodeAttributes[StringDecoder.dbf("DA==")].Value));
                     break;
                 case 1:
                     int direction = items[24].selectedIndex + 1;
                     if (direction == 1)
                     {
-                        result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHg=")].Value));
+                        result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(nodeAttributes[StringDecoder.dbf("CHg=")].Value));
                     }
                     else
                     {
-                        result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(attributrs[StringDecoder.dbf("CHk=")].Value));
+                        result = SectionCalculator.Slenderness(direction, inputValue, double.Parse(nodeAttributes[StringDecoder.dbf("CHk=")].Value));
                     }
                     break;
                 case 2:
-                    double baseValue = double.Parse(attributrs[StringDecoder.dbf("IA==")].Value);
+                    double baseValue = double.Parse(nodeAttributes[StringDecoder.dbf("IA==")].Value);
                     int axis = items[24].selectedIndex + 1;
                     if (axis == 1)
                     {
-                        result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
+                        result = SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dbf("KHg=")].Value), baseValue, inputValue);
                     }
                     else
                     {
-                        result = SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
+                        result = SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dbf("KHk=")].Value), baseValue, inputValue);
                     }
                     break;
             }
@@ -311,8 +311,8 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
     //xml项节点
     void ShowNode(XmlNode a)
     {
-        XmlAttributeCollection attributrs = a.Attributes;
-        items[0].value = StringDecoder.dbo("D7el") + attributrs[StringDecoder.dbo("D0Fs")].Value;
+        XmlAttributeCollection nodeAttributes = a.Attributes;
+        items[0].value = StringDecoder.dbo("D7el") + nodeAttributes[StringDecoder.dbo("D0Fs")].Value;
         items[13].FitUnitText();
         items[16].FitUnitText();
         items[17].FitUnitText();
@@ -365,21 +365,21 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 
     void RefreshValues()
 	{
-		items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("bA==")].Value), (Algorithm.LengthUnit)0), true);
-		items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("Zg==")].Value), (Algorithm.LengthUnit)0), true);
-		items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("YA==")].Value), (Algorithm.LengthUnit)0), true);
-		items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("cA==")].Value), (Algorithm.LengthUnit)0), true);
-		items[7].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("dg==")].Value), (Algorithm.LengthUnit)0), true);
-		items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("djE=")].Value), (Algorithm.LengthUnit)0), true);
-        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dbp("djI=")].Value), (Algorithm.LengthUnit)0), true);
-        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.dbp("RQ==")].Value), (Algorithm.LengthUnit)1), true);
-		items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dbp("aQ==")].Value), (Algorithm.MassUnit)1), true);
-		items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dbp("TXg=")].Value), (Algorithm.LengthUnit)1), true);
-        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dbp("TXk=")].Value), (Algorithm.LengthUnit)1), true);
-		items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dbp("bXg=")].Value), (Algorithm.LengthUnit)1), true);
-		items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dbp("bXk=")].Value), (Algorithm.LengthUnit)1), true);
-		items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dbp("U3g=")].Value), (Algorithm.LengthUnit)1), true);	
-		items[21].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dbp("U3k=")].Value), (Algorithm.LengthUnit)1), true);
+		items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("bA==")].Value), (Algorithm.LengthUnit)0), true);
+		items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("Zg==")].Value), (Algorithm.LengthUnit)0), true);
+		items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("YA==")].Value), (Algorithm.LengthUnit)0), true);
+		items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("cA==")].Value), (Algorithm.LengthUnit)0), true);
+		items[7].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("dg==")].Value), (Algorithm.LengthUnit)0), true);
+		items[8].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("djE=")].Value), (Algorithm.LengthUnit)0), true);
+        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dbp("djI=")].Value), (Algorithm.LengthUnit)0), true);
+        items[11].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.dbp("RQ==")].Value), (Algorithm.LengthUnit)1), true);
+		items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.dbp("aQ==")].Value), (Algorithm.MassUnit)1), true);
+		items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.dbp("TXg=")].Value), (Algorithm.LengthUnit)1), true);
+        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.dbp("TXk=")].Value), (Algorithm.LengthUnit)1), true);
+		items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.dbp("bXg=")].Value), (Algorithm.LengthUnit)1), true);
+		items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.dbp("bXk=")].Value), (Algorithm.LengthUnit)1), true);
+		items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.dbp("U3g=")].Value), (Algorithm.LengthUnit)1), true);	
+		items[21].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.dbp("U3k=")].Value), (Algorithm.LengthUnit)1), true);
         for (int i = 3; i <= 9; ++i)
         {
             items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);

@@ -229,7 +229,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         }
     }
 
-    private System.Xml.XmlAttributeCollection attributrs
+    private System.Xml.XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -355,7 +355,7 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         string text = DateTime.Now.ToFileTime().ToString();
         string text2 = Application.persistentDataPath + StringDecoder.dbw("") + this.nodeID + StringDecoder.dbw("5A==") + text + StringDecoder.dbw("");
         XmlElement xmlElement = xmlDocument.CreateElement(StringDecoder.dbw("mWF2ZUZpbGU="));
-        xmlElement.SetAttribute(StringDecoder.dbw(""), StringDecoder.dbw("I5Ki5Lid57uz") + this.attributrs[StringDecoder.dbw("")].Value);
+        xmlElement.SetAttribute(StringDecoder.dbw(""), StringDecoder.dbw("I5Ki5Lid57uz") + this.nodeAttributes[StringDecoder.dbw("")].Value);
         xmlElement.SetAttribute(StringDecoder.dbw(""), this.nodeID);
         xmlElement.SetAttribute(StringDecoder.dbw(""), this.typeStr);
         xmlElement.SetAttribute(StringDecoder.dbw("mXByaXRlU3Ry"), this.spriteStr);

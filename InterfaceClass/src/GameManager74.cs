@@ -49,7 +49,7 @@ public class GameManager74 : MonoBehaviour,
         {
             case 0:
                 {
-                    supporting = SteelWeightCalculator.DescribeSteelPlateMass(GGW, double.Parse(attributrs[ StringDecoder.dcd("aw==") ].Value));
+                    supporting = SteelWeightCalculator.DescribeSteelPlateMass(GGW, double.Parse(nodeAttributes[ StringDecoder.dcd("aw==") ].Value));
                     break;
                 }
             case 1:
@@ -57,12 +57,12 @@ public class GameManager74 : MonoBehaviour,
                     int selectedIndex_2 = items[22].selectedIndex + 1;
                     if (selectedIndex_2 == 1)
                     {
-                        double D = double.Parse(attributrs[ StringDecoder.dcd("T3g=") ].Value);
+                        double D = double.Parse(nodeAttributes[ StringDecoder.dcd("T3g=") ].Value);
                         supporting = SectionCalculator.Slenderness(selectedIndex_2, GGW, Math.Sqrt(D / A));
                     }
                     else
                     {
-                        double ID = double.Parse(attributrs[ StringDecoder.dcd("T3k=") ].Value);
+                        double ID = double.Parse(nodeAttributes[ StringDecoder.dcd("T3k=") ].Value);
                         supporting = SectionCalculator.Slenderness(selectedIndex_2, GGW, Math.Sqrt(ID / A));
                     }
                     break;
@@ -73,11 +73,11 @@ public class GameManager74 : MonoBehaviour,
                     
                     if ( selectedIndex_2 == 1 )
                     {
-                        supporting = SectionCalculator.EulerCriticalStress(selectedIndex_2, double.Parse(attributrs[StringDecoder.dcd("T3g=")].Value), A, GGW);
+                        supporting = SectionCalculator.EulerCriticalStress(selectedIndex_2, double.Parse(nodeAttributes[StringDecoder.dcd("T3g=")].Value), A, GGW);
                     }
                     else
                     {
-                        supporting = SectionCalculator.EulerCriticalStress(selectedIndex_2, double.Parse(attributrs[StringDecoder.dcd("T3k=")].Value), A, GGW);
+                        supporting = SectionCalculator.EulerCriticalStress(selectedIndex_2, double.Parse(nodeAttributes[StringDecoder.dcd("T3k=")].Value), A, GGW);
                     }
                 }
                 break;
@@ -114,10 +114,10 @@ public class GameManager74 : MonoBehaviour,
 
     void RefreshSectionValues()
     {
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("wQ==")].Value), LengthUnit.mm), true);
-        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("6w==")].Value), LengthUnit.mm), true);
-        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("yw==")].Value), LengthUnit.mm), true);
-        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dcn("3Xc=")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dcn("wQ==")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dcn("6w==")].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dcn("yw==")].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dcn("3Xc=")].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 6; i++)
         {
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
@@ -125,22 +125,22 @@ public class GameManager74 : MonoBehaviour,
 
         items[8].value = (AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(A, LengthUnit.cm), true));
         items[8].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.dcn("a7I="));
-        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[ StringDecoder.dcn("0DE=") ].Value), LengthUnit.cm), true);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[ StringDecoder.dcn("0DE=") ].Value), LengthUnit.cm), true);
         items[13].SetUnitText(UnitConversion.SectionPropertyUnitStr);
         items[14].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(reducedValue, LengthUnit.cm), true);
         items[14].SetUnitText(UnitConversion.SectionPropertyUnitStr);
-        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ StringDecoder.dcn("4Hg=") ].Value), LengthUnit.cm), true);
+        items[15].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[ StringDecoder.dcn("4Hg=") ].Value), LengthUnit.cm), true);
         items[15].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("9zQ="));
-        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ StringDecoder.dcn("/jE=") ].Value), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[ StringDecoder.dcn("/jE=") ].Value), LengthUnit.cm), true);
         items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
-        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ StringDecoder.dcn("/jI=") ].Value), LengthUnit.cm), true);
+        items[17].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[ StringDecoder.dcn("/jI=") ].Value), LengthUnit.cm), true);
         items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
-        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[ StringDecoder.dcn("4Hk=") ].Value), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[ StringDecoder.dcn("4Hk=") ].Value), LengthUnit.cm), true);
         items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("9zQ="));
-        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[ StringDecoder.dcn("/nk=") ].Value), LengthUnit.cm), true);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[ StringDecoder.dcn("/nk=") ].Value), LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.dcn("a7M="));
 
-        items[10].value = (AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dcn("xA==")].Value), MassUnit.kg), true));
+        items[10].value = (AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.dcn("xA==")].Value), MassUnit.kg), true));
         items[10].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.dcn("hm0="));
     }
 
@@ -182,7 +182,7 @@ public class GameManager74 : MonoBehaviour,
         }
     }
 
-    XmlAttributeCollection attributrs
+    XmlAttributeCollection nodeAttributes
     {
         get
         {

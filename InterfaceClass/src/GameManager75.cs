@@ -26,7 +26,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		set{ GameManagerHelper.node = value; }
 	}
 
-	XmlAttributeCollection attributrs{ get{ return node.Attributes; } }
+	XmlAttributeCollection nodeAttributes{ get{ return node.Attributes; } }
 
 	public string typeStr{
 		get{ return typeString; }
@@ -186,7 +186,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 			double.TryParse (items [24].value,out number);
 			switch (items [22].selectedIndex) {
 			case 0:
-				rt=SteelWeightCalculator.DescribeSteelPlateMass(number, double.Parse(attributrs [StringDecoder.dcs("OA==")].Value)); 
+				rt=SteelWeightCalculator.DescribeSteelPlateMass(number, double.Parse(nodeAttributes [StringDecoder.dcs("OA==")].Value)); 
 
 				break;
 			case 1:
@@ -194,7 +194,7 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 				break;
 			case 2:
-				rt = SectionCalculator.EulerCriticalStress(items [23].selectedIndex + 1,double.Parse(attributrs [StringDecoder.dcs("HA==")].Value) ,my_area,number);
+				rt = SectionCalculator.EulerCriticalStress(items [23].selectedIndex + 1,double.Parse(nodeAttributes [StringDecoder.dcs("HA==")].Value) ,my_area,number);
 
 				break;
 			}
@@ -255,16 +255,16 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	}
 
 	void updateUI(){
-		items [3].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("50g=")].Value), 0),true);
-		items [4].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("5A==")].Value), 0) ,true);
-		items [5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("5Q==")].Value), 0) ,true);
-		items [6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("4g==")].Value), 0) ,true);
+		items [3].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("50g=")].Value), 0),true);
+		items [4].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("5A==")].Value), 0) ,true);
+		items [5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("5Q==")].Value), 0) ,true);
+		items [6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("4g==")].Value), 0) ,true);
 
-		items [7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("4w==")].Value), 0) ,true);
+		items [7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("4w==")].Value), 0) ,true);
 
-		items [8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("4A==")].Value), 0) ,true);
+		items [8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("4A==")].Value), 0) ,true);
 
-		items [9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (attributrs [StringDecoder.ddc("0g==")].Value), 0) ,true);
+		items [9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue (double.Parse (nodeAttributes [StringDecoder.ddc("0g==")].Value), 0) ,true);
 
 		for (int i = 3; i <= 9; i++) {
 			items [i].SetUnitText (UnitConversion.SectionSizeUnitStr);
@@ -274,24 +274,24 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		items [11].SetUnitText (UnitConversion.SectionAreaUnitStr+StringDecoder.ddc("ZLI="));
 
 	    
-		items [16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (attributrs [StringDecoder.ddc("xQ==")].Value), LengthUnit.cm) ,true);
+		items [16].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (double.Parse (nodeAttributes [StringDecoder.ddc("xQ==")].Value), LengthUnit.cm) ,true);
 		items [16].SetUnitText (UnitConversion.SectionPropertyUnitStr);
 
 		items [17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (my_b, LengthUnit.cm) ,true);
 		items [17].SetUnitText (UnitConversion.SectionPropertyUnitStr);
 
 
-		items [18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (attributrs [StringDecoder.ddc("7w==")].Value), LengthUnit.cm) ,true);
+		items [18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad (double.Parse (nodeAttributes [StringDecoder.ddc("7w==")].Value), LengthUnit.cm) ,true);
 		items [18].SetUnitText (UnitConversion.SectionPropertyUnitStr+StringDecoder.ddc("+DQ="));
 
-		items [19].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToPropertyScale (double.Parse (attributrs [StringDecoder.ddc("8Q==")].Value), LengthUnit.cm) ,true);
+		items [19].value =AngleFormatter.FormatNumber( UnitConversion.ConvertLengthToPropertyScale (double.Parse (nodeAttributes [StringDecoder.ddc("8Q==")].Value), LengthUnit.cm) ,true);
 		items [19].SetUnitText (UnitConversion.SectionPropertyUnitStr+StringDecoder.ddc("ZLM="));
 
 
 		items [20].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm (my_h, LengthUnit.cm) ,true);
 		items [20].SetUnitText (UnitConversion.SectionPropertyUnitStr);
 
-		items [13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass (double.Parse (attributrs [StringDecoder.ddc("yw==")].Value), MassUnit.kg) ,true);
+		items [13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass (double.Parse (nodeAttributes [StringDecoder.ddc("yw==")].Value), MassUnit.kg) ,true);
 		items [13].SetUnitText (UnitConversion.MassUnitStr+StringDecoder.ddc("iW0="));
 	}
 

@@ -196,18 +196,18 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		switch(index)
 		{
 			case 0:
-				stext = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(value,Double.Parse(attributrs[StringDecoder.ddh("XQ==")].Value));
+				stext = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(value,Double.Parse(nodeAttributes[StringDecoder.ddh("XQ==")].Value));
 				break;
 			case 1:
 				int type = items[22].selectedIndex+1;
 				if (type == 1)
 				{
-					double fc = Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value);
+					double fc = Double.Parse(nodeAttributes[StringDecoder.ddh("eXg=")].Value);
 					stext = Algorithm.SectionCalculator.Slenderness(type,value,Math.Sqrt(fc/v0));
 				}
 				else
 				{
-					double fboltv = Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value);
+					double fboltv = Double.Parse(nodeAttributes[StringDecoder.ddh("eXk=")].Value);
 					stext = Algorithm.SectionCalculator.Slenderness(type,value,Math.Sqrt(fboltv/v0));
 				}
 				break;
@@ -215,11 +215,11 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 				int type2 = items[22].selectedIndex+1;
 				if (type2 == 1)
 				{
-					stext = Algorithm.SectionCalculator.EulerCriticalStress(type2,Double.Parse(attributrs[StringDecoder.ddh("eXg=")].Value),v0,value);
+					stext = Algorithm.SectionCalculator.EulerCriticalStress(type2,Double.Parse(nodeAttributes[StringDecoder.ddh("eXg=")].Value),v0,value);
 				}
 				else
 				{
-					stext = Algorithm.SectionCalculator.EulerCriticalStress(type2,Double.Parse(attributrs[StringDecoder.ddh("eXk=")].Value),v0,value);
+					stext = Algorithm.SectionCalculator.EulerCriticalStress(type2,Double.Parse(nodeAttributes[StringDecoder.ddh("eXk=")].Value),v0,value);
 				}
 				break;  
 		}
@@ -311,16 +311,16 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		set{GameManagerHelper.node = value;}
 	}
 
-	XmlAttributeCollection attributrs{
+	XmlAttributeCollection nodeAttributes{
 		get{return node.Attributes;}
 	}
 	
 	void UpDateAttributeData()
 	{
-		items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("Cg==")].Value),Algorithm.LengthUnit.mm),true);
-		items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("IA==")].Value),Algorithm.LengthUnit.mm),true);
-		items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("AA==")].Value),Algorithm.LengthUnit.mm),true);
-		items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(attributrs[StringDecoder.ddr("Fnc=")].Value),Algorithm.LengthUnit.mm),true);
+		items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(nodeAttributes[StringDecoder.ddr("Cg==")].Value),Algorithm.LengthUnit.mm),true);
+		items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(nodeAttributes[StringDecoder.ddr("IA==")].Value),Algorithm.LengthUnit.mm),true);
+		items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(nodeAttributes[StringDecoder.ddr("AA==")].Value),Algorithm.LengthUnit.mm),true);
+		items[6].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(Double.Parse(nodeAttributes[StringDecoder.ddr("Fnc=")].Value),Algorithm.LengthUnit.mm),true);
 		for (int i =3; i <= 6; i++)
 		{
 			items[i].SetUnitText(Algorithm.UnitConversion.SectionSizeUnitStr);
@@ -328,23 +328,23 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     		items[8].SetUnitText(Algorithm.UnitConversion.SectionAreaUnitStr+StringDecoder.ddr("oLI="));
 		}
 	    
-		items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(Double.Parse(attributrs[StringDecoder.ddr("GzE=")].Value), Algorithm.LengthUnit.cm),true);
+		items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(Double.Parse(nodeAttributes[StringDecoder.ddr("GzE=")].Value), Algorithm.LengthUnit.cm),true);
     	items[13].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
     	items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(zcIy, Algorithm.LengthUnit.cm),true);
     	items[14].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr);
-		items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Double.Parse(attributrs[StringDecoder.ddr("K3g=")].Value), Algorithm.LengthUnit.cm),true);
+		items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Double.Parse(nodeAttributes[StringDecoder.ddr("K3g=")].Value), Algorithm.LengthUnit.cm),true);
     	items[15].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("PDQ="));
 		
 		items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(zcIw, Algorithm.LengthUnit.cm),true);
     	items[16].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
     	items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(zcIx2, Algorithm.LengthUnit.cm),true);
     	items[17].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
-		items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Double.Parse(attributrs[StringDecoder.ddr("K3k=")].Value), Algorithm.LengthUnit.cm),true);
+		items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(Double.Parse(nodeAttributes[StringDecoder.ddr("K3k=")].Value), Algorithm.LengthUnit.cm),true);
     	items[18].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("PDQ="));
 		items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(zcIx1, Algorithm.LengthUnit.cm),true);
     	items[19].SetUnitText(Algorithm.UnitConversion.SectionPropertyUnitStr+StringDecoder.ddr("oLM="));
 		
-		items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(Double.Parse(attributrs[StringDecoder.ddr("Dw==")].Value), Algorithm.MassUnit.kg),true);
+		items[10].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(Double.Parse(nodeAttributes[StringDecoder.ddr("Dw==")].Value), Algorithm.MassUnit.kg),true);
     	items[10].SetUnitText(Algorithm.UnitConversion.MassUnitStr+StringDecoder.ddr("TW0="));
 	}
 }

@@ -55,7 +55,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private XmlNode node { get { return GameManagerHelper.node; } set { GameManagerHelper.node = value; } }
 
-    private XmlAttributeCollection attributrs { get { return node.Attributes; } }
+    private XmlAttributeCollection nodeAttributes { get { return node.Attributes; } }
 
     private void attrInit(XmlNode type)
     {
@@ -80,44 +80,44 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     private void change()
     {
-        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("rjE=")].Value), LengthUnit.mm), true);
-        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("rjI=")].Value), LengthUnit.mm), true);
-        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("rjM=")].Value), LengthUnit.mm), true);
-        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("pDE=")].Value), LengthUnit.mm), true);
-        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("pDI=")].Value), LengthUnit.mm), true);
-        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("pDM=")].Value), LengthUnit.mm), true);
-        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.deg("qw==")].Value), LengthUnit.mm), true);
+        items[3].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("rjE=")].Value), LengthUnit.mm), true);
+        items[4].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("rjI=")].Value), LengthUnit.mm), true);
+        items[5].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("rjM=")].Value), LengthUnit.mm), true);
+        items[6].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("pDE=")].Value), LengthUnit.mm), true);
+        items[7].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("pDI=")].Value), LengthUnit.mm), true);
+        items[8].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("pDM=")].Value), LengthUnit.mm), true);
+        items[9].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.deg("qw==")].Value), LengthUnit.mm), true);
         for (int i = 3; i <= 9; i++)
         {
 
             items[i].SetUnitText(UnitConversion.SectionSizeUnitStr);
         }
 
-        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.deg("pw==")].Value), LengthUnit.cm), true);
+        items[11].value = AngleFormatter.FormatNumber(UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.deg("pw==")].Value), LengthUnit.cm), true);
         items[11].SetUnitText(UnitConversion.SectionAreaUnitStr + StringDecoder.deg("JLI="));
 
-        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.deg("r3g=")].Value), LengthUnit.cm), true);
+        items[16].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.deg("r3g=")].Value), LengthUnit.cm), true);
         items[16].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("uDQ="));
 
         items[17].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(threshold, LengthUnit.cm), true);
         items[17].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.deg("sXgx")].Value), LengthUnit.cm), true);
+        items[18].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.deg("sXgx")].Value), LengthUnit.cm), true);
         items[18].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
-        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.deg("sXgy")].Value), LengthUnit.cm), true);
+        items[19].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.deg("sXgy")].Value), LengthUnit.cm), true);
         items[19].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
-        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.deg("r3k=")].Value), LengthUnit.cm), true);
+        items[20].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.deg("r3k=")].Value), LengthUnit.cm), true);
         items[20].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("uDQ="));
 
         items[21].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(ratio, LengthUnit.cm), true);
         items[21].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.deg("sXk=")].Value), LengthUnit.cm), true);
+        items[22].value = AngleFormatter.FormatNumber(UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.deg("sXk=")].Value), LengthUnit.cm), true);
         items[22].SetUnitText(UnitConversion.SectionPropertyUnitStr + StringDecoder.deg("JLM="));
-        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.deg("tXg=")].Value), LengthUnit.cm), true);
+        items[23].value = AngleFormatter.FormatNumber(UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.deg("tXg=")].Value), LengthUnit.cm), true);
         items[23].SetUnitText(UnitConversion.SectionPropertyUnitStr);
 
-        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.deg("iw==")].Value), MassUnit.kg), true);
+        items[13].value = AngleFormatter.FormatNumber(UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.deg("iw==")].Value), MassUnit.kg), true);
         items[13].SetUnitText(UnitConversion.MassUnitStr + StringDecoder.deg("yW0="));
     }
 
@@ -211,7 +211,7 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         switch (selectIndex)
         {
             case 0:
-                divide = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(attributrs[StringDecoder.ddw("pQ==")].Value));
+                divide = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(nodeAttributes[StringDecoder.ddw("pQ==")].Value));
 
                 break;
             case 1:
@@ -236,14 +236,14 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                 if (index2 == 1)
                 {
 
-                    divide = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.ddw("gXg=")].Value),
-                                              double.Parse(attributrs[StringDecoder.ddw("iQ==")].Value), value);
+                    divide = SectionCalculator.EulerCriticalStress(index2, double.Parse(nodeAttributes[StringDecoder.ddw("gXg=")].Value),
+                                              double.Parse(nodeAttributes[StringDecoder.ddw("iQ==")].Value), value);
 
                 }
                 else
                 {
-                    divide = SectionCalculator.EulerCriticalStress(index2, double.Parse(attributrs[StringDecoder.ddw("gXk=")].Value),
-                                               double.Parse(attributrs[StringDecoder.ddw("iQ==")].Value), value);
+                    divide = SectionCalculator.EulerCriticalStress(index2, double.Parse(nodeAttributes[StringDecoder.ddw("gXk=")].Value),
+                                               double.Parse(nodeAttributes[StringDecoder.ddw("iQ==")].Value), value);
                 }
 
                 break;

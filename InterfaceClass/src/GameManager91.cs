@@ -25,7 +25,7 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     public string typeStr { get; set; }
     public string spriteStr { get; set; }
 
-    XmlAttributeCollection attributrs
+    XmlAttributeCollection nodeAttributes
     {
         get
         {
@@ -83,20 +83,20 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
     void Update2DValue()
     {
-        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dmz("TQ==")].Value), Algorithm.LengthUnit.mm), true);
-        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dmz("Rw==")].Value), Algorithm.LengthUnit.mm), true);
-        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attributrs[StringDecoder.dmz("Ww==")].Value), Algorithm.LengthUnit.mm), true);
-        items[7].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(attributrs[StringDecoder.dmz("bg==")].Value), Algorithm.LengthUnit.cm), true);
-        items[12].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dmz("Znk=")].Value), Algorithm.LengthUnit.cm), true);
-        items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(attributrs[StringDecoder.dmz("Zno=")].Value), Algorithm.LengthUnit.cm), true);
-        items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("Rnk=")].Value), Algorithm.LengthUnit.cm), true);
-        items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("Rno=")].Value), Algorithm.LengthUnit.cm), true);
-        items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dmz("eHkx")].Value), Algorithm.LengthUnit.cm), true);
-        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dmz("eHky")].Value), Algorithm.LengthUnit.cm), true);
-        items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(attributrs[StringDecoder.dmz("eHo=")].Value), Algorithm.LengthUnit.cm), true);
-        items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("SjE=")].Value), Algorithm.LengthUnit.cm), true);
-        items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(attributrs[StringDecoder.dmz("SjI=")].Value), Algorithm.LengthUnit.cm), true);
-        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(attributrs[StringDecoder.dmz("Qg==")].Value), Algorithm.MassUnit.kg), true);
+        items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dmz("TQ==")].Value), Algorithm.LengthUnit.mm), true);
+        items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dmz("Rw==")].Value), Algorithm.LengthUnit.mm), true);
+        items[5].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(nodeAttributes[StringDecoder.dmz("Ww==")].Value), Algorithm.LengthUnit.mm), true);
+        items[7].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertAreaUnits(double.Parse(nodeAttributes[StringDecoder.dmz("bg==")].Value), Algorithm.LengthUnit.cm), true);
+        items[12].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.dmz("Znk=")].Value), Algorithm.LengthUnit.cm), true);
+        items[13].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyUnitQuad(double.Parse(nodeAttributes[StringDecoder.dmz("Zno=")].Value), Algorithm.LengthUnit.cm), true);
+        items[14].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.dmz("Rnk=")].Value), Algorithm.LengthUnit.cm), true);
+        items[15].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.dmz("Rno=")].Value), Algorithm.LengthUnit.cm), true);
+        items[16].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.dmz("eHkx")].Value), Algorithm.LengthUnit.cm), true);
+        items[17].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.dmz("eHky")].Value), Algorithm.LengthUnit.cm), true);
+        items[18].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToPropertyScale(double.Parse(nodeAttributes[StringDecoder.dmz("eHo=")].Value), Algorithm.LengthUnit.cm), true);
+        items[19].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.dmz("SjE=")].Value), Algorithm.LengthUnit.cm), true);
+        items[20].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ToPropertyUnitFromCm(double.Parse(nodeAttributes[StringDecoder.dmz("SjI=")].Value), Algorithm.LengthUnit.cm), true);
+        items[9].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertMass(double.Parse(nodeAttributes[StringDecoder.dmz("Qg==")].Value), Algorithm.MassUnit.kg), true);
 
         for (int i = 3; i <= 5; i++)
         {
@@ -178,28 +178,28 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
             switch (method)
             {
                 case 0:
-                    result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input1, double.Parse(attributrs[StringDecoder.dmp("MQ==")].Value));
+                    result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input1, double.Parse(nodeAttributes[StringDecoder.dmp("MQ==")].Value));
                     break;
                 case 1:
                     int Yuan1 = items[23].selectedIndex + 1;
                     if (Yuan1 == 1)
                     {
-                        result = Algorithm.SectionCalculator.Slenderness(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXo=")].Value));
+                        result = Algorithm.SectionCalculator.Slenderness(Yuan1, input1, double.Parse(nodeAttributes[StringDecoder.dmp("NXo=")].Value));
                     }
                     else
                     {
-                        result = Algorithm.SectionCalculator.Slenderness(Yuan1, input1, double.Parse(attributrs[StringDecoder.dmp("NXk=")].Value));
+                        result = Algorithm.SectionCalculator.Slenderness(Yuan1, input1, double.Parse(nodeAttributes[StringDecoder.dmp("NXk=")].Value));
                     }
                     break;
                 case 2:
                     int Yuan2 = items[23].selectedIndex + 1;
                     if (Yuan2 == 1)
                     {
-                        result = Algorithm.SectionCalculator.EulerCriticalStress(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXo=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
+                        result = Algorithm.SectionCalculator.EulerCriticalStress(Yuan2, double.Parse(nodeAttributes[StringDecoder.dmp("FXo=")].Value), double.Parse(nodeAttributes[StringDecoder.dmp("HQ==")].Value), input1);
                     }
                     else
                     {
-                        result = Algorithm.SectionCalculator.EulerCriticalStress(Yuan2, double.Parse(attributrs[StringDecoder.dmp("FXk=")].Value), double.Parse(attributrs[StringDecoder.dmp("HQ==")].Value), input1);
+                        result = Algorithm.SectionCalculator.EulerCriticalStress(Yuan2, double.Parse(nodeAttributes[StringDecoder.dmp("FXk=")].Value), double.Parse(nodeAttributes[StringDecoder.dmp("HQ==")].Value), input1);
                     }
                     break;
             }

@@ -172,16 +172,16 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             var calcType = items[23].selectedIndex;
             switch (calcType)
             {
-                case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
+                case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(nodeAttributes[StringDecoder.dne("9g==")].Value)); break;
                 case 1:
                     int mode = items[24].selectedIndex + 1;
-                    if (mode == 1) { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
+                    if (mode == 1) { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(nodeAttributes[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(nodeAttributes[StringDecoder.dne("8nk=")].Value)); } break;
                 case 2: int axis = items[24].selectedIndex + 1;
                     if (axis == 1)
                     {
-                        result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0no=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input);
+                        result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dne("0no=")].Value), double.Parse(nodeAttributes[StringDecoder.dne("2g==")].Value), input);
                     }
-                    else { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0nk=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); }
+                    else { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dne("0nk=")].Value), double.Parse(nodeAttributes[StringDecoder.dne("2g==")].Value), input); }
                     break;
             }
             this.text.text = "";
@@ -221,12 +221,12 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
             var calcType = items[23].selectedIndex;
             switch (calcType)
             {
-                case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(attributrs[StringDecoder.dne("9g==")].Value)); break;
+                case 0: result = Algorithm.SteelWeightCalculator.DescribeSteelPlateMass(input, double.Parse(nodeAttributes[StringDecoder.dne("9g==")].Value)); break;
                 case 1:
                     int mode = items[24].selectedIndex + 1;
-                    if (mode == 1) { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(attributrs[StringDecoder.dne("8nk=")].Value)); } break;
+                    if (mode == 1) { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(nodeAttributes[StringDecoder.dne("8no=")].Value)); } else { result = Algorithm.SectionCalculator.Slenderness(mode, input, double.Parse(nodeAttributes[StringDecoder.dne("8nk=")].Value)); } break;
                 case 2: int axis = items[24].selectedIndex + 1;
-                    if (axis == 1) { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0no=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); } else { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(attributrs[StringDecoder.dne("0nk=")].Value), double.Parse(attributrs[StringDecoder.dne("2g==")].Value), input); } break;
+                    if (axis == 1) { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dne("0no=")].Value), double.Parse(nodeAttributes[StringDecoder.dne("2g==")].Value), input); } else { result = Algorithm.SectionCalculator.EulerCriticalStress(axis, double.Parse(nodeAttributes[StringDecoder.dne("0nk=")].Value), double.Parse(nodeAttributes[StringDecoder.dne("2g==")].Value), input); } break;
             }
 
             this.text.text = "";
@@ -236,7 +236,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
     void UpdateItems()
     {
-        var attr = this.attributrs;
+        var attr = this.nodeAttributes;
 
         items[3].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attr[StringDecoder.dno("QQ==")].Value), Algorithm.LengthUnit.mm), true);
         items[4].value = Algorithm.AngleFormatter.FormatNumber(Algorithm.UnitConversion.ConvertLengthToSizeValue(double.Parse(attr[StringDecoder.dno("SzE=")].Value), Algorithm.LengthUnit.mm), true);
@@ -326,7 +326,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         set { spriteName = value; }
     }
 
-    private XmlAttributeCollection attributrs
+    private XmlAttributeCollection nodeAttributes
     {
         get { return node.Attributes; }
     }
