@@ -50,24 +50,24 @@ public class GameManager14 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cfg("Y21scy8=") + No);
 
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(OnSettingIsShowUnitChangeHandler);
+        popItems[0].addEventListener(OnSettingIsShowUnitChangeHandler);
 
         popItems[1].setElement(AppSettings.Decimal + "");
-        popItems[1].addListiner(OnSettingDecimalChangeHandler);
+        popItems[1].addEventListener(OnSettingDecimalChangeHandler);
 
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(OnSettingSizeUnitChangeHandler);
+        popItems[2].addEventListener(OnSettingSizeUnitChangeHandler);
 
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(OnSettingAreaUnitChangeHandler);
+        popItems[3].addEventListener(OnSettingAreaUnitChangeHandler);
 
         popItems[4].setElement((int)AppSettings.propertyUnit);
-        popItems[4].addListiner(OnSettingPropertyUnitChangeHandler);
+        popItems[4].addEventListener(OnSettingPropertyUnitChangeHandler);
 
         popItems[5].setElement((int)AppSettings.massUnit);
-        popItems[5].addListiner(OnSettingMassUnitChangeHandler);
+        popItems[5].addEventListener(OnSettingMassUnitChangeHandler);
 
-        popItems[6].addListiner(ModelButtonHandler);
+        popItems[6].addEventListener(ModelButtonHandler);
     }
 
     private void ModelButtonHandler()

@@ -39,17 +39,17 @@ public class GameManager15 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         lbs = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cfw("l21scy8=") + nodeID);
         //接收注册事件
         lbs[0].setElement(AppSettings.isShowUnit);
-        lbs[0].addListiner(showEng);
+        lbs[0].addEventListener(showEng);
         lbs[1].setElement(AppSettings.Decimal + "");
-        lbs[1].addListiner(showDecimal);
+        lbs[1].addEventListener(showDecimal);
         lbs[2].setElement((int)AppSettings.sizeUnit);
-        lbs[2].addListiner(setsizeUnit);
+        lbs[2].addEventListener(setsizeUnit);
         lbs[3].setElement((int)AppSettings.areaUnit);
-        lbs[3].addListiner(setareaUnit);
+        lbs[3].addEventListener(setareaUnit);
         lbs[4].setElement((int)AppSettings.propertyUnit);
-        lbs[4].addListiner(setpropertyUnit);
+        lbs[4].addEventListener(setpropertyUnit);
         lbs[5].setElement((int)AppSettings.massUnit);
-        lbs[5].addListiner(setmassUnit);
+        lbs[5].addEventListener(setmassUnit);
     }
     /// <summary>
     /// 使用英文显示

@@ -40,18 +40,18 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[23].SetVisible(false);
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("ym1scy8=") + nodeID);
         pops[0].setElement(AppSettings.isShowUnit);
-        pops[0].addListiner(ShowUnit);
+        pops[0].addEventListener(ShowUnit);
         pops[1].setElement(AppSettings.Decimal + "");
-        pops[1].addListiner(SetDecimal);
+        pops[1].addEventListener(SetDecimal);
         pops[2].setElement((int)AppSettings.sizeUnit);
-        pops[2].addListiner(SetSizeUnit);
+        pops[2].addEventListener(SetSizeUnit);
         pops[3].setElement((int)AppSettings.areaUnit);
-        pops[3].addListiner(SetAreaUnit);
+        pops[3].addEventListener(SetAreaUnit);
         pops[4].setElement((int)AppSettings.propertyUnit);
-        pops[4].addListiner(SetpropertyUnit);
+        pops[4].addEventListener(SetpropertyUnit);
         pops[5].setElement((int)AppSettings.massUnit);
-        pops[5].addListiner(SetMassUnit);
-        pops[6].addListiner(()=>{
+        pops[5].addEventListener(SetMassUnit);
+        pops[6].addEventListener(()=>{
             AppSettings.extraInfo = "";
             GameManagerHelper.ScriptName = Consts.XXX;
             SceneManager.LoadScene(Consts.ItemList);

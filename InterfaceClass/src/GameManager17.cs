@@ -85,7 +85,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
 
         popContainerItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(ConstCode.InitStr + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListiner(delegate (bool isShow) {
+        popContainerItems[0].addEventListener(delegate (bool isShow) {
             AppSettings.isShowUnit = isShow;
             foreach (InputItem item in items)
             {
@@ -95,7 +95,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         });
 
         popContainerItems[1].setElement(AppSettings.Decimal.ToString());
-        popContainerItems[1].addListiner(delegate (string param) {
+        popContainerItems[1].addEventListener(delegate (string param) {
             int decimalValue = 0;
             if (int.TryParse(param, out decimalValue))
             {
@@ -115,7 +115,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         });
 
         popContainerItems[2].setElement((int)AppSettings.sizeUnit);
-        popContainerItems[2].addListiner(delegate (int nw) {
+        popContainerItems[2].addEventListener(delegate (int nw) {
            
             AppSettings.sizeUnit = (LengthUnit)nw;
             ChangeType();
@@ -123,7 +123,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         });
 
         popContainerItems[3].setElement((int)AppSettings.areaUnit);
-        popContainerItems[3].addListiner(delegate (int nw) {
+        popContainerItems[3].addEventListener(delegate (int nw) {
             
             AppSettings.areaUnit = (LengthUnit)nw;
             ChangeType();
@@ -131,7 +131,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         });
 
         popContainerItems[4].setElement((int)AppSettings.propertyUnit);
-        popContainerItems[4].addListiner(delegate (int nw) {
+        popContainerItems[4].addEventListener(delegate (int nw) {
           
             AppSettings.propertyUnit = (LengthUnit)nw;
             ChangeType();
@@ -139,14 +139,14 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         });
 
         popContainerItems[5].setElement((int)AppSettings.massUnit);
-        popContainerItems[5].addListiner(delegate (int nw) {
+        popContainerItems[5].addEventListener(delegate (int nw) {
             
             AppSettings.massUnit = (MassUnit)nw;
             ChangeType();
             new Toast(ConstCode.ChangeMassStr, false);
         });
 
-        popContainerItems[6].addListiner(delegate ()
+        popContainerItems[6].addEventListener(delegate ()
         {
             AppSettings.extraInfo = "";
             GameManagerHelper.ScriptName = ConstCode.Prograss36Or37Or36;

@@ -65,18 +65,18 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		items[23].SetVisible(false);
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.chr("Wm1scy8=") + pageName);
 		popItems[0].setElement(AppSettings.isShowUnit);
-		popItems[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
+		popItems[0].addEventListener(new UnityAction<bool>(OnShowUnitChanged));
 		popItems[1].setElement("" + AppSettings.Decimal);
-		popItems[1].addListiner(new UnityAction<string>(OnDecimalChanged));
+		popItems[1].addEventListener(new UnityAction<string>(OnDecimalChanged));
 		popItems[2].setElement((int)AppSettings.sizeUnit);
-		popItems[2].addListiner(new UnityAction<int>(OnSizeUnitChanged));
+		popItems[2].addEventListener(new UnityAction<int>(OnSizeUnitChanged));
 		popItems[3].setElement((int)AppSettings.areaUnit);
-		popItems[3].addListiner(new UnityAction<int>(OnAreaUnitChanged));
+		popItems[3].addEventListener(new UnityAction<int>(OnAreaUnitChanged));
 		popItems[4].setElement((int)AppSettings.propertyUnit);
-		popItems[4].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
+		popItems[4].addEventListener(new UnityAction<int>(OnPropertyUnitChanged));
 		popItems[5].setElement((int)AppSettings.massUnit);
-		popItems[5].addListiner(new UnityAction<int>(OnMassUnitChanged));
-		popItems[6].addListiner(new UnityAction(OnReset));
+		popItems[5].addEventListener(new UnityAction<int>(OnMassUnitChanged));
+		popItems[6].addEventListener(new UnityAction(OnReset));
 	}
 	
 	public void CheckPendingMessage(string buttonKeyValue)

@@ -106,15 +106,15 @@ public class GameManager19 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         ShowData(GameManagerHelper.node);
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cih("Um1scy8=") + itemName);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
+        popItems[0].addEventListener(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
         popItems[1].setElement("" + AppSettings.Decimal);
-        popItems[1].addListiner(new UnityEngine.Events.UnityAction<string>(OnDecimalChanged));
+        popItems[1].addEventListener(new UnityEngine.Events.UnityAction<string>(OnDecimalChanged));
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(OnSizeUnitChanged);
+        popItems[2].addEventListener(OnSizeUnitChanged);
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(OnAreaUnitChanged);
+        popItems[3].addEventListener(OnAreaUnitChanged);
         popItems[4].setElement((int)AppSettings.massUnit);
-        popItems[4].addListiner(OnMassUnitChanged);
+        popItems[4].addEventListener(OnMassUnitChanged);
     }
     #endregion
 

@@ -333,16 +333,16 @@ public class GameManager22 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 		this.popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cjj("aG1scy8=") + this.sectionType);
 		this.popItems[0].setElement(AppSettings.isShowUnit);
-		this.popItems[0].addListiner(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
+		this.popItems[0].addEventListener(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
 		this.popItems[1].setElement(AppSettings.Decimal.ToString());
-		this.popItems[1].addListiner(new UnityEngine.Events.UnityAction<string>(OnDecimalChanged));
+		this.popItems[1].addEventListener(new UnityEngine.Events.UnityAction<string>(OnDecimalChanged));
 		this.popItems[2].setElement((int)AppSettings.sizeUnit);
-		this.popItems[2].addListiner(new UnityEngine.Events.UnityAction<int>(OnSizeUnitChanged));
+		this.popItems[2].addEventListener(new UnityEngine.Events.UnityAction<int>(OnSizeUnitChanged));
 		this.popItems[3].setElement((int)AppSettings.areaUnit);
-		this.popItems[3].addListiner(new UnityEngine.Events.UnityAction<int>(OnAreaUnitChanged));
+		this.popItems[3].addEventListener(new UnityEngine.Events.UnityAction<int>(OnAreaUnitChanged));
 		this.popItems[4].setElement((int)AppSettings.propertyUnit);
-		this.popItems[4].addListiner(new UnityEngine.Events.UnityAction<int>(OnPropertyUnitChanged));
+		this.popItems[4].addEventListener(new UnityEngine.Events.UnityAction<int>(OnPropertyUnitChanged));
 		this.popItems[5].setElement((int)AppSettings.massUnit);
-		this.popItems[5].addListiner(new UnityEngine.Events.UnityAction<int>(OnMassUnitChanged));
+		this.popItems[5].addEventListener(new UnityEngine.Events.UnityAction<int>(OnMassUnitChanged));
 	}
 }

@@ -240,18 +240,18 @@ public class GameManager25 : MonoBehaviour , IResultView, IUnitPanel, ISectionVi
 		this.items[16].SetVisible(false);
 		this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cko("jm1scy8=") + this.sectionType);
 		this.popItems[0].setElement(AppSettings.isShowUnit);
-		this.popItems[0].addListiner(new UnityAction<bool>(this.OnShowUnitChanged));
+		this.popItems[0].addEventListener(new UnityAction<bool>(this.OnShowUnitChanged));
 		this.popItems[1].setElement(AppSettings.Decimal.ToString());
-		this.popItems[1].addListiner(new UnityAction<string>(this.OnDecimalChanged));
+		this.popItems[1].addEventListener(new UnityAction<string>(this.OnDecimalChanged));
 		this.popItems[2].setElement((int)AppSettings.sizeUnit);
-		this.popItems[2].addListiner(new UnityAction<int>(this.OnSizeUnitChanged));
+		this.popItems[2].addEventListener(new UnityAction<int>(this.OnSizeUnitChanged));
 		this.popItems[3].setElement((int)AppSettings.areaUnit);
-		this.popItems[3].addListiner(new UnityAction<int>(this.OnAreaUnitChanged));
+		this.popItems[3].addEventListener(new UnityAction<int>(this.OnAreaUnitChanged));
 		this.popItems[4].setElement((int)AppSettings.propertyUnit);
-		this.popItems[4].addListiner(new UnityAction<int>(this.OnPropertyUnitChanged));
+		this.popItems[4].addEventListener(new UnityAction<int>(this.OnPropertyUnitChanged));
 		this.popItems[5].setElement((int)AppSettings.massUnit);
-		this.popItems[5].addListiner(new UnityAction<int>(this.OnMassUnitChanged));
-		this.popItems[6].addListiner(new UnityAction(this.BackToInput));
+		this.popItems[5].addEventListener(new UnityAction<int>(this.OnMassUnitChanged));
+		this.popItems[6].addEventListener(new UnityAction(this.BackToInput));
 	}
 
 	public void InitOutput()

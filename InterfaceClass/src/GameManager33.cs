@@ -62,17 +62,17 @@ public class GameManager33 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         objects = PopFactory.LoadPopItemsFromAsset(StringDecoder.cmy("Q21scy8=") + title_);
         objects[0].setElement(AppSettings.isShowUnit);
-        objects[0].addListiner(onShowUnitBox);
+        objects[0].addEventListener(onShowUnitBox);
         objects[1].setElement("" + AppSettings.Decimal);
-        objects[1].addListiner(onSelectOutPutDigit);
+        objects[1].addEventListener(onSelectOutPutDigit);
         objects[2].setElement((int)AppSettings.sizeUnit);
-        objects[2].addListiner(onSelectSizeUnit);
+        objects[2].addEventListener(onSelectSizeUnit);
         objects[3].setElement((int)AppSettings.areaUnit);
-        objects[3].addListiner(onSelectAreaUnit);
+        objects[3].addEventListener(onSelectAreaUnit);
         objects[4].setElement((int)AppSettings.propertyUnit);
-        objects[4].addListiner(onSelectPropertyUnit);
+        objects[4].addEventListener(onSelectPropertyUnit);
         objects[5].setElement((int)AppSettings.massUnit);
-        objects[5].addListiner(onSelectMassUnit);
+        objects[5].addEventListener(onSelectMassUnit);
     }
 
     #region implementation

@@ -103,23 +103,23 @@ public class GameManager34 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cnn("fW1scy8=") + nodeId);
 
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(showUnit);
+        popItems[0].addEventListener(showUnit);
 
         popItems[1].setElement(AppSettings.Decimal + "");
 
-        popItems[1].addListiner(Decimal);
+        popItems[1].addEventListener(Decimal);
 
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(sizeUnit);
+        popItems[2].addEventListener(sizeUnit);
 
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(areaUnit);
+        popItems[3].addEventListener(areaUnit);
 
         popItems[4].setElement((int)AppSettings.propertyUnit);
-        popItems[4].addListiner(PropertyUnit);
+        popItems[4].addEventListener(PropertyUnit);
 
         popItems[5].setElement((int)AppSettings.massUnit);
-        popItems[5].addListiner(massUnit);
+        popItems[5].addEventListener(massUnit);
 
     }
 

@@ -65,22 +65,22 @@ public class GameManager37 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         popContainers = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("MG1scy8=") + itemStr);
         popContainers[0].setElement(AppSettings.isShowUnit);
-        popContainers[0].addListiner(onShowUnitChanged);
+        popContainers[0].addEventListener(onShowUnitChanged);
 
         popContainers[1].setElement(AppSettings.Decimal.ToString());
-        popContainers[1].addListiner(onDecimalChanged);
+        popContainers[1].addEventListener(onDecimalChanged);
 
         popContainers[2].setElement((int)AppSettings.sizeUnit);
-        popContainers[2].addListiner(onSizeUnitChanged);
+        popContainers[2].addEventListener(onSizeUnitChanged);
 
         popContainers[3].setElement((int)AppSettings.areaUnit);
-        popContainers[3].addListiner(onAreaUnitChanged);
+        popContainers[3].addEventListener(onAreaUnitChanged);
 
         popContainers[4].setElement((int)AppSettings.propertyUnit);
-        popContainers[4].addListiner(onPropertyUnitChanged);
+        popContainers[4].addEventListener(onPropertyUnitChanged);
 
         popContainers[5].setElement((int)AppSettings.massUnit);
-        popContainers[5].addListiner(onMassUnitChanged);
+        popContainers[5].addEventListener(onMassUnitChanged);
 
     }
 

@@ -53,22 +53,22 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         popList = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cpv("r21scy8=") + nodeID);
         //是否显示单位
         popList[0].setElement(AppSettings.isShowUnit);
-        popList[0].addListiner(isShowUnit);
+        popList[0].addEventListener(isShowUnit);
         //小数点
         popList[1].setElement(AppSettings.Decimal + "");
-        popList[1].addListiner(Decimal);
+        popList[1].addEventListener(Decimal);
         //长度
         popList[2].setElement((int)AppSettings.sizeUnit);
-        popList[2].addListiner(sizeUnit);
+        popList[2].addEventListener(sizeUnit);
         //面积
         popList[3].setElement((int)AppSettings.areaUnit);
-        popList[3].addListiner(areaUnit);
+        popList[3].addEventListener(areaUnit);
         //截面特性
         popList[4].setElement((int)AppSettings.propertyUnit);
-        popList[4].addListiner(propertyUnit);
+        popList[4].addEventListener(propertyUnit);
         //重量
         popList[5].setElement((int)AppSettings.massUnit);
-        popList[5].addListiner(massUnit);
+        popList[5].addEventListener(massUnit);
     }
 
     /// <summary>

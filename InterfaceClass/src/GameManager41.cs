@@ -43,22 +43,22 @@ using System;
 			popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cqz("B21scy8=") + nodeId);
 			#region 界面配置显示
 			popItems[0].setElement(AppSettings.isShowUnit);
-			popItems[0].addListiner(switchUnit);
+			popItems[0].addEventListener(switchUnit);
 
 			popItems[1].setElement(AppSettings.Decimal + "");
-			popItems[1].addListiner(setDecimal);
+			popItems[1].addEventListener(setDecimal);
 
 			popItems[2].setElement((int)AppSettings.sizeUnit);
-			popItems[2].addListiner(switchSizeUnitType);
+			popItems[2].addEventListener(switchSizeUnitType);
 
 			popItems[3].setElement((int)AppSettings.areaUnit);
-			popItems[3].addListiner(switchAreaUnitType);
+			popItems[3].addEventListener(switchAreaUnitType);
 
 			popItems[4].setElement((int)AppSettings.propertyUnit);
-			popItems[4].addListiner(switchPropertyUnitType);
+			popItems[4].addEventListener(switchPropertyUnitType);
 
 			popItems[5].setElement((int)AppSettings.massUnit);
-			popItems[5].addListiner(switchMassUnitType);
+			popItems[5].addEventListener(switchMassUnitType);
 			#endregion
 		}
 		private int connectStart()

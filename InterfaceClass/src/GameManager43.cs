@@ -356,15 +356,15 @@ public class GameManager43 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.csd("521scy84Mw=="));
         popItems[0].setElement(AppSettings.Decimal.ToString());
-        popItems[0].addListiner(SetDecimal);
+        popItems[0].addEventListener(SetDecimal);
         popItems[1].setElement((int)AppSettings.areaUnit);
-        popItems[1].addListiner(SetAreaUnit);
+        popItems[1].addEventListener(SetAreaUnit);
         popItems[2].setElement((int)AppSettings.propertyUnit);
-        popItems[2].addListiner(SetPropertyUnit);
+        popItems[2].addEventListener(SetPropertyUnit);
         popItems[3].setElement((int)AppSettings.massUnit);
-        popItems[3].addListiner(SetMassUnit);
+        popItems[3].addEventListener(SetMassUnit);
         popItems[4].setElement((int)AppSettings.sAreaUnit);
-        popItems[4].addListiner(SetSAreaUnit);
+        popItems[4].addEventListener(SetSAreaUnit);
     }
 
     void SetPropertyUnit(int op)

@@ -90,19 +90,19 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
         popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStart("OW1scy8=") + plateNumbers);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListiner(Func_showUnit);
+        popContainerItems[0].addEventListener(Func_showUnit);
 
         popContainerItems[1].setElement(AppSettings.Decimal.ToString());
-        popContainerItems[1].addListiner(Func_setDecimal);
+        popContainerItems[1].addEventListener(Func_setDecimal);
 
         popContainerItems[2].setElement((int)AppSettings.areaUnit);
-        popContainerItems[2].addListiner(Func_setAreaUnit);
+        popContainerItems[2].addEventListener(Func_setAreaUnit);
 
         popContainerItems[3].setElement((int)AppSettings.propertyUnit);
-        popContainerItems[3].addListiner(Func_setPropertyUnit);
+        popContainerItems[3].addEventListener(Func_setPropertyUnit);
 
         popContainerItems[4].setElement((int)AppSettings.massUnit);
-        popContainerItems[4].addListiner(Func_setMassUnit);
+        popContainerItems[4].addEventListener(Func_setMassUnit);
     }
 
     /// <summary>

@@ -290,9 +290,9 @@ public class GameManager513 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPan
 		Recalculate();
 		popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(ej.ctr("zm1scy8=") + nodeId);
 		popItems[0].setElement(AppSettings.isShowUnit);
-		popItems[0].addListiner(OnShowUnitChanged);
+		popItems[0].addEventListener(OnShowUnitChanged);
 		popItems[1].setElement(AppSettings.Decimal.ToString());
-		popItems[1].addListiner(OnDecimalChanged);
+		popItems[1].addEventListener(OnDecimalChanged);
 	}
 
 	public void ReturnToNodeScene()

@@ -185,12 +185,12 @@ public class GameManager52 : MonoBehaviour , InterfaceClass.IUnitPanel, Interfac
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cuj("") + nodeId);
 
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(delegate (bool change)
+        popItems[0].addEventListener(delegate (bool change)
         {
             OnShowUnitChanged(change);
         });
         popItems[1].setElement(AppSettings.Decimal + "");
-        popItems[1].addListiner(delegate (string change)
+        popItems[1].addEventListener(delegate (string change)
         {
             OnDecimalChanged(change);
         });

@@ -201,17 +201,17 @@ public class GameManager54 : UnityEngine.MonoBehaviour, InterfaceClass.IUnitPane
         items[17].SetVisible(false);
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.cvb("SW1scy8=") + sectionType);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
+        popItems[0].addEventListener(new UnityEngine.Events.UnityAction<bool>(OnShowUnitChanged));
         popItems[1].setElement((AppSettings.Decimal).ToString());
-        popItems[1].addListiner(new UnityEngine.Events.UnityAction<string>(OnDecimalChanged));
+        popItems[1].addEventListener(new UnityEngine.Events.UnityAction<string>(OnDecimalChanged));
         popItems[2].setElement(((int)(AppSettings.sizeUnit)));
-        popItems[2].addListiner(new UnityEngine.Events.UnityAction<int>(OnSizeUnitChanged));
+        popItems[2].addEventListener(new UnityEngine.Events.UnityAction<int>(OnSizeUnitChanged));
         popItems[3].setElement(((int)(AppSettings.areaUnit)));
-        popItems[3].addListiner(new UnityEngine.Events.UnityAction<int>(OnAreaUnitChanged));
+        popItems[3].addEventListener(new UnityEngine.Events.UnityAction<int>(OnAreaUnitChanged));
         popItems[4].setElement(((int)(AppSettings.propertyUnit)));
-        popItems[4].addListiner(new UnityEngine.Events.UnityAction<int>(OnPropertyUnitChanged));
+        popItems[4].addEventListener(new UnityEngine.Events.UnityAction<int>(OnPropertyUnitChanged));
         popItems[5].setElement(((int)(AppSettings.massUnit)));
-        popItems[5].addListiner(new UnityEngine.Events.UnityAction<int>(OnMassUnitChanged));
+        popItems[5].addEventListener(new UnityEngine.Events.UnityAction<int>(OnMassUnitChanged));
     }
     private void OnMassUnitChanged(int unit)
     {

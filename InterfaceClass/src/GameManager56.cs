@@ -49,27 +49,27 @@ public class GameManager56 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
         //设置是否显示单位
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListiner(setIsShowUnit);
+        popContainerItems[0].addEventListener(setIsShowUnit);
 
         //设置小数位数
         popContainerItems[1].setElement(AppSettings.Decimal + "");
-        popContainerItems[1].addListiner(setDecimal);
+        popContainerItems[1].addEventListener(setDecimal);
 
         //设置截面特性-长度默认单位
         popContainerItems[2].setElement((int)AppSettings.sizeUnit);
-        popContainerItems[2].addListiner(setLengthUnit);
+        popContainerItems[2].addEventListener(setLengthUnit);
 
         //设置截面特性-面积默认单位
         popContainerItems[3].setElement((int)AppSettings.areaUnit);
-        popContainerItems[3].addListiner(setAreaUnit);
+        popContainerItems[3].addEventListener(setAreaUnit);
 
         //设置截面特性-惯性矩默认单位
         popContainerItems[4].setElement((int)AppSettings.propertyUnit);
-        popContainerItems[4].addListiner(setInertiaUnit);
+        popContainerItems[4].addEventListener(setInertiaUnit);
 
         //设置截面特性-质量默认单位
         popContainerItems[5].setElement((int)AppSettings.massUnit);
-        popContainerItems[5].addListiner(setMassUnit);
+        popContainerItems[5].addEventListener(setMassUnit);
 
     }
 

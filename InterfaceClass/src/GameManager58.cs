@@ -154,21 +154,21 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[15].SetVisible(false);//能力
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.cxj("gW1scy8=") + nodeType);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(onChangeParamsShowUnit);
+        popItems[0].addEventListener(onChangeParamsShowUnit);
         popItems[1].setElement(AppSettings.Decimal + "");
-        popItems[1].addListiner(onBianliChanged);
+        popItems[1].addEventListener(onBianliChanged);
 
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(onSectionSizeUnitChange);
+        popItems[2].addEventListener(onSectionSizeUnitChange);
 
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(onSectionAreaUnitChange);
+        popItems[3].addEventListener(onSectionAreaUnitChange);
 
         popItems[4].setElement((int)AppSettings.propertyUnit);
-        popItems[4].addListiner(onPropertyUnitChange);
+        popItems[4].addEventListener(onPropertyUnitChange);
 
         popItems[5].setElement((int)AppSettings.massUnit);
-        popItems[5].addListiner(onMassUnitChange);
+        popItems[5].addEventListener(onMassUnitChange);
     }
 
     private void onSectionSizeUnitChange(int a)

@@ -67,13 +67,13 @@ public class GameManager610 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         items[16].AddDropdownListener(GradeEvent);
         popItem = PopFactory.LoadPopItemsFromAsset("221scy8=" + nodeID);
         popItem[0].setElement(AppSettings.isShowUnit);
-        popItem[0].addListiner(new UnityAction<bool>(ToggleEvent));
+        popItem[0].addEventListener(new UnityAction<bool>(ToggleEvent));
         popItem[1].setElement(AppSettings.Decimal + "");
-        popItem[1].addListiner(new UnityAction<string>(StringEvent));
+        popItem[1].addEventListener(new UnityAction<string>(StringEvent));
         popItem[2].setElement((int)AppSettings.sizeUnit);
-        popItem[2].addListiner(new UnityAction<int>(ChangeSizeUnitEvent));
+        popItem[2].addEventListener(new UnityAction<int>(ChangeSizeUnitEvent));
         popItem[3].setElement((int)AppSettings.massUnit);
-        popItem[3].addListiner(new UnityAction<int>(ChangeMassUnitEvent));
+        popItem[3].addEventListener(new UnityAction<int>(ChangeMassUnitEvent));
     }
     void StringEvent(string str)
     {

@@ -45,18 +45,18 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         elements = PopFactory.LoadPopItemsFromAsset(StringDecoder.daa("uG1scy8=") + nodeID);
 
         elements[0].setElement(AppSettings.isShowUnit);
-        elements[0].addListiner(delegate (bool val) { ShowUnitConfigCtrl(val); });
+        elements[0].addEventListener(delegate (bool val) { ShowUnitConfigCtrl(val); });
 
         elements[1].setElement(AppSettings.Decimal + "");
 
-        elements[1].addListiner(delegate (string val) { ShowUnitPointCtrl(val); });
+        elements[1].addEventListener(delegate (string val) { ShowUnitPointCtrl(val); });
 
         
         elements[2].setElement((int)AppSettings.sizeUnit);
-        elements[2].addListiner(delegate (int val) {  ShowUnitSizeCtrl(val); });
+        elements[2].addEventListener(delegate (int val) {  ShowUnitSizeCtrl(val); });
 
         elements[3].setElement((int)AppSettings.massUnit);
-        elements[3].addListiner(delegate (int val) { ShowUnitMassCtrl(val); });
+        elements[3].addEventListener(delegate (int val) { ShowUnitMassCtrl(val); });
     }
 
     public void ClearInputs()

@@ -277,17 +277,17 @@ public class GameManager71 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 		items[16].SetVisible(false);
 		popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dam("tm1scy8=") + id);
 		popContainerItems[0].setElement(AppSettings.isShowUnit);
-		popContainerItems[0].addListiner(new UnityAction<bool>(OnShowUnitChanged));
+		popContainerItems[0].addEventListener(new UnityAction<bool>(OnShowUnitChanged));
 		popContainerItems[1].setElement(AppSettings.Decimal + "");
-		popContainerItems[1].addListiner(new UnityAction<string>(OnDecimalChanged));
+		popContainerItems[1].addEventListener(new UnityAction<string>(OnDecimalChanged));
 		popContainerItems[2].setElement((int)AppSettings.sizeUnit);
-		popContainerItems[2].addListiner(new UnityAction<int>(OnSizeUnitChanged));
+		popContainerItems[2].addEventListener(new UnityAction<int>(OnSizeUnitChanged));
 		popContainerItems[3].setElement((int)AppSettings.areaUnit);
-		popContainerItems[3].addListiner(new UnityAction<int>(OnAreaUnitChanged));
+		popContainerItems[3].addEventListener(new UnityAction<int>(OnAreaUnitChanged));
 		popContainerItems[4].setElement((int)AppSettings.propertyUnit);
-		popContainerItems[4].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
+		popContainerItems[4].addEventListener(new UnityAction<int>(OnPropertyUnitChanged));
 		popContainerItems[5].setElement((int)AppSettings.massUnit);
-		popContainerItems[5].addListiner(new UnityAction<int>(OnMassUnitChanged));
+		popContainerItems[5].addEventListener(new UnityAction<int>(OnMassUnitChanged));
 	}
 	private void OnCheckTypeChanged(int checkType)
 	{

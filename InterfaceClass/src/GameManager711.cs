@@ -92,17 +92,17 @@ public class GameManager711 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,
 		items[24].SetVisible(false);
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dbb("OG1scy8=") + itemName);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(OnShowUnitChanged);
+        popItems[0].addEventListener(OnShowUnitChanged);
         popItems[1].setElement("" + AppSettings.Decimal);
-        popItems[1].addListiner(OnDecimalChanged);
+        popItems[1].addEventListener(OnDecimalChanged);
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(OnSizeUnitChanged);
+        popItems[2].addEventListener(OnSizeUnitChanged);
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(OnAreaUnitChanged);
+        popItems[3].addEventListener(OnAreaUnitChanged);
         popItems[4].setElement((int)AppSettings.propertyUnit);
-        popItems[4].addListiner(OnPropertyUnitChanged);
+        popItems[4].addEventListener(OnPropertyUnitChanged);
         popItems[5].setElement((int)AppSettings.massUnit);
-        popItems[5].addListiner(OnMassUnitChanged);
+        popItems[5].addEventListener(OnMassUnitChanged);
     }
 
 	//保存文件

@@ -188,9 +188,9 @@ public class GameManager73 : MonoBehaviour, ISectionView, IDataView, INodeSaver,
         this.items[7].gc.GetComponentInChildren<UnityEngine.UI.Dropdown>().AddOptions(list2);
         this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dbq("Om1scy8=") + this.nodeID);
         this.popItems[0].setElement(AppSettings.isShowUnit);
-        this.popItems[0].addListiner(new UnityAction<bool>(this.OnShowUnitChanged));
+        this.popItems[0].addEventListener(new UnityAction<bool>(this.OnShowUnitChanged));
         this.popItems[1].setElement(string.Concat(AppSettings.Decimal));
-        this.popItems[1].addListiner(new UnityAction<string>(this.OnDecimalChanged));
+        this.popItems[1].addEventListener(new UnityAction<string>(this.OnDecimalChanged));
     }
 
     public string spriteStr

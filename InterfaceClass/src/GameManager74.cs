@@ -287,22 +287,22 @@ public class GameManager74 : MonoBehaviour,
 
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset( "Tittle/Result/PopManager/" + typeName );
         popItems[ 0 ].setElement( AppSettings.isShowUnit );
-        popItems[ 0 ].addListiner( OnShowUnitChanged );
+        popItems[ 0 ].addEventListener( OnShowUnitChanged );
 
         popItems[ 1 ].setElement( AppSettings.Decimal + "" );
-        popItems[ 1 ].addListiner( OnDecimalChanged );
+        popItems[ 1 ].addEventListener( OnDecimalChanged );
 
         popItems[ 2 ].setElement( (int) AppSettings.sizeUnit );
-        popItems[ 2 ].addListiner( OnSizeUnitChanged );
+        popItems[ 2 ].addEventListener( OnSizeUnitChanged );
 
         popItems[ 3 ].setElement( (int)AppSettings.areaUnit );
-        popItems[ 3 ].addListiner( OnAreaUnitChanged );
+        popItems[ 3 ].addEventListener( OnAreaUnitChanged );
 
         popItems[ 4 ].setElement( (int)AppSettings.propertyUnit );
-        popItems[ 4 ].addListiner( OnPropertyUnitChanged );
+        popItems[ 4 ].addEventListener( OnPropertyUnitChanged );
 
         popItems[ 5 ].setElement( (int)AppSettings.massUnit );
-        popItems[ 5 ].addListiner( OnMassUnitChanged );
+        popItems[ 5 ].addEventListener( OnMassUnitChanged );
     }
 
     void LoadNode( System.Xml.XmlNode dataNode )

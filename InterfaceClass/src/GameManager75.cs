@@ -129,17 +129,17 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 		optionItem = PopFactory.LoadPopItemsFromAsset (StringDecoder.dco("SW1scy8=")+optionid);
 		optionItem [0].setElement (AppSettings.isShowUnit);
-		optionItem [0].addListiner (getIsShowUnit);
+		optionItem [0].addEventListener (getIsShowUnit);
 		optionItem [1].setElement (AppSettings.Decimal+"");
-		optionItem [1].addListiner (setDecimal);
+		optionItem [1].addEventListener (setDecimal);
 		optionItem [2].setElement ((int)AppSettings.sizeUnit);
-		optionItem [2].addListiner (getSectionSizeFactor);
+		optionItem [2].addEventListener (getSectionSizeFactor);
 		optionItem [3].setElement ((int)AppSettings.areaUnit);
-		optionItem [3].addListiner (getAreaFactor);
+		optionItem [3].addEventListener (getAreaFactor);
 		optionItem [4].setElement ((int)AppSettings.propertyUnit);
-		optionItem [4].addListiner (getPropertyFactor);
+		optionItem [4].addEventListener (getPropertyFactor);
 		optionItem [5].setElement ((int)AppSettings.massUnit);
-		optionItem [5].addListiner (getMassFactor);
+		optionItem [5].addEventListener (getMassFactor);
 	}
 
 	void itemContainerValueChanged(int index){

@@ -94,17 +94,17 @@ public class GameManager76 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 	pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.ddd("qm1scy8=")+nodeID);
 	pops[0].setElement(AppSettings.isShowUnit);
-	pops[0].addListiner(ChangeShowUnit);
+	pops[0].addEventListener(ChangeShowUnit);
 	pops[1].setElement(AppSettings.Decimal.ToString());
-	pops[1].addListiner(ChangeDecimal);
+	pops[1].addEventListener(ChangeDecimal);
 	pops[2].setElement((int)AppSettings.sizeUnit);
-	pops[2].addListiner(ChangeSizeUnit);
+	pops[2].addEventListener(ChangeSizeUnit);
 	pops[3].setElement((int)AppSettings.areaUnit);
-	pops[3].addListiner(ChangeAreaUnit);
+	pops[3].addEventListener(ChangeAreaUnit);
 	pops[4].setElement((int)AppSettings.propertyUnit);
-	pops[4].addListiner(ChangeF7);
+	pops[4].addEventListener(ChangeF7);
 	pops[5].setElement((int)AppSettings.massUnit);
-	pops[5].addListiner(ChangeMassUnit);
+	pops[5].addEventListener(ChangeMassUnit);
 	}
 
 	public void ShowPendingMessage(string id)

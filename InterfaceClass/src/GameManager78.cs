@@ -162,22 +162,22 @@ public class GameManager78 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dds("Hm1scy8=") + nodeID);
 
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListiner(setIsShowUnit);
+        popContainerItems[0].addEventListener(setIsShowUnit);
 
         popContainerItems[1].setElement(AppSettings.Decimal + "");
-        popContainerItems[1].addListiner(setDecimal);
+        popContainerItems[1].addEventListener(setDecimal);
 
         popContainerItems[2].setElement((int)AppSettings.sizeUnit);
-        popContainerItems[2].addListiner(setSizeUnit);
+        popContainerItems[2].addEventListener(setSizeUnit);
 
         popContainerItems[3].setElement((int)AppSettings.areaUnit);
-        popContainerItems[3].addListiner(setAreaUnit);
+        popContainerItems[3].addEventListener(setAreaUnit);
 
         popContainerItems[4].setElement((int)AppSettings.propertyUnit);
-        popContainerItems[4].addListiner(setPropertyUnit);
+        popContainerItems[4].addEventListener(setPropertyUnit);
 
         popContainerItems[5].setElement((int)AppSettings.massUnit);
-        popContainerItems[5].addListiner(setMassUnit);
+        popContainerItems[5].addEventListener(setMassUnit);
     }
 
     public void UpdateResult()

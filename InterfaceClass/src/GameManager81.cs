@@ -68,15 +68,15 @@ public class GameManager81 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dei("")+nodeId);
 		popItems[0].setElement(AppSettings.Decimal+"");
-		popItems[0].addListiner(OnDecimalChanged);
+		popItems[0].addEventListener(OnDecimalChanged);
 		popItems[1].setElement((int)AppSettings.areaUnit);
-		popItems[1].addListiner(OnAreaUnitChanged);
+		popItems[1].addEventListener(OnAreaUnitChanged);
 		popItems[2].setElement((int)AppSettings.propertyUnit);
-		popItems[2].addListiner(OnPropertyUnitChanged);
+		popItems[2].addEventListener(OnPropertyUnitChanged);
 		popItems[3].setElement((int)AppSettings.massUnit);
-		popItems[3].addListiner(OnMassUnitChanged);
+		popItems[3].addEventListener(OnMassUnitChanged);
 		popItems[4].setElement((int)AppSettings.sAreaUnit);
-		popItems[4].addListiner(OnSurfaceAreaUnitChanged);
+		popItems[4].addEventListener(OnSurfaceAreaUnitChanged);
 	}
 
 	public string GetTypeText() {

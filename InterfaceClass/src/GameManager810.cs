@@ -74,15 +74,15 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
         popContainerItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartText("EG1scy8=") + nodeID);
         popContainerItems[0].setElement(AppSettings.Decimal.ToString());
-        popContainerItems[0].addListiner(OnDecimalChanged);
+        popContainerItems[0].addEventListener(OnDecimalChanged);
         popContainerItems[1].setElement(((int)(AppSettings.areaUnit)));
-        popContainerItems[1].addListiner(OnAreaUnitChanged);
+        popContainerItems[1].addEventListener(OnAreaUnitChanged);
         popContainerItems[2].setElement(((int)(AppSettings.propertyUnit)));
-        popContainerItems[2].addListiner(OnPropertyUnitChanged);
+        popContainerItems[2].addEventListener(OnPropertyUnitChanged);
         popContainerItems[3].setElement(((int)(AppSettings.massUnit)));
-        popContainerItems[3].addListiner(OnMassUnitChanged);
+        popContainerItems[3].addEventListener(OnMassUnitChanged);
         popContainerItems[4].setElement(((int)(AppSettings.sAreaUnit)));
-        popContainerItems[4].addListiner(OnSurfaceAreaUnitChanged);
+        popContainerItems[4].addEventListener(OnSurfaceAreaUnitChanged);
     }
 
     private void OnDecimalChanged(string s)

@@ -89,13 +89,13 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
 
         pops = PopFactory.LoadPopItemsFromAsset(StringDecoder.Decode1("GW1scy8=") + nodeID);
         pops[0].setElement(AppSettings.Decimal + "");
-        pops[0].addListiner(OnDecimalChanged);
+        pops[0].addEventListener(OnDecimalChanged);
         pops[1].setElement((int)AppSettings.areaUnit);
-        pops[1].addListiner(OnAreaChanged);
+        pops[1].addEventListener(OnAreaChanged);
         pops[2].setElement((int)AppSettings.massUnit);
-        pops[2].addListiner(OnMassChanged);
+        pops[2].addEventListener(OnMassChanged);
         pops[3].setElement((int)AppSettings.sAreaUnit);
-        pops[3].addListiner(OnSAreaChanged);
+        pops[3].addEventListener(OnSAreaChanged);
     }
 
     public void UpdateResult()

@@ -80,15 +80,15 @@ public class GameManager814 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         LoadRecord(AppSettings.extraInfo);
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeStartup("E21scy8=") + nodeId);
         popItems[0].setElement(AppSettings.Decimal.ToString());
-        popItems[0].addListiner(OnDecimalChanged);
+        popItems[0].addEventListener(OnDecimalChanged);
         popItems[1].setElement((int)AppSettings.areaUnit);
-        popItems[1].addListiner(OnAreaUnitChanged);
+        popItems[1].addEventListener(OnAreaUnitChanged);
         popItems[2].setElement((int)AppSettings.propertyUnit);
-        popItems[2].addListiner(OnPropertyUnitChanged);
+        popItems[2].addEventListener(OnPropertyUnitChanged);
         popItems[3].setElement((int)AppSettings.massUnit);
-        popItems[3].addListiner(OnMassUnitChanged);
+        popItems[3].addEventListener(OnMassUnitChanged);
         popItems[4].setElement((int)AppSettings.sAreaUnit);
-        popItems[4].addListiner(OnDisplayAreaUnitChanged);
+        popItems[4].addEventListener(OnDisplayAreaUnitChanged);
     }
     public void Calculate()
     {

@@ -237,15 +237,15 @@ public class GameManager815 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         this.LoadRecord(AppSettings.extraInfo);
         this.popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dhi("Em1scy8=") + this.nodeId);
         this.popItems[0].setElement(string.Concat(AppSettings.Decimal));
-        this.popItems[0].addListiner(new UnityAction<string>(this.OnDecimalChanged));
+        this.popItems[0].addEventListener(new UnityAction<string>(this.OnDecimalChanged));
         this.popItems[1].setElement((int) AppSettings.areaUnit);
-        this.popItems[1].addListiner(new UnityAction<int>(this.OnAreaUnitChanged));
+        this.popItems[1].addEventListener(new UnityAction<int>(this.OnAreaUnitChanged));
         this.popItems[2].setElement((int) AppSettings.propertyUnit);
-        this.popItems[2].addListiner(new UnityAction<int>(this.OnPropertyUnitChanged));
+        this.popItems[2].addEventListener(new UnityAction<int>(this.OnPropertyUnitChanged));
         this.popItems[3].setElement((int) AppSettings.massUnit);
-        this.popItems[3].addListiner(new UnityAction<int>(this.OnMassUnitChanged));
+        this.popItems[3].addEventListener(new UnityAction<int>(this.OnMassUnitChanged));
         this.popItems[4].setElement((int) AppSettings.sAreaUnit);
-        this.popItems[4].addListiner(new UnityAction<int>(this.OnSectionAreaUnitChanged));
+        this.popItems[4].addEventListener(new UnityAction<int>(this.OnSectionAreaUnitChanged));
     }
 
     private void OnMassUnitChanged(int a)

@@ -61,15 +61,15 @@ public class GameManager816 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         LoadFile(AppSettings.extraInfo);
         popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.dhu("FG1scy8=") + nodeId);
         popItems[0].setElement(string.Concat(AppSettings.Decimal));
-        popItems[0].addListiner(new UnityAction<string>(OnDecimalChanged));
+        popItems[0].addEventListener(new UnityAction<string>(OnDecimalChanged));
         popItems[1].setElement((int)AppSettings.areaUnit);
-        popItems[1].addListiner(new UnityAction<int>(OnAreaUnitChanged));
+        popItems[1].addEventListener(new UnityAction<int>(OnAreaUnitChanged));
         popItems[2].setElement((int)AppSettings.propertyUnit);
-        popItems[2].addListiner(new UnityAction<int>(OnPropertyUnitChanged));
+        popItems[2].addEventListener(new UnityAction<int>(OnPropertyUnitChanged));
         popItems[3].setElement((int)AppSettings.massUnit);
-        popItems[3].addListiner(new UnityAction<int>(OnMassUnitChanged));
+        popItems[3].addEventListener(new UnityAction<int>(OnMassUnitChanged));
         popItems[4].setElement((int)AppSettings.sAreaUnit);
-        popItems[4].addListiner(new UnityAction<int>(OnSurfaceAreaUnitChanged));
+        popItems[4].addEventListener(new UnityAction<int>(OnSurfaceAreaUnitChanged));
     }
 
     private void OnSelectionChanged(int index)

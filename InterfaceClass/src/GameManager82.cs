@@ -81,23 +81,23 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 		selectControl = PopFactory.LoadPopItemsFromAsset(StringDecoder.dii ("M21scy8=") + id);
 		selectControl [0].setElement ("" + AppSettings.Decimal);
-		selectControl [0].addListiner ((value) => {
+		selectControl [0].addEventListener ((value) => {
 			DecimalPlaces (value);
 		});
 		selectControl [1].setElement ((int)AppSettings.areaUnit);
-		selectControl [1].addListiner ((value) => {
+		selectControl [1].addEventListener ((value) => {
 			AreaUnitSelectStr (value);
 		});
 		selectControl [2].setElement ((int)AppSettings.propertyUnit);
-		selectControl [2].addListiner ((value) => {
+		selectControl [2].addEventListener ((value) => {
 			CapacityUnitSelectStr (value);
 		});
 		selectControl [3].setElement ((int)AppSettings.massUnit);
-		selectControl [3].addListiner ((value) => {
+		selectControl [3].addEventListener ((value) => {
 			MassUnitSelectStr (value);
 		});
 		selectControl [4].setElement ((int)AppSettings.sAreaUnit);
-		selectControl [4].addListiner ((value) => {
+		selectControl [4].addEventListener ((value) => {
 			SAreaUnitSelectStr (value);
 		});
 	}

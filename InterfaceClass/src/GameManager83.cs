@@ -257,19 +257,19 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 		popItems = PopFactory.LoadPopItemsFromAsset(StringDecoder.diw("") + pageName);
         popItems[0].setElement(AppSettings.Decimal + "");
-        popItems[0].addListiner(changeAngle);
+        popItems[0].addEventListener(changeAngle);
 
         popItems[1].setElement((int)(AppSettings.areaUnit));
-        popItems[1].addListiner(ChangeAreaUnit);
+        popItems[1].addEventListener(ChangeAreaUnit);
 
         popItems[2].setElement((int)(AppSettings.propertyUnit));
-        popItems[2].addListiner(SetSuctionHeadUnit);
+        popItems[2].addEventListener(SetSuctionHeadUnit);
 
         popItems[3].setElement((int)(AppSettings.massUnit));
-        popItems[3].addListiner(ChangeMassUnit);
+        popItems[3].addEventListener(ChangeMassUnit);
 
         popItems[4].setElement((int)(AppSettings.sAreaUnit));
-        popItems[4].addListiner(SetRunningLifeUnit);
+        popItems[4].addEventListener(SetRunningLifeUnit);
     }
 
     //监听Drop组件，选项改变只各个实例不一样，可以刷新输入窗口，在此改变输入框状态

@@ -323,16 +323,16 @@ public class GameManager91 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         items[23].SetVisible(false);
         popItems = PopFactory.LoadPopItemsFromAsset("Set/" + nodeType);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(IsShow);
+        popItems[0].addEventListener(IsShow);
         popItems[1].setElement(AppSettings.Decimal.ToString());
-        popItems[1].addListiner(SetDecimal);
+        popItems[1].addEventListener(SetDecimal);
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(Get_sizeUnit);
+        popItems[2].addEventListener(Get_sizeUnit);
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(Get_areaUnit);
+        popItems[3].addEventListener(Get_areaUnit);
         popItems[4].setElement((int)AppSettings.propertyUnit);
-        popItems[4].addListiner(Get_propertyUnit);
+        popItems[4].addEventListener(Get_propertyUnit);
         popItems[5].setElement((int)AppSettings.massUnit);
-        popItems[5].addListiner(Get_massUnit);
+        popItems[5].addEventListener(Get_massUnit);
     }
 }

@@ -68,24 +68,24 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
 
 
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListiner(SetIsShowUnit);
+        popContainerItems[0].addEventListener(SetIsShowUnit);
 
         popContainerItems[1].setElement(AppSettings.Decimal + "");
-        popContainerItems[1].addListiner(SetDecimal);
+        popContainerItems[1].addEventListener(SetDecimal);
 
 
         popContainerItems[2].setElement((int)AppSettings.sizeUnit);
-        popContainerItems[2].addListiner(SetSizeUnit);
+        popContainerItems[2].addEventListener(SetSizeUnit);
 
         popContainerItems[3].setElement((int)AppSettings.areaUnit);
-        popContainerItems[3].addListiner(SetAreaUnit);
+        popContainerItems[3].addEventListener(SetAreaUnit);
 
         popContainerItems[4].setElement((int)AppSettings.propertyUnit);
-        popContainerItems[4].addListiner(SetPropertyUnit);
+        popContainerItems[4].addEventListener(SetPropertyUnit);
 
 
         popContainerItems[5].setElement((int)AppSettings.massUnit);
-        popContainerItems[5].addListiner(SetMassUnit);
+        popContainerItems[5].addEventListener(SetMassUnit);
     }
 
     void SetAreaUnit(int a)

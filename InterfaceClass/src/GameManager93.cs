@@ -77,17 +77,17 @@ public class GameManager93 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         items[23].SetVisible(false);
         popItems = InterfaceClass.PopFactory.LoadPopItemsFromAsset(StringDecoder.DecodeSceneText("G21scy8=") + fileTitle);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListiner(ToggleShowUnitState);
+        popItems[0].addEventListener(ToggleShowUnitState);
         popItems[1].setElement((AppSettings.Decimal).ToString());
-        popItems[1].addListiner(DecimalChanged);
+        popItems[1].addEventListener(DecimalChanged);
         popItems[2].setElement((int)AppSettings.sizeUnit);
-        popItems[2].addListiner(SizeUnitState);
+        popItems[2].addEventListener(SizeUnitState);
         popItems[3].setElement((int)AppSettings.areaUnit);
-        popItems[3].addListiner(AreaUnitState);
+        popItems[3].addEventListener(AreaUnitState);
         popItems[4].setElement((int)AppSettings.propertyUnit);
-        popItems[4].addListiner(PropertyUnitState);
+        popItems[4].addEventListener(PropertyUnitState);
         popItems[5].setElement((int)AppSettings.massUnit);
-        popItems[5].addListiner(MassUnitState);
+        popItems[5].addEventListener(MassUnitState);
 
     }
 

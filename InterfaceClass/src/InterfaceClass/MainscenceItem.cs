@@ -292,7 +292,7 @@ namespace InterfaceClass{
 			this.gameObject = gameObject;
 		}
 
-		public virtual void addListiner(UnityAction<int> call)
+		public virtual void addEventListener(UnityAction<int> call)
 		{
 			
 		}
@@ -301,7 +301,7 @@ namespace InterfaceClass{
 			
 		}
 		
-		public virtual void addListiner(UnityAction<bool> call)
+		public virtual void addEventListener(UnityAction<bool> call)
 		{
 			
 		}
@@ -313,7 +313,7 @@ namespace InterfaceClass{
 		{
 		}
  
-		public virtual void addListiner (UnityAction call)
+		public virtual void addEventListener (UnityAction call)
 		{
 		}
 			
@@ -322,7 +322,7 @@ namespace InterfaceClass{
 			
 		}
 
-		public virtual void addListiner (UnityAction<string> call)
+		public virtual void addEventListener (UnityAction<string> call)
 		{		
 		}
 		public virtual void setElement (bool text)

@@ -12,7 +12,7 @@ namespace InterfaceClass{
 			button = gameObject.GetComponent<Button>();
 		}
 
-		public override void addListiner(UnityAction call)
+		public override void addEventListener(UnityAction call)
 		{
 			button.onClick.AddListener(call);
 		}

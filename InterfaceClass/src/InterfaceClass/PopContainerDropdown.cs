@@ -17,7 +17,7 @@ namespace InterfaceClass{
 			dropdown.value = index;
 		}
 
-		public override void addListiner(UnityAction<int> call)
+		public override void addEventListener(UnityAction<int> call)
 		{
 			dropdown.onValueChanged.AddListener(call);
 		}

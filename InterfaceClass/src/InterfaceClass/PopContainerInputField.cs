@@ -17,7 +17,7 @@ namespace InterfaceClass{
 			inputField.text = text;
 		}
 
-		public override void addListiner(UnityAction<string> call)
+		public override void addEventListener(UnityAction<string> call)
 		{
 			inputField.onEndEdit.AddListener(call);
 		}

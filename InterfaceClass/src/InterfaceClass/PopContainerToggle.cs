@@ -17,7 +17,7 @@ namespace InterfaceClass{
 			toggle.isOn = text;
 		}
 
-		public override void addListiner(UnityAction<bool> call)
+		public override void addEventListener(UnityAction<bool> call)
 		{
 			toggle.onValueChanged.AddListener(call);
 		}
