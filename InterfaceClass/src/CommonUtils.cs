@@ -163,10 +163,10 @@ public static class CommonUtils
     {
 
 
-        int tempLenth = text.Length;
-        if (tempLenth > 4) { return true; }
-        if (tempLenth <= 3) { return false; }
-        for (int i = 0; i < tempLenth; i++)
+        int tempLength = text.Length;
+        if (tempLength > 4) { return true; }
+        if (tempLength <= 3) { return false; }
+        for (int i = 0; i < tempLength; i++)
         {
             if (text[i] == '·') { return true; }
         }

@@ -18,7 +18,7 @@ public static class ConstCode
     public static string RestrictionStr = "";
     public static string ChangeSizeStr = "";
     public static string ChangeAreaStr = "";
-    public static string ChangeProPertyStr = "";
+    public static string ChangePropertyStr = "";
     public static string ChangeMassStr = "";
     public static string Prograss36Or37Or36 = "";
     public static string NullSign = "";
@@ -53,10 +53,10 @@ public static class ConstCode
     public static string k7 = "";
     public static string k8 = "";
     public static string iA = "";
-    public static string ProgrameFile = "";
+    public static string ProgramFile = "";
     public static string Split = "";
     public static string XmlStr = "";
-    public static string programeStr = "";
+    public static string programStr = "";
     public static string fileNameStr = "";
     public static string gm = "";
     public static string typeStr = "";

@@ -163,26 +163,26 @@ public class GameManager16 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
                     result = SteelWeightCalculator.DescribeSteelPlateMass(value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("1A==")].Value));
                     break;
                 case 1:
-                    int thisiCondition = items[23].selectedIndex + 1;
+                    int thisCondition = items[23].selectedIndex + 1;
                     
-                    if (thisiCondition == 1)
+                    if (thisCondition == 1)
                     {
-                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("0Hg=")].Value));
+                        result = SectionCalculator.Slenderness(thisCondition, value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("0Hg=")].Value));
                     }
                     else 
                     {
-                        result = SectionCalculator.Slenderness(thisiCondition, value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("0Hk=")].Value));
+                        result = SectionCalculator.Slenderness(thisCondition, value, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("0Hk=")].Value));
                     }
                     break;
                 case 2:
-                    int coditions = items[23].selectedIndex + 1;
-                    if (coditions == 1)
+                    int conditions = items[23].selectedIndex + 1;
+                    if (conditions == 1)
                     {
-                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.EulerCriticalStress(conditions, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("8Hg=")].Value), double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     else
                     {
-                        result = SectionCalculator.EulerCriticalStress(coditions, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("+A==")].Value), value);
+                        result = SectionCalculator.EulerCriticalStress(conditions, double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("8Hk=")].Value), double.Parse(nodeAttributes[StringDecoder.DecodeCalculateText("+A==")].Value), value);
                     }
                     break;
             }

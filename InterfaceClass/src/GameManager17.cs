@@ -135,7 +135,7 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
           
             AppSettings.propertyUnit = (LengthUnit)nw;
             ChangeType();
-            new Toast(ConstCode.ChangeProPertyStr, false);
+            new Toast(ConstCode.ChangePropertyStr, false);
         });
 
         popContainerItems[5].setElement((int)AppSettings.massUnit);
@@ -312,19 +312,19 @@ public class GameManager17 : MonoBehaviour , IUnitPanel , ISectionView , IResett
         XmlDocument xmlDoc = new XmlDocument();
 
         string time = System.DateTime.Now.ToFileTime().ToString();
-        string file = Application.persistentDataPath + ConstCode.ProgrameFile + nodeID + ConstCode.Split + time + ConstCode.XmlStr;
+        string file = Application.persistentDataPath + ConstCode.ProgramFile + nodeID + ConstCode.Split + time + ConstCode.XmlStr;
 
-        XmlElement grandFatherElemmt = xmlDoc.CreateElement(ConstCode.programeStr);
+        XmlElement grandFatherElement = xmlDoc.CreateElement(ConstCode.programStr);
 
-        grandFatherElemmt.SetAttribute(ConstCode.fileNameStr, items[0].value);
-        grandFatherElemmt.SetAttribute(ConstCode.gm, nodeID);
-        grandFatherElemmt.SetAttribute(ConstCode.typeStr, typeStr);
-        grandFatherElemmt.SetAttribute(ConstCode.spriteStrStr, spriteStr);
-        grandFatherElemmt.SetAttribute(ConstCode.dateSrt, time);
-        grandFatherElemmt.SetAttribute(ConstCode.nodeIndexStr, GameManagerHelper.NodeIndex.ToString());
+        grandFatherElement.SetAttribute(ConstCode.fileNameStr, items[0].value);
+        grandFatherElement.SetAttribute(ConstCode.gm, nodeID);
+        grandFatherElement.SetAttribute(ConstCode.typeStr, typeStr);
+        grandFatherElement.SetAttribute(ConstCode.spriteStrStr, spriteStr);
+        grandFatherElement.SetAttribute(ConstCode.dateSrt, time);
+        grandFatherElement.SetAttribute(ConstCode.nodeIndexStr, GameManagerHelper.NodeIndex.ToString());
 
         // 将头添加到父节点上
-        xmlDoc.AppendChild(grandFatherElemmt);
+        xmlDoc.AppendChild(grandFatherElement);
 
         xmlDoc.Save(file);
 

@@ -171,10 +171,10 @@ public class GameManager38 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         {
             if (AppSettings.isSeniorAccount)
             {
-                var dialoge = new InterfaceClass.ConfirmDialog(true);
-                dialoge.SetTitleAndContent(StringDecoder.cpz(""), StringDecoder.cpz(""));
-                dialoge.Show();
-                dialoge.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
+                var dialog = new InterfaceClass.ConfirmDialog(true);
+                dialog.SetTitleAndContent(StringDecoder.cpz(""), StringDecoder.cpz(""));
+                dialog.Show();
+                dialog.SetButton1Action(() => MainManager.mainManager.OpenContactPage());
             }
             else{
                 GameObject.Find(StringDecoder.cpz("")).GetComponent<MusicManager>().ReopenPurchaseContainer();               

@@ -95,11 +95,11 @@ public class GameManager69 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         {
             if (AppSettings.isSeniorAccount)
             {
-                ConfirmDialog uIWarningin = new ConfirmDialog(true);
-                uIWarningin.SetTitleAndContent("高级账户\n切割成本估算功能", "");
+                ConfirmDialog warningDialog = new ConfirmDialog(true);
+                warningDialog.SetTitleAndContent("高级账户\n切割成本估算功能", "");
 
-                uIWarningin.Show();
-                uIWarningin.SetButton1Action(delegate { MainManager.mainManager.OpenContactPage(); });
+                warningDialog.Show();
+                warningDialog.SetButton1Action(delegate { MainManager.mainManager.OpenContactPage(); });
                 return;
             }
             GameObject.Find("Manager").GetComponent<MusicManager>().ReopenPurchaseContainer();

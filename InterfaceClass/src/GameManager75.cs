@@ -117,8 +117,8 @@ public class GameManager75 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 	{
 		Umeng.Analytics.Event ("启动钢材详细");
 		optionid = StringDecoder.dco("JjU=");
-		Transform retult_container = GameObject.Find ("entry").transform;
-		resultText = retult_container.Find("resultValue").GetComponent<Text> ();
+		Transform resultContainer = GameObject.Find ("entry").transform;
+		resultText = resultContainer.Find("resultValue").GetComponent<Text> ();
 		ShowPendingMessage (AppSettings.extraInfo);
 		items = HelpLayoutBuilder.BuildHelpLayout(StringDecoder.dco("SW1scy8=")+optionid,this);
 		getDataFromNode (GameManagerHelper.node);

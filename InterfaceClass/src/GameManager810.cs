@@ -265,33 +265,33 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         }
 
         string textResult = "";
-        bool isTure = true;
+        bool isValid = true;
         InputFieldItem specialInput = items[1] as InputFieldItem;
 
         if (!Double.TryParse(specialInput.GetInputDisplayText(0), out double x))
         {
             x = 0.0;
-            isTure = false;
+            isValid = false;
         }
         if (!Double.TryParse(specialInput.GetInputDisplayText(1), out double y))
         {
             y = 0.0;
-            isTure = false;
+            isValid = false;
         }
         if (!Double.TryParse(specialInput.GetInputDisplayText(2), out double z))
         {
             z = 0.0;
-            isTure = false;
+            isValid = false;
         }
         if (!Double.TryParse(specialInput.GetInputDisplayText(3), out double w))
         {
             w = 0.0;
-            isTure = false;
+            isValid = false;
         }
         if (!Double.TryParse(specialInput.GetInputDisplayText(4), out double value))
         {
             value = 0;
-            isTure = false;
+            isValid = false;
         }
         basicClass = new IBeamSection();
         IBeamSection array_Frustum = basicClass as IBeamSection;
@@ -312,12 +312,12 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
                 if (!Double.TryParse(items[items.Length - 1].value, out array_Frustum.Density))
                 {
                     array_Frustum.Density = 0.0;
-                    isTure = false;
+                    isValid = false;
                 }
                 break;
         }
 
-        if (!isTure)
+        if (!isValid)
         {
             new Toast(StringDecoder.DecodeCalculateText("VaJJm58jMYvRmJSJbY/Muf3MG5Wq6+6KkPl73zcz2fo="), false);
         }

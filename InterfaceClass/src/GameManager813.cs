@@ -265,10 +265,10 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         root.SetAttribute(StringDecoder.Decode11("82F0ZQ=="), time);
         dataMap.AppendChild(root);
 
-        foreach (InputItem bsic in items)
+        foreach (InputItem item in items)
         {
-            XmlElement bsicNode = dataMap.CreateElement(StringDecoder.Decode11(""));
-            root.AppendChild(bsic.SaveXml(bsicNode));
+            XmlElement basicNode = dataMap.CreateElement(StringDecoder.Decode11(""));
+            root.AppendChild(item.SaveXml(basicNode));
         }
 
         dataMap.Save(path);
@@ -310,10 +310,10 @@ public class GameManager813 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
         string path = Application.persistentDataPath + StringDecoder.Decode12("L3NhdmUv") + aString;
         dataMap.Load(path);
 
-        XmlNodeList bsicNodes = dataMap.SelectSingleNode(StringDecoder.Decode12("L2F2ZUZpbGU=")).ChildNodes;
+        XmlNodeList basicNodes = dataMap.SelectSingleNode(StringDecoder.Decode12("L2F2ZUZpbGU=")).ChildNodes;
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].LoadXml(bsicNodes[i]);
+            items[i].LoadXml(basicNodes[i]);
         }
 
         OnValueChanged(items[items.Length - 2].selectedIndex);

@@ -385,21 +385,21 @@ public class GameManager83 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
 
 		XmlElement Root = doc.CreateElement(StringDecoder.dji("8GF2ZUZpbGU="));
         string projectName="";
-        InputFieldItem toogleItem = null;
+        InputFieldItem toggleItem = null;
         if (toggle1.isOn)
         {
-            toogleItem = items[1] as InputFieldItem;
+            toggleItem = items[1] as InputFieldItem;
             projectName =
-				StringDecoder.dji("6+Wei+mSog==") + toogleItem.GetInputValue(1) +
-				StringDecoder.dji("YJc=") + toogleItem.GetInputValue(0);
+				StringDecoder.dji("6+Wei+mSog==") + toggleItem.GetInputValue(1) +
+				StringDecoder.dji("YJc=") + toggleItem.GetInputValue(0);
         }
         else
         {
-            toogleItem = items[2] as InputFieldItem;
+            toggleItem = items[2] as InputFieldItem;
             projectName =
-				StringDecoder.dji("6+Wei+mSog==") + toogleItem.GetInputValue(2) +
-				StringDecoder.dji("YJc=") + toogleItem.GetInputValue(0) +
-				StringDecoder.dji("YJc=") + toogleItem.GetInputValue(1);
+				StringDecoder.dji("6+Wei+mSog==") + toggleItem.GetInputValue(2) +
+				StringDecoder.dji("YJc=") + toggleItem.GetInputValue(0) +
+				StringDecoder.dji("YJc=") + toggleItem.GetInputValue(1);
         }
         Root.SetAttribute(StringDecoder.dji("5WlsZU5hbWU="), projectName);
         Root.SetAttribute(StringDecoder.dji("93lwZQ=="), pageName);

@@ -432,9 +432,9 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     {
         XmlDocument xmlDocument = new XmlDocument();
 
-        var timestemp = DateTime.Now.ToFileTime().ToString();
+        var timestamp = DateTime.Now.ToFileTime().ToString();
 
-        string fileName = Application.persistentDataPath + GameManagerData.fileName + fromIdStr + StringDecoder.dnl("Ww==") + timestemp + GameManagerData.Str10;
+        string fileName = Application.persistentDataPath + GameManagerData.fileName + fromIdStr + StringDecoder.dnl("Ww==") + timestamp + GameManagerData.Str10;
 
         XmlElement xmlElement = xmlDocument.CreateElement(GameManagerData.userkeysLib);
 
@@ -445,7 +445,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         xmlElement.SetAttribute(GameManagerData.typeStr, typeName);
         xmlElement.SetAttribute(StringDecoder.dnl("JnByaXRlU3Ry"), spriteName);
 
-        xmlElement.SetAttribute(StringDecoder.dnl("MWF0ZQ=="), timestemp);
+        xmlElement.SetAttribute(StringDecoder.dnl("MWF0ZQ=="), timestamp);
 
         xmlElement.SetAttribute(StringDecoder.dnl("O29kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
 
@@ -460,9 +460,9 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
     {
         XmlDocument xmlDocument = new XmlDocument();
 
-        var timestemp = DateTime.Now.ToFileTime().ToString();
+        var timestamp = DateTime.Now.ToFileTime().ToString();
 
-        string fileName = Application.persistentDataPath + GameManagerData.fileName + fromIdStr + StringDecoder.dnl("Ww==") + timestemp + GameManagerData.Str10;
+        string fileName = Application.persistentDataPath + GameManagerData.fileName + fromIdStr + StringDecoder.dnl("Ww==") + timestamp + GameManagerData.Str10;
 
         XmlElement xmlElement = xmlDocument.CreateElement(GameManagerData.userkeysLib);
 
@@ -470,7 +470,7 @@ public class GameManager92 : MonoBehaviour, InterfaceClass.IUnitPanel, Interface
         xmlElement.SetAttribute(GameManagerData.fromIdStr, fromIdStr);
         xmlElement.SetAttribute(GameManagerData.typeStr, typeName);
         xmlElement.SetAttribute(StringDecoder.dnl("JnByaXRlU3Ry"), spriteName);
-        xmlElement.SetAttribute(StringDecoder.dnl("MWF0ZQ=="), timestemp);
+        xmlElement.SetAttribute(StringDecoder.dnl("MWF0ZQ=="), timestamp);
 
         xmlElement.SetAttribute(StringDecoder.dnl("O29kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
 

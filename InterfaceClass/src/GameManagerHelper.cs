@@ -56,7 +56,7 @@ public class GameManagerHelper : MonoBehaviour
         }
     }
     float leftEdgeDivisor = 10.0f;
-    float verticalLeng = Screen.height / 8.0f;
+    float verticalLength = Screen.height / 8.0f;
     private bool swipeFromLeftEdge()
     {
         if (Input.touchCount == 1)
@@ -83,7 +83,7 @@ public class GameManagerHelper : MonoBehaviour
                 {
                     stateQuitHelp = false;
                     screenEndPos = Input.touches[0].position;
-                    if (Mathf.Abs(screenEndPos.y - screenBeginPos.y) < verticalLeng)
+                    if (Mathf.Abs(screenEndPos.y - screenBeginPos.y) < verticalLength)
                     {
                         if (mTimer < timeS && screenEndPos.x - screenBeginPos.x >= (screenWidth / 6.0f) || screenEndPos.x - screenBeginPos.x >= (screenWidth / 3.0f))
                         {
