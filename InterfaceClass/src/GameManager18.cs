@@ -312,27 +312,27 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 
 	void OnTypeChanged(int index)
 	{
-		LabelPanel caiji = items [24] as LabelPanel;
+		LabelPanel timePanel = items [24] as LabelPanel;
 		if (index == 0) {
 			items[23].SetVisible(false);
-			caiji.label1.text = "成孔时间：";
-			caiji.titleLb.text = StringDecoder.cht("Cg==");
-			caiji.label2.text = StringDecoder.cht("Kw==");
+			timePanel.label1.text = "成孔时间：";
+			timePanel.titleLb.text = StringDecoder.cht("Cg==");
+			timePanel.label2.text = StringDecoder.cht("Kw==");
 			return;
 		}
 		
 		if (index == 1) {
 			items[23].SetVisible(true);
-			caiji.label1.text = "成孔时间：";
-			caiji.titleLb.text = StringDecoder.cht("Cm8=");
-			caiji.label2.text = StringDecoder.cht("Kw==");
+			timePanel.label1.text = "成孔时间：";
+			timePanel.titleLb.text = StringDecoder.cht("Cm8=");
+			timePanel.label2.text = StringDecoder.cht("Kw==");
 			return;
 		}
 		
 		items[23].SetVisible(true);
-		caiji.label1.text = "入模时间：";
-		caiji.titleLb.text = StringDecoder.cht("JQ==");
-		caiji.label2.text = StringDecoder.cht("JW0=");
+		timePanel.label1.text = "入模时间：";
+		timePanel.titleLb.text = StringDecoder.cht("JQ==");
+		timePanel.label2.text = StringDecoder.cht("JW0=");
 	}
 
 	public void GoBack()
@@ -401,22 +401,22 @@ public class GameManager18 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 				result = SteelWeightCalculator.DescribeSteelPlateMass(num,double.Parse (nodeAttributes [StringDecoder.chv("0Q==")].Value));
 				break;
 			case 1:
-				int ddex = items[23].selectedIndex + 1;
-				if(ddex == 1)
+				int axis = items[23].selectedIndex + 1;
+				if(axis == 1)
 				{
-					result = SectionCalculator.Slenderness(ddex, num, double.Parse (nodeAttributes [StringDecoder.chv("1Xg=")].Value));
+					result = SectionCalculator.Slenderness(axis, num, double.Parse (nodeAttributes [StringDecoder.chv("1Xg=")].Value));
 				}else{
-					result = SectionCalculator.Slenderness(ddex, num, double.Parse (nodeAttributes [StringDecoder.chv("1Xk=")].Value));
+					result = SectionCalculator.Slenderness(axis, num, double.Parse (nodeAttributes [StringDecoder.chv("1Xk=")].Value));
 				}
 				break;
 			case 2:
-				int jdex = items[23].selectedIndex + 1;
-				if(jdex == 1)
+				int stressAxis = items[23].selectedIndex + 1;
+				if(stressAxis == 1)
 				{
-					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (nodeAttributes [StringDecoder.chv("9Xg=")].Value),double.Parse (nodeAttributes [StringDecoder.chv("/Q==")].Value),num);
+					result = SectionCalculator.EulerCriticalStress(stressAxis,double.Parse (nodeAttributes [StringDecoder.chv("9Xg=")].Value),double.Parse (nodeAttributes [StringDecoder.chv("/Q==")].Value),num);
 				}else
 				{
-					result = SectionCalculator.EulerCriticalStress(jdex,double.Parse (nodeAttributes [StringDecoder.chv("9Xk=")].Value),double.Parse (nodeAttributes [StringDecoder.chv("/Q==")].Value),num);
+					result = SectionCalculator.EulerCriticalStress(stressAxis,double.Parse (nodeAttributes [StringDecoder.chv("9Xk=")].Value),double.Parse (nodeAttributes [StringDecoder.chv("/Q==")].Value),num);
 				}
 				break;
 		}

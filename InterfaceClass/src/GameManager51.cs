@@ -124,40 +124,40 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         }
         else
         {
-            string inOren = "";
+            string result = "";
             double width = 0;
             double.TryParse(items[20].value, out width);
             int num_out = items[18].selectedIndex;
             switch (num_out)
             {
                 case 0:
-                    inOren = SteelWeightCalculator.DescribeSteelPlateMass(width, AngleFormatter.Round(weight, AngleFormatter.Decimal));  //计算抗压
+                    result = SteelWeightCalculator.DescribeSteelPlateMass(width, AngleFormatter.Round(weight, AngleFormatter.Decimal));  //计算抗压
                     break;
                 case 1:
                     int lo = items[19].selectedIndex + 1;
                     if (lo == 1)
                     {
-                        inOren = SectionCalculator.Slenderness(lo, width, ix);  //计算稳定性系数
+                        result = SectionCalculator.Slenderness(lo, width, ix);  //计算稳定性系数
                     }
                     else
                     {
-                        inOren = SectionCalculator.Slenderness(lo, width, iy);  //计算稳定性系数
+                        result = SectionCalculator.Slenderness(lo, width, iy);  //计算稳定性系数
                     }
                     break;
                 case 2:
                     int hkk = items[19].selectedIndex + 1;
                     if (hkk == 1)
                     {
-                        inOren = SectionCalculator.EulerCriticalStress(hkk, Ix, sectionArea, width);   //计算lx/A  
+                        result = SectionCalculator.EulerCriticalStress(hkk, Ix, sectionArea, width);   //计算lx/A  
                     }
                     else
                     {
-                        inOren = SectionCalculator.EulerCriticalStress(hkk, Iy, sectionArea, width);  //计算ly/A
+                        result = SectionCalculator.EulerCriticalStress(hkk, Iy, sectionArea, width);  //计算ly/A
                     }
                     break;
             }
             texts.text = "";
-            texts.DOText(inOren.ToString(), 1);  //计算结果
+            texts.DOText(result.ToString(), 1);  //计算结果
         }
     }
     /// <summary>
@@ -367,7 +367,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     {
         double sra = 0;
         double se = 0;
-        double moreo = 7.85;
+        double density = 7.85;
         bool OK = true;
         if (!double.TryParse(items[1].value, out sra))
         {
@@ -377,7 +377,7 @@ public class GameManager51 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         {
             OK = false;
         }
-        if (items[3].selectedIndex == 4 && !double.TryParse(items[4].value, out moreo))
+        if (items[3].selectedIndex == 4 && !double.TryParse(items[4].value, out density))
         {
             OK = false;
         }

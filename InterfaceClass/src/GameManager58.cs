@@ -105,7 +105,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
     }
 
 
-    private void onBianliChanged(string value)
+    private void OnDecimalChanged(string value)
     {
         int parsedValue = 0;
         if(int.TryParse(value, out parsedValue))
@@ -156,7 +156,7 @@ public class GameManager58 : MonoBehaviour, IUnitPanel, ISectionView, IResettabl
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addEventListener(onChangeParamsShowUnit);
         popItems[1].setElement(AppSettings.Decimal + "");
-        popItems[1].addEventListener(onBianliChanged);
+        popItems[1].addEventListener(OnDecimalChanged);
 
         popItems[2].setElement((int)AppSettings.sizeUnit);
         popItems[2].addEventListener(onSectionSizeUnitChange);

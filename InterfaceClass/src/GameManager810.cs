@@ -294,24 +294,24 @@ public class GameManager810 : MonoBehaviour, IUnitPanel, ISectionView, IResettab
             isValid = false;
         }
         basicClass = new IBeamSection();
-        IBeamSection array_Frustum = basicClass as IBeamSection;
-        array_Frustum.Width = y;
-        array_Frustum.Height = x;
-        array_Frustum.WebThickness = w;
-        array_Frustum.FlangeThickness = z;
-        array_Frustum.RootRadius = value;
+        IBeamSection iBeam = basicClass as IBeamSection;
+        iBeam.Width = y;
+        iBeam.Height = x;
+        iBeam.WebThickness = w;
+        iBeam.FlangeThickness = z;
+        iBeam.RootRadius = value;
         switch (items[items.Length - 2].selectedIndex)
         {
-            case 0: array_Frustum.Material = MaterialType.Steel; break;
-            case 1: array_Frustum.Material = MaterialType.StainlessSteel; break;
-            case 2: array_Frustum.Material = MaterialType.Aluminium; break;
-            case 3: array_Frustum.Material = MaterialType.Copper; break;
-            case 4: array_Frustum.Material = MaterialType.Zinc; break;
+            case 0: iBeam.Material = MaterialType.Steel; break;
+            case 1: iBeam.Material = MaterialType.StainlessSteel; break;
+            case 2: iBeam.Material = MaterialType.Aluminium; break;
+            case 3: iBeam.Material = MaterialType.Copper; break;
+            case 4: iBeam.Material = MaterialType.Zinc; break;
             case 5:
-                array_Frustum.Material = MaterialType.UserDefine;
-                if (!Double.TryParse(items[items.Length - 1].value, out array_Frustum.Density))
+                iBeam.Material = MaterialType.UserDefine;
+                if (!Double.TryParse(items[items.Length - 1].value, out iBeam.Density))
                 {
-                    array_Frustum.Density = 0.0;
+                    iBeam.Density = 0.0;
                     isValid = false;
                 }
                 break;

@@ -276,12 +276,12 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		Text Output = T.Find ("result_text").GetComponent<Text> ();
 		GameObject fxj = T.Find ("fxj").gameObject;
 		GameObject bottomParent = T.Find ("ButtonParent").gameObject;
-		GameObject showCquXiaoShu = T.Find ("showresultsbutton").gameObject;
+		GameObject showResultsButton = T.Find ("showresultsbutton").gameObject;
 		Image bottombg=T.Find ("bottombg").GetComponent<Image> ();
 		if (mode == ViewMode.InputData) {
 			mode = ViewMode.BigResultOutput;
 			fxj.SetActive (false);
-			showCquXiaoShu.SetActive(false);
+			showResultsButton.SetActive(false);
 			bottomParent.SetActive (true);
 			Output.gameObject.SetActive (true);
 			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("bottombg");
@@ -291,7 +291,7 @@ public class GameManager82 : MonoBehaviour,IUnitPanel,ISectionView,IResettable,I
 		} else {
 			mode = ViewMode.InputData;
 			fxj.SetActive (true);
-			showCquXiaoShu.SetActive(true);
+			showResultsButton.SetActive(true);
 			bottomParent.SetActive (false);
 			Output.gameObject.SetActive (false);
 			bottombg.sprite = CommonUtils.LoadSpriteFromResources ("fxj");
